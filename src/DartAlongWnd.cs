@@ -1,0 +1,6 @@
+/// <summary>
+/// Escort window type with no behaviour of its own beyond GUIBase.
+/// </summary>
+public class DartAlongWnd : GUIBase
+{
+}

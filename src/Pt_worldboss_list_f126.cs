@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using st.net.NetBase;
+
+/// <summary>
+/// Id 61734 is 0xf126. The body starts straight with the ushort count and has no leading field, so
+/// a reader that expects one would shift every entry.
+/// </summary>
+public class pt_worldboss_list_f126 : Pt
+{
+	public List<worldboss_info> list = new List<worldboss_info>();
+	
+	public pt_worldboss_list_f126() { Id = 61734;}
+
+	public override Pt createNew()
+	{
+		return new pt_worldboss_list_f126();
+	}
+	
+	public override void fromBinary(byte[] binary)
+	{
+		reader = new ByteReader(binary);
+		ushort num1 = reader.Read_ushort();
+		list = new List<worldboss_info>();
+		for(int i = 0; i < num1; i++)
+		{
+			st.net.NetBase.worldboss_info subData = new st.net.NetBase.worldboss_info();
+			subData.fromBinary(reader);
+			list.Add(subData);
+		}
+	}
+
+	public override byte[] toBinary()
+	{
+		writer = new ByteWriter();
+		ushort num1 = (ushort)list.Count;
+		writer.write_short(num1);
+		for(int i = 0; i < num1; i++)
+		{
+			st.net.NetBase.worldboss_info subData = list[i];
+			subData.toBinary(writer);
+		}
+		return writer.data;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization.Formatters.Binary;
+using JetBrains.Annotations;
+using UnityEngine;
+
+/// <summary>
+/// Table asset for SkillMainConfigRef rows, held in infoList in stored order.
+/// </summary>
+public class SkillMainConfigRefTable : AssetTable 
+{
+	public List<SkillMainConfigRef> infoList = new List<SkillMainConfigRef>();
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using Network;
+
+public enum TaskContentType
+{
+    /// <summary>
+    /// NONE is 0, the default content.
+    /// </summary>
+    NONE = 0,
+    NPC_FUNCTION = 1,
+    DO_SOMETHING = 2,
+    GOTO_SCENE = 3,
+};
