@@ -1,5 +1,3 @@
-using Logic_UI;
-using LogicUI.UI_Activities;
 using st.net.NetBase;
 using System.Collections.Generic;
 using UnityEngine;

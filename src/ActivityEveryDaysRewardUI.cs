@@ -1,4 +1,3 @@
-using Logic_UI;
 using st.net.NetBase;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Zaldara;
 using System;
 
 // 全服充值

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SDK.Common;
-using ProtoObject;
 using st.net.NetBase;
 
 /// <summary>

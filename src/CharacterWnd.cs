@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using LitJson;
-using st.net.NetPacket;
 using st.net.NetBase;
-using Config;
 
 /// <summary>
 /// Main heads-up panel. It keeps the player summary, feature entry buttons and red points, and the

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using hutong.net;
-using Engine.Utility;
-using Engine;
 
 /// <summary>
 /// Window for the tiered first-purchase offer: three purchase buttons, a claim button and a

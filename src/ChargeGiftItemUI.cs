@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Engine;
-using Engine.Utility;
 
 /// <summary>
 /// One row of a cumulative-spending or top-up gift tier: threshold label, go, claim and claimed

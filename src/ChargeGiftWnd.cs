@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Mod.Database;
-using Mod.ClientMessage;
 using st.net.NetBase;
 
 #region ChargeGiftWnd 每日充值

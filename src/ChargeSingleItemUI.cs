@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Mod.Database;
-using Mod.ClientMessage;
 using st.net.NetBase;
 
 /// <summary>

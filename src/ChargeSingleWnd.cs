@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Mod.Database;
-using Mod.ClientMessage;
-using Mod.DataCenter;
 using st.net.NetBase;
 
 #region ChargeSingleWnd 单笔充值

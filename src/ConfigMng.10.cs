@@ -1,5 +1,4 @@
 using UnityEngine;
-using SDK.Lib;
 using System.Collections.Generic;
 public partial class ConfigMng
 {

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GitL_STG;
 using LitJson;
-using WellFired;
-using GitL_STG.Tools;
-using SDK;
 
 public partial class ConfigMng {
 

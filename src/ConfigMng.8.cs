@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using SDK.Lib;
 using UnityEngine;
 using System;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
-using Module.Log;
 
 /// <summary>
 /// 消耗积分兑换

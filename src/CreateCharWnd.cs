@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using GCGame;
-using GCGame.Table;
 using UnityEngine;
 public class CreateCharWnd : GUIBase
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using st.net.NetPacket;
 
 /// <summary>
 /// Exchange window for premium currency to gold, showing free uses, VIP-based limits and a cooldown

@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using Module.Log;
 
 /// <summary>
 /// 翻倍充值界面

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoBuf;
 using st.net.NetBase;
 /// <summary>
 /// Costume state from the server or from config; server state 0 is not active, 1 is active but not

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SDK;
 /// <summary>
 /// One rune attribute row: the current value, plus the gain at the next rune level when the hero is
 /// below the quality's level cap.

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using using_asset_type;
 using UnityEngine;
-using ProtoObject;
-using Module.Log;
 using st.net.NetBase;
 
 public class EveryDayRewardItem : MonoBehaviour 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using AlneLin;
 public partial class FashionWnd : SubWnd
 {
     #region NewStructure

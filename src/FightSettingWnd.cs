@@ -1,5 +1,3 @@
-using Games.GlobeDefine;
-using Games.LogicObj;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using fogs.proto.msg;
 using LitJson;
 using st.net.NetBase;
 

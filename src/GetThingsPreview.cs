@@ -1,4 +1,3 @@
-using ClientServerCommonLib;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientServerCommonLib;
 
 /// <summary>
 /// One reward card. FillInfo places the card and sets up its tweens, and FilpReward turns it face

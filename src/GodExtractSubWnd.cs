@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientServerCommonLib;
 using System.Collections.Generic;
 
 /// <summary>

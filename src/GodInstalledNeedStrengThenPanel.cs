@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoBuf;
-using Protocols;
 
 /// <summary>
 /// 神装强化需求选择界面

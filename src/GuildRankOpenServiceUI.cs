@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using kc_server_common;
 /// <summary>
 /// Guild ranking reward preview, built from the drop table entry paraID.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using kc_server_common;
 
 /// <summary>
 /// Guild ranking page. It only runs the whole-event countdown; the rewards come from

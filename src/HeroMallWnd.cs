@@ -1,4 +1,3 @@
-using GCGame.Table;
 using System.Collections.Generic;
 using System.Text;
 using st.net.NetBase;

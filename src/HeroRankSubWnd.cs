@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using kc_server_common;
 
 public class HeroRankSubWnd : SubWnd {
 

@@ -1,5 +1,3 @@
-using Message;
-using UI;
 using UnityEngine;
 
 /// <summary>

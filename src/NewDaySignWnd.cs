@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using kc_server_common;
 
 /// <summary>
 ///     每日签到界面

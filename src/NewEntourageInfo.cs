@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
-using GCGame;
 /// <summary>
 /// Client view of one mercenary. All state lives in the NewEntourageMngData held in the base
 /// class's od field; config-derived getters fall back to fixed defaults when no EntourageRef exists

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SDK;
 /// <summary>
 /// Hero window. Five tab toggles map by index to OpenType and the matching SubGUIType; the window
 /// also keeps the preview model and per-tab red points in sync with the selected hero.

@@ -1,7 +1,4 @@
 using System;
-using Games.GlobeDefine;
-using Games.RelationShip;
-using GameData;
 using UnityEngine;
 
 //好友主界面

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
 
 /// <summary>
 /// Function settings tab: sound, state text, screen shake, health bars, loot filter, camera mode,

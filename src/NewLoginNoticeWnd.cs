@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.LogicObj;
 
 public class NewLoginNoticeWnd : SubWnd
 {

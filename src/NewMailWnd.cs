@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.LogicObj;
 /// <summary>
 /// 新邮箱窗口
 /// </summary>

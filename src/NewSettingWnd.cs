@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.LogicObj;
 
 /// <summary>
 /// Settings window with three tabs: index 0 is function settings, 1 is mail, 2 is the notice box.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using kc_server_common;
 
 /// <summary>
 /// One ranking row. type picks which of the four stored infos the claim button sends.

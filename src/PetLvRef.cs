@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
-using JetBrains.Annotations;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Capturin.DataStore.Constraint;
 using st.net.NetBase;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SDK;
 /// <summary>
 /// Card-draw panel with two tabs. curOpenHeroCardRuneType stores the active tab on randomChestMng:
 /// 2 means hero cards (toggle 0) and 1 means rune cards (toggle 1).

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zaldara;
 using st.net.NetBase;
 
 /// <summary>

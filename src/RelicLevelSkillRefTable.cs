@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
-using JetBrains.Annotations;
 using System;
 using UnityEngine;
 

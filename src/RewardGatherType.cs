@@ -1,7 +1,5 @@
 using UnityEngine;
 using st;
-using DG.Tweening;
-using st.unity.UI;
 /// <summary>
 /// No explicit values, so members take 0 to 7 in declaration order; reordering them changes their
 /// integers.

@@ -1,7 +1,5 @@
 using st.net.NetBase;
 using UnityEngine;
-using FunctionOptAttract;
-using Logic;
 /**@breif 折扣活动界面*/
 public class RunActiveWnd : GUIBase 
 {

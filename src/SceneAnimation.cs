@@ -1,8 +1,5 @@
 using UnityEngine;
 using LitJson;
-using DG.Tweening;
-using HedgehogTeam.EasyTouch;
-using SDK;
 //  场景动画播放类型
 public enum SceneAnimBreakType
 {

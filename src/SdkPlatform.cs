@@ -1,6 +1,4 @@
 using UnityEngine;
-using SDKForUnity;
-using SDK;
 using LitJson;
 public enum SdkPlatform
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GCGame;
 using st.net.NetBase;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zaldara;
 
 //全服充值/消费排行面板
 public class SingleRankItem : MonoBehaviour 

@@ -1,4 +1,3 @@
-using using_asset_type;
 using UnityEngine;
 
 public partial class StrideArenaSubWnd 

@@ -1,6 +1,4 @@
 using st.net.NetBase;
-using Logic_UI;
-using LogicUI.UI_Activities;
 using UnityEngine;
 
 //宝典数据类

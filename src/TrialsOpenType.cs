@@ -1,4 +1,3 @@
-using Network;
 public enum TrialsActionType
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31获取五天基金形象活动数据,返回 53834 pt_open_svr_five_day_data_d24a
 public class pt_open_svr_five_day_data_d24a : Pt
 {	

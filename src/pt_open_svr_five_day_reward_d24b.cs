@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N41领取五天基金形象活动奖励，返回 N31 53835 pt_open_svr_five_day_reward_d24b
 public class pt_open_svr_five_day_reward_d24b : Pt
 {	

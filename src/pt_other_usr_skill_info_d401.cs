@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N41查看玩家技能信息
 public class pt_other_usr_skill_info_d401 : Pt
 {	

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31服务端申请玩家副本信息 D147
 public class pt_paragon_level_d147 : Pt
 {	

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31请求宠物技能书数据 D264
 public class pt_pet_book_d264 : Pt
 {	

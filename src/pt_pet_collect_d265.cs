@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31请求宠物收藏库数据 D265
 public class pt_pet_collect_d265 : Pt
 {	

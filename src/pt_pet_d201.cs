@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N31获取角色宠物数据 D201
 public class pt_pet_d201 : Pt
 {	

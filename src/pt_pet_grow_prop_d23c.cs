@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N31下发宠物成长属性 D23C
 public class pt_pet_grow_prop_d23c : Pt
 {	

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31返回可获得的奖励道具ID d30b--54027
 public class pt_picked_exchange_d30b : Pt
 {	

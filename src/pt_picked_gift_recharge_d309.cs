@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //服务端返回 d309--54025 pt_picked_gift_recharge_d309
 public class pt_picked_gift_recharge_d309 : Pt
 {	

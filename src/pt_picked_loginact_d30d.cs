@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31返回登录玩家礼包类型和物品集
 public class pt_picked_loginact_d30d : Pt
 {	

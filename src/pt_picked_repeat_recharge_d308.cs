@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //服务端返回 d308--54024 pt_picked_repeat_recharge_d308
 public class pt_picked_repeat_recharge_d308 : Pt
 {	

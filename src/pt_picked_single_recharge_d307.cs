@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //服务端返回 d307--54023 pt_picked_single_recharge_d307
 public class pt_picked_single_recharge_d307 : Pt
 {	

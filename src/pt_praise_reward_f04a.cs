@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N31是否可领赞赏答谢
 public class pt_praise_reward_f04a : Pt
 {	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N41开始进度条
 public class pt_progress_bar_begin_d203 : Pt
 {	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 //N41进度完成N31返回
 public class pt_progress_bar_end_d204 : Pt
 {	

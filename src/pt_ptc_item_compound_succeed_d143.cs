@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 //N31合成成功的结果d143
 public class pt_ptc_item_compound_succeed_d143 : Pt
 {	

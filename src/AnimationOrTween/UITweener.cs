@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using HedgehogTeam.EasyTouch;
 namespace AnimationOrTween
 {
     public enum Direction

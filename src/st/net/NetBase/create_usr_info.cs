@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using SGLib;
 namespace st.net.NetBase
 {	
 	//创建角色信息

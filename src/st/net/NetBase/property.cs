@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using SGLib;
 namespace st.net.NetBase
 {	
 	//玩家货币
