@@ -411,6 +411,7 @@ public class pt_entourage_create_d01f : st.net.NetBase.Pt
 }
 public class pt_entourage_create_model_f03a : st.net.NetBase.Pt
 {
+	public const int _MsgID = 61498;
 	public uint etype;
 	public uint oid;
 	public uint played_state;
@@ -434,6 +435,7 @@ public class pt_entourage_create_model_f03a : st.net.NetBase.Pt
 }
 public class pt_entourage_debt_exchange_succ_f030 : st.net.NetBase.Pt
 {
+	public const int _MsgID = 61488;
 	public string name;
 	public uint num;
 	public pt_entourage_debt_exchange_succ_f030(){Id = 61488;}
@@ -489,6 +491,7 @@ public class pt_entourage_die_f023 : st.net.NetBase.Pt
 }
 public class pt_entourage_die_new_f038 : st.net.NetBase.Pt
 {
+	public const int _MsgID = 61496;
 	public System.Collections.Generic.List<st.net.NetBase.dead_entourage_list> dead_entourage_list = new System.Collections.Generic.List<st.net.NetBase.dead_entourage_list>();
 	public pt_entourage_die_new_f038(){Id = 61496;}
 	public override st.net.NetBase.Pt createNew() {return new pt_entourage_die_new_f038();}
@@ -613,6 +616,7 @@ public class pt_entourage_fetter_info_d14c : st.net.NetBase.Pt
 /// </summary>
 public class pt_entourage_info_new_f036 : st.net.NetBase.Pt
 {
+	public const int _MsgID = 61494;
 	public uint eType;
 	public uint fighting;
 	public uint lev;

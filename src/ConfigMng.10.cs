@@ -828,6 +828,25 @@ public partial class ConfigMng
 		});
 	}
 	/// <summary>
+	/// 战争鼓舞配置
+	/// </summary>
+	public void InitGuildWarInispireRefTable()
+	{
+		++pendings;
+		
+		GuildInspireRefTable.Clear();
+		AssetMng.instance.LoadAsset<GuildWarInspireRefTable>(AssetMng.GetPathWithoutExtension("Config/", 
+		                                                                                     AssetPathType.PersistentDataPath) + "inspire" + extension, 
+		                                                                                     (GuildWarInspireRefTable x, EResult y) => {
+			--pendings;
+			if (y == EResult.Sucess) {
+				for(int i=0;i<x.infoList.Count;i++) {
+					GuildInspireRefTable[x.infoList[i].id] = x.infoList[i];
+				}
+			}
+		});
+	}
+	/// <summary>
 	/// 防守战策略配置
 	/// </summary>
 	public void InitGuildWarStrategyRefTable()

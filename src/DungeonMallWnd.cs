@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using st.net.NetBase;
 using UnityEngine;
-using MessageST;
 
 /// <summary>
 /// Dungeon shop window: item list, discounted prices, purchase limits, bag check before buying and

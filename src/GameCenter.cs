@@ -185,6 +185,8 @@ public class GameCenter : Game
     public static MiningMng miningMng;
     public static HeadSysMng headSysMng;
     public static HeroExpeditionMng heroExpeditionMng;
+    public static CommonHeroEquipMng commonHeroEquipMng;
+    public static CommonRewardMng commonRewardMng;
     public static MainPlayer curMainPlayer;
     public static Pet curMainPet;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using MessageST;
 
 /// <summary>
 /// Hero-card draw panel for one chest type: single and ten-pull buttons, free timer, discounted

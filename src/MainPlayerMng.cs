@@ -470,6 +470,10 @@ public class MainPlayerMng
 		this.storyRewardMng = StoryRewardMng.CreateNew(this);
 		GameCenter.storyRewardMng = this.storyRewardMng;	
 
+		//英雄装备与通用奖励
+		GameCenter.commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
+		GameCenter.commonRewardMng = CommonRewardMng.CreateNew();
+
 		//世界Boss
 		this.worldBossDungeonMng = WorldBossDungeonMng.CreateNew();
 		GameCenter.worldBossDungeonMng = this.worldBossDungeonMng;

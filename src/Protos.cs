@@ -9,6 +9,7 @@ using st.net.NetBase;
 /// reading and writing its own fields in sequence.
 /// </summary>
 public class pt_entourage_list_new_f035 : Pt {
+    public const int _MsgID = 61493;
     public List<entourage_list_new> entourage_list = new List<entourage_list_new>();
 
     public pt_entourage_list_new_f035() {
@@ -100,6 +101,7 @@ public class pt_entourage_mastery_grow_d199 : Pt {
 
 
 public class pt_entourage_property_f033 : Pt {
+    public const int _MsgID = 61491;
     public List<property_list> property_list = new List<property_list>();
 
     public pt_entourage_property_f033() {
@@ -168,6 +170,7 @@ public class pt_entourage_revive_f024 : Pt {
 
 
 public class pt_entourage_revive_new_f039 : Pt {
+    public const int _MsgID = 61497;
     public uint etype;
 
     public pt_entourage_revive_new_f039() {
@@ -405,6 +408,7 @@ public class pt_entourage_succeed_d118 : Pt {
 
 
 public class pt_entourage_succeed_new_f037 : Pt {
+    public const int _MsgID = 61495;
     public uint success_action;
     public uint success_data;
 

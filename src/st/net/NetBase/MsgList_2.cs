@@ -1058,6 +1058,7 @@ namespace st.net.NetBase
 	/// </summary>
 	public class pt_new_entourage_info_f066 : Pt
 	{
+		public const int _MsgID = 0xF066;
 
 		public System.UInt32 etype;
 		public System.UInt32 num1;

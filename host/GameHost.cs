@@ -1,0 +1,166 @@
+// The host: does Unity's part for the program. It builds the start scene's root object (GameCenter with UIMng
+// and CameraMng beside it), runs frames, and carries out input lines between frames:
+//   click PATH       sends NGUI's click to the object at PATH (object names from the root, joined by '/')
+//   type PATH TEXT   sets the UIInput at PATH to TEXT
+//   show             prints the active windows with their labels' texts and sprite names
+//   wait N           runs N frames
+//   quit             ends the run
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public class GameHost
+{
+    public GameObject Root { get; private set; }
+    public bool Quit { get; private set; }
+    readonly TextWriter output;
+
+    public GameHost(string dataPath, TextWriter output)
+    {
+        this.output = output;
+        Application.persistentDataPath = Path.GetFullPath(dataPath);
+        Application.targetFrameRate = 30;
+    }
+
+    /// <summary>Loads the start scene: its root object carries UIMng, CameraMng and GameCenter, as the scene does.</summary>
+    public void Load()
+    {
+        Root = new GameObject("GameCenter");
+        Root.AddComponent<UIMng>();
+        Root.AddComponent<CameraMng>();
+        Root.AddComponent<GameCenter>();
+    }
+
+    public void Frames(int count)
+    {
+        PlayerLoop.RunFrames(count);
+    }
+
+    /// <summary>Runs frames until done() holds or maxFrames have run; true when it holds.</summary>
+    public bool RunUntil(Func<bool> done, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames; i++)
+        {
+            if (done())
+                return true;
+            PlayerLoop.RunFrames(1);
+        }
+        return done();
+    }
+
+    /// <summary>The active object at a path of names from a root object.</summary>
+    public static GameObject Find(string path)
+    {
+        string[] names = path.Trim('/').Split('/');
+        foreach (GameObject root in PlayerLoop.rootObjects)
+        {
+            if (root == null || !root.activeInHierarchy || root.name != names[0])
+                continue;
+            Transform t = root.transform;
+            for (int i = 1; i < names.Length && t != null; i++)
+                t = Child(t, names[i]);
+            if (t != null)
+                return t.gameObject;
+        }
+        return null;
+    }
+
+    static Transform Child(Transform parent, string name)
+    {
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform c = parent.GetChild(i);
+            if (c.name == name && c.gameObject.activeInHierarchy)
+                return c;
+        }
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform c = parent.GetChild(i);
+            if (c.name == name)
+                return c;
+        }
+        return null;
+    }
+
+    /// <summary>Carries out one input line; false when it was not understood or its object was not found.</summary>
+    public bool Execute(string line)
+    {
+        string[] parts = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0)
+            return true;
+        switch (parts[0])
+        {
+            case "click":
+            {
+                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
+                if (go == null || !UICamera.Click(go))
+                    return Fail("click: nothing to click at " + (parts.Length > 1 ? parts[1] : ""));
+                return true;
+            }
+            case "type":
+            {
+                GameObject go = parts.Length > 1 ? Find(parts[1]) : null;
+                UIInput input = go != null ? go.GetComponent<UIInput>() : null;
+                if (input == null)
+                    return Fail("type: no input at " + (parts.Length > 1 ? parts[1] : ""));
+                input.value = parts.Length > 2 ? parts[2] : string.Empty;
+                return true;
+            }
+            case "show":
+                output.Write(Show());
+                return true;
+            case "wait":
+            {
+                int n;
+                Frames(parts.Length > 1 && int.TryParse(parts[1], out n) ? n : 1);
+                return true;
+            }
+            case "quit":
+                Quit = true;
+                return true;
+        }
+        return Fail("unknown line: " + line);
+    }
+
+    bool Fail(string message)
+    {
+        output.WriteLine(message);
+        return false;
+    }
+
+    /// <summary>The renderer's part: the active windows, with their labels' texts and sprite names.</summary>
+    public static string Show()
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (GameObject root in PlayerLoop.rootObjects)
+        {
+            if (root == null || !root.activeInHierarchy)
+                continue;
+            foreach (GUIBase wnd in root.GetComponentsInChildren<GUIBase>(false))
+            {
+                sb.Append("[").Append(wnd.GetType().Name).Append("] ").Append(PathOf(wnd.transform)).AppendLine();
+                foreach (UILabel label in wnd.GetComponentsInChildren<UILabel>(false))
+                {
+                    if (!string.IsNullOrEmpty(label.text))
+                        sb.Append("  label ").Append(PathOf(label.transform)).Append(": ").Append(label.text).AppendLine();
+                }
+                foreach (UISprite sprite in wnd.GetComponentsInChildren<UISprite>(false))
+                {
+                    if (!string.IsNullOrEmpty(sprite.spriteName))
+                        sb.Append("  sprite ").Append(PathOf(sprite.transform)).Append(": ").Append(sprite.spriteName).AppendLine();
+                }
+            }
+        }
+        return sb.ToString();
+    }
+
+    public static string PathOf(Transform t)
+    {
+        string path = t.name;
+        for (Transform p = t.parent; p != null; p = p.parent)
+            path = p.name + "/" + path;
+        return path;
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// An object of the scene that moves: it walks its paths through its ActorMoveFSM.
+/// </summary>
+public class Actor : InteractiveObject
+{
+    [System.NonSerialized]
+    public ActorMoveFSM moveFSM;
+
+    public System.Action OnMoveStart;
+
+    public ActorMoveFSM GetMoveFSM()
+    {
+        return moveFSM;
+    }
+
+    public bool IsMoving
+    {
+        get { return moveFSM != null && moveFSM.IsMoving; }
+    }
+
+    public void StopMovingTo()
+    {
+        if (moveFSM != null)
+        {
+            moveFSM.StopMoving();
+        }
+    }
+
+    protected void MoveStarted()
+    {
+        if (OnMoveStart != null)
+        {
+            OnMoveStart();
+        }
+    }
+}

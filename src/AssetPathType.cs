@@ -1,0 +1,7 @@
+/// <summary>
+/// The root an asset path is made under.
+/// </summary>
+public enum AssetPathType
+{
+    PersistentDataPath,
+}

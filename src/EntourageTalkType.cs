@@ -1,0 +1,7 @@
+/// <summary>
+/// When a pet talks (EntourageTalkStepRef.talkType).
+/// </summary>
+public enum EntourageTalkType
+{
+    CALL = 1,
+}

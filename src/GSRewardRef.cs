@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GSRewardRefTable : AssetTable
+{
+    public List<GSRewardRef> infoList = new List<GSRewardRef>();
+}
+
+[Serializable]
+public class GSRewardRef
+{
+    public int id;
+}

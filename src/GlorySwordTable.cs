@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GlorySwordTable : AssetTable
+{
+    public List<GlorySword> infoList = new List<GlorySword>();
+}

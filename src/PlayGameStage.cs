@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A playing stage (city or dungeon): places the main player at the position of the scene the
+/// server loaded (0xB104), opens the play windows, tells the server the scene is entered and runs.
+/// </summary>
+public class PlayGameStage : GameStage
+{
+
+    protected virtual void Start()
+    {
+        MainPlayerInfo info = GameCenter.mainPlayerMng.MainPlayerInfo;
+        sceneID = info.SceneID;
+
+        if (GameCenter.curMainPlayer == null)
+        {
+            GameCenter.curMainPlayer = MainPlayer.CreateDummy(info);
+            if (MainPlayerMng.OnCreateNew != null)
+            {
+                MainPlayerMng.OnCreateNew();
+            }
+        }
+        AddObject(GameCenter.curMainPlayer);
+        Vector3 pos = info.StartPos;
+        PlaceGameObjectFromServer(GameCenter.curMainPlayer, (int)pos.x, (int)pos.z, info.Dir, pos.y);
+
+        GameCenter.uIMng.SwitchToUI(GUIType.NONE);
+        GameCenter.uIMng.HideGUI(GUIType.LOADING);
+        GameCenter.uIMng.HideGUI(GUIType.FAKE_LOADING);
+        GameCenter.cameraMng.BlackCoverAll(false);
+
+        sceneMng.C2S_EnterSceneSucceed();
+
+        // The first scene of a login asks the server for the player's other data.
+        if (!GameCenter.mainPlayerMng.HasApplySubData)
+        {
+            GameCenter.mainPlayerMng.ApplySubData();
+            GameCenter.mainPlayerMng.UpdateNewFun();
+        }
+        if (GameCenter.loginMng.isOnCreateChar)
+        {
+            GameCenter.uIMng.GenGUI(GUIType.WELCOMEWND, true);
+        }
+        GameCenter.mainPlayerMng.IsFlying = false;
+        Run();
+    }
+
+    /// <summary>
+    /// Moves the state machine on to running this stage.
+    /// </summary>
+    protected virtual void Run()
+    {
+    }
+
+    /// <summary>
+    /// Reconnected into the same scene: nothing is rebuilt; the player stays where it is.
+    /// </summary>
+    public void ExitReconnect()
+    {
+        GameCenter.instance.IsReConnecteding = false;
+        GameCenter.cameraMng.BlackCoverAll(false);
+    }
+
+    /// <summary>
+    /// Shows the items just gained in the reward box.
+    /// </summary>
+    public void RandomBoxReward(List<EquipmentInfo> _list)
+    {
+        GameCenter.inventoryMng.randomChestList = new List<EquipmentInfo>(_list);
+        GameCenter.uIMng.GenGUI(GUIType.BOXREWARD, true);
+    }
+
+    public override void UnRegistAll()
+    {
+        if (GameCenter.curMainPlayer != null)
+        {
+            RemoveObject(GameCenter.curMainPlayer);
+        }
+        base.UnRegistAll();
+    }
+}

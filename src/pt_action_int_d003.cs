@@ -1,0 +1,32 @@
+using st.net.NetBase;
+
+public class pt_action_int_d003 : Pt
+{
+	public int action;
+	public ulong data;
+
+	public pt_action_int_d003()
+	{
+		Id = 0xD003;
+	}
+
+	public override Pt createNew()
+	{
+		return new pt_action_int_d003();
+	}
+
+	public override void fromBinary(byte[] binary)
+	{
+		reader = new ByteReader(binary);
+		this.action = reader.Read_int();
+		this.data = reader.Read_ulong();
+	}
+
+	public override byte[] toBinary()
+	{
+		writer = new ByteWriter();
+		writer.write_int(this.action);
+		writer.write_long(this.data);
+		return writer.data;
+	}
+}

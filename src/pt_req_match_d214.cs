@@ -1,0 +1,29 @@
+using st.net.NetBase;
+
+public class pt_req_match_d214 : Pt
+{
+	public uint id;
+
+	public pt_req_match_d214()
+	{
+		Id = 0xD214;
+	}
+
+	public override Pt createNew()
+	{
+		return new pt_req_match_d214();
+	}
+
+	public override void fromBinary(byte[] binary)
+	{
+		reader = new ByteReader(binary);
+		this.id = reader.Read_uint();
+	}
+
+	public override byte[] toBinary()
+	{
+		writer = new ByteWriter();
+		writer.write_int(this.id);
+		return writer.data;
+	}
+}

@@ -1,0 +1,29 @@
+using st.net.NetBase;
+
+public class pt_scene_fly_by_fly_point_c004 : Pt
+{
+	public int fly_point_id;
+
+	public pt_scene_fly_by_fly_point_c004()
+	{
+		Id = 0xC004;
+	}
+
+	public override Pt createNew()
+	{
+		return new pt_scene_fly_by_fly_point_c004();
+	}
+
+	public override void fromBinary(byte[] binary)
+	{
+		reader = new ByteReader(binary);
+		this.fly_point_id = reader.Read_int();
+	}
+
+	public override byte[] toBinary()
+	{
+		writer = new ByteWriter();
+		writer.write_int(this.fly_point_id);
+		return writer.data;
+	}
+}

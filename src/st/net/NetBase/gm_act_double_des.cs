@@ -1,0 +1,17 @@
+namespace st.net.NetBase
+{
+	public class gm_act_double_des
+	{
+		public gm_act_double_des()
+		{
+		}
+
+		public void fromBinary(ByteReader reader)
+		{
+		}
+
+		public void toBinary(ByteWriter writer)
+		{
+		}
+	}
+}

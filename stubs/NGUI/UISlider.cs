@@ -1,0 +1,4 @@
+// Stand-in for NGUI: UISlider, a progress bar whose value the user drags (no device here).
+public class UISlider : UIProgressBar
+{
+}

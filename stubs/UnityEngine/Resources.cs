@@ -1,0 +1,259 @@
+// Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Resources: no prefab data or art exists, so a prefab loaded by path is a blank placeholder (an asset, out of the
+// scene): a GameObject named after the path's last part, carrying the script class of that name if the program has
+// one; the script's serialized GameObject/Component fields are filled with blank child objects named after the
+// field and carrying its type, recursively to a small depth; arrays and lists are empty, strings "".
+// A view file <persistentDataPath>/Resources/<path>.json, when present, sets the root script's fields on top of
+// that: {"field": value}; for an array or List of GameObject/Component a number N gives N blank children
+// (named field0, field1, ...); for a GameObject/Component field an object sets that child's script fields.
+// Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using LitJson;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        const int MaxDepth = 3;
+        static readonly string[] TextExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", "" };
+        static readonly string[] ImageExtensions = { ".png", ".jpg", ".jpeg" };
+
+        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        static Dictionary<string, Type> s_Scripts;
+        static int s_ScannedAssemblies;
+
+        static string Folder
+        {
+            get { return Path.Combine(Application.persistentDataPath, "Resources"); }
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return (T)Load(path, typeof(T));
+        }
+
+        /// <summary>The asset at path as systemTypeInstance (one object per path and type until UnloadUnusedAssets).</summary>
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = path + "|" + systemTypeInstance.FullName;
+            Object asset;
+            if (s_Loaded.TryGetValue(key, out asset) && asset != null)
+                return asset;
+            asset = Create(path, systemTypeInstance);
+            if (asset != null)
+                s_Loaded[key] = asset;
+            return asset;
+        }
+
+        /// <summary>Forgets the loaded assets; the next Load makes them again.</summary>
+        public static void UnloadUnusedAssets()
+        {
+            s_Loaded.Clear();
+            GC.Collect();
+        }
+
+        static string Name(string path)
+        {
+            string name = path.Replace('\\', '/');
+            int slash = name.LastIndexOf('/');
+            return slash < 0 ? name : name.Substring(slash + 1);
+        }
+
+        static string FindFile(string path, string[] extensions)
+        {
+            foreach (string ext in extensions)
+            {
+                string file = Path.Combine(Folder, path + ext);
+                if (File.Exists(file))
+                    return file;
+            }
+            return null;
+        }
+
+        static Object Create(string path, Type type)
+        {
+            string name = Name(path);
+            if (typeof(TextAsset).IsAssignableFrom(type))
+            {
+                string file = FindFile(path, TextExtensions);
+                if (file == null)
+                    return null;
+                TextAsset text = new TextAsset(File.ReadAllBytes(file));
+                text.name = name;
+                return text;
+            }
+            if (typeof(Texture).IsAssignableFrom(type))
+            {
+                Texture2D tex = new Texture2D(0, 0);
+                tex.name = name;
+                string file = FindFile(path, ImageExtensions);
+                if (file != null)
+                    tex.LoadImage(File.ReadAllBytes(file));
+                return tex;
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                string file = FindFile(path, new[] { ".json" });
+                return file == null ? null : ScriptableObject.LoadFromJson(type, file);
+            }
+            if (type != typeof(Object) && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+                return null;
+            GameObject prefab = Placeholder(path, name);
+            if (typeof(Component).IsAssignableFrom(type))
+                return prefab.GetComponent(type);
+            return prefab;
+        }
+
+        static GameObject Placeholder(string path, string name)
+        {
+            GameObject go = new GameObject(name, true);
+            Type script = Script(name);
+            if (script == null)
+                return go;
+            Component c = go.AddComponent(script);
+            FillBlank(c, 1);
+            string view = FindFile(path, new[] { ".json" });
+            if (view != null)
+            {
+                try
+                {
+                    ApplyView(c, JsonMapper.ToObject(File.ReadAllText(view)));
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError("Resources: view " + view + ": " + e.Message);
+                }
+            }
+            return go;
+        }
+
+        /// <summary>The program's script class of that name (a MonoBehaviour), or null.</summary>
+        static Type Script(string name)
+        {
+            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (s_Scripts == null || s_ScannedAssemblies != assemblies.Length)
+            {
+                s_Scripts = new Dictionary<string, Type>();
+                s_ScannedAssemblies = assemblies.Length;
+                foreach (Assembly a in assemblies)
+                {
+                    if (a == typeof(Object).Assembly || a.IsDynamic)
+                        continue;
+                    Type[] types;
+                    try
+                    {
+                        types = a.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException e)
+                    {
+                        types = Array.FindAll(e.Types, t => t != null);
+                    }
+                    foreach (Type t in types)
+                    {
+                        if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && !s_Scripts.ContainsKey(t.Name))
+                            s_Scripts[t.Name] = t;
+                    }
+                }
+            }
+            Type found;
+            return s_Scripts.TryGetValue(name, out found) ? found : null;
+        }
+
+        static bool IsBlankable(Type t)
+        {
+            if (t == typeof(GameObject) || t == typeof(Transform))
+                return true;
+            return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract
+                && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour);
+        }
+
+        /// <summary>A blank child of owner's object named after the field, carrying the field's type.</summary>
+        static object BlankChild(Component owner, string name, Type type, int depth)
+        {
+            GameObject child = new GameObject(name, true);
+            child.transform.SetParent(owner.transform, false);
+            if (type == typeof(GameObject))
+                return child;
+            if (type == typeof(Transform))
+                return child.transform;
+            Component c = child.AddComponent(type);
+            if (c is MonoBehaviour)
+                FillBlank(c, depth + 1);
+            return c;
+        }
+
+        /// <summary>What Unity's deserializer leaves in a script with no data, plus blank children for its object fields.</summary>
+        static void FillBlank(Component c, int depth)
+        {
+            foreach (FieldInfo f in Cloner.SerializedFields(c.GetType()))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(c) != null && !(f.GetValue(c) is Object))
+                    continue;
+                if (IsBlankable(t))
+                {
+                    if (depth <= MaxDepth && (f.GetValue(c) as Object) == null)
+                        f.SetValue(c, BlankChild(c, f.Name, t, depth));
+                }
+                else if (t == typeof(string))
+                    f.SetValue(c, "");
+                else if (t.IsArray)
+                    f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                    f.SetValue(c, Activator.CreateInstance(t));
+                else if (!t.IsValueType && !typeof(Object).IsAssignableFrom(t))
+                    f.SetValue(c, JsonFiller.Create(t));
+            }
+        }
+
+        /// <summary>Sets a script's fields from a view object (see the top of this file).</summary>
+        static void ApplyView(Component c, JsonData view)
+        {
+            if (view == null || !view.IsObject)
+                return;
+            foreach (string key in view.Keys)
+            {
+                FieldInfo f = JsonFiller.Field(c.GetType(), key);
+                if (f == null)
+                    continue;
+                JsonData v = view[key];
+                Type t = f.FieldType;
+                Type element = t.IsArray ? t.GetElementType()
+                    : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+                if (element != null && IsBlankable(element) && v != null && (v.IsInt || v.IsLong))
+                {
+                    int n = (int)(v.IsInt ? (int)v : (long)v);
+                    IList items = t.IsArray ? (IList)Array.CreateInstance(element, n) : (IList)Activator.CreateInstance(t);
+                    for (int i = 0; i < n; i++)
+                    {
+                        object child = BlankChild(c, key + i, element, 1);
+                        if (t.IsArray)
+                            items[i] = child;
+                        else
+                            items.Add(child);
+                    }
+                    f.SetValue(c, items);
+                }
+                else if (IsBlankable(t))
+                {
+                    Component target = f.GetValue(c) as Component;
+                    if (target != null && v != null && v.IsObject)
+                        ApplyView(target, v);
+                }
+                else if (!typeof(Object).IsAssignableFrom(t))
+                {
+                    f.SetValue(c, JsonFiller.Convert(v, t, f.GetValue(c)));
+                }
+            }
+        }
+    }
+}

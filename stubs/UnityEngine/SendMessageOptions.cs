@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (a plain one: nothing is drawn).
+namespace UnityEngine
+{
+    public enum SendMessageOptions
+    {
+        /// <summary>No receiver is logged as an error.</summary>
+        RequireReceiver = 0,
+        DontRequireReceiver = 1
+    }
+}
