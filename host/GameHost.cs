@@ -2,7 +2,7 @@
 // and CameraMng beside it), runs frames, and carries out input lines between frames:
 //   click PATH       sends NGUI's click to the object at PATH (object names from the root, joined by '/')
 //   type PATH TEXT   sets the UIInput at PATH to TEXT
-//   show             prints the active windows with their labels' texts and sprite names
+//   show             prints the active windows with their labels' texts and sprite names, then "end show"
 //   wait N           runs N frames
 //   quit             ends the run
 using System;
@@ -14,7 +14,11 @@ using UnityEngine;
 public class GameHost
 {
     public GameObject Root { get; private set; }
-    public bool Quit { get; private set; }
+    public bool Quit
+    {
+        get { return quit || PlayerLoop.quitRequested; }
+    }
+    bool quit;
     readonly TextWriter output;
 
     public GameHost(string dataPath, TextWriter output)
@@ -24,13 +28,32 @@ public class GameHost
         Application.targetFrameRate = 30;
     }
 
-    /// <summary>Loads the start scene: its root object carries UIMng, CameraMng and GameCenter, as the scene does.</summary>
+    /// <summary>Loads the start scene: its root object carries UIMng, CameraMng and GameCenter, with the UI root
+    /// (UIRoot and the UI camera) and the preview and scene cameras below it, as the scene holds them.</summary>
     public void Load()
     {
         Root = new GameObject("GameCenter");
-        Root.AddComponent<UIMng>();
-        Root.AddComponent<CameraMng>();
+        Root.SetActive(false);
+        UIMng ui = Root.AddComponent<UIMng>();
+        CameraMng cameras = Root.AddComponent<CameraMng>();
+        GameObject uiRoot = Child(Root, "UIRoot");
+        uiRoot.AddComponent<UIRoot>();
+        GameObject uiCamera = Child(uiRoot, "Camera");
+        cameras.uiCamera = uiCamera.AddComponent<Camera>();
+        uiCamera.AddComponent<UICamera>();
+        cameras.previewCamera = Child(Root, "PreviewCamera").AddComponent<Camera>();
+        cameras.sceneCamera = Child(Root, "SceneCamera").AddComponent<Camera>();
+        cameras.blackCover = Child(uiRoot, "BlackCover");
+        ui.newUIRoot = uiRoot;
         Root.AddComponent<GameCenter>();
+        Root.SetActive(true);
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go;
     }
 
     public void Frames(int count)
@@ -110,6 +133,7 @@ public class GameHost
             }
             case "show":
                 output.Write(Show());
+                output.WriteLine("end show");
                 return true;
             case "wait":
             {
@@ -118,7 +142,7 @@ public class GameHost
                 return true;
             }
             case "quit":
-                Quit = true;
+                quit = true;
                 return true;
         }
         return Fail("unknown line: " + line);

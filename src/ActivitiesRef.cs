@@ -6,4 +6,5 @@ using UnityEngine;
 public class ActivitiesRef
 {
     public int id;
+    public int camp;
 }

@@ -8,7 +8,12 @@ public class Actor : InteractiveObject
     [System.NonSerialized]
     public ActorMoveFSM moveFSM;
 
-    public System.Action OnMoveStart;
+    /// <summary>
+    /// The actor starts (true) or stops (false) walking.
+    /// </summary>
+    public System.Action<bool> OnMoveStart;
+
+    public bool isDead = false;
 
     public ActorMoveFSM GetMoveFSM()
     {
@@ -32,7 +37,15 @@ public class Actor : InteractiveObject
     {
         if (OnMoveStart != null)
         {
-            OnMoveStart();
+            OnMoveStart(true);
+        }
+    }
+
+    protected void MoveEnded()
+    {
+        if (OnMoveStart != null)
+        {
+            OnMoveStart(false);
         }
     }
 }

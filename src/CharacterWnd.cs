@@ -644,14 +644,14 @@ public class CharacterWnd : GUIBase
         {
             // Lit if either arena path has something to do: the arena is open and has a tip or a
             // claimable task or reward, or cross-server arena is open with its own tip.
-            challengeBtn.SetRedPoint(GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.Arena) && (GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Arena) || GameCenter.arenaMng.ArenaTaskState == ArenaTaskState.CanReceive
+            challengeBtn.SetRedPoint(GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.Arena) && (GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Arena) || GameCenter.arenaMng.ArenaTaskState == ArenaRewardState.CanReceive
                 || GameCenter.arenaMng.EveryRewardState == ArenaRewardState.CanReceive
                 || GameCenter.arenaMng.LimitRewardState == ArenaRewardState.CanReceive) || GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.StrideArena) && GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.StrideArena));
         }
         //逐日考验
         if (areaBtn != null)
         {
-            areaBtn.SetRedPoint(GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.Arena) && (GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Arena) || GameCenter.arenaMng.ArenaTaskState == ArenaTaskState.CanReceive
+            areaBtn.SetRedPoint(GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.Arena) && (GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Arena) || GameCenter.arenaMng.ArenaTaskState == ArenaRewardState.CanReceive
                 || GameCenter.arenaMng.EveryRewardState == ArenaRewardState.CanReceive
                 || GameCenter.arenaMng.LimitRewardState == ArenaRewardState.CanReceive));
         }

@@ -302,6 +302,18 @@ public class ChatMng
     #endregion
 
     /// <summary>
+    /// 发送聊天：频道、内容、私聊对象的名字（非私聊时不用）；服务端把 pt_chat_d208 发给频道里的玩家（也发回给自己）
+    /// </summary>
+    public void C2S_SendChat(ChatInfo.Type _type, string _content, string _name)
+    {
+        pt_chat_d208 msg = new pt_chat_d208();
+        msg.chanle = (uint)_type;
+        msg.rec_name = _type == ChatInfo.Type.Private ? _name : string.Empty;
+        msg.content.Add(_content);
+        NetMsgMng.SendMsg(msg);
+    }
+
+    /// <summary>
     /// 请求最近的聊天记录
     /// </summary>
     public void C2S_GetChattingRecords()

@@ -4,3 +4,12 @@
 public enum CurrencyType
 {
 }
+
+/// <summary>
+/// Currency item ids (a store row's costType).
+/// </summary>
+public enum CURRENCYTYPE
+{
+    CURRENCYTYPE_DIAMOND = 2,
+    CURRENCYTYPE_CASH = 5,
+}

@@ -399,7 +399,7 @@ public class DungeonMng
     /// <summary>
     /// 打开副本列表.
     /// </summary>
-    public void OpenDungeonWndByType(DungeonsType _type, GUIType _baseType)
+    public void OpenDungeonWndByType(DungeonsType _type, GUIType _baseType = GUIType.NONE)
     {
         curDungeonsType = _type;
 

@@ -432,7 +432,7 @@ public class DungeonSettlementWnd : GUIBase
     /// </summary>
     protected void WorldBossRankListRefresh()
     {
-        List<NetBase.worldboss_damage_info> _tempRank = new List<NetBase.worldboss_damage_info>();
+        List<worldboss_damage_info> _tempRank = new List<worldboss_damage_info>();
         for (int i = 0, cnt = GameCenter.worldBossDungeonMng.rankList.Count; i < cnt; i++)
         {
             _tempRank.Add(GameCenter.worldBossDungeonMng.rankList[i]);

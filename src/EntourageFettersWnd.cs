@@ -84,7 +84,7 @@ public class EntourageFetterItem : MonoBehaviour
         }
         if (startNeedLab != null && needIdRefId != 0)
         {
-            ParameterRef needCfg = ConfigMng.Instance.GetParaRef(needIdRefId);
+            ParaConfigRef needCfg = ConfigMng.Instance.GetParaRef(needIdRefId);
             // The parameter text carries a "#0#" placeholder that is replaced with the owning
             // hero's name.
             startNeedLab.text = needCfg.des.Replace("#0#", _info.Name);

@@ -16,7 +16,7 @@ public class EquiepStrengWnd : GUIBase
         layer = GUIZLayer.NORMALWINDOW;
         mutualExclusion = true;
         // A caller may preset the tab to open with; without one, the gear tab is used.
-        if (initSubGUIType == SubGUIType.None)
+        if (initSubGUIType == SubGUIType.NONE)
         {
             initSubGUIType = SubGUIType.EQUIEP;
         }

@@ -11,4 +11,8 @@ public class EquipImpRewardRefTable : AssetTable
 public class EquipImpRewardRef
 {
     public int id;
+    public string des;
+    public int preID;
+    public int nextID;
+    public List<ItemValue> reward = new List<ItemValue>();
 }

@@ -518,7 +518,7 @@ public class EquipmentInfo
     }
     public ShowType ShowType
     {
-        get { return EquipmentRef == null ? ShowType.NONE : (ShowType)EquipmentRef.showType; }
+        get { return EquipmentRef == null ? ShowType.NO : (ShowType)EquipmentRef.showType; }
     }
 
     public float PreviewScale

@@ -11,4 +11,7 @@ public class GSRewardRefTable : AssetTable
 public class GSRewardRef
 {
     public int id;
+    public int gs;
+    public string des;
+    public List<ItemValue> reward = new List<ItemValue>();
 }

@@ -105,11 +105,14 @@ public class GameStage : MonoBehaviour
         UpdateSector(_obj);
     }
 
-    public Sector GetSector(Vector3 _pos)
+    /// <summary>
+    /// The sector under a position; with _create false, null where nothing has stood yet.
+    /// </summary>
+    public Sector GetSector(Vector3 _pos, bool _create = true)
     {
         int x = Mathf.FloorToInt(_pos.x / SECTOR_SIZE);
         int z = Mathf.FloorToInt(_pos.z / SECTOR_SIZE);
-        return GetSector(x, z, true);
+        return GetSector(x, z, _create);
     }
 
     protected Sector GetSector(int _x, int _z, bool _create)
@@ -147,6 +150,10 @@ public class GameStage : MonoBehaviour
     /// </summary>
     public virtual void UnRegistAll()
     {
+        if (sceneMng != null)
+        {
+            sceneMng.UnRegist();
+        }
         objectDic.Clear();
         sectorDic.Clear();
     }

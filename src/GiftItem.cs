@@ -26,7 +26,7 @@ public class GiftItem : MonoBehaviour
         gameObject.SetActive(true);
         // The front shows at once in Front mode or when playback is stopped. Otherwise the back
         // stays until the card flips.
-        bool isCurFront = _mode == PopoutGifts.PoPoutGiftsMode.Front || _isStopPlaying;
+        bool isCurFront = _mode == PopoutGifts.PoPoutGiftsMode.CommonMode || _isStopPlaying;
         back.gameObject.SetActive(!isCurFront);
         TweenPosition tp = gameObject.GetComponent<TweenPosition>();
         if (tp != null)

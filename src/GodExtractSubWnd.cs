@@ -198,14 +198,14 @@ public class GodExtractSubWnd : SubWnd
         // shown.
         if (GameCenter.inventoryMng.IsGodBagFull)
         {
-            ParaRef paradata1247 = ConfigMng.Instance.GetParaRef(1247);
+            ParaConfigRef paradata1247 = ConfigMng.Instance.GetParaRef(1247);
             if (GameCenter.inventoryMng.GodBaglv >= paradata1247.val)
             {
                 GameCenter.messageMng.AddClientMsg(551);
             }
             else
             {
-                ParaRef paradata1245 = ConfigMng.Instance.GetParaRef(1245);
+                ParaConfigRef paradata1245 = ConfigMng.Instance.GetParaRef(1245);
                 GameCenter.messageMng.AddClientMsg(159, new string[] { paradata1245.val.ToString() }, delegate(object[] obj)
                 {
                     GameCenter.inventoryMng.C2S_ExpandGodBag();
@@ -262,14 +262,14 @@ public class GodExtractSubWnd : SubWnd
 
         if (GameCenter.inventoryMng.IsGodBagFull)
         {
-            ParaRef paradata1247 = ConfigMng.Instance.GetParaRef(1247);
+            ParaConfigRef paradata1247 = ConfigMng.Instance.GetParaRef(1247);
             if (GameCenter.inventoryMng.GodBaglv >= paradata1247.val)
             {
                 GameCenter.messageMng.AddClientMsg(551);
             }
             else
             {
-                ParaRef paradata1245 = ConfigMng.Instance.GetParaRef(1245);
+                ParaConfigRef paradata1245 = ConfigMng.Instance.GetParaRef(1245);
                 GameCenter.messageMng.AddClientMsg(159, new string[] { paradata1245.val.ToString() }, delegate(object[] obj)
                 {
                     GameCenter.inventoryMng.C2S_ExpandGodBag();

@@ -209,7 +209,7 @@ public class GodInstalledSubWnd : SubWnd {
         curSelectInfo = GameCenter.godInstalledMng.GetCurSelectInfo;
 
         GodInstalledEquipItem go = null;
-        foreach (var item in ConfigMng.Instance.GetGodInstalledPositionRefTable().Values) {
+        foreach (GodInstalledPositionRef item in ConfigMng.Instance.GetGodInstalledPositionRefTable().Values) {
             godInstalledPositionRef.Add(item);
         }
         

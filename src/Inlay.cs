@@ -363,13 +363,13 @@ public class Inlay : SubWnd
         RefreshInlay();
         // Material slots are reset and grouped under toggle group 5 before filling, so slots that
         // get no config entry stay empty.
-        for (int i = 0; i < needs.Length; i++)
+        for (int i = 0; i < this.needs.Length; i++)
         {
-            if (needs[i] != null)
+            if (this.needs[i] != null)
             {
-                needs[i].FillInfo(null);
-                needs[i].ShowTooltip = true;
-                needs[i].GetComponent<UIToggle>().group = 5;
+                this.needs[i].FillInfo(null);
+                this.needs[i].ShowTooltip = true;
+                this.needs[i].GetComponent<UIToggle>().group = 5;
             }
         }
         if (GameCenter.gemMng.curSelectGem == null)

@@ -60,11 +60,11 @@ public class ItemUI : MonoBehaviour
         }
     }
 
-    protected bool isInEquipStrenthWnd = false;
+    protected int isInEquipStrenthWnd = 0;
     /// <summary>
-    /// 在装备强化界面中（身上装备格）
+    /// 在装备界面中（身上装备格）时所在的页签：0装备 1强化 2升星 3镶嵌
     /// </summary>
-    public bool IsInEquipStrenthWnd
+    public int IsInEquipStrenthWnd
     {
         get { return isInEquipStrenthWnd; }
         set { isInEquipStrenthWnd = value; }

@@ -62,6 +62,19 @@ public class ItemUIContainer : MonoBehaviour
     }
 
     /// <summary>
+    /// 配置中的物品（id、数量），作预览显示
+    /// </summary>
+    public void RefreshItems(List<ItemValue> _items, int _columns, int _count)
+    {
+        List<EquipmentInfo> list = new List<EquipmentInfo>();
+        for (int i = 0; i < _items.Count; i++)
+        {
+            list.Add(new EquipmentInfo(_items[i].eid, _items[i].count, EquipmentBelongTo.PREVIEW));
+        }
+        RefreshItems(list, _columns, _count);
+    }
+
+    /// <summary>
     /// 一键回收：显示中的物品格都标为回收
     /// </summary>
     public void SetRecycle()

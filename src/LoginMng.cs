@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
@@ -74,7 +75,6 @@ public class LoginMng
         MsgHander.Regist(0xA10B, S2C_NetChangeCode);
         MsgHander.Regist(0xB102, S2C_UserInfo);
         MsgHander.Regist(0xD236, S2C_PingBack);
-        GameCenter.OnConnectStateChange += OnConnectStateChange;
     }
 
     #region C2S
@@ -237,9 +237,11 @@ public class LoginMng
         CurConnectServerType = ServerConnectType.GAME;
         // Leaving the queue server is our own doing, not a lost connection.
         IsActiveDisconnection = true;
-        // The enter request goes out when the game server's connection is up (OnConnectStateChange).
         NetMsgMng.ConectServer(pt.ip, (int)pt.port);
         GameCenter.instance.GoWaitConnect();
+        // The new connection may be up before GameCenter sees the old one drop (no connect-state
+        // change is raised then), so the enter request waits for the socket itself.
+        GameCenter.instance.StartCoroutine(EnterGameWhenConnected());
     }
 
     /// <summary>
@@ -254,9 +256,17 @@ public class LoginMng
         }
     }
 
-    protected void OnConnectStateChange(bool _isConnect)
+    /// <summary>
+    /// Sends the enter request (0xB001) once the game server's connection is up; gives up when
+    /// another connection (the queue server's) is dialled meanwhile.
+    /// </summary>
+    protected IEnumerator EnterGameWhenConnected()
     {
-        if (_isConnect && CurConnectServerType == ServerConnectType.GAME)
+        while (!NetCenter.Connected && CurConnectServerType == ServerConnectType.GAME)
+        {
+            yield return null;
+        }
+        if (CurConnectServerType == ServerConnectType.GAME)
         {
             pt_usr_enter_b001 pt = new pt_usr_enter_b001();
             pt.uid = gameUid;

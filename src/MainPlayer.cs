@@ -18,8 +18,26 @@ public class MainPlayer : PlayerBase
         ALONGDARK = 1003,
     }
 
+    public new MainPlayerInfo actorInfo
+    {
+        get { return base.actorInfo as MainPlayerInfo; }
+        set { base.actorInfo = value; }
+    }
+
     [System.NonSerialized]
-    public MainPlayerInfo actorInfo;
+    public CommandMng commandMng;
+    [System.NonSerialized]
+    public PlayerInputListener inputListener;
+    [System.NonSerialized]
+    public AbilityMng abilityMng;
+
+    protected bool isSilent = false;
+
+    /// <summary>
+    /// The ability asked of the server last, until its command is cancelled.
+    /// </summary>
+    [System.NonSerialized]
+    public AbilityInstance curTryUseAbility;
 
     protected InteractiveObject curTarget;
     protected AttackType attakType = AttackType.NORMAL;
@@ -38,7 +56,21 @@ public class MainPlayer : PlayerBase
         player.typeID = ObjectType.Player;
         player.moveFSM = newObj.AddComponent<ActorMoveFSM>();
         player.moveFSM.OnMoveStart += player.MoveStarted;
+        player.moveFSM.OnMoveEnd += player.MoveEnded;
+        player.abilityMng = GameCenter.abilityMng;
         return player;
+    }
+
+    protected new void Awake()
+    {
+        base.Awake();
+        commandMng = new CommandMng(this);
+        inputListener = new PlayerInputListener(this);
+    }
+
+    protected void Update()
+    {
+        commandMng.Tick();
     }
 
     public int Prof
@@ -67,9 +99,29 @@ public class MainPlayer : PlayerBase
         }
     }
 
+    public int curHp
+    {
+        get { return actorInfo.CurHP; }
+    }
+
+    public int MaxHp
+    {
+        get { return actorInfo.MaxHP; }
+    }
+
+    /// <summary>
+    /// Silenced (by a buff): no skill can be used.
+    /// </summary>
+    public bool IsSilent
+    {
+        get { return isSilent; }
+        set { isSilent = value; }
+    }
+
     public AttackType AttakType
     {
         get { return attakType; }
+        set { attakType = value; }
     }
 
     public EventType CurFSMState
@@ -97,5 +149,67 @@ public class MainPlayer : PlayerBase
     public void StopForCheckMsg()
     {
         StopMovingTo();
+    }
+
+    /// <summary>
+    /// Asks the server to cast the ability on the current target.
+    /// </summary>
+    public override void UseAbility(AbilityInstance _ability)
+    {
+        base.UseAbility(_ability);
+        curTryUseAbility = _ability;
+        abilityMng.C2S_UseAbility(_ability.AbilityID, curTarget == null ? 0 : curTarget.id);
+    }
+
+    /// <summary>
+    /// Drops the queued commands (the running one is cancelled).
+    /// </summary>
+    public void CancelCommands()
+    {
+        commandMng.CancelCommands();
+    }
+
+    /// <summary>
+    /// Walks the path, stopping _stopDistance short of its end; unless _silent, the server is told.
+    /// </summary>
+    public void MoveTo(Vector3[] _path, float _stopDistance, bool _silent)
+    {
+        if (_path == null || _path.Length == 0)
+        {
+            return;
+        }
+        Vector3[] path = (Vector3[])_path.Clone();
+        if (_stopDistance > 0f)
+        {
+            Vector3 from = path.Length > 1 ? path[path.Length - 2] : transform.position;
+            Vector3 leg = path[path.Length - 1] - from;
+            path[path.Length - 1] = from + leg * Mathf.Max(0f, 1f - _stopDistance / Mathf.Max(leg.magnitude, 0.0001f));
+        }
+        moveFSM.MoveTo(path);
+        if (!_silent)
+        {
+            GameCenter.mainPlayerMng.C2S_Move(ObjectType.Player, id, transform.position, path, true);
+            GameCenter.mainPlayerMng.C2S_TickMove();
+        }
+    }
+
+    /// <summary>
+    /// The player agreed to go back to the escorted cart: it follows the cart again and walks to it;
+    /// the cart's distance is judged again once the walk is over.
+    /// </summary>
+    public void GoAlongDartDelay(Vector3 _dartPos)
+    {
+        curFSMState = EventType.ALONGDARK;
+        MoveTo(GameStageUtility.StartPath(transform.position, _dartPos, 24f), 0f, false);
+        StartCoroutine(WaitArriveDart());
+    }
+
+    protected System.Collections.IEnumerator WaitArriveDart()
+    {
+        while (IsMoving)
+        {
+            yield return null;
+        }
+        GameCenter.dartMng.SetIsJugeing();
     }
 }

@@ -13,6 +13,7 @@ public class MainPlayerInfo : PlayerBaseInfo
 
     public System.Action<int> OnSceneChange;
     public System.Action<int, bool> OnCollectEnd;
+    public System.Action<string> OnNameUpdate;
 
     public MainPlayerInfo(pt_usr_info_b102 _info)
         : base(new PlayerBaseData())
@@ -44,6 +45,7 @@ public class MainPlayerInfo : PlayerBaseInfo
         data.propertyValueDic[ActorPropertyTag.HPLIMIT] = (int)_info.limit_hp;
         data.propertyValueDic[ActorPropertyTag.MPLIMIT] = (int)_info.limit_mp;
         attack = (int)_info.atk;
+        intelligence = (int)_info.wis;
         guideStep = (int)_info.guide_code;
         for (int i = 0; i < _info.equip_id_list.Count; i++)
         {
@@ -57,6 +59,7 @@ public class MainPlayerInfo : PlayerBaseInfo
     }
 
     protected int attack = 0;
+    protected int intelligence = 0;
     protected int guideStep = 0;
 
     public int SceneID
@@ -127,18 +130,35 @@ public class MainPlayerInfo : PlayerBaseInfo
     public int CurVipLevel { get { return VipLev; } }
     public int CurVipExp { get { return (int)GetBaseValue(ActorBaseTag.VipExp); } }
     public int CurFightVal { get { return FightValue; } }
-    public int HeroSkillPoint { get { return (int)GetBaseValue(ActorBaseTag.HeroSkillPoint); } }
+    public ulong HeroSkillPoint { get { return GetBaseValue(ActorBaseTag.HeroSkillPoint); } }
     public int TalentPointCount { get { return (int)GetBaseValue(ActorBaseTag.TalentPoint); } }
     public ulong FriendCoinCount { get { return GetBaseValue(ActorBaseTag.FriendCoin); } }
     public int MeltingValue { get { return (int)GetBaseValue(ActorBaseTag.EquipMeltingValue); } }
     public int HeroSummonPoint { get { return (int)GetBaseValue(ActorBaseTag.HeroSummonPoint); } }
     public int HeroExchangePoint { get { return (int)GetBaseValue(ActorBaseTag.HeroExChangePoint); } }
-    public ulong GoblinStoreMoney { get { return GetBaseValue(ActorBaseTag.GoblinStore); } }
+    public int GoblinStoreMoney { get { return (int)GetBaseValue(ActorBaseTag.GoblinStore); } }
     public int HomeMatrielCount { get { return (int)GetBaseValue(ActorBaseTag.HomeMatriel); } }
     public ulong CurHonor { get { return GetBaseValue(ActorBaseTag.Honor); } }
     public ulong CurEmblem { get { return GetBaseValue(ActorBaseTag.Emblem); } }
     public int GuideStep { get { return guideStep; } set { guideStep = value; } }
     public int Attack { get { return attack; } }
+    public int Intelligence { get { return intelligence; } }
+    public string GoldCountText { get { return GoldCount.ToString(); } }
+    public string HomeMatrielCountText { get { return HomeMatrielCount.ToString(); } }
+    public string CurExpStr { get { return CurExp.ToString(); } }
+    public string MaxExpStr { get { return MaxExp.ToString(); } }
+
+    /// <summary>
+    /// The player was renamed.
+    /// </summary>
+    public void UpdateName(string _name)
+    {
+        Data.name = _name;
+        if (OnNameUpdate != null)
+        {
+            OnNameUpdate(_name);
+        }
+    }
 
     /// <summary>
     /// Boss challenge on auto unless the player switched it off (state 1).

@@ -7,24 +7,4 @@ public class MonsterInfo : ActorInfo
     {
         od = _data;
     }
-
-    public int CurHP
-    {
-        get { return (int)GetBaseValue(ActorBaseTag.CurHP); }
-    }
-
-    public int MaxHP
-    {
-        get { return GetPropertyValue(ActorPropertyTag.HPLIMIT); }
-    }
-
-    public string CurHPText
-    {
-        get { return CurHP.ToString(); }
-    }
-
-    public string MaxHPText
-    {
-        get { return MaxHP.ToString(); }
-    }
 }

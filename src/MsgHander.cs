@@ -80,13 +80,12 @@ public static class MsgHander
             Debug.Log("MsgHander: no handler for message " + _id.ToString("X4") + ", dropped");
             return;
         }
-        Pt proto;
-        if (!MsgTable.TryGetValue(_id, out proto))
+        Pt pt = NewMessage(_id);
+        if (pt == null)
         {
             Debug.LogWarning("MsgHander: no message class for id " + _id.ToString("X4") + ", dropped");
             return;
         }
-        Pt pt = proto.createNew();
         try
         {
             pt.fromBinary(_body);
@@ -102,6 +101,15 @@ public static class MsgHander
         {
             current[i](pt);
         }
+    }
+
+    /// <summary>
+    /// A new empty message of the class of that id, or null when no class has it.
+    /// </summary>
+    public static Pt NewMessage(uint _id)
+    {
+        Pt proto;
+        return MsgTable.TryGetValue(_id, out proto) ? proto.createNew() : null;
     }
 
     /// <summary>

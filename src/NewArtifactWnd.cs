@@ -453,7 +453,7 @@ public class NewArtifactWnd : SubWnd
             string star = null;
             // This compares the raw gold cost with no talent discount. It overwrites the
             // discounted text RefreshPoint wrote, until the next coin or talent-point update.
-            if (curInfo.Consume[1].count <= GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount)
+            if ((ulong)curInfo.Consume[1].count <= GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount)
             {
                 star = "[00FF5AFF]";
             }
@@ -637,13 +637,13 @@ public class NewArtifactWnd : SubWnd
             Debug.LogError("消耗材料长度不一致！！！");
         }
         //材料不足
-        if (curInfo.Consume[0].count > GameCenter.inventoryMng.GetNumberByID(curInfo.Consume[0].eid))
+        if ((ulong)curInfo.Consume[0].count > GameCenter.inventoryMng.GetNumberByID(curInfo.Consume[0].eid))
         {
             store_cell_info info = GameCenter.mallMng.GetStoreCellInfoByItemID(4, curInfo.Consume[0].eid);
             //直接购买
             GameCenter.messageMng.OpenDealConfirmWnd(info, 4);
         }
-        else if (curInfo.Consume[1].count > GameCenter.inventoryMng.GetNumberByID(curInfo.Consume[1].eid))
+        else if ((ulong)curInfo.Consume[1].count > GameCenter.inventoryMng.GetNumberByID(curInfo.Consume[1].eid))
         {
             GameCenter.messageMng.AddClientMsg(558, delegate (object[] a)
             {

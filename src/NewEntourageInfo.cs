@@ -754,7 +754,7 @@ public class NewEntourageInfo : ActorInfo {
     /// 是否是可以结算的类型
     /// </summary>
     public bool IsSettled {
-        get { return (GetEntourageRef == null) ? false : serverData.fightType == EntourageFightType.SETTLED; }
+        get { return (GetEntourageRef == null) ? false : serverData.fightType == NewEntourageMng.EntourageEntourageFightType.SETTLED; }
     }
     /// <summary>
     /// 是否已经注灵

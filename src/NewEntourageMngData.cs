@@ -10,6 +10,9 @@ public class NewEntourageMngData : ActorData {
 	// 是否出战
 	public bool isUsing = false;
 
+	// 是否在场景战斗中（场景里的仙灵）
+	public bool isInFight = false;
+
 	// 是否激活
 	public bool isActive = false;
 
@@ -21,7 +24,7 @@ public class NewEntourageMngData : ActorData {
 	public int curAwakenStarNum = 0;
 	
 	// 战斗类型（主战，预备，未上阵）
-	public EntourageFightType fightType;
+	public NewEntourageMng.EntourageEntourageFightType fightType;
 	public int settle_type = 0;
 
 	public bool hasFixed = false;
@@ -63,7 +66,7 @@ public class NewEntourageMngData : ActorData {
 		prof = (int)_info.eType;
 		// Fight types 2 and 4 mean in use; types 1 to 4 all count as active.
 		isUsing = (_info.fightType == 2 || _info.fightType == 4);
-		fightType = (EntourageFightType)(int)_info.fightType;
+		fightType = (NewEntourageMng.EntourageEntourageFightType)(int)_info.fightType;
 		isActive = _info.fightType == 1|| isUsing ||_info.fightType == 3;
 		this.fightValue = (int)_info.fighting;
 		curStarNum = (int)_info.eStar;

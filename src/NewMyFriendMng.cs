@@ -11,6 +11,8 @@ public class NewMyFriendMng
 
     public Action OnMyFriendsInfoUpdate;
     public Action OnBlackListInfoUpdate;
+    public Action OnRecommendFriendsUpdate;
+    public Action OnRequestFriendsUpdate;
 
     #endregion
 
@@ -24,6 +26,14 @@ public class NewMyFriendMng
     /// 黑名单列表(由黑名单窗口从BlackListDic整理)
     /// </summary>
     public List<BlacklistData> blackList = new List<BlacklistData>();
+    /// <summary>
+    /// 推荐好友列表
+    /// </summary>
+    public List<RecommendData> recommendFriendsList = new List<RecommendData>();
+    /// <summary>
+    /// 申请加我为好友的玩家
+    /// </summary>
+    public List<RequestFriendData> requestFriendsList = new List<RequestFriendData>();
     /// <summary>
     /// 今天还可领取友情币的次数
     /// </summary>
@@ -72,6 +82,8 @@ public class NewMyFriendMng
         MsgHander.Regist(0xD181, S2C_GotBlackList);
         //61449 f009 好友申请列表
         MsgHander.Regist(0xF009, S2C_GotApplyList);
+        //53513 d109 推荐好友列表
+        MsgHander.Regist(0xD109, S2C_GotRecommendList);
     }
 
     protected void UnRegist()
@@ -79,6 +91,9 @@ public class NewMyFriendMng
         MsgHander.UnRegist(0xD17F, S2C_GotFriendsList);
         MsgHander.UnRegist(0xD181, S2C_GotBlackList);
         MsgHander.UnRegist(0xF009, S2C_GotApplyList);
+        MsgHander.UnRegist(0xD109, S2C_GotRecommendList);
+        recommendFriendsList.Clear();
+        requestFriendsList.Clear();
         myFriendsList.Clear();
         blackList.Clear();
         blackListDic.Clear();
@@ -183,13 +198,18 @@ public class NewMyFriendMng
     }
 
     /// <summary>
-    /// 有人申请加好友时显示好友红点
+    /// 好友申请列表,有人申请时显示好友红点
     /// </summary>
     protected void S2C_GotApplyList(Pt _info)
     {
         pt_friend_apply_list_f009 pt = _info as pt_friend_apply_list_f009;
         if (pt != null)
         {
+            requestFriendsList.Clear();
+            for (int i = 0; i < pt.apply_info.Count; i++)
+            {
+                requestFriendsList.Add(new RequestFriendData(pt.apply_info[i]));
+            }
             if (pt.apply_info.Count > 0)
             {
                 GameCenter.mainPlayerMng.AddRedPoint(FunctionTipTag.Friend);
@@ -197,6 +217,27 @@ public class NewMyFriendMng
             else
             {
                 GameCenter.mainPlayerMng.DeleteRedPoint(FunctionTipTag.Friend);
+            }
+            if (OnRequestFriendsUpdate != null)
+            {
+                OnRequestFriendsUpdate();
+            }
+        }
+    }
+
+    protected void S2C_GotRecommendList(Pt _info)
+    {
+        pt_recommend_friends_list_d109 pt = _info as pt_recommend_friends_list_d109;
+        if (pt != null)
+        {
+            recommendFriendsList.Clear();
+            for (int i = 0; i < pt.relation_info.Count; i++)
+            {
+                recommendFriendsList.Add(new RecommendData(pt.relation_info[i]));
+            }
+            if (OnRecommendFriendsUpdate != null)
+            {
+                OnRecommendFriendsUpdate();
             }
         }
     }

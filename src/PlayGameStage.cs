@@ -13,6 +13,12 @@ public class PlayGameStage : GameStage
         MainPlayerInfo info = GameCenter.mainPlayerMng.MainPlayerInfo;
         sceneID = info.SceneID;
 
+        // A new login (another character) brings a new info: the old player object goes.
+        if (GameCenter.curMainPlayer != null && GameCenter.curMainPlayer.actorInfo != info)
+        {
+            GameObject.DestroyImmediate(GameCenter.curMainPlayer.gameObject);
+            GameCenter.curMainPlayer = null;
+        }
         if (GameCenter.curMainPlayer == null)
         {
             GameCenter.curMainPlayer = MainPlayer.CreateDummy(info);

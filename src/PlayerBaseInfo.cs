@@ -9,6 +9,10 @@ public class PlayerBaseInfo : ActorInfo
     protected MountInfo curMountInfo;
 
     public System.Action OnMountUpdate;
+    /// <summary>
+    /// The mount is ridden (true) or left; the second value tells the mount's data changed too.
+    /// </summary>
+    public System.Action<bool, bool> OnMountRideStateUpdate;
 
     public PlayerBaseInfo(PlayerBaseData _data)
     {
@@ -23,11 +27,6 @@ public class PlayerBaseInfo : ActorInfo
     public string Name
     {
         get { return Data.name; }
-    }
-
-    public int Prof
-    {
-        get { return Data.prof; }
     }
 
     public int Camp
@@ -60,7 +59,7 @@ public class PlayerBaseInfo : ActorInfo
         get { return Data.cosmeticID; }
     }
 
-    public int HeadIconID
+    public int HeadIconId
     {
         get { return Data.headIconId; }
     }
@@ -85,19 +84,91 @@ public class PlayerBaseInfo : ActorInfo
         get { return Data.equipTypeList; }
     }
 
-    public int CurHP
+    public int CurExp
     {
-        get { return (int)GetBaseValue(ActorBaseTag.CurHP); }
+        get { return (int)GetBaseValue(ActorBaseTag.Exp); }
     }
 
-    public int MaxHP
+    /// <summary>
+    /// The experience the current level needs (experience table); 0 past the table's end.
+    /// </summary>
+    public int MaxExp
     {
-        get { return GetPropertyValue(ActorPropertyTag.HPLIMIT); }
+        get
+        {
+            PlayerExpRef expRef = ConfigMng.Instance.GetPlayerExpRef(Level);
+            return expRef == null ? 0 : expRef.exp;
+        }
     }
 
-    public bool IsAlive
+    /// <summary>
+    /// The equipment worn, by slot: from the full item records when the server sent them, else
+    /// from the equipment ids alone.
+    /// </summary>
+    public Dictionary<EquipSlot, EquipmentInfo> EquipmentDictionary
     {
-        get { return CurHP > 0 || MaxHP == 0; }
+        get
+        {
+            Dictionary<EquipSlot, EquipmentInfo> dic = new Dictionary<EquipSlot, EquipmentInfo>();
+            if (Data.item_list != null)
+            {
+                for (int i = 0; i < Data.item_list.Count; i++)
+                {
+                    EquipmentInfo info = new EquipmentInfo(Data.item_list[i], EquipmentBelongTo.EQUIP);
+                    dic[info.Slot] = info;
+                }
+            }
+            else
+            {
+                for (int i = 0; i < Data.equipTypeList.Count; i++)
+                {
+                    EquipmentInfo info = new EquipmentInfo(Data.equipTypeList[i], EquipmentBelongTo.EQUIP);
+                    dic[info.Slot] = info;
+                }
+            }
+            return dic;
+        }
+    }
+
+    /// <summary>
+    /// The player's gems on an equipment slot, in the order of the slot's gem holes.
+    /// </summary>
+    public List<DiamondServerData> GetDiamondDataAlongSlot(EquipSlot _slot)
+    {
+        List<DiamondServerData> result = new List<DiamondServerData>();
+        List<DiamondRef> list = ConfigMng.Instance.GetLevDiamondList((int)_slot);
+        if (list == null)
+        {
+            return result;
+        }
+        List<DiamondRef> sorted = new List<DiamondRef>(list);
+        sorted.Sort((a, b) => a.order.CompareTo(b.order));
+        for (int i = 0; i < sorted.Count; i++)
+        {
+            DiamondServerData data = Data.diamondDataList.Find(x => x.LocalData != null && x.LocalData.id == sorted[i].id);
+            if (data != null)
+            {
+                result.Add(data);
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Counts the stars of the equipment worn again (the star effect of the model follows it).
+    /// </summary>
+    public void UpdateStarEffect()
+    {
+        if (Data.item_list == null)
+        {
+            return;
+        }
+        int stars = 0;
+        for (int i = 0; i < Data.item_list.Count; i++)
+        {
+            stars += (int)Data.item_list[i].star;
+        }
+        Data.starCount = stars;
     }
 
     public MountInfo CurMountInfo

@@ -6,6 +6,11 @@ public class ProperSinger
     public ActorPropertyTag tag;
     public int before;
     public int after;
+    /// <summary>
+    /// The two values as shown (e.g. "5%"), when they are given as text.
+    /// </summary>
+    public string valueOne;
+    public string valueTwo;
 
     public ProperSinger()
     {
@@ -19,11 +24,13 @@ public class ProperSinger
     }
 
     /// <summary>
-    /// Values given as text; an empty or non-numeric text counts as 0.
+    /// Values given as text, kept as shown; an empty or non-numeric text counts as 0.
     /// </summary>
     public ProperSinger(ActorPropertyTag _tag, string _before, string _after)
     {
         tag = _tag;
+        valueOne = _before;
+        valueTwo = _after;
         int.TryParse(_before, out before);
         int.TryParse(_after, out after);
     }

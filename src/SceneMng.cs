@@ -33,7 +33,86 @@ public class SceneMng
     public static SceneMng CreateNew()
     {
         SceneMng sceneMng = new SceneMng();
+        sceneMng.Regist();
         return sceneMng;
+    }
+
+    protected void Regist()
+    {
+        MsgHander.Regist(0xC001, S2C_ObjMove);
+        MsgHander.Regist(0xC003, S2C_ObjDec);
+    }
+
+    /// <summary>
+    /// The stage is left: this scene's messages are no longer taken.
+    /// </summary>
+    public void UnRegist()
+    {
+        MsgHander.UnRegist(0xC001, S2C_ObjMove);
+        MsgHander.UnRegist(0xC003, S2C_ObjDec);
+    }
+
+    /// <summary>
+    /// The server moves an object of the scene (the main player too, when it puts it somewhere):
+    /// along the points, or straight onto the last one when it is not a path move.
+    /// </summary>
+    protected void S2C_ObjMove(Pt _info)
+    {
+        pt_scene_move_c001 pt = _info as pt_scene_move_c001;
+        if (pt == null || pt.point_list.Count == 0 || GameCenter.curGameStage == null)
+        {
+            return;
+        }
+        InteractiveObject obj = GameCenter.curMainPlayer != null && pt.oid == GameCenter.curMainPlayer.id
+            ? GameCenter.curMainPlayer
+            : GameCenter.curGameStage.GetObject((ObjectType)pt.obj_sort, pt.oid);
+        if (obj == null)
+        {
+            return;
+        }
+        Actor actor = obj as Actor;
+        if (pt.is_path_move != 0 && actor != null && actor.GetMoveFSM() != null)
+        {
+            UnityEngine.Vector3[] path = new UnityEngine.Vector3[pt.point_list.Count];
+            for (int i = 0; i < path.Length; i++)
+            {
+                path[i] = new UnityEngine.Vector3(pt.point_list[i].x, pt.point_list[i].y, pt.point_list[i].z);
+            }
+            actor.GetMoveFSM().MoveTo(path);
+            return;
+        }
+        point3 last = pt.point_list[pt.point_list.Count - 1];
+        if (actor != null)
+        {
+            actor.StopMovingTo();
+        }
+        GameCenter.curGameStage.PlaceGameObjectFromServer(obj, (int)last.x, (int)last.z, pt.dir, last.y);
+    }
+
+    /// <summary>
+    /// An object left the scene: its info and its object go.
+    /// </summary>
+    protected void S2C_ObjDec(Pt _info)
+    {
+        pt_scene_dec_c003 pt = _info as pt_scene_dec_c003;
+        if (pt == null || (GameCenter.curMainPlayer != null && pt.oid == GameCenter.curMainPlayer.id))
+        {
+            return;
+        }
+        RemoveObjectInfo(pt.oid);
+        if (GameCenter.curGameStage == null)
+        {
+            return;
+        }
+        foreach (ObjectType type in System.Enum.GetValues(typeof(ObjectType)))
+        {
+            InteractiveObject obj = GameCenter.curGameStage.GetObject(type, pt.oid);
+            if (obj != null)
+            {
+                GameCenter.curGameStage.RemoveObject(obj);
+                UnityEngine.Object.Destroy(obj.gameObject);
+            }
+        }
     }
 
     public bool EnterSucceed

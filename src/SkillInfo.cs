@@ -52,6 +52,11 @@ public class SkillInfo
         get { return refData == null ? 0 : refData.skillLevelLimit; }
     }
 
+    public string SkillIcon
+    {
+        get { return refData == null ? string.Empty : refData.skillIcon; }
+    }
+
     public int SkillBaseRune
     {
         get { return refData == null ? 0 : refData.baseRune; }

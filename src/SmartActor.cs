@@ -31,6 +31,20 @@ public class SmartActor : Actor
     protected float curMoveSpeed = 0f;
 
     /// <summary>
+    /// Stunned by a hit: it can do nothing until the server frees it.
+    /// </summary>
+    [System.NonSerialized]
+    public bool isRigidity = false;
+
+    /// <summary>
+    /// In a scene where no fight is allowed (the city): normal attacks wait.
+    /// </summary>
+    public bool IsProtecting
+    {
+        get { return GameCenter.curGameStage != null && GameCenter.curGameStage.SceneType == SceneType.CITY; }
+    }
+
+    /// <summary>
     /// The speed the actor walks at now (its move speed with any slowing applied).
     /// </summary>
     public float CurRealSpeed
@@ -82,6 +96,7 @@ public class SmartActor : Actor
         if (moveFSM != null)
         {
             moveFSM.OnMoveStart += MoveStarted;
+            moveFSM.OnMoveEnd += MoveEnded;
         }
     }
 
@@ -90,6 +105,7 @@ public class SmartActor : Actor
         if (moveFSM != null)
         {
             moveFSM.OnMoveStart -= MoveStarted;
+            moveFSM.OnMoveEnd -= MoveEnded;
         }
         RegistMoveEvent(false);
     }
@@ -146,11 +162,20 @@ public class SmartActor : Actor
     /// </summary>
     public virtual void Dead(bool _playAnim)
     {
+        isDead = true;
         StopMovingTo();
         if (adh != null)
         {
             adh.Dead(_playAnim);
         }
+    }
+
+    /// <summary>
+    /// Casts the ability: the actor stops walking to cast it.
+    /// </summary>
+    public virtual void UseAbility(AbilityInstance _ability)
+    {
+        StopMovingTo();
     }
 
     protected void OnDestroy()

@@ -2,19 +2,11 @@ using UnityEngine;
 using fsm;
 
 /// <summary>
-/// On an actor's model: which animation it plays (idle, move, a random idle now and then, death),
-/// as a small state machine driven by the actor's moves. In combat the combat idle and move are
-/// used; a combat name left null falls back to the normal one.
+/// The animations of an actor of the scene: in combat the combat idle and move are used (a combat
+/// name left null falls back to the normal one), and a random idle plays now and then.
 /// </summary>
-public class SmartActorAnimFSM : MonoBehaviour
+public class SmartActorAnimFSM : ActorAnimFSM
 {
-    public enum EventType
-    {
-        IDLE = 1,
-        MOVE = 2,
-        DEAD = 3,
-    }
-
     /// <summary>
     /// How many times the actor comes back to idle before a random idle plays; 0 never plays one.
     /// </summary>
@@ -22,32 +14,12 @@ public class SmartActorAnimFSM : MonoBehaviour
     public FXCtrl fxCtrlRef;
     public ActorMoveFSM moveFSMRef;
 
-    protected string idleName;
-    protected string moveName;
     protected string combatIdleName;
     protected string combatMoveName;
     protected string[] randIdleNames = new string[0];
     protected bool inCombat = false;
     protected float moveSpeed = 1f;
     protected int idleCount = 0;
-    protected string curAnimName;
-
-    protected StateMachine stateMachine;
-    protected State idle;
-    protected State move;
-    protected State dead;
-
-    public string CurAnimName
-    {
-        get { return curAnimName; }
-    }
-
-    public void SetupIdleAndMoveAnimationName(string _idle, string _move)
-    {
-        idleName = _idle;
-        moveName = _move;
-        Replay();
-    }
 
     /// <summary>
     /// _playNow switches the running animation to the new names at once.
@@ -104,54 +76,15 @@ public class SmartActorAnimFSM : MonoBehaviour
         Replay();
     }
 
+    /// <summary>
+    /// Starts walking or standing as the actor does now.
+    /// </summary>
     public void StartStateMachine()
     {
-        stateMachine = new StateMachine();
-        idle = new State("idle", stateMachine);
-        idle.onEnter += EnterIdleState;
-        move = new State("move", stateMachine);
-        move.onEnter += EnterMoveState;
-        dead = new State("dead", stateMachine);
-
-        idle.Add<EventTransition>(move, (int)EventType.MOVE);
-        idle.Add<EventTransition>(dead, (int)EventType.DEAD);
-        move.Add<EventTransition>(idle, (int)EventType.IDLE);
-        move.Add<EventTransition>(dead, (int)EventType.DEAD);
-        dead.Add<EventTransition>(idle, (int)EventType.IDLE);
-
-        stateMachine.initState = moveFSMRef != null && moveFSMRef.IsMoving ? move : idle;
-        stateMachine.Start();
+        StartStateMachine(moveFSMRef != null && moveFSMRef.IsMoving ? EventType.Move : EventType.Idle);
     }
 
-    public void Idle()
-    {
-        if (stateMachine != null)
-        {
-            stateMachine.Send((int)EventType.IDLE);
-        }
-    }
-
-    public void Move()
-    {
-        if (stateMachine != null)
-        {
-            stateMachine.Send((int)EventType.MOVE);
-        }
-    }
-
-    /// <summary>
-    /// The death animation, or (without _playAnim) its last pose at once.
-    /// </summary>
-    public void Dead(bool _playAnim)
-    {
-        curAnimName = _playAnim ? "die" : "dead";
-        if (stateMachine != null)
-        {
-            stateMachine.Send((int)EventType.DEAD);
-        }
-    }
-
-    protected void EnterIdleState(State _from, State _to, fsm.Event _event)
+    protected override void EnterIdleState(State _from, State _to, fsm.Event _event)
     {
         idleCount++;
         if (randomLimit > 0 && idleCount > randomLimit && randIdleNames.Length > 0)
@@ -160,33 +93,16 @@ public class SmartActorAnimFSM : MonoBehaviour
             curAnimName = randIdleNames[Random.Range(0, randIdleNames.Length)];
             return;
         }
-        curAnimName = CurIdleName;
+        base.EnterIdleState(_from, _to, _event);
     }
 
-    protected void EnterMoveState(State _from, State _to, fsm.Event _event)
-    {
-        curAnimName = CurMoveName;
-    }
-
-    protected string CurIdleName
+    protected override string CurIdleName
     {
         get { return inCombat && combatIdleName != null ? combatIdleName : idleName; }
     }
 
-    protected string CurMoveName
+    protected override string CurMoveName
     {
         get { return inCombat && combatMoveName != null ? combatMoveName : moveName; }
-    }
-
-    /// <summary>
-    /// Plays the animation of the current state again, with the names now set.
-    /// </summary>
-    protected void Replay()
-    {
-        if (stateMachine == null || stateMachine.CurState == dead)
-        {
-            return;
-        }
-        curAnimName = stateMachine.CurState == move ? CurMoveName : CurIdleName;
     }
 }

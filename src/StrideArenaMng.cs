@@ -352,4 +352,14 @@ public class StrideArenaMng
         pt.action = 11073;
         NetMsgMng.SendMsg(pt);
     }
+
+    /// <summary>
+    /// 请求上周(上赛季)排行，回复为 61506
+    /// </summary>
+    public void C2S_AskLastWeekData()
+    {
+        pt_action_d002 pt = new pt_action_d002();
+        pt.action = 11074;
+        NetMsgMng.SendMsg(pt);
+    }
 }

@@ -129,6 +129,8 @@ public class UIMng : MonoBehaviour
     /// </summary>
     protected static readonly Dictionary<GUIType, string[]> guiTable = new Dictionary<GUIType, string[]>
     {
+        // NONE 即主界面：城镇与副本中的主玩家界面（非互斥，全切换时保留）
+        { GUIType.NONE, new string[] { "CharacterWnd" } },
         { GUIType.ADVENTURE, new string[] { "AdventureWnd" } },
         { GUIType.ARENASETTLEMENT, new string[] { "DungeonSettlementWnd" } },
         { GUIType.ARENE, new string[] { "AllArenaWnd" } },

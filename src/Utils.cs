@@ -16,6 +16,11 @@ public static class Utils
         }
     }
 
+    public static void DebugLog(bool _value)
+    {
+        DebugLog(_value.ToString());
+    }
+
     /// <summary>
     /// Frees unused assets and memory.
     /// </summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 资源加载：按资源类型从Resources里取
+/// 资源加载：界面、贴图等按资源类型从Resources里取；宠物模型经AssetMng加载
 /// </summary>
 public static class exResources
 {
@@ -17,5 +17,13 @@ public static class exResources
             default:
                 return Resources.Load(_name);
         }
+    }
+
+    /// <summary>
+    /// 加载宠物模型（骨骼名即资源名），加载完成后回调；卸载用同一路径
+    /// </summary>
+    public static AssetMng.DownloadID GetPet(string _bone, System.Action<GameObject, EResult> _callback)
+    {
+        return AssetMng.instance.LoadAsset<GameObject>(AssetMng.GetPathWithExtension(_bone, AssetPathType.PersistentDataPath), _callback);
     }
 }

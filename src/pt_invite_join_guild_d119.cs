@@ -2,6 +2,8 @@ using st.net.NetBase;
 
 public class pt_invite_join_guild_d119 : Pt
 {
+	public string user_name;
+	public string guild_name;
 	public pt_invite_join_guild_d119()
 	{
 		Id = 0xD119;
@@ -15,11 +17,15 @@ public class pt_invite_join_guild_d119 : Pt
 	public override void fromBinary(byte[] binary)
 	{
 		reader = new ByteReader(binary);
+		this.user_name = reader.Read_str();
+		this.guild_name = reader.Read_str();
 	}
 
 	public override byte[] toBinary()
 	{
 		writer = new ByteWriter();
+		writer.write_str(this.user_name);
+		writer.write_str(this.guild_name);
 		return writer.data;
 	}
 }

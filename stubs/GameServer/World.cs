@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace GameServerStandIn
 {
-    public class World
+    public partial class World
     {
         public class ServerEntry
         {
@@ -16,7 +16,7 @@ namespace GameServerStandIn
             public int status;
         }
 
-        public class Character
+        public partial class Character
         {
             public ulong id;
             public string account;

@@ -12,6 +12,7 @@ namespace st.net.NetBase
 		public string spe_desc;
 		public List<item_list> spe_reward = new List<item_list>();
 		public uint can_spe;
+		public List<continuous_recharge_reward_des> continuous_list = new List<continuous_recharge_reward_des>();
 
 		public continuous_recharge_des()
 		{
@@ -41,6 +42,14 @@ namespace st.net.NetBase
 				this.spe_reward.Add(spe_reward_item);
 			}
 			this.can_spe = reader.Read_uint();
+			ushort continuous_list_count = reader.Read_ushort();
+			this.continuous_list = new List<continuous_recharge_reward_des>();
+			for (int i = 0; i < continuous_list_count; i++)
+			{
+				continuous_recharge_reward_des continuous_list_item = new continuous_recharge_reward_des();
+				continuous_list_item.fromBinary(reader);
+				this.continuous_list.Add(continuous_list_item);
+			}
 		}
 
 		public void toBinary(ByteWriter writer)
@@ -63,6 +72,12 @@ namespace st.net.NetBase
 				this.spe_reward[i].toBinary(writer);
 			}
 			writer.write_int(this.can_spe);
+			ushort continuous_list_count = (ushort)this.continuous_list.Count;
+			writer.write_short(continuous_list_count);
+			for (int i = 0; i < continuous_list_count; i++)
+			{
+				this.continuous_list[i].toBinary(writer);
+			}
 		}
 	}
 }

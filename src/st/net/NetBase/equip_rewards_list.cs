@@ -2,16 +2,23 @@ namespace st.net.NetBase
 {
 	public class equip_rewards_list
 	{
+		public uint id;
+		public uint state;
+
 		public equip_rewards_list()
 		{
 		}
 
 		public void fromBinary(ByteReader reader)
 		{
+			this.id = reader.Read_uint();
+			this.state = reader.Read_uint();
 		}
 
 		public void toBinary(ByteWriter writer)
 		{
+			writer.write_int(this.id);
+			writer.write_int(this.state);
 		}
 	}
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Which window a model preview is set up for.
+/// </summary>
+public enum PreviewConfigType
+{
+    Task,
+}

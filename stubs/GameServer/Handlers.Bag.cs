@@ -1,0 +1,38 @@
+// Stand-in for the game server (see README): the bag (InventoryMng) and the gems (GemMng).
+using System.Collections.Generic;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        /// <summary>GemMng.C2S_GemReq.</summary>
+        const int GemAction = 16001;
+
+        void RegistBag()
+        {
+            OnAction((int)PutAction.GETPACK, (s, c, pt) =>
+            {
+                pt_item_info_d007 info = new pt_item_info_d007();
+                info.bag_lev = c.bagLev;
+                info.ex_bag_lev = c.exBagLev;
+                info.god_bag_lev = c.godBagLev;
+                info.item_list.AddRange(c.items);
+                s.Send(info);
+            });
+            OnAction((int)PutAction.ASK_GROUP_USE_TIMES, (s, c, pt) =>
+            {
+                pt_use_item_groupId_d154 info = new pt_use_item_groupId_d154();
+                foreach (KeyValuePair<uint, uint> use in c.itemGroupUses)
+                    info.use_item_groupId.Add(new use_item_groupId { group_id = use.Key, group_id_time = use.Value });
+                s.Send(info);
+            });
+            OnAction(GemAction, (s, c, pt) =>
+            {
+                pt_return_gem_update_d103 info = new pt_return_gem_update_d103();
+                info.gem_list.AddRange(c.gems);
+                s.Send(info);
+            });
+        }
+    }
+}

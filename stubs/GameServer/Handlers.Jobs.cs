@@ -1,0 +1,59 @@
+// Stand-in for the game server (see README): the answers to the requests the client sends on entering the game
+// (MainPlayerMng.ApplySubData) and after, one file per area (Handlers.<Area>.cs), registered here.
+// Not answered, the client going on without them: the forge's equipment offer (PutAction.REFRESH_EQUIP), the chests'
+// free times (17001) and the wheel (17007), the offline reward (12000), the function rewards (17030), the quick
+// fight (16061), and what needs an activity or bosses this stand-in does not run: continuous recharge
+// (ActionID.PT_GM_CONTINUE_RECHARGE), investment (20009), world bosses (20019), snatch bosses (20018), sailing (20020,
+// 20022).
+using System;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        partial void RegistJobs()
+        {
+            RegistBag();
+            RegistTasks();
+            RegistSkills();
+            RegistSocial();
+            RegistArena();
+            RegistShop();
+            RegistDungeons();
+        }
+
+        /// <summary>Answers the action of a character in the game (ignored before it has entered).</summary>
+        void OnAction(int action, Action<Session, World.Character, Pt> h)
+        {
+            byAction[action] = (s, pt) => Answer(s, pt, h);
+        }
+
+        /// <summary>Answers the message of a character in the game (ignored before it has entered).</summary>
+        void OnMessage(uint id, Action<Session, World.Character, Pt> h)
+        {
+            byId[id] = (s, pt) => Answer(s, pt, h);
+        }
+
+        static void Answer(Session s, Pt pt, Action<Session, World.Character, Pt> h)
+        {
+            if (s.player == null)
+                return;
+            s.player.CheckDay();
+            h(s, s.player, pt);
+        }
+
+        /// <summary>The data of the generic action message (pt_action_int_d003).</summary>
+        static ulong Data(Pt pt)
+        {
+            pt_action_int_d003 p = pt as pt_action_int_d003;
+            return p != null ? p.data : 0;
+        }
+
+        /// <summary>The next midnight (UTC), when the daily counts start again.</summary>
+        static uint NextDay()
+        {
+            return (World.Now() / 86400 + 1) * 86400;
+        }
+    }
+}

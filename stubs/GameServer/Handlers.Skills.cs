@@ -1,0 +1,109 @@
+// Stand-in for the game server (see README): what the character has learnt and owns (SkillMng, TitleMng, head
+// icons, HeadSysMng, FashionMng, ArtifactMng, NewEntourageMng, PeakLevelMng).
+using System.Collections.Generic;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        /// <summary>SkillMng.C2S_SkillReq.</summary>
+        const int SkillAction = 1011;
+        /// <summary>TitleMng.C2S_AskTitle / C2S_AskTitleLev.</summary>
+        const int TitleAction = 8002;
+        const int TitleLevAction = 9003;
+        /// <summary>MainPlayerMng.C2S_AskHeadIconInfo.</summary>
+        const int HeadIconAction = 14002;
+        /// <summary>HeadSysMng.NetActon.GetHeadInfo / GetHeadSuitInfo (a private enum of the client).</summary>
+        const int HeadLevAction = 11112;
+        const int HeadSuitAction = 11114;
+        /// <summary>PeakLevelMng.C2S_AskAllPeakPoint.</summary>
+        const int PeakPointAction = 16031;
+
+        void RegistSkills()
+        {
+            OnAction(SkillAction, (s, c, pt) =>
+            {
+                pt_skill_list_d00a info = new pt_skill_list_d00a();
+                info.skill_list.AddRange(c.skills);
+                s.Send(info);
+            });
+            OnAction(TitleAction, (s, c, pt) =>
+            {
+                pt_ret_titles_e10b info = new pt_ret_titles_e10b();
+                info.titles.AddRange(c.titles);
+                info.used = c.usedTitle;
+                s.Send(info);
+            });
+            OnAction(TitleLevAction, (s, c, pt) =>
+                s.Send(new pt_usr_title_e10f { uid = c.id, titlelev = c.titleLev, titleexp = c.titleExp }));
+            OnAction(HeadIconAction, (s, c, pt) =>
+            {
+                pt_usr_head_d02a info = new pt_usr_head_d02a();
+                info.uid = c.id;
+                info.useid = c.headIcon;
+                foreach (uint head in c.headIcons)
+                    info.headlist.Add(new usrid_list { headid = head });
+                s.Send(info);
+            });
+            OnAction(HeadLevAction, (s, c, pt) =>
+            {
+                pt_head_lev_info_f060 info = new pt_head_lev_info_f060();
+                info.head_list.AddRange(c.heads);
+                s.Send(info);
+            });
+            OnAction(HeadSuitAction, (s, c, pt) =>
+            {
+                pt_head_suit_info_f061 info = new pt_head_suit_info_f061();
+                info.suit_list.AddRange(c.headSuits);
+                s.Send(info);
+            });
+            // A character has one mount, known by the character's id; level 0 is no mount yet.
+            OnAction((int)MountAction.GETMOUNT, (s, c, pt) =>
+            {
+                pt_ret_ride_info_e111 info = new pt_ret_ride_info_e111();
+                info.ride_type = c.mountLev;
+                info.ride_id = c.mountLev > 0 ? (uint)c.id : 0;
+                info.lev = (byte)c.mountLev;
+                info.exp = c.mountExp;
+                info.ride_state = (byte)(c.riding ? 1 : 0);
+                info.currskin = c.mountSkin;
+                info.eq1 = c.mountEquips[0];
+                info.eq2 = c.mountEquips[1];
+                info.eq3 = c.mountEquips[2];
+                info.eq4 = c.mountEquips[3];
+                info.eq5 = c.mountEquips[4];
+                info.eq6 = c.mountEquips[5];
+                info.skin.AddRange(c.mountSkins);
+                s.Send(info);
+            });
+            OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) =>
+            {
+                pt_item_model_clothes_d146 info = new pt_item_model_clothes_d146();
+                info.item_model_clothes.AddRange(c.cosmetics);
+                s.Send(info);
+            });
+            OnAction((int)cmd_def.C2S_Cmd_Artifact_GetArtifactInfo, (s, c, pt) =>
+            {
+                pt_shenqi_info_f118 info = new pt_shenqi_info_f118();
+                info.load_id = c.artifactWorn;
+                info.list.AddRange(c.artifacts);
+                s.Send(info);
+            });
+            OnAction((int)NewEntourageActionType.ASKALL, (s, c, pt) =>
+            {
+                pt_entourage_list_new_f035 info = new pt_entourage_list_new_f035();
+                info.entourage_list.AddRange(c.entourages);
+                s.Send(info);
+            });
+            // The peak points are answered with the legendary level message (LegendaryLevelMng reads it).
+            OnAction(PeakPointAction, (s, c, pt) =>
+            {
+                pt_legendary_level_info_f068 info = new pt_legendary_level_info_f068();
+                foreach (KeyValuePair<uint, uint> point in c.peakPoints)
+                    info.list.Add(new legendary_level_info_list { type = point.Key, lev = point.Value });
+                s.Send(info);
+            });
+        }
+    }
+}
