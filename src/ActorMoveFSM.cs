@@ -86,5 +86,11 @@ public class ActorMoveFSM : MonoBehaviour
         {
             transform.position = transform.position + offset.normalized * step;
         }
+        // An object the stage holds moves into the sector under it as it walks.
+        InteractiveObject obj = GetComponent<InteractiveObject>();
+        if (obj != null && obj.curSector != null && GameCenter.curGameStage != null)
+        {
+            GameCenter.curGameStage.UpdateSector(obj);
+        }
     }
 }

@@ -58,6 +58,7 @@ public class MainPlayer : PlayerBase
         player.moveFSM.OnMoveStart += player.MoveStarted;
         player.moveFSM.OnMoveEnd += player.MoveEnded;
         player.abilityMng = GameCenter.abilityMng;
+        player.headTextCtrl = newObj.AddComponent<HeadTextCtrl>();
         return player;
     }
 

@@ -2,13 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// NPC对话窗口中的任务页：显示该NPC身上的任务，未接的任务可接取
+/// NPC对话窗口中的任务页：列出该NPC身上的任务（每个一行NPCTaskItemUI），点未接的任务即接取
 /// </summary>
 public class NpcWnd : SubWnd
 {
-    public UILabel taskName;
-    public UILabel taskDes;
-    public UIButton acceptBtn;
+    public UIGrid taskGrid;
+    public NPCTaskItemUI taskItemPrefab;
     public GameObject noTask;
 
     protected NPCInfo curTarget;
@@ -18,15 +17,7 @@ public class NpcWnd : SubWnd
         set { curTarget = value; }
     }
 
-    protected TaskInfo curTask;
-
-    void Awake()
-    {
-        if (acceptBtn != null)
-        {
-            UIEventListener.Get(acceptBtn.gameObject).onClick = OnClickAccept;
-        }
-    }
+    protected List<NPCTaskItemUI> taskItems = new List<NPCTaskItemUI>();
 
     protected override void OnOpen()
     {
@@ -49,38 +40,45 @@ public class NpcWnd : SubWnd
 
     protected void Refresh()
     {
-        curTask = null;
+        List<TaskInfo> tasks = new List<TaskInfo>();
         if (curTarget != null && curTarget.RefData != null)
         {
-            List<TaskInfo> list = GameCenter.taskMng.GetNPCTaskList(curTarget.RefData.id);
-            if (list.Count > 0)
-            {
-                curTask = list[0];
-            }
+            tasks = GameCenter.taskMng.GetNPCTaskList(curTarget.RefData.id);
         }
         if (noTask != null)
         {
-            noTask.SetActive(curTask == null);
+            noTask.SetActive(tasks.Count <= 0);
         }
-        if (taskName != null)
+        for (int i = tasks.Count; i < taskItems.Count; i++)
         {
-            taskName.text = curTask == null ? string.Empty : curTask.TaskName;
+            taskItems[i].Task = null;
         }
-        if (taskDes != null)
+        for (int i = 0; i < tasks.Count; i++)
         {
-            taskDes.text = curTask == null ? string.Empty : curTask.TaskDescription;
+            if (taskItems.Count <= i)
+            {
+                NPCTaskItemUI item = Instantiate(taskItemPrefab) as NPCTaskItemUI;
+                item.transform.parent = taskGrid.transform;
+                item.transform.localPosition = Vector3.zero;
+                item.transform.localScale = Vector3.one;
+                taskItems.Add(item);
+            }
+            taskItems[i].Task = tasks[i];
+            UIEventListener.Get(taskItems[i].gameObject).onClick = OnClickTask;
+            UIEventListener.Get(taskItems[i].gameObject).parameter = tasks[i];
         }
-        if (acceptBtn != null)
-        {
-            acceptBtn.gameObject.SetActive(curTask != null && curTask.TaskState == TaskStateType.UnTake);
-        }
+        taskGrid.Reposition();
     }
 
-    protected void OnClickAccept(GameObject _go)
+    /// <summary>
+    /// 未接的任务：接取并关闭对话
+    /// </summary>
+    protected void OnClickTask(GameObject _go)
     {
-        if (curTask != null && curTask.TaskState == TaskStateType.UnTake)
+        TaskInfo task = UIEventListener.Get(_go).parameter as TaskInfo;
+        if (task != null && task.TaskState == TaskStateType.UnTake)
         {
-            GameCenter.taskMng.C2S_ReqAcceptTask(curTask.ID, curTask.Step);
+            GameCenter.taskMng.C2S_ReqAcceptTask(task.ID, task.Step);
             GameCenter.uIMng.HideGUI(GUIType.NPCDIALOGUE);
         }
     }

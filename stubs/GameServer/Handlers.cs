@@ -32,6 +32,9 @@ namespace GameServerStandIn
         /// <summary>Registers the handlers of the jobs' requests (the other parts of this class).</summary>
         partial void RegistJobs();
 
+        /// <summary>What the server pushes between the player's data and the scene to load.</summary>
+        partial void EnterPushes(Session s);
+
         public void Handle(Session s, Pt pt)
         {
             Action<Session, Pt> h;
@@ -129,6 +132,7 @@ namespace GameServerStandIn
             s.player = c;
             c.lastLoginTime = World.Now();
             s.Send(UserInfo(c));
+            EnterPushes(s);
             s.Send(new pt_req_load_scene_b104 { scene = c.scene });
         }
 

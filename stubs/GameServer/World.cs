@@ -54,6 +54,17 @@ namespace GameServerStandIn
         public uint StartScene = 1;
         public readonly List<ServerEntry> Servers = new List<ServerEntry>();
 
+        /// <summary>A timed event of the operators (start and end 0: not running).</summary>
+        public class TimedEvent
+        {
+            public uint start;
+            public uint end;
+            public string desc = "";
+        }
+
+        public readonly TimedEvent DoubleEvent = new TimedEvent();
+        public readonly TimedEvent DiscountEvent = new TimedEvent();
+
         public ServerEntry Server(int id)
         {
             return Servers.FirstOrDefault(s => s.id == id);

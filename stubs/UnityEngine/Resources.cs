@@ -5,7 +5,9 @@
 // field and carrying its type, recursively to a small depth; arrays and lists are empty, strings "".
 // A view file <persistentDataPath>/Resources/<path>.json, when present, sets the root script's fields on top of
 // that: {"field": value}; for an array or List of GameObject/Component a number N gives N blank children
-// (named field0, field1, ...); for a GameObject/Component field an object sets that child's script fields.
+// (named field0, field1, ...); for a GameObject/Component field an object sets that child's script fields;
+// "script" names the script class of a prefab whose name is not its script's; "active": false saves an object
+// inactive, as a prefab's hidden panel is.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -116,23 +118,26 @@ namespace UnityEngine
         static GameObject Placeholder(string path, string name)
         {
             GameObject go = new GameObject(name, true);
-            Type script = Script(name);
+            JsonData view = null;
+            string viewFile = FindFile(path, new[] { ".json" });
+            if (viewFile != null)
+            {
+                try
+                {
+                    view = JsonMapper.ToObject(File.ReadAllText(viewFile));
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError("Resources: view " + viewFile + ": " + e.Message);
+                }
+            }
+            Type script = Script(view != null && view.IsObject && view.Keys.Contains("script") ? (string)view["script"] : name);
             if (script == null)
                 return go;
             Component c = go.AddComponent(script);
             FillBlank(c, 1);
-            string view = FindFile(path, new[] { ".json" });
             if (view != null)
-            {
-                try
-                {
-                    ApplyView(c, JsonMapper.ToObject(File.ReadAllText(view)));
-                }
-                catch (Exception e)
-                {
-                    Debug.LogError("Resources: view " + view + ": " + e.Message);
-                }
-            }
+                ApplyView(c, view);
             return go;
         }
 
@@ -222,6 +227,11 @@ namespace UnityEngine
                 return;
             foreach (string key in view.Keys)
             {
+                if (key == "active" && view[key].IsBoolean)
+                {
+                    c.gameObject.SetActive((bool)view[key]);
+                    continue;
+                }
                 FieldInfo f = JsonFiller.Field(c.GetType(), key);
                 if (f == null)
                     continue;
