@@ -1,65 +1,123 @@
 using UnityEngine;
-using System;
+//符文条信息脚本。
+public class RuneUI : MonoBehaviour {
 
-/// <summary>
-/// 专属技能（符文）列表中的一个符文：图标，未获得时置灰，正在使用时显示标记；点击时选中
-/// </summary>
-public class RuneUI : MonoBehaviour
-{
-    public UISprite icon;
-    public GameObject notGotObj;
-    public GameObject usingObj;
-    public GameObject selectObj;
+    public UIButton runeIconButton;
+    public UISprite runeIconSprite;//符文图标图片
 
-    protected RuneInfo curRuneInfo;
+    public UISprite usingSprite;//选中图片
+    public UIButton changeButton;//切换符文按钮
+
+    public GameObject canUnlock;//未解锁时的节点。
+    public UIButton uLockButton;//解锁按钮
+
+    public UILabel usingLabel;//正在使用文本
+
+    public GameObject notUnlock;//未达到解锁条件时的节点
+    public UILabel levelLockLabel;//解锁的技能、玩家等级文本
+
+    public UISpriteEx spEx;
+    public GameObject redPoint;
+
+    private ReincarnationRewardRef reincarnationRewardData;
+
+    //当前符文的数据
+    private RuneInfo curRuneInfo;
     public RuneInfo CurRuneInfo
     {
-        get { return curRuneInfo; }
+        get
+        {
+            return curRuneInfo;
+        }
     }
-
-    /// <summary>
-    /// 未获得且达到解锁条件
-    /// </summary>
+    
+    //当前符文可解锁（未获得且达到解锁条件，即显示解锁节点时）
     public bool Canlock
     {
-        get { return curRuneInfo != null && curRuneInfo.Canlock; }
+        get
+        {
+            return canUnlock.activeSelf;
+        }
     }
 
-    public Action<RuneUI> OnClickItem;
-
-    void Awake()
+    //当前符文是否达到轮回解锁条件
+    protected bool MetempsychosisState()
     {
-        UIEventListener.Get(gameObject).onClick = (GameObject go) =>
+        reincarnationRewardData = ConfigMng.Instance.GetReincarnationSkillRef(curRuneInfo.ID, GameCenter.mainPlayerMng.MainPlayerInfo.Prof);
+        if (reincarnationRewardData != null)
         {
-            if (OnClickItem != null)
+            if (GameCenter.reincarnationMng.GetTime >= reincarnationRewardData.num)
             {
-                OnClickItem(this);
+                return true;
             }
-        };
+            return false;
+        }
+        return true;
     }
 
-    public void FillInfo(RuneInfo _info, bool _using)
+    public void RefreshRuneInfo(RuneInfo runeInfo, SkillInfo skillInfo)
     {
-        curRuneInfo = _info;
-        if (icon != null)
+        curRuneInfo = runeInfo;
+        
+        bool isCurRuneState = skillInfo.SkillCurRune == runeInfo.ID;
+
+        runeIconSprite.spriteName = runeInfo.RuneIcon;
+
+        runeIconButton.normalSprite = runeInfo.RuneIcon;
+
+        // Must run before the label branch below, which depends on the reincarnationRewardData set
+        // here.
+        bool bMetempsychosisState = MetempsychosisState();
+
+        // canUnlock and notUnlock are complementary for runes not yet obtained; both are hidden
+        // once obtained.
+        canUnlock.SetActive(!runeInfo.HaveGot 
+            && bMetempsychosisState
+            && skillInfo.SkillLv >= runeInfo.UnlockSkillLv
+            && GameCenter.mainPlayerMng.MainPlayerInfo.Level >= runeInfo.UnlockPlayerLv);
+        notUnlock.SetActive(!runeInfo.HaveGot
+            && (!bMetempsychosisState
+            || skillInfo.SkillLv < runeInfo.UnlockSkillLv
+            || GameCenter.mainPlayerMng.MainPlayerInfo.Level < runeInfo.UnlockPlayerLv));
+        
+        // With a reincarnation requirement, its hint wins over skill- and player-level hints. If
+        // no condition fails, the label keeps its previous text.
+        if (reincarnationRewardData == null)
         {
-            icon.spriteName = _info.RuneIcon;
+            if (skillInfo.SkillLv < runeInfo.UnlockSkillLv)
+            {
+                levelLockLabel.text = ConfigMng.Instance.GetTextReplaceConfigRef(140).textReplace
+                    + runeInfo.UnlockSkillLv
+                    + ConfigMng.Instance.GetTextReplaceConfigRef(130).textReplace;
+            }
+            else if (GameCenter.mainPlayerMng.MainPlayerInfo.Level < runeInfo.UnlockPlayerLv)
+            {
+                levelLockLabel.text = ConfigMng.Instance.GetTextReplaceConfigRef(152).textReplace.Replace("#0#", runeInfo.UnlockPlayerLv.ToString());
+            }
         }
-        if (notGotObj != null)
+        else
         {
-            notGotObj.SetActive(!_info.HaveGot);
+            levelLockLabel.text = ConfigMng.Instance.GetTextReplaceConfigRef(150).textReplace.Replace("#0#", reincarnationRewardData.num.ToString());
         }
-        if (usingObj != null)
+        
+        changeButton.gameObject.SetActive(runeInfo.HaveGot && !isCurRuneState);
+
+        usingLabel.gameObject.SetActive(runeInfo.HaveGot && isCurRuneState);
+
+        if (spEx != null)
         {
-            usingObj.SetActive(_using);
+			// Grey while not obtained, and also when obtained but the skill level is below the
+			// unlock level.
+			spEx.IsGray = (!runeInfo.HaveGot || skillInfo.SkillLv < runeInfo.UnlockSkillLv) ? UISpriteEx.ColorGray.Gray : UISpriteEx.ColorGray.Normal;
+        }
+
+        if (redPoint != null)
+        {
+            redPoint.SetActive(runeInfo.Canlock);
         }
     }
-
-    public void SetSelect(bool _select)
+    public void SetSelected(bool selected)
     {
-        if (selectObj != null)
-        {
-            selectObj.SetActive(_select);
-        }
+        usingSprite.gameObject.SetActive(selected);
     }
 }

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// 当前技能的符文列表：每个符文一个RuneUI，点击时选中并通知界面
+/// 当前技能（技能管理中选中的技能）的符文列表：每个符文一个RuneUI，点击时选中并通知界面
 /// </summary>
 public class RuneUIContainer : MonoBehaviour
 {
@@ -24,6 +24,7 @@ public class RuneUIContainer : MonoBehaviour
     /// <param name="_curRune">正在使用的符文id</param>
     public void RefreshItems(List<int> _runeList, List<int> _runeGet, int _curRune)
     {
+        SkillInfo skillInfo = GameCenter.skillMng.CurSkillInfo;
         for (int i = 0; i < itemList.Count; i++)
         {
             itemList[i].gameObject.SetActive(false);
@@ -37,11 +38,17 @@ public class RuneUIContainer : MonoBehaviour
                 item.transform.parent = grid != null ? grid.transform : transform;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;
-                item.OnClickItem = SelectItem;
+                UIEventListener.Get(item.gameObject).onClick = OnClickItem;
+                UIEventListener.Get(item.gameObject).parameter = item;
+                if (item.runeIconButton != null)
+                {
+                    UIEventListener.Get(item.runeIconButton.gameObject).onClick = OnClickItem;
+                    UIEventListener.Get(item.runeIconButton.gameObject).parameter = item;
+                }
                 itemList.Add(item);
             }
             itemList[i].gameObject.SetActive(true);
-            itemList[i].FillInfo(new RuneInfo(_runeList[i], _runeGet.Contains(_runeList[i])), _runeList[i] == _curRune);
+            itemList[i].RefreshRuneInfo(new RuneInfo(_runeList[i], _runeGet.Contains(_runeList[i])), skillInfo);
             if (_runeList[i] == _curRune)
             {
                 curRuneUI = itemList[i];
@@ -57,12 +64,17 @@ public class RuneUIContainer : MonoBehaviour
         }
     }
 
+    protected void OnClickItem(GameObject _go)
+    {
+        SelectItem(UIEventListener.Get(_go).parameter as RuneUI);
+    }
+
     protected void SelectItem(RuneUI _ui)
     {
         selectRuneUI = _ui;
         for (int i = 0; i < itemList.Count; i++)
         {
-            itemList[i].SetSelect(itemList[i] == _ui);
+            itemList[i].SetSelected(itemList[i] == _ui);
         }
         if (OnSelectItemRuneEvent != null)
         {

@@ -30,11 +30,18 @@ public class SkillUIContainer : MonoBehaviour
                 item.transform.parent = grid != null ? grid.transform : transform;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;
-                item.OnClickItem = SelectItem;
+                UIEventListener.Get(item.gameObject).onClick = OnClickItem;
+                UIEventListener.Get(item.gameObject).parameter = item;
+                if (item.skillIconButton != null)
+                {
+                    UIEventListener.Get(item.skillIconButton.gameObject).onClick = OnClickItem;
+                    UIEventListener.Get(item.skillIconButton.gameObject).parameter = item;
+                }
                 itemList.Add(item);
             }
             itemList[index].gameObject.SetActive(true);
-            itemList[index].FillInfo(info);
+            itemList[index].Refresh(info, index);
+            itemList[index].SetSelected(itemList[index] == selectSkillUI);
             index++;
         }
         if (grid != null)
@@ -47,12 +54,17 @@ public class SkillUIContainer : MonoBehaviour
         }
     }
 
+    protected void OnClickItem(GameObject _go)
+    {
+        SelectItem(UIEventListener.Get(_go).parameter as SkillUI);
+    }
+
     protected void SelectItem(SkillUI _ui)
     {
         selectSkillUI = _ui;
         for (int i = 0; i < itemList.Count; i++)
         {
-            itemList[i].SetSelect(itemList[i] == _ui);
+            itemList[i].SetSelected(itemList[i] == _ui);
         }
         if (OnSelectItemEvent != null)
         {

@@ -1,0 +1,72 @@
+using System;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Jobs 1-3: the program starts, shows the login window with the server list and the notice, logs in, creates or
+/// chooses a character and enters the city.
+/// </summary>
+[Collection("server")]
+public class StartTests : IClassFixture<ServerFixture>
+{
+    const string Login = "GameCenter/UIRoot/LoginWnd/";
+    const string Create = "GameCenter/UIRoot/CreateCharWnd/";
+    readonly ServerFixture server;
+
+    public StartTests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    static void LogIn(HostProcess host, string account)
+    {
+        host.WaitShow("LoginWnd/serverFather");
+        host.Send("type " + Login + "passNameTextField " + account);
+        host.Send("type " + Login + "passWordTextField secret");
+        host.Send("click " + Login + "platformLoginBtn");
+    }
+
+    [Fact]
+    public void ANewAccountCreatesACharacterAndEntersTheCity()
+    {
+        string account = "new" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        using (HostProcess host = new HostProcess(server))
+        {
+            LogIn(host, account);
+            host.WaitShow("[CreateCharWnd]");
+
+            host.Send("type " + Create + "newNameField ");
+            host.Send("click " + Create + "enterBtn");
+            string shown = host.WaitShow("tipLabel");
+            Assert.Contains("[CreateCharWnd]", shown);
+
+            host.Send("type " + Create + "newNameField Hero" + account);
+            host.Send("click " + Create + "enterBtn");
+            host.WaitShow("curPlayerName: Hero" + account);
+        }
+        World.Account a = server.Server.World.Login(account, "secret", 1);
+        Assert.Single(a.characters);
+    }
+
+    [Fact]
+    public void AnAccountWithACharacterEntersTheCityWithIt()
+    {
+        string account = "old" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        World world = server.Server.World;
+        world.Create(world.Login(account, "secret", 1), "Old" + account, 3, 2);
+        using (HostProcess host = new HostProcess(server))
+        {
+            LogIn(host, account);
+            string shown = host.WaitShow("curPlayerName: Old" + account);
+            Assert.DoesNotContain("[CreateCharWnd]", shown);
+        }
+    }
+
+    [Fact]
+    public void TheLoginWindowShowsTheUserCentresNotice()
+    {
+        server.Server.World.Notice = "Servers restart at noon";
+        using (HostProcess host = new HostProcess(server))
+            host.WaitShow("Servers restart at noon");
+    }
+}
