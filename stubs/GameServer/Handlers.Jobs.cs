@@ -43,13 +43,6 @@ namespace GameServerStandIn
             h(s, s.player, pt);
         }
 
-        /// <summary>The data of the generic action message (pt_action_int_d003).</summary>
-        static ulong Data(Pt pt)
-        {
-            pt_action_int_d003 p = pt as pt_action_int_d003;
-            return p != null ? p.data : 0;
-        }
-
         /// <summary>The next midnight (UTC), when the daily counts start again.</summary>
         static uint NextDay()
         {

@@ -18,7 +18,7 @@ namespace GameServerStandIn
         {
             OnAction(StoreAction, (s, c, pt) =>
             {
-                uint store = (uint)Data(pt);
+                uint store = (uint)((pt_action_int_d003)pt).data;
                 uint refreshed;
                 c.storeRefreshes.TryGetValue(store, out refreshed);
                 pt_store_info_d033 info = new pt_store_info_d033();

@@ -1,5 +1,5 @@
 // Stand-in for the game server (see README): what the character has learnt and owns (SkillMng, TitleMng, head
-// icons, HeadSysMng, FashionMng, ArtifactMng, NewEntourageMng, PeakLevelMng).
+// icons, HeadSysMng, FashionMng, ArtifactMng, TalentMng, NewEntourageMng, PeakLevelMng).
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -17,6 +17,8 @@ namespace GameServerStandIn
         /// <summary>HeadSysMng.NetActon.GetHeadInfo / GetHeadSuitInfo (a private enum of the client).</summary>
         const int HeadLevAction = 11112;
         const int HeadSuitAction = 11114;
+        /// <summary>TalentMng.C2S_TalentInfo.</summary>
+        const int TalentAction = 10090;
         /// <summary>PeakLevelMng.C2S_AskAllPeakPoint.</summary>
         const int PeakPointAction = 16031;
 
@@ -58,12 +60,14 @@ namespace GameServerStandIn
                 info.suit_list.AddRange(c.headSuits);
                 s.Send(info);
             });
-            // A character has one mount, known by the character's id; level 0 is no mount yet.
+            // A character has one mount, known by the character's id; without one (level 0) there is nothing to tell.
             OnAction((int)MountAction.GETMOUNT, (s, c, pt) =>
             {
+                if (c.mountLev == 0)
+                    return;
                 pt_ret_ride_info_e111 info = new pt_ret_ride_info_e111();
                 info.ride_type = c.mountLev;
-                info.ride_id = c.mountLev > 0 ? (uint)c.id : 0;
+                info.ride_id = (uint)c.id;
                 info.lev = (byte)c.mountLev;
                 info.exp = c.mountExp;
                 info.ride_state = (byte)(c.riding ? 1 : 0);
@@ -88,6 +92,15 @@ namespace GameServerStandIn
                 pt_shenqi_info_f118 info = new pt_shenqi_info_f118();
                 info.load_id = c.artifactWorn;
                 info.list.AddRange(c.artifacts);
+                s.Send(info);
+            });
+            OnAction((int)StNetCSType.C_ShenQiAwakenUpdateInfo, (s, c, pt) =>
+                s.Send(new pt_shenqi_awaken_f05e { lev = c.artifactTalentLev }));
+            OnAction(TalentAction, (s, c, pt) =>
+            {
+                pt_talent_info_e210 info = new pt_talent_info_e210();
+                info.awaken = c.talentAwaken;
+                info.skills.AddRange(c.talentSkills);
                 s.Send(info);
             });
             OnAction((int)NewEntourageActionType.ASKALL, (s, c, pt) =>

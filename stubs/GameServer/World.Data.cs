@@ -18,6 +18,8 @@ namespace GameServerStandIn
             public readonly List<item_des> items = new List<item_des>();
             /// <summary>Item use group -> times used.</summary>
             public readonly Dictionary<uint, uint> itemGroupUses = new Dictionary<uint, uint>();
+            /// <summary>The strength ovens (power pots) lit.</summary>
+            public readonly List<strength_oven_list> ovens = new List<strength_oven_list>();
 
             // tasks, skills, gems, titles (TaskMng, SkillMng, GemMng, TitleMng)
             public readonly List<task_list_info> tasks = new List<task_list_info>();
@@ -97,6 +99,10 @@ namespace GameServerStandIn
             public readonly List<item_model_clothes> cosmetics = new List<item_model_clothes>();
             public uint artifactWorn;
             public readonly List<property_list> artifacts = new List<property_list>();
+            public uint artifactTalentLev;
+            // talents (TalentMng)
+            public uint talentAwaken;
+            public readonly List<talent_skill_des> talentSkills = new List<talent_skill_des>();
             public uint headIcon;
             public readonly List<uint> headIcons = new List<uint>();
             public readonly List<head_list> heads = new List<head_list>();
