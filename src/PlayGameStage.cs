@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// A playing stage (city or dungeon): places the main player at the position of the scene the
-/// server loaded (0xB104), opens the play windows, tells the server the scene is entered and runs.
+/// server loaded (0xB104), tells the server the scene is entered, runs and opens the play windows.
 /// </summary>
 public class PlayGameStage : GameStage
 {
@@ -31,11 +31,7 @@ public class PlayGameStage : GameStage
         Vector3 pos = info.StartPos;
         PlaceGameObjectFromServer(GameCenter.curMainPlayer, (int)pos.x, (int)pos.z, info.Dir, pos.y);
 
-        GameCenter.uIMng.SwitchToUI(GUIType.NONE);
-        GameCenter.uIMng.HideGUI(GUIType.LOADING);
-        GameCenter.uIMng.HideGUI(GUIType.FAKE_LOADING);
-        GameCenter.cameraMng.BlackCoverAll(false);
-
+        // The server side of entering comes first, so the stage runs even if a window fails to open.
         sceneMng.C2S_EnterSceneSucceed();
 
         // The first scene of a login asks the server for the player's other data.
@@ -44,12 +40,17 @@ public class PlayGameStage : GameStage
             GameCenter.mainPlayerMng.ApplySubData();
             GameCenter.mainPlayerMng.UpdateNewFun();
         }
+        GameCenter.mainPlayerMng.IsFlying = false;
+        Run();
+
+        GameCenter.uIMng.SwitchToUI(GUIType.NONE);
+        GameCenter.uIMng.HideGUI(GUIType.LOADING);
+        GameCenter.uIMng.HideGUI(GUIType.FAKE_LOADING);
+        GameCenter.cameraMng.BlackCoverAll(false);
         if (GameCenter.loginMng.isOnCreateChar)
         {
             GameCenter.uIMng.GenGUI(GUIType.WELCOMEWND, true);
         }
-        GameCenter.mainPlayerMng.IsFlying = false;
-        Run();
     }
 
     /// <summary>

@@ -5,9 +5,13 @@
 // field and carrying its type, recursively to a small depth; arrays and lists are empty, strings "".
 // A view file <persistentDataPath>/Resources/<path>.json, when present, sets the root script's fields on top of
 // that: {"field": value}; for an array or List of GameObject/Component a number N gives N blank children
-// (named field0, field1, ...); for a GameObject/Component field an object sets that child's script fields;
+// (named field0, field1, ...), and an array of N objects N children with those fields set; for a GameObject/Component
+// field an object sets that child's script fields;
 // "script" names the script class of a prefab whose name is not its script's; "active": false saves an object
-// inactive, as a prefab's hidden panel is.
+// inactive, as a prefab's hidden panel is. An array of view objects gives one child each (its "script" may name a
+// subclass of the element type); a key that names no field, with an object holding "script", is a part of the
+// prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
+// script classes) an object carries besides its field's type, e.g. a button's BoxCollider.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -220,6 +224,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A blank child of owner's object carrying the script the view names ("script", one of type), or type.</summary>
+        static object Part(Component owner, string name, JsonData view, Type type)
+        {
+            Type script = view != null && view.IsObject && view.Keys.Contains("script") ? Script((string)view["script"]) : null;
+            return BlankChild(owner, name, script != null && type.IsAssignableFrom(script) ? script : type, 1);
+        }
+
         /// <summary>Sets a script's fields from a view object (see the top of this file).</summary>
         static void ApplyView(Component c, JsonData view)
         {
@@ -232,20 +243,52 @@ namespace UnityEngine
                     c.gameObject.SetActive((bool)view[key]);
                     continue;
                 }
-                FieldInfo f = JsonFiller.Field(c.GetType(), key);
-                if (f == null)
+                if (key == "add" && view[key].IsArray)
+                {
+                    for (int i = 0; i < view[key].Count; i++)
+                    {
+                        string name = (string)view[key][i];
+                        Type part = Script(name) ?? typeof(Object).Assembly.GetType("UnityEngine." + name);
+                        if (part != null && c.gameObject.GetComponent(part) == null)
+                            c.gameObject.AddComponent(part);
+                    }
                     continue;
+                }
+                FieldInfo f = JsonFiller.Field(c.GetType(), key);
                 JsonData v = view[key];
+                if (f == null)
+                {
+                    if (v != null && v.IsObject && v.Keys.Contains("script") && Script((string)v["script"]) != null)
+                        ApplyView((Component)Part(c, key, v, typeof(MonoBehaviour)), v);
+                    continue;
+                }
                 Type t = f.FieldType;
                 Type element = t.IsArray ? t.GetElementType()
                     : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
-                if (element != null && IsBlankable(element) && v != null && (v.IsInt || v.IsLong))
+                if (element != null && IsBlankable(element) && v != null && (v.IsInt || v.IsLong || v.IsArray))
                 {
-                    int n = (int)(v.IsInt ? (int)v : (long)v);
+                    int n = v.IsArray ? v.Count : (int)(v.IsInt ? (int)v : (long)v);
                     IList items = t.IsArray ? (IList)Array.CreateInstance(element, n) : (IList)Activator.CreateInstance(t);
                     for (int i = 0; i < n; i++)
                     {
                         object child = BlankChild(c, key + i, element, 1);
+                        if (v.IsArray && child is Component)
+                            ApplyView((Component)child, v[i]);
+                        if (t.IsArray)
+                            items[i] = child;
+                        else
+                            items.Add(child);
+                    }
+                    f.SetValue(c, items);
+                }
+                else if (element != null && IsBlankable(element) && v != null && v.IsArray)
+                {
+                    IList items = t.IsArray ? (IList)Array.CreateInstance(element, v.Count) : (IList)Activator.CreateInstance(t);
+                    for (int i = 0; i < v.Count; i++)
+                    {
+                        object child = Part(c, key + i, v[i], element);
+                        if (child is Component)
+                            ApplyView((Component)child, v[i]);
                         if (t.IsArray)
                             items[i] = child;
                         else
@@ -255,7 +298,7 @@ namespace UnityEngine
                 }
                 else if (IsBlankable(t))
                 {
-                    Component target = f.GetValue(c) as Component;
+                    Component target = f.GetValue(c) is GameObject ? ((GameObject)f.GetValue(c)).transform : f.GetValue(c) as Component;
                     if (target != null && v != null && v.IsObject)
                         ApplyView(target, v);
                 }

@@ -59,6 +59,32 @@ public sealed class HostProcess : IDisposable
         process.BeginOutputReadLine();
     }
 
+    public const string LoginPath = "GameCenter/UIRoot/LoginWnd/";
+    public const string CreatePath = "GameCenter/UIRoot/CreateCharWnd/";
+
+    /// <summary>Logs in from the login window once it shows the server list.</summary>
+    public void LogIn(string account)
+    {
+        WaitShow("LoginWnd/serverFather");
+        Send("type " + LoginPath + "passNameTextField " + account);
+        Send("type " + LoginPath + "passWordTextField secret");
+        Send("click " + LoginPath + "platformLoginBtn");
+    }
+
+    /// <summary>A new account's new character, in the city: the start of every job played there.</summary>
+    public static HostProcess NewPlayerInCity(ServerFixture server, out string name)
+    {
+        string account = "p" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        name = "Hero" + account;
+        HostProcess host = new HostProcess(server);
+        host.LogIn(account);
+        host.WaitShow("[CreateCharWnd]");
+        host.Send("type " + CreatePath + "newNameField " + name);
+        host.Send("click " + CreatePath + "enterBtn");
+        host.WaitShow("curPlayerName: " + name);
+        return host;
+    }
+
     public void Send(string line)
     {
         process.StandardInput.WriteLine(line);

@@ -9,21 +9,12 @@ using Xunit;
 [Collection("server")]
 public class StartTests : IClassFixture<ServerFixture>
 {
-    const string Login = "GameCenter/UIRoot/LoginWnd/";
-    const string Create = "GameCenter/UIRoot/CreateCharWnd/";
+    const string Create = HostProcess.CreatePath;
     readonly ServerFixture server;
 
     public StartTests(ServerFixture server)
     {
         this.server = server;
-    }
-
-    static void LogIn(HostProcess host, string account)
-    {
-        host.WaitShow("LoginWnd/serverFather");
-        host.Send("type " + Login + "passNameTextField " + account);
-        host.Send("type " + Login + "passWordTextField secret");
-        host.Send("click " + Login + "platformLoginBtn");
     }
 
     [Fact]
@@ -32,7 +23,7 @@ public class StartTests : IClassFixture<ServerFixture>
         string account = "new" + Guid.NewGuid().ToString("N").Substring(0, 8);
         using (HostProcess host = new HostProcess(server))
         {
-            LogIn(host, account);
+            host.LogIn(account);
             host.WaitShow("[CreateCharWnd]");
 
             host.Send("type " + Create + "newNameField ");
@@ -56,7 +47,7 @@ public class StartTests : IClassFixture<ServerFixture>
         world.Create(world.Login(account, "secret", 1), "Old" + account, 3, 2);
         using (HostProcess host = new HostProcess(server))
         {
-            LogIn(host, account);
+            host.LogIn(account);
             string shown = host.WaitShow("curPlayerName: Old" + account);
             Assert.DoesNotContain("[CreateCharWnd]", shown);
         }

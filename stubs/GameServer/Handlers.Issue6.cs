@@ -1,0 +1,199 @@
+// Stand-in for the game server (see README): the answers of the role panel's growth (issue 6): skill levels and
+// runes, the five elements, the legendary level and its peak points, talents, cosmetics and titles. The requests
+// for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        /// <summary>SkillMng.C2S_SkillUp, and C2S_RoneAsk's unlock and use.</summary>
+        const int SkillUpAction = 1012;
+        const int RuneUnlockAction = 1013;
+        const int RuneUseAction = 1014;
+        /// <summary>ElementMng.C2S_AskElementActive / C2S_AskElementUpLv.</summary>
+        const int ElementActiveAction = 16071;
+        const int ElementUpAction = 16072;
+        /// <summary>PeakLevelMng.C2S_AddPeakPoint.</summary>
+        const int PeakAddAction = 16032;
+        /// <summary>LegendaryLevelMng.C2S_AskLegendaryLevelInfo / C2S_AskExChangeExpData / C2S_AskUpPeakLv.</summary>
+        const int LegendaryInfoAction = 16041;
+        const int LegendaryExpAction = 16042;
+        const int LegendaryUpAction = 16043;
+        /// <summary>TitleMng.C2S_UseTitle.</summary>
+        const int TitleUseAction = 8001;
+
+        partial void Regist6()
+        {
+            // A skill of the character's profession goes up one level (from 0 it is learnt) when the character's
+            // level and gold are enough; the reply is the skill as it is now, and the gold left.
+            OnAction(SkillUpAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                World.SkillRule rule;
+                if (!World.SkillRules.TryGetValue(id, out rule) || rule.prof != c.prof)
+                    return;
+                normal_skill_list skill = c.Skill(id);
+                if (skill.skill_lev < rule.maxLev && c.level >= rule.unlockLev && c.level >= rule.learnLev && c.gold >= rule.cost)
+                {
+                    c.gold -= rule.cost;
+                    skill.skill_lev++;
+                    s.Send(Resources(c, ActorBaseTag.Coin));
+                }
+                SendSkill(s, skill);
+            });
+            // A rune of the skill is unlocked for its diamonds once the skill is at the rune's level.
+            OnAction(RuneUnlockAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                uint id = (uint)ask.data_One, rune = (uint)ask.data_Two;
+                World.SkillRule rule;
+                uint price;
+                if (!World.SkillRules.TryGetValue(id, out rule) || rule.prof != c.prof || !rule.runes.TryGetValue(rune, out price))
+                    return;
+                normal_skill_list skill = c.Skill(id);
+                if (!World.Runes(skill).Contains(rune) && skill.skill_lev >= rule.runeSkillLev && c.money >= price)
+                {
+                    c.money -= price;
+                    World.AddRune(skill, rune);
+                    s.Send(Resources(c, ActorBaseTag.Diamond));
+                }
+                SendSkill(s, skill);
+            });
+            // The skill uses one of its unlocked runes.
+            OnAction(RuneUseAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                uint id = (uint)ask.data_One, rune = (uint)ask.data_Two;
+                if (!World.SkillRules.ContainsKey(id))
+                    return;
+                normal_skill_list skill = c.Skill(id);
+                if (World.Runes(skill).Contains(rune))
+                    skill.rune_use = rune;
+                SendSkill(s, skill);
+            });
+
+            // The elements are activated in order (1 to 5) for an element stone; they go up a level only when all
+            // five are active, for as many stones as the next level.
+            OnAction(ElementActiveAction, (s, c, pt) =>
+            {
+                int i = (int)((pt_action_int_d003)pt).data - 1;
+                if (i >= 0 && i < c.elements.Length && c.elements[i] == 0 && (i == 0 || c.elements[i - 1] > 0)
+                    && TakeItems(c, World.ElementStone, 1))
+                {
+                    c.elements[i] = 1;
+                    SendBag(s, c);
+                }
+                SendElements(s, c);
+            });
+            OnAction(ElementUpAction, (s, c, pt) =>
+            {
+                int i = (int)((pt_action_int_d003)pt).data - 1;
+                if (i >= 0 && i < c.elements.Length && c.elements.All(e => e > 0) && c.elements[i] < World.ElementMaxLev
+                    && TakeItems(c, World.ElementStone, c.elements[i] + 1))
+                {
+                    c.elements[i]++;
+                    SendBag(s, c);
+                }
+                SendElements(s, c);
+            });
+
+            // A peak point goes to an attribute while the legendary levels leave one unspent.
+            OnAction(PeakAddAction, (s, c, pt) =>
+            {
+                uint attr = (uint)((pt_action_int_d003)pt).data;
+                if (c.FreePeakPoints > 0)
+                {
+                    uint had;
+                    c.peakPoints.TryGetValue(attr, out had);
+                    c.peakPoints[attr] = had + 1;
+                }
+                SendPeakPoints(s, c);
+            });
+            OnAction(LegendaryInfoAction, (s, c, pt) => SendPeakPoints(s, c));
+            OnAction(LegendaryExpAction, (s, c, pt) => SendLegendaryExp(s, c));
+            // A legendary level takes LegendaryLevelExp of the legendary experience.
+            OnAction(LegendaryUpAction, (s, c, pt) =>
+            {
+                if (c.legendaryExp >= World.LegendaryLevelExp)
+                {
+                    c.legendaryExp -= World.LegendaryLevelExp;
+                    c.legendaryLev++;
+                }
+                SendLegendaryExp(s, c);
+                SendPeakPoints(s, c);
+            });
+
+            // Cosmetics: only one the character has is worn; taking off wears none.
+            OnAction((int)FashionMng.FashionEventActionType.ASKWEAR, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                if (c.cosmetics.Any(k => k.type == id))
+                    c.wornCosmetic = id;
+                SendCosmetics(s, c);
+            });
+            OnAction((int)FashionMng.FashionEventActionType.ASKTAKEOFF, (s, c, pt) =>
+            {
+                c.wornCosmetic = 0;
+                SendCosmetics(s, c);
+            });
+
+            // Titles: only one the character has is used; 0 uses none.
+            OnAction(TitleUseAction, (s, c, pt) =>
+            {
+                ushort id = (ushort)((pt_action_int_d003)pt).data;
+                if (id == 0 || c.titles.Any(t => t.title == id))
+                {
+                    c.usedTitle = id;
+                    s.Send(new pt_use_someone_title_e10c { title = id });
+                }
+            });
+        }
+
+        static void SendSkill(Session s, normal_skill_list skill)
+        {
+            pt_skill_list_d00a info = new pt_skill_list_d00a();
+            info.skill_list.Add(skill);
+            s.Send(info);
+        }
+
+        /// <summary>The bag as it is now (as PutAction.GETPACK answers), after items were taken.</summary>
+        static void SendBag(Session s, World.Character c)
+        {
+            pt_item_info_d007 info = new pt_item_info_d007();
+            info.bag_lev = c.bagLev;
+            info.ex_bag_lev = c.exBagLev;
+            info.god_bag_lev = c.godBagLev;
+            info.item_list.AddRange(c.items);
+            s.Send(info);
+        }
+
+        static void SendElements(Session s, World.Character c)
+        {
+            s.Send(new pt_ele_pearl_info_e212 { ele1 = c.elements[0], ele2 = c.elements[1], ele3 = c.elements[2], ele4 = c.elements[3], ele5 = c.elements[4] });
+        }
+
+        static void SendPeakPoints(Session s, World.Character c)
+        {
+            pt_legendary_level_info_f068 info = new pt_legendary_level_info_f068();
+            foreach (KeyValuePair<uint, uint> point in c.peakPoints)
+                info.list.Add(new legendary_level_info_list { type = point.Key, lev = point.Value });
+            s.Send(info);
+        }
+
+        static void SendLegendaryExp(Session s, World.Character c)
+        {
+            s.Send(new pt_legendary_level_exp_info_f06a { exp = c.legendaryExp });
+        }
+
+        static void SendCosmetics(Session s, World.Character c)
+        {
+            pt_item_model_clothes_d146 info = new pt_item_model_clothes_d146();
+            foreach (item_model_clothes k in c.cosmetics)
+                info.item_model_clothes.Add(new item_model_clothes { type = k.type, lev = k.lev, state = (uint)(k.type == c.wornCosmetic ? 1 : 0) });
+            s.Send(info);
+        }
+    }
+}

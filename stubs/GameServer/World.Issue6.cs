@@ -1,0 +1,87 @@
+// Stand-in for the game server (see README): the state and rules of the role panel's growth: skills and runes
+// (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
+// PeakLevelMng), talents (TalentMng), cosmetics (FashionMng) and titles (TitleMng). The numbers follow the client's
+// rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element and upgrade (data/Config).
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class World
+    {
+        /// <summary>A skill of a profession (skillMainConfig, skillMainLvlConfig): the level it unlocks at, its
+        /// highest level, and the gold each level costs.</summary>
+        public class SkillRule
+        {
+            public uint prof;
+            public uint unlockLev;
+            public uint maxLev;
+            public uint learnLev;
+            public uint cost;
+            /// <summary>The skill's own runes (skillRuneConfig): rune -> diamonds to unlock it.</summary>
+            public Dictionary<uint, uint> runes = new Dictionary<uint, uint>();
+            /// <summary>The skill level a rune needs.</summary>
+            public uint runeSkillLev;
+        }
+
+        public static readonly Dictionary<uint, SkillRule> SkillRules = new Dictionary<uint, SkillRule>
+        {
+            { 301, new SkillRule { prof = 3, unlockLev = 1, maxLev = 10, learnLev = 1, cost = 100, runeSkillLev = 2, runes = { { 3011, 50 }, { 3012, 0 } } } },
+            { 601, new SkillRule { prof = 6, unlockLev = 1, maxLev = 10, learnLev = 1, cost = 100, runeSkillLev = 2, runes = { { 6011, 50 }, { 6012, 0 } } } },
+            { 901, new SkillRule { prof = 9, unlockLev = 1, maxLev = 10, learnLev = 1, cost = 100, runeSkillLev = 2, runes = { { 9011, 50 }, { 9012, 0 } } } },
+        };
+
+        /// <summary>The highest level of an element, and the item that activates and raises the elements
+        /// (element, upgrade).</summary>
+        public const uint ElementMaxLev = 10;
+        public const uint ElementStone = 5940;
+        /// <summary>The legendary experience one legendary level needs.</summary>
+        public const uint LegendaryLevelExp = 100;
+
+        public partial class Character
+        {
+            /// <summary>The levels of the five elements (0: not active).</summary>
+            public readonly uint[] elements = new uint[5];
+            // legendary level (LegendaryLevelMng): each level gives one peak point to spend (peakPoints)
+            public uint legendaryLev;
+            public uint legendaryExp;
+            public uint wornCosmetic;
+
+            /// <summary>The peak points not spent yet.</summary>
+            public uint FreePeakPoints
+            {
+                get { return legendaryLev - (uint)peakPoints.Values.Sum(v => (long)v); }
+            }
+
+            /// <summary>The character's skill, added at level 0 the first time it is asked for.</summary>
+            public normal_skill_list Skill(uint id)
+            {
+                normal_skill_list s = skills.FirstOrDefault(k => k.skill_id == id);
+                if (s == null)
+                {
+                    s = new normal_skill_list { skill_id = id };
+                    skills.Add(s);
+                }
+                return s;
+            }
+        }
+
+        /// <summary>The rune slots of a skill, in order.</summary>
+        public static uint[] Runes(normal_skill_list s)
+        {
+            return new uint[] { s.rune_one, s.rune_two, s.rune_three, s.rune_four, s.rune_five, s.rune_six };
+        }
+
+        /// <summary>Puts a rune into the skill's first free slot.</summary>
+        public static void AddRune(normal_skill_list s, uint rune)
+        {
+            if (s.rune_one == 0) s.rune_one = rune;
+            else if (s.rune_two == 0) s.rune_two = rune;
+            else if (s.rune_three == 0) s.rune_three = rune;
+            else if (s.rune_four == 0) s.rune_four = rune;
+            else if (s.rune_five == 0) s.rune_five = rune;
+            else if (s.rune_six == 0) s.rune_six = rune;
+        }
+    }
+}

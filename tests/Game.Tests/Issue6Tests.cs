@@ -1,0 +1,71 @@
+using System;
+using GameServerStandIn;
+using st.net.NetBase;
+using Xunit;
+
+/// <summary>
+/// Issue 6: the role panel (CHARACTER, opened from the main screen's rebirth task) and its tabs: skills, elements,
+/// the legendary level.
+/// </summary>
+[Collection("server")]
+public class Issue6Tests : IClassFixture<ServerFixture>
+{
+    const string Main = "GameCenter/UIRoot/CharacterWnd/";
+    const string Role = "GameCenter/UIRoot/RoleWnd/";
+    readonly ServerFixture server;
+
+    public Issue6Tests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>A swordsman of a new account (set up by the action given), logged in, with the role panel open.</summary>
+    HostProcess SwordsmanWithRolePanel(Action<World.Character> setUp)
+    {
+        string account = "r" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Role" + account, 3, 1);
+        setUp(c);
+        HostProcess host = new HostProcess(server);
+        host.LogIn(account);
+        host.WaitShow("curPlayerName: Role" + account);
+        host.Send("click " + Main + "functionTask2");
+        host.WaitShow("[RoleWnd]");
+        return host;
+    }
+
+    [Fact]
+    public void TheRolePanelOpensFromTheRebirthTaskOfTheServersRebirth()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.relifeTimes = 1))
+            Assert.Contains("functionTask2/title: Rebirth 1", host.Show());
+    }
+
+    [Fact]
+    public void ASkillIsLearntForGoldAndNotWithoutIt()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.gold = 150))
+        {
+            host.Send("click " + Role + "arrayToggle1");
+            host.WaitShow("LvUpCoin: 100");
+            host.Send("click " + Role + "SkillSubWnd/UpdateSkill");
+            host.WaitShow("levelLabel: Lv.1");
+            host.Send("click " + Role + "SkillSubWnd/UpdateSkill");
+            host.Send("wait 30");
+            Assert.DoesNotContain("levelLabel: Lv.2", host.Show());
+        }
+    }
+
+    [Fact]
+    public void AnElementIsActivatedWithAnElementStone()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 1, type = World.ElementStone, num = 1 })))
+        {
+            host.Send("click " + Role + "arrayToggle7");
+            host.Send("click " + Role + "ElementSubWnd/togColl0");
+            host.WaitShow("ElementSubWnd/lvLab: 0");
+            host.Send("click " + Role + "ElementSubWnd/activeBtn");
+            host.WaitShow("ElementSubWnd/lvLab: 1");
+        }
+    }
+}
