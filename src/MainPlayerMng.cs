@@ -212,6 +212,7 @@ public class MainPlayerMng
         MsgHander.Regist(0xE129, this.S2C_UpdateDesPoint);
         MsgHander.Regist(0xF013, this.S2C_DownloadBonusBack);
 		MsgHander.Regist(0xD02A, this.S2C_GetHeadIconInfo);
+		MsgHander.Regist(0xD01D, this.S2C_UpdateBase);
 		#endregion
 
         //创建主角背包或扩展主角背包
@@ -502,6 +503,7 @@ public class MainPlayerMng
         MsgHander.UnRegist(0xE129, this.S2C_UpdateDesPoint);
         MsgHander.UnRegist(0xF013, this.S2C_DownloadBonusBack);
 		MsgHander.UnRegist(0xD02A, this.S2C_GetHeadIconInfo);
+		MsgHander.UnRegist(0xD01D, this.S2C_UpdateBase);
 
 		this.mainPlayerInfo.OnBaseUpdate -= this.LvOpenFunction;
 		this.mainPlayerInfo.OnBaseUpdate -= this.LvCloseWnd;
@@ -1253,6 +1255,18 @@ public class MainPlayerMng
 	}
 
 
+	//主角基础数值（货币、点数、等级等）更新
+	protected void S2C_UpdateBase(st.net.NetBase.Pt _pt)
+	{
+		pt_update_base_d01d pt = _pt as pt_update_base_d01d;
+		if(pt != null && pt.uid == this.mainPlayerInfo.ServerInstanceID)
+		{
+			for(int i = 0; i < pt.property_list.Count; i++)
+			{
+				this.mainPlayerInfo.UpdateBaseValue((ActorBaseTag)(int)pt.property_list[i].type, pt.property_list[i].data);
+			}
+		}
+	}
 	//头像
 	protected void S2C_GetHeadIconInfo(st.net.NetBase.Pt _pt)
 	{

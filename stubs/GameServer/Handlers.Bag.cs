@@ -11,15 +11,7 @@ namespace GameServerStandIn
 
         void RegistBag()
         {
-            OnAction((int)PutAction.GETPACK, (s, c, pt) =>
-            {
-                pt_item_info_d007 info = new pt_item_info_d007();
-                info.bag_lev = c.bagLev;
-                info.ex_bag_lev = c.exBagLev;
-                info.god_bag_lev = c.godBagLev;
-                info.item_list.AddRange(c.items);
-                s.Send(info);
-            });
+            OnAction((int)PutAction.GETPACK, (s, c, pt) => SendBag(s, c));
             OnAction((int)PutAction.ASK_GROUP_USE_TIMES, (s, c, pt) =>
             {
                 pt_use_item_groupId_d154 info = new pt_use_item_groupId_d154();

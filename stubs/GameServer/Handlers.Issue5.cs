@@ -35,12 +35,7 @@ namespace GameServerStandIn
 
         partial void Regist5()
         {
-            OnAction(BuffStateAction, (s, c, pt) =>
-            {
-                pt_medicine_f012 info = new pt_medicine_f012();
-                info.buff.AddRange(c.LiveBuffs());
-                s.Send(info);
-            });
+            OnAction(BuffStateAction, (s, c, pt) => s.Send(BuffState(c)));
             // Another character's home may be looked at; its owner's id comes with the list.
             OnAction(HomeListAction, (s, c, pt) =>
             {
@@ -142,7 +137,7 @@ namespace GameServerStandIn
             }));
             OnAction(HomeQuickBatchAction, (s, c, pt) => OnBuilding(s, c, ((pt_action_int_d003)pt).data, b =>
             {
-                if (b.type != HomeBulidType.FARM && b.type != HomeBulidType.QUARTS || b.status != 0)
+                if (!World.Grows(b.type) || b.status != 0)
                     return 0;
                 uint diamonds = World.QuickBatchDiamonds(b.quickBuys + 1);
                 if (c.money < diamonds)
@@ -162,7 +157,7 @@ namespace GameServerStandIn
                 OnBuilding(s, c, ask.data_One, b =>
                 {
                     entourage_list_new hero = c.entourages.Find(e => e.etype == ask.data_Two && e.is_active != 0);
-                    if (hero == null || b.type != HomeBulidType.FARM && b.type != HomeBulidType.QUARTS)
+                    if (hero == null || !World.Grows(b.type))
                         return 0;
                     if (c.Home.Exists(o => o.commanders.Exists(h => h.hero_id == hero.etype)))
                         return HeroBusy;
@@ -201,9 +196,20 @@ namespace GameServerStandIn
                     c.gold -= coin;
                     b.studies[attr] = lev + 1;
                     s.Send(Resources(c, ActorBaseTag.Coin));
+                    if (items > 0)
+                        SendBag(s, c);
                     return 0;
                 });
             });
+        }
+
+        /// <summary>The character's item buffs still running, with the seconds they have left (also pushed on entering).</summary>
+        static pt_medicine_f012 BuffState(World.Character c)
+        {
+            pt_medicine_f012 info = new pt_medicine_f012();
+            foreach (buff_list buff in c.LiveBuffs())
+                info.buff.Add(new buff_list { id = buff.id, end_time = buff.end_time - World.Now() });
+            return info;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for the game server (see README): the answers of the role panel's growth (issue 6): skill levels and
-// runes, the five elements, the legendary level and its peak points, talents, cosmetics and titles. The requests
-// for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
+// runes, the five elements, the legendary level and its peak points, the talents' awakening, cosmetics and titles.
+// The requests for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -22,6 +22,8 @@ namespace GameServerStandIn
         const int LegendaryInfoAction = 16041;
         const int LegendaryExpAction = 16042;
         const int LegendaryUpAction = 16043;
+        /// <summary>TalentMng.C2S_AskTalentUpAwaken.</summary>
+        const int TalentAwakenAction = 10092;
         /// <summary>TitleMng.C2S_UseTitle.</summary>
         const int TitleUseAction = 8001;
 
@@ -100,43 +102,74 @@ namespace GameServerStandIn
                 SendElements(s, c);
             });
 
-            // A peak point goes to an attribute while the legendary levels leave one unspent.
+            // A peak point (an item of the bag) goes to an attribute.
             OnAction(PeakAddAction, (s, c, pt) =>
             {
                 uint attr = (uint)((pt_action_int_d003)pt).data;
-                if (c.FreePeakPoints > 0)
+                if (TakeItems(c, World.PeakPointItem, 1))
                 {
                     uint had;
                     c.peakPoints.TryGetValue(attr, out had);
                     c.peakPoints[attr] = had + 1;
+                    SendBag(s, c);
                 }
                 SendPeakPoints(s, c);
             });
             OnAction(LegendaryInfoAction, (s, c, pt) => SendPeakPoints(s, c));
             OnAction(LegendaryExpAction, (s, c, pt) => SendLegendaryExp(s, c));
-            // A legendary level takes LegendaryLevelExp of the legendary experience.
+            // The next legendary level takes its legendary experience once the character's level is enough.
             OnAction(LegendaryUpAction, (s, c, pt) =>
             {
-                if (c.legendaryExp >= World.LegendaryLevelExp)
+                World.LegendaryRule next;
+                if (World.LegendaryRules.TryGetValue(c.legendaryLev + 1, out next) && c.level >= next.needLev && c.legendaryExp >= next.needExp)
                 {
-                    c.legendaryExp -= World.LegendaryLevelExp;
+                    c.legendaryExp -= next.needExp;
                     c.legendaryLev++;
+                    pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
+                    update.property_list.Add(new property { type = (uint)ActorBaseTag.PeakLv, data = c.legendaryLev });
+                    s.Send(update);
                 }
                 SendLegendaryExp(s, c);
-                SendPeakPoints(s, c);
             });
 
-            // Cosmetics: only one the character has is worn; taking off wears none.
+            // The talents awaken a level for the level's talent shards, once the talents' total level is enough.
+            OnAction(TalentAwakenAction, (s, c, pt) =>
+            {
+                uint total = (uint)c.talentSkills.Sum(t => (long)t.lv);
+                if (c.talentAwaken < World.AwakenShards.Length && total >= World.AwakenTalentLev[c.talentAwaken]
+                    && TakeItems(c, World.TalentShard, World.AwakenShards[c.talentAwaken]))
+                {
+                    c.talentAwaken++;
+                    SendBag(s, c);
+                }
+                pt_talent_info_e210 info = new pt_talent_info_e210();
+                info.awaken = c.talentAwaken;
+                info.skills.AddRange(c.talentSkills);
+                s.Send(info);
+            });
+
+            // Cosmetics (state 0 not active, 1 owned, 2 worn): only an owned one is worn, in place of the one worn
+            // before; taking off wears none.
             OnAction((int)FashionMng.FashionEventActionType.ASKWEAR, (s, c, pt) =>
             {
                 uint id = (uint)((pt_action_int_d003)pt).data;
-                if (c.cosmetics.Any(k => k.type == id))
-                    c.wornCosmetic = id;
+                if (c.cosmetics.Any(k => k.type == id && k.state != 0))
+                {
+                    foreach (item_model_clothes k in c.cosmetics)
+                    {
+                        if (k.state != 0)
+                            k.state = (uint)(k.type == id ? 2 : 1);
+                    }
+                }
                 SendCosmetics(s, c);
             });
             OnAction((int)FashionMng.FashionEventActionType.ASKTAKEOFF, (s, c, pt) =>
             {
-                c.wornCosmetic = 0;
+                foreach (item_model_clothes k in c.cosmetics)
+                {
+                    if (k.state == 2)
+                        k.state = 1;
+                }
                 SendCosmetics(s, c);
             });
 
@@ -191,8 +224,7 @@ namespace GameServerStandIn
         static void SendCosmetics(Session s, World.Character c)
         {
             pt_item_model_clothes_d146 info = new pt_item_model_clothes_d146();
-            foreach (item_model_clothes k in c.cosmetics)
-                info.item_model_clothes.Add(new item_model_clothes { type = k.type, lev = k.lev, state = (uint)(k.type == c.wornCosmetic ? 1 : 0) });
+            info.item_model_clothes.AddRange(c.cosmetics);
             s.Send(info);
         }
     }

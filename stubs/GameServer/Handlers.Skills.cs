@@ -1,6 +1,5 @@
 // Stand-in for the game server (see README): what the character has learnt and owns (SkillMng, TitleMng, head
 // icons, HeadSysMng, FashionMng, ArtifactMng, TalentMng, NewEntourageMng, PeakLevelMng).
-using System.Collections.Generic;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -81,12 +80,7 @@ namespace GameServerStandIn
                 info.skin.AddRange(c.mountSkins);
                 s.Send(info);
             });
-            OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) =>
-            {
-                pt_item_model_clothes_d146 info = new pt_item_model_clothes_d146();
-                info.item_model_clothes.AddRange(c.cosmetics);
-                s.Send(info);
-            });
+            OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) => SendCosmetics(s, c));
             OnAction((int)cmd_def.C2S_Cmd_Artifact_GetArtifactInfo, (s, c, pt) =>
             {
                 pt_shenqi_info_f118 info = new pt_shenqi_info_f118();
@@ -110,13 +104,7 @@ namespace GameServerStandIn
                 s.Send(info);
             });
             // The peak points are answered with the legendary level message (LegendaryLevelMng reads it).
-            OnAction(PeakPointAction, (s, c, pt) =>
-            {
-                pt_legendary_level_info_f068 info = new pt_legendary_level_info_f068();
-                foreach (KeyValuePair<uint, uint> point in c.peakPoints)
-                    info.list.Add(new legendary_level_info_list { type = point.Key, lev = point.Value });
-                s.Send(info);
-            });
+            OnAction(PeakPointAction, (s, c, pt) => SendPeakPoints(s, c));
         }
     }
 }

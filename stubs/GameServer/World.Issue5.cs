@@ -31,7 +31,7 @@ namespace GameServerStandIn
             public uint workEnd;
             public uint restEnd;
             public readonly List<string> attendees = new List<string>();
-            /// <summary>Farm and mine: what is grown and not yet taken, and the batches bought quickly today.</summary>
+            /// <summary>Farm and mine: what is grown and not yet taken, and the batches finished quickly for diamonds.</summary>
             public uint stored;
             public uint quickBuys;
             public readonly List<help_work_list> commanders = new List<help_work_list>();
@@ -58,7 +58,8 @@ namespace GameServerStandIn
                         foreach (HomeBulidType type in new[] { HomeBulidType.RULING, HomeBulidType.QUARTS, HomeBulidType.FARM, HomeBulidType.TACTICAL })
                         {
                             HomeBuilding b = new HomeBuilding { id = (uint)(id % 100000) * 10 + (uint)type, type = type };
-                            b.workEnd = Now() + BatchSeconds(type, 1);
+                            if (Grows(type))
+                                b.workEnd = Now() + BatchSeconds(type, 1);
                             OpenStudies(b);
                             home.Add(b);
                         }
@@ -102,13 +103,16 @@ namespace GameServerStandIn
         public static uint MeetAttendeeReward(uint level) { return 20 * level; }
         public static uint MeetSeats(uint level) { return 2 + level; }
 
+        /// <summary>The farm and the mine grow batches; the other buildings do not.</summary>
+        public static bool Grows(HomeBulidType type) { return type == HomeBulidType.FARM || type == HomeBulidType.QUARTS; }
+
         // Farm and GoldField: a batch of storage_num every storage_num / production_rate hours, up to warehouse_num
         public static uint Batch(HomeBulidType type, uint level) { return (type == HomeBulidType.FARM ? 50u : 100u) * level; }
         public static uint BatchesPerHour(HomeBulidType type) { return 12; }
         public static uint BatchSeconds(HomeBulidType type, uint level) { return 3600 / BatchesPerHour(type); }
         public static uint Warehouse(HomeBulidType type, uint level) { return 4 * Batch(type, level); }
-        /// <summary>Diamonds for the n-th quick batch of the day (equipMake_price WOOD_SPEED_UP).</summary>
-        public static uint QuickBatchDiamonds(uint n) { return 10 * n; }
+        /// <summary>Diamonds for the n-th quick batch, the fifth's from then on (equipMake_price, WOOD_SPEED_UP).</summary>
+        public static uint QuickBatchDiamonds(uint n) { return 10 * Math.Min(n, 5u); }
 
         // WarfareCollege and AttributeUpgrade
         public static uint StudyLevelCap(uint collegeLevel) { return 2 * collegeLevel; }
@@ -144,7 +148,8 @@ namespace GameServerStandIn
                 {
                     b.level++;
                     b.status = 0;
-                    b.workEnd = now + BatchSeconds(b.type, b.level);
+                    if (Grows(b.type))
+                        b.workEnd = now + BatchSeconds(b.type, b.level);
                     OpenStudies(b);
                     upgraded.Add(b.type);
                 }
@@ -155,12 +160,13 @@ namespace GameServerStandIn
                     if (b.status == 4 && now >= b.restEnd)
                         b.status = 0;
                 }
-                else if ((b.type == HomeBulidType.FARM || b.type == HomeBulidType.QUARTS) && b.status == 0)
+                else if (Grows(b.type) && b.status == 0)
                 {
                     while (now >= b.workEnd)
                     {
                         Grow(b);
-                        b.workEnd += BatchSeconds(b.type, b.level);
+                        // A full warehouse grows no more: the next batch is counted from now.
+                        b.workEnd = b.stored < Warehouse(b.type, b.level) ? b.workEnd + BatchSeconds(b.type, b.level) : now + BatchSeconds(b.type, b.level);
                     }
                 }
             }
@@ -190,8 +196,7 @@ namespace GameServerStandIn
             info.get_num = b.stored;
             info.need_num = QuickDiamonds(b.status == 1 ? b.upgradeEnd - Math.Min(now, b.upgradeEnd) : UpgradeSeconds(b.level));
             info.upgrade_end_time = b.upgradeEnd;
-            bool grows = b.type == HomeBulidType.FARM || b.type == HomeBulidType.QUARTS;
-            info.work_end_time = grows ? b.workEnd - Math.Min(now, b.workEnd) : b.workEnd;
+            info.work_end_time = Grows(b.type) ? b.workEnd - Math.Min(now, b.workEnd) : b.workEnd;
             info.rest_end_time = b.restEnd;
             info.commander.AddRange(b.commanders);
             foreach (KeyValuePair<uint, uint> study in b.studies)

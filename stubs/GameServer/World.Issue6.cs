@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the state and rules of the role panel's growth: skills and runes
 // (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
 // PeakLevelMng), talents (TalentMng), cosmetics (FashionMng) and titles (TitleMng). The numbers follow the client's
-// rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element and upgrade (data/Config).
+// rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade, LegendaryLevelConfig and TalentAwaken (data/Config).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -36,23 +36,38 @@ namespace GameServerStandIn
         /// (element, upgrade).</summary>
         public const uint ElementMaxLev = 10;
         public const uint ElementStone = 5940;
-        /// <summary>The legendary experience one legendary level needs.</summary>
-        public const uint LegendaryLevelExp = 100;
+        /// <summary>A legendary level (LegendaryLevelConfig): the character level and the legendary experience
+        /// it needs.</summary>
+        public class LegendaryRule
+        {
+            public uint needLev;
+            public uint needExp;
+        }
+
+        /// <summary>Legendary level -> what reaching it needs.</summary>
+        public static readonly Dictionary<uint, LegendaryRule> LegendaryRules = new Dictionary<uint, LegendaryRule>
+        {
+            { 1, new LegendaryRule { needLev = 1, needExp = 100 } },
+            { 2, new LegendaryRule { needLev = 10, needExp = 300 } },
+            { 3, new LegendaryRule { needLev = 30, needExp = 800 } },
+        };
+
+        /// <summary>The talent awakenings (TalentAwaken): awakening level -> the talent shards that raise it to the
+        /// next, and the total talent level that needs; the last level has no next.</summary>
+        public static readonly uint[] AwakenShards = { 1, 2, 3 };
+        public static readonly uint[] AwakenTalentLev = { 0, 0, 0 };
+        public const uint TalentShard = 5941;
+
+        /// <summary>The item of the unspent peak points (PeakednessSubWnd counts it in the bag).</summary>
+        public const uint PeakPointItem = 5925;
 
         public partial class Character
         {
             /// <summary>The levels of the five elements (0: not active).</summary>
             public readonly uint[] elements = new uint[5];
-            // legendary level (LegendaryLevelMng): each level gives one peak point to spend (peakPoints)
+            // legendary level (LegendaryLevelMng, the character's PeakLv) and its experience
             public uint legendaryLev;
             public uint legendaryExp;
-            public uint wornCosmetic;
-
-            /// <summary>The peak points not spent yet.</summary>
-            public uint FreePeakPoints
-            {
-                get { return legendaryLev - (uint)peakPoints.Values.Sum(v => (long)v); }
-            }
 
             /// <summary>The character's skill, added at level 0 the first time it is asked for.</summary>
             public normal_skill_list Skill(uint id)

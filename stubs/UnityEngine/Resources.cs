@@ -8,8 +8,8 @@
 // (named field0, field1, ...), and an array of N objects N children with those fields set; for a GameObject/Component
 // field an object sets that child's script fields;
 // "script" names the script class of a prefab whose name is not its script's; "active": false saves an object
-// inactive, as a prefab's hidden panel is. An array of view objects gives one child each (its "script" may name a
-// subclass of the element type); a key that names no field, with an object holding "script", is a part of the
+// inactive, as a prefab's hidden panel is. In an array of view objects, "script" may name a subclass of the
+// element type; a key that names no field, with an object holding "script", is a part of the
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
@@ -250,7 +250,11 @@ namespace UnityEngine
                         string name = (string)view[key][i];
                         Type part = Script(name) ?? typeof(Object).Assembly.GetType("UnityEngine." + name);
                         if (part != null && c.gameObject.GetComponent(part) == null)
-                            c.gameObject.AddComponent(part);
+                        {
+                            Component added = c.gameObject.AddComponent(part);
+                            if (added is MonoBehaviour)
+                                FillBlank(added, 2);
+                        }
                     }
                     continue;
                 }
@@ -271,23 +275,8 @@ namespace UnityEngine
                     IList items = t.IsArray ? (IList)Array.CreateInstance(element, n) : (IList)Activator.CreateInstance(t);
                     for (int i = 0; i < n; i++)
                     {
-                        object child = BlankChild(c, key + i, element, 1);
+                        object child = v.IsArray ? Part(c, key + i, v[i], element) : BlankChild(c, key + i, element, 1);
                         if (v.IsArray && child is Component)
-                            ApplyView((Component)child, v[i]);
-                        if (t.IsArray)
-                            items[i] = child;
-                        else
-                            items.Add(child);
-                    }
-                    f.SetValue(c, items);
-                }
-                else if (element != null && IsBlankable(element) && v != null && v.IsArray)
-                {
-                    IList items = t.IsArray ? (IList)Array.CreateInstance(element, v.Count) : (IList)Activator.CreateInstance(t);
-                    for (int i = 0; i < v.Count; i++)
-                    {
-                        object child = Part(c, key + i, v[i], element);
-                        if (child is Component)
                             ApplyView((Component)child, v[i]);
                         if (t.IsArray)
                             items[i] = child;

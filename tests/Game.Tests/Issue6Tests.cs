@@ -59,13 +59,80 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     [Fact]
     public void AnElementIsActivatedWithAnElementStone()
     {
-        using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 1, type = World.ElementStone, num = 1 })))
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 1, type = World.ElementStone, num = 1, pos = 1 })))
         {
             host.Send("click " + Role + "arrayToggle7");
+            host.WaitShow("togIconColl0: element_1");
             host.Send("click " + Role + "ElementSubWnd/togColl0");
             host.WaitShow("ElementSubWnd/lvLab: 0");
             host.Send("click " + Role + "ElementSubWnd/activeBtn");
             host.WaitShow("ElementSubWnd/lvLab: 1");
+        }
+    }
+
+    [Fact]
+    public void TheLegendaryLevelRisesWithEnoughLegendaryExperience()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.legendaryExp = 150))
+        {
+            host.Send("click " + Role + "arrayToggle8");
+            host.WaitShow("legendaryLvIcon: legend_0");
+            host.Send("click " + Role + "LegendarySubWnd/upLegendaryLvBtn");
+            host.WaitShow("legendaryLvIcon: legend_1");
+            host.Send("click " + Role + "LegendarySubWnd/upLegendaryLvBtn");
+            host.Send("wait 30");
+            Assert.DoesNotContain("legendaryLvIcon: legend_2", host.Show());
+        }
+    }
+
+    [Fact]
+    public void TheTalentsAwakenForTalentShards()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 2, type = World.TalentShard, num = 2, pos = 1 })))
+        {
+            host.Send("click " + Role + "arrayToggle6");
+            host.WaitShow("TalentSubWnd/talentLv: 0");
+            host.Send("click " + Role + "TalentSubWnd/talentBtn");
+            host.WaitShow("upStageCostNumLab: [00FF5AFF]2/1");
+            host.Send("click " + Role + "TalentSubWnd/talentUpLvPanel/upStageBtn");
+            host.WaitShow("TalentSubWnd/talentLv: 1");
+            host.WaitShow("upStageCostNumLab: [00FF5AFF]1/2");
+        }
+    }
+
+    [Fact]
+    public void AnOwnedCostumeIsWornAndThenOffersNoChange()
+    {
+        const string Item = Role + "FashionWnd/parent/Single_Fation(Clone)/";
+        using (HostProcess host = SwordsmanWithRolePanel(c => c.cosmetics.Add(new item_model_clothes { type = 101, state = 1, lev = 1 })))
+        {
+            host.Send("click " + Role + "arrayToggle3");
+            host.WaitShow("fashionName: [b]Crimson Plate");
+            host.Send("click " + Item + "changeBtn");
+            host.Send("wait 30");
+            host.Show();
+            host.Send("click " + Item + "changeBtn");
+            host.Show();
+            Assert.Contains("click: nothing to click at " + Item + "changeBtn", host.Log);
+        }
+    }
+
+    [Fact]
+    public void TheTitlesTabShowsAnOwnedTitleFirstWithItsTimeLeft()
+    {
+        string account = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Title" + account, 3, 1);
+        c.titles.Add(new title_obj { title = 2, lasttime = 3 * 86400 });
+        using (HostProcess host = new HostProcess(server))
+        {
+            host.LogIn(account);
+            host.WaitShow("curPlayerName: Title" + account);
+            host.Send("click " + Main + "CurPlayerIcon");
+            host.WaitShow("[HeadTitleWnd]");
+            host.Send("click GameCenter/UIRoot/HeadTitleWnd/toggles1");
+            string shown = host.WaitShow("TitleWnd/titleLab: Slayer");
+            Assert.Contains("TitleWnd/titleTime: 3 days", shown);
         }
     }
 }

@@ -1,0 +1,72 @@
+// Stand-in for the game server (see README): what it knows of the items of the bag and of the equipment worn
+// (InventoryMng): the kinds of item it deals in (the rows of the client's ItemConfig that the jobs use), and the
+// places of the bag.
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class World
+    {
+        /// <summary>A kind of item: the equipment slot it is worn in (0: not worn), its price at the shop, what using one does.</summary>
+        public class ItemKind
+        {
+            public uint slot;
+            public uint price;
+            /// <summary>The item buff (BuffTimeMng) that using one starts, and for how many seconds a use.</summary>
+            public uint buff;
+            public uint buffSeconds;
+        }
+
+        public static readonly Dictionary<uint, ItemKind> ItemKinds = new Dictionary<uint, ItemKind>
+        {
+            { 3001, new ItemKind { slot = 1, price = 100 } },
+            { 3002, new ItemKind { slot = 1, price = 200 } },
+            { 7000, new ItemKind { price = 10, buff = 7000, buffSeconds = 1800 } },
+        };
+
+        /// <summary>The bag's places before it is expanded, and the places an expansion adds (paraConfig 2 and 3).</summary>
+        public const uint BagInitPlaces = 40;
+        public const uint BagAddPlaces = 5;
+        public const uint BagMaxLevel = 10;
+
+        /// <summary>The diamonds the next expansion costs (paraConfig 13, 14, 16: base + step a level, at most the cap).</summary>
+        public static uint ExpandDiamonds(uint bagLev)
+        {
+            return System.Math.Min(10 + (bagLev + 1) * 5, 50u);
+        }
+
+        /// <summary>The bag position of the equipment worn in a slot (10000-10011, as InventoryMng reads them).</summary>
+        public static uint WornPos(uint slot)
+        {
+            return 10000 + slot - 1;
+        }
+
+        public partial class Character
+        {
+            public ulong nextItemId = 1000;
+
+            public uint BagPlaces
+            {
+                get { return BagInitPlaces + (bagLev + exBagLev) * BagAddPlaces; }
+            }
+
+            /// <summary>The first free place of the bag (1-based), or 0 when the bag is full.</summary>
+            public uint FreePlace()
+            {
+                for (uint pos = 1; pos <= BagPlaces; pos++)
+                {
+                    if (!items.Any(i => i.pos == pos))
+                        return pos;
+                }
+                return 0;
+            }
+
+            public item_des Item(ulong id)
+            {
+                return items.FirstOrDefault(i => i.id == id);
+            }
+        }
+    }
+}
