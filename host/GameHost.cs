@@ -73,7 +73,8 @@ public class GameHost
         return done();
     }
 
-    /// <summary>The active object at a path of names from a root object.</summary>
+    /// <summary>The active object at a path of names from a root object (among objects of one name, the first whose
+    /// path is active all the way), or else the first object at that path.</summary>
     public static GameObject Find(string path)
     {
         string[] names = path.Trim('/').Split('/');
@@ -81,28 +82,25 @@ public class GameHost
         {
             if (root == null || !root.activeInHierarchy || root.name != names[0])
                 continue;
-            Transform t = root.transform;
-            for (int i = 1; i < names.Length && t != null; i++)
-                t = Child(t, names[i]);
+            Transform t = Descend(root.transform, names, 1, true) ?? Descend(root.transform, names, 1, false);
             if (t != null)
                 return t.gameObject;
         }
         return null;
     }
 
-    static Transform Child(Transform parent, string name)
+    static Transform Descend(Transform parent, string[] names, int at, bool active)
     {
+        if (at == names.Length)
+            return parent;
         for (int i = 0; i < parent.childCount; i++)
         {
             Transform c = parent.GetChild(i);
-            if (c.name == name && c.gameObject.activeInHierarchy)
-                return c;
-        }
-        for (int i = 0; i < parent.childCount; i++)
-        {
-            Transform c = parent.GetChild(i);
-            if (c.name == name)
-                return c;
+            if (c.name != names[at] || active && !c.gameObject.activeInHierarchy)
+                continue;
+            Transform found = Descend(c, names, at + 1, active);
+            if (found != null)
+                return found;
         }
         return null;
     }

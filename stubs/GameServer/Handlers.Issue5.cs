@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the main screen's item buffs (BuffTimeMng) and the home
 // (NewHomePlayMng): the list of a home's buildings, their upgrades, the council meeting, the farm's and the mine's
 // harvest, the heroes posted there and the war college's studies. Every answer ends with the home's list as it is
-// now (pt_home_building_list_d270), which the windows read; a refusal sends the error (pt_error_info_d001) instead.
+// now (pt_home_building_list_d270), which the windows read; a refusal sends its error (pt_error_info_d001) first.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -109,7 +109,7 @@ namespace GameServerStandIn
                 c.gold += World.MeetBaseReward(b.level) + (uint)b.attendees.Count * World.MeetAttendeeReward(b.level);
                 b.attendees.Clear();
                 b.status = 4;
-                b.restEnd = World.Now() + World.MeetCooldown(b.level);
+                b.restEnd = World.Now() + World.MeetCooldown;
                 s.Send(Resources(c, ActorBaseTag.Coin));
                 return 0;
             }));
@@ -145,7 +145,7 @@ namespace GameServerStandIn
                 c.money -= diamonds;
                 b.quickBuys++;
                 World.Grow(b);
-                b.workEnd = World.Now() + World.BatchSeconds(b.type, b.level);
+                b.workEnd = World.Now() + World.BatchSeconds;
                 s.Send(Resources(c, ActorBaseTag.Diamond));
                 return 0;
             }));

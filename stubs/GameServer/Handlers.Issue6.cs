@@ -24,6 +24,8 @@ namespace GameServerStandIn
         const int LegendaryUpAction = 16043;
         /// <summary>TalentMng.C2S_AskTalentUpAwaken.</summary>
         const int TalentAwakenAction = 10092;
+        /// <summary>HeadSysMng.NetActon.RequestHeadLvUp (a private enum of the client).</summary>
+        const int HeadLevUpAction = 11113;
         /// <summary>TitleMng.C2S_UseTitle.</summary>
         const int TitleUseAction = 8001;
 
@@ -171,6 +173,28 @@ namespace GameServerStandIn
                         k.state = 1;
                 }
                 SendCosmetics(s, c);
+            });
+
+            // An owned portrait goes up a level for the level's portrait essences.
+            OnAction(HeadLevUpAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                head_list head = c.heads.FirstOrDefault(h => h.id == id);
+                uint lev = head == null ? 0 : head.lev;
+                if (c.headIcons.Contains(id) && lev < World.HeadLevelEssences.Length
+                    && TakeItems(c, World.PortraitEssence, World.HeadLevelEssences[lev]))
+                {
+                    if (head == null)
+                    {
+                        head = new head_list { id = id };
+                        c.heads.Add(head);
+                    }
+                    head.lev++;
+                    SendBag(s, c);
+                }
+                pt_head_lev_info_f060 info = new pt_head_lev_info_f060();
+                info.head_list.AddRange(c.heads);
+                s.Send(info);
             });
 
             // Titles: only one the character has is used; 0 uses none.

@@ -1,6 +1,7 @@
 // Stand-in for the game server (see README): the bag and the equipment (InventoryMng): using and selling items,
-// expanding the bag, wearing and taking off equipment. Each change of items is sent as the items changed
-// (pt_item_chg_d008: an item whose number is 0 is gone); a refusal sends the error (pt_error_info_d001) instead.
+// expanding the bag, melting equipment, wearing, taking off and strengthening equipment. Each change of items is
+// sent as the items changed (pt_item_chg_d008: an item whose number is 0 is gone); a refusal sends the error
+// (pt_error_info_d001) instead.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -92,6 +93,96 @@ namespace GameServerStandIn
             });
             // The item goes to its slot; what was worn there takes the item's place in the bag.
             OnAction((int)PutAction.EQUIP, (s, c, pt) => Wear(s, c, c.Item(((pt_action_int_d003)pt).data)));
+            // data_One the piece worn (data_Two 1: diamonds for the stones, which this server does not sell).
+            OnAction((int)PutAction.STRENGTH, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_two_int_d012)pt).data_One);
+                List<item_des> stones = c.items.FindAll(i => i.type == World.StrengthStone);
+                if (item != null && item.pos >= 10000)
+                    SendStrengthened(s, c, item, stones, Strengthen(c, item));
+            });
+            // As many levels as the stones, the gold and the character's level allow, up to the next break.
+            OnAction((int)PutAction.ONCE_STRENGTH, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_int_d003)pt).data);
+                if (item == null || item.pos < 10000)
+                    return;
+                List<item_des> stones = c.items.FindAll(i => i.type == World.StrengthStone);
+                int error = Strengthen(c, item);
+                if (error == 0)
+                {
+                    while (Strengthen(c, item) == 0)
+                    {
+                    }
+                }
+                SendStrengthened(s, c, item, stones, error);
+            });
+            OnAction((int)PutAction.BREAK, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_two_int_d012)pt).data_One);
+                if (item == null || item.pos < 10000 || item.lev != World.BreakLevel(item.lev) || item.break_state != 0 || item.lev >= World.StrengthMaxLevel)
+                    return;
+                List<item_des> stones = c.items.FindAll(i => i.type == World.StrengthStone);
+                int error = 0;
+                if (c.gold < World.BreakCoin)
+                    error = NoGold;
+                else if (!TakeItems(c, World.StrengthStone, World.BreakStones))
+                    error = NotEnoughItems;
+                else
+                {
+                    c.gold -= World.BreakCoin;
+                    item.break_state = 1;
+                }
+                SendStrengthened(s, c, item, stones, error);
+            });
+            // One star more for a piece worn, for star stones and gold.
+            OnAction((int)PutAction.STAR_UP, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_int_d003)pt).data);
+                if (item == null || item.pos < 10000 || item.star >= World.MaxStar)
+                    return;
+                uint to = item.star + 1;
+                List<item_des> stones = c.items.FindAll(i => i.type == World.StarStone);
+                int error = 0;
+                if (c.gold < World.StarCoin(to))
+                    error = NoGold;
+                else if (!TakeItems(c, World.StarStone, World.StarStones(to)))
+                    error = NotEnoughItems;
+                else
+                {
+                    c.gold -= World.StarCoin(to);
+                    item.star = to;
+                }
+                SendStrengthened(s, c, item, stones, error);
+                // The stars of all that is worn, as on entering (Handlers.Bag.cs).
+                if (error == 0)
+                    byAction[(int)PutAction.ASK_ALL_STAR_INFO](s, pt);
+            });
+            // The pieces of equipment in the bag, melted into melting value.
+            OnMessage(0xD30E, (s, c, pt) =>
+            {
+                List<item_des> melted = new List<item_des>();
+                uint value = 0;
+                foreach (uint id in ((pt_req_melting_d30e)pt).ids)
+                {
+                    item_des item = c.Item(id);
+                    World.ItemKind kind;
+                    if (item == null || item.pos >= 10000 || !World.ItemKinds.TryGetValue(item.type, out kind) || kind.slot == 0)
+                        continue;
+                    value += kind.melt * item.num;
+                    item.num = 0;
+                    c.items.Remove(item);
+                    melted.Add(item);
+                }
+                if (melted.Count == 0)
+                    return;
+                c.meltValue += value;
+                s.Send(Changed(melted.ToArray()));
+                pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
+                update.property_list.Add(new property { type = (uint)ActorBaseTag.EquipMeltingValue, data = c.meltValue });
+                s.Send(update);
+                s.Send(new pt_melting_suc_d30f { melting_num = (int)value });
+            });
             OnAction((int)PutAction.UNEQUIP, (s, c, pt) =>
             {
                 item_des item = c.Item(((pt_action_int_d003)pt).data);
@@ -106,6 +197,41 @@ namespace GameServerStandIn
                 item.pos = place;
                 s.Send(Changed(item));
             });
+        }
+
+        /// <summary>
+        /// One strengthen level of a piece worn, for stones and gold, up to the character's level; a piece at its break
+        /// level breaks through first (BREAK). The error code of a refusal, or 0.
+        /// </summary>
+        static int Strengthen(World.Character c, item_des item)
+        {
+            uint to = item.lev + 1;
+            if (item.lev >= World.StrengthMaxLevel || item.lev == World.BreakLevel(item.lev) && item.break_state == 0)
+                return CannotUse;
+            if (item.lev >= c.level)
+                return LevelTooLow;
+            if (c.gold < World.StrengthCoin(to, item.type))
+                return NoGold;
+            if (!TakeItems(c, World.StrengthStone, World.StrengthStones(to)))
+                return NotEnoughItems;
+            c.gold -= World.StrengthCoin(to, item.type);
+            item.lev = to;
+            item.break_state = 0;
+            return 0;
+        }
+
+        /// <summary>
+        /// The piece and the stones held before (those used up now at 0) after a strengthen, a break or a star, with
+        /// the gold; or the refusal.
+        /// </summary>
+        static void SendStrengthened(Session s, World.Character c, item_des item, List<item_des> stones, int error)
+        {
+            if (error != 0)
+                s.Send(new pt_error_info_d001 { error = error });
+            pt_item_chg_d008 chg = Changed(item);
+            chg.item_list.AddRange(stones);
+            s.Send(chg);
+            s.Send(Resources(c, ActorBaseTag.Coin));
         }
 
         static void Wear(Session s, World.Character c, item_des item)

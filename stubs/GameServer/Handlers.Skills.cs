@@ -62,7 +62,7 @@ namespace GameServerStandIn
             // A character has one mount, known by the character's id; without one (level 0) there is nothing to tell.
             OnAction((int)MountAction.GETMOUNT, (s, c, pt) =>
             {
-                if (c.mountLev == 0)
+                if (!MountReady(s, c))
                     return;
                 pt_ret_ride_info_e111 info = new pt_ret_ride_info_e111();
                 info.ride_type = c.mountLev;
@@ -83,6 +83,7 @@ namespace GameServerStandIn
             OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) => SendCosmetics(s, c));
             OnAction((int)cmd_def.C2S_Cmd_Artifact_GetArtifactInfo, (s, c, pt) =>
             {
+                c.HasArtifact();
                 pt_shenqi_info_f118 info = new pt_shenqi_info_f118();
                 info.load_id = c.artifactWorn;
                 info.list.AddRange(c.artifacts);

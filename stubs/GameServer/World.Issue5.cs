@@ -59,7 +59,7 @@ namespace GameServerStandIn
                         {
                             HomeBuilding b = new HomeBuilding { id = (uint)(id % 100000) * 10 + (uint)type, type = type };
                             if (Grows(type))
-                                b.workEnd = Now() + BatchSeconds(type, 1);
+                                b.workEnd = Now() + BatchSeconds;
                             OpenStudies(b);
                             home.Add(b);
                         }
@@ -98,7 +98,7 @@ namespace GameServerStandIn
 
         // HallOfPower: the meeting
         public static uint MeetSeconds(uint level) { return 30 * level; }
-        public static uint MeetCooldown(uint level) { return 60; }
+        public const uint MeetCooldown = 60;
         public static uint MeetBaseReward(uint level) { return 100 * level; }
         public static uint MeetAttendeeReward(uint level) { return 20 * level; }
         public static uint MeetSeats(uint level) { return 2 + level; }
@@ -108,8 +108,8 @@ namespace GameServerStandIn
 
         // Farm and GoldField: a batch of storage_num every storage_num / production_rate hours, up to warehouse_num
         public static uint Batch(HomeBulidType type, uint level) { return (type == HomeBulidType.FARM ? 50u : 100u) * level; }
-        public static uint BatchesPerHour(HomeBulidType type) { return 12; }
-        public static uint BatchSeconds(HomeBulidType type, uint level) { return 3600 / BatchesPerHour(type); }
+        /// <summary>production_rate is twelve batches an hour at every level.</summary>
+        public const uint BatchSeconds = 3600 / 12;
         public static uint Warehouse(HomeBulidType type, uint level) { return 4 * Batch(type, level); }
         /// <summary>Diamonds for the n-th quick batch, the fifth's from then on (equipMake_price, WOOD_SPEED_UP).</summary>
         public static uint QuickBatchDiamonds(uint n) { return 10 * Math.Min(n, 5u); }
@@ -149,7 +149,7 @@ namespace GameServerStandIn
                     b.level++;
                     b.status = 0;
                     if (Grows(b.type))
-                        b.workEnd = now + BatchSeconds(b.type, b.level);
+                        b.workEnd = now + BatchSeconds;
                     OpenStudies(b);
                     upgraded.Add(b.type);
                 }
@@ -166,7 +166,7 @@ namespace GameServerStandIn
                     {
                         Grow(b);
                         // A full warehouse grows no more: the next batch is counted from now.
-                        b.workEnd = b.stored < Warehouse(b.type, b.level) ? b.workEnd + BatchSeconds(b.type, b.level) : now + BatchSeconds(b.type, b.level);
+                        b.workEnd = b.stored < Warehouse(b.type, b.level) ? b.workEnd + BatchSeconds : now + BatchSeconds;
                     }
                 }
             }

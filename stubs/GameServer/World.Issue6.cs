@@ -1,7 +1,8 @@
 // Stand-in for the game server (see README): the state and rules of the role panel's growth: skills and runes
 // (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
-// PeakLevelMng), talents (TalentMng), cosmetics (FashionMng) and titles (TitleMng). The numbers follow the client's
-// rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade, LegendaryLevelConfig and TalentAwaken (data/Config).
+// PeakLevelMng), talents (TalentMng), cosmetics (FashionMng), portraits (HeadSysMng) and titles (TitleMng). The
+// numbers follow the client's rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade,
+// LegendaryLevelConfig, TalentAwaken and headLv (data/Config).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -57,6 +58,11 @@ namespace GameServerStandIn
         public static readonly uint[] AwakenShards = { 1, 2, 3 };
         public static readonly uint[] AwakenTalentLev = { 0, 0, 0 };
         public const uint TalentShard = 5941;
+
+        /// <summary>The portrait levels (headLv): level -> the portrait essences that raise it to the next; the
+        /// last level has no next.</summary>
+        public static readonly uint[] HeadLevelEssences = { 1, 2, 3 };
+        public const uint PortraitEssence = 5961;
 
         /// <summary>The item of the unspent peak points (PeakednessSubWnd counts it in the bag).</summary>
         public const uint PeakPointItem = 5925;

@@ -9,11 +9,17 @@ namespace GameServerStandIn
 {
     public partial class World
     {
-        /// <summary>A kind of item: the equipment slot it is worn in (0: not worn), its price at the shop, what using one does.</summary>
+        /// <summary>
+        /// A kind of item: the equipment slot it is worn in (0: not worn), its price at the shop, the rate (percent) of
+        /// its quality on the gold a strengthen costs (paraConfig 109 + quality), what using one does.
+        /// </summary>
         public class ItemKind
         {
             public uint slot;
             public uint price;
+            public uint coinRate = 100;
+            /// <summary>The melting value that melting one gives (ItemConfig makeValue).</summary>
+            public uint melt;
             /// <summary>The item buff (BuffTimeMng) that using one starts, and for how many seconds a use.</summary>
             public uint buff;
             public uint buffSeconds;
@@ -21,8 +27,8 @@ namespace GameServerStandIn
 
         public static readonly Dictionary<uint, ItemKind> ItemKinds = new Dictionary<uint, ItemKind>
         {
-            { 3001, new ItemKind { slot = 1, price = 100 } },
-            { 3002, new ItemKind { slot = 1, price = 200 } },
+            { 3001, new ItemKind { slot = 1, price = 100, melt = 10 } },
+            { 3002, new ItemKind { slot = 1, price = 200, coinRate = 150, melt = 20 } },
             { 7000, new ItemKind { price = 10, buff = 7000, buffSeconds = 1800 } },
         };
 
@@ -37,6 +43,33 @@ namespace GameServerStandIn
             return System.Math.Min(10 + (bagLev + 1) * 5, 50u);
         }
 
+        /// <summary>The highest strengthen level (ItemConfig maxPowerLv).</summary>
+        public const uint StrengthMaxLevel = 10;
+        /// <summary>The strength stones (ImproveLevelConfig needItemId / breakItemId).</summary>
+        public const uint StrengthStone = 5960;
+
+        /// <summary>
+        /// Strengthening to a level costs that many stones and 100 gold a level (ImproveLevelConfig needItemNum,
+        /// multy) times the rate of the item's quality, rounded up (EquipmentStrengthWnd).
+        /// </summary>
+        public static uint StrengthStones(uint toLevel) { return toLevel; }
+        public static uint StrengthCoin(uint toLevel, uint type)
+        {
+            ItemKind kind;
+            uint rate = ItemKinds.TryGetValue(type, out kind) ? kind.coinRate : 100;
+            return (100 * toLevel * rate + 99) / 100;
+        }
+        /// <summary>The level at which a piece must break through before going on (ImproveLevelConfig breakLvl).</summary>
+        public static uint BreakLevel(uint level) { return level <= 5 ? 5u : 10u; }
+        public const uint BreakStones = 5;
+        public const uint BreakCoin = 500;
+
+        /// <summary>The highest star (paraConfig 128); a star costs that many star stones and 200 gold a star (starLevelConfig).</summary>
+        public const uint MaxStar = 5;
+        public const uint StarStone = 3901;
+        public static uint StarStones(uint toStar) { return toStar; }
+        public static uint StarCoin(uint toStar) { return 200 * toStar; }
+
         /// <summary>The bag position of the equipment worn in a slot (10000-10011, as InventoryMng reads them).</summary>
         public static uint WornPos(uint slot)
         {
@@ -46,6 +79,8 @@ namespace GameServerStandIn
         public partial class Character
         {
             public ulong nextItemId = 1000;
+            /// <summary>The melting value (ActorBaseTag.EquipMeltingValue) that melting equipment gave.</summary>
+            public uint meltValue;
 
             public uint BagPlaces
             {

@@ -96,7 +96,7 @@ public class Issue6Tests : IClassFixture<ServerFixture>
             host.WaitShow("upStageCostNumLab: [00FF5AFF]2/1");
             host.Send("click " + Role + "TalentSubWnd/talentUpLvPanel/upStageBtn");
             host.WaitShow("TalentSubWnd/talentLv: 1");
-            host.WaitShow("upStageCostNumLab: [00FF5AFF]1/2");
+            host.WaitShow("upStageCostNumLab: [FF0000FF]1/2");
         }
     }
 
@@ -117,19 +117,43 @@ public class Issue6Tests : IClassFixture<ServerFixture>
         }
     }
 
+    /// <summary>A swordsman of a new account (set up by the action given), logged in, with the portrait window open.</summary>
+    HostProcess SwordsmanWithPortraits(Action<World.Character> setUp)
+    {
+        string account = "h" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Head" + account, 3, 1);
+        setUp(c);
+        HostProcess host = new HostProcess(server);
+        host.LogIn(account);
+        host.WaitShow("curPlayerName: Head" + account);
+        host.Send("click " + Main + "CurPlayerIcon");
+        host.WaitShow("[HeadTitleWnd]");
+        return host;
+    }
+
+    [Fact]
+    public void AnOwnedPortraitRisesALevelForItsEssences()
+    {
+        const string Use = "GameCenter/UIRoot/HeadTitleWnd/PlayerHeadIconUseWnd/";
+        using (HostProcess host = SwordsmanWithPortraits(c =>
+        {
+            c.headIcons.Add(0);
+            c.items.Add(new item_des { id = 3, type = World.PortraitEssence, num = 2, pos = 1 });
+        }))
+        {
+            host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)");
+            host.WaitShow("LevUpObj/CostLabel: 2/1");
+            host.Send("click " + Use + "LevUpObj/levUpBt");
+            host.WaitShow("LevUpObj/CostLabel: 1/2");
+        }
+    }
+
     [Fact]
     public void TheTitlesTabShowsAnOwnedTitleFirstWithItsTimeLeft()
     {
-        string account = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Title" + account, 3, 1);
-        c.titles.Add(new title_obj { title = 2, lasttime = 3 * 86400 });
-        using (HostProcess host = new HostProcess(server))
+        using (HostProcess host = SwordsmanWithPortraits(c => c.titles.Add(new title_obj { title = 2, lasttime = 3 * 86400 })))
         {
-            host.LogIn(account);
-            host.WaitShow("curPlayerName: Title" + account);
-            host.Send("click " + Main + "CurPlayerIcon");
-            host.WaitShow("[HeadTitleWnd]");
             host.Send("click GameCenter/UIRoot/HeadTitleWnd/toggles1");
             string shown = host.WaitShow("TitleWnd/titleLab: Slayer");
             Assert.Contains("TitleWnd/titleTime: 3 days", shown);
