@@ -229,6 +229,7 @@ public class UIMng : MonoBehaviour
     protected static readonly Dictionary<string, Dictionary<SubGUIType, string>> subWndTable = new Dictionary<string, Dictionary<SubGUIType, string>>
     {
         { "ArenaMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ARENAREPORT, "ReportWnd" }, { SubGUIType.ARENAREWARD, "ArenaRewardSubWnd" }, { SubGUIType.ARENATASK, "ArenaTaskSubWnd" }, { SubGUIType.ARENAMALL, "ArenaMallWnd" } } },
+        { "AllArenaWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ARENA, "ArenaSubWnd" }, { SubGUIType.STRIDEARENA, "StrideArenaSubWnd" } } },
         { "BagWnd", new Dictionary<SubGUIType, string> { { SubGUIType.BAGPACK, "BackPackWnd" }, { SubGUIType.EQUIPMELT, "EquipMeltingWnd" }, { SubGUIType.EQUIPTRAIN, "EquipTrainWnd" } } },
         { "BossTimeLimitWnd", new Dictionary<SubGUIType, string> { { SubGUIType.LIMITWORLDBOSSRANK, "RankInfoSubWnd" }, { SubGUIType.LIMITWORLDBOSSREWARD, "RankRewardSubWnd" } } },
         { "CheckOPCMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.PREVIEWEQUIP, "OpcEquipWnd" }, { SubGUIType.PREVIEWINFORMATION, "OpcInfoSub" }, { SubGUIType.PREVIEWENTOURAGE, "OPCEntourageSub" } } },

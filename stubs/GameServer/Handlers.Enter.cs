@@ -1,6 +1,6 @@
 // Stand-in for the game server (see README): the pushes a player gets on entering, before the scene to load:
 // the state of the timed events that the city's main screen reads as it opens (none runs unless the World
-// holds one), and the character's item buffs.
+// holds one), the character's item buffs, and its god equipment (GodInstalledMng asks for none).
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -12,6 +12,7 @@ namespace GameServerStandIn
             s.Send(new pt_gm_act_double_f112 { startTime = world.DoubleEvent.start, endTime = world.DoubleEvent.end, desc = world.DoubleEvent.desc });
             s.Send(new pt_gm_act_discount_f113 { startTime = world.DiscountEvent.start, endTime = world.DiscountEvent.end, desc = world.DiscountEvent.desc });
             s.Send(BuffState(s.player));
+            s.Send(GodInfo(s.player));
         }
     }
 }

@@ -150,7 +150,7 @@ namespace GameServerStandIn
                 return 0;
             }));
             // A hero of the character's (by its type) is posted at the farm or the mine; one hero a building, and a
-            // hero in one building at a time.
+            // hero in one building at a time. The hero's details follow (HeroInfo), as its place changes.
             OnAction(HomeAddHeroAction, (s, c, pt) =>
             {
                 pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
@@ -167,15 +167,23 @@ namespace GameServerStandIn
                         hero_id = hero.etype,
                         hero_lev = hero.lev,
                         name = c.name,
-                        fighting = 100 * hero.lev + 500 * hero.star,
+                        fighting = World.HeroFighting(hero),
                         add_ratio = 500 + 100 * hero.lev + 500 * hero.star,
                     });
+                    s.Send(HeroInfo(c, hero));
                     return 0;
                 });
             });
             OnAction(HomeRemoveHeroAction, (s, c, pt) => OnBuilding(s, c, ((pt_action_int_d003)pt).data, b =>
             {
+                List<help_work_list> left = new List<help_work_list>(b.commanders);
                 b.commanders.Clear();
+                foreach (help_work_list h in left)
+                {
+                    entourage_list_new hero = c.entourages.Find(e => e.etype == h.hero_id);
+                    if (hero != null)
+                        s.Send(HeroInfo(c, hero));
+                }
                 return 0;
             }));
             OnAction(HomeStudyAction, (s, c, pt) =>

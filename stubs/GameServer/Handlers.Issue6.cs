@@ -24,6 +24,8 @@ namespace GameServerStandIn
         const int LegendaryUpAction = 16043;
         /// <summary>TalentMng.C2S_AskTalentUpAwaken.</summary>
         const int TalentAwakenAction = 10092;
+        /// <summary>MainPlayerMng.C2S_AskChangeHeadIcon.</summary>
+        const int HeadIconUseAction = 14001;
         /// <summary>HeadSysMng.NetActon.RequestHeadLvUp (a private enum of the client).</summary>
         const int HeadLevUpAction = 11113;
         /// <summary>TitleMng.C2S_UseTitle.</summary>
@@ -175,6 +177,19 @@ namespace GameServerStandIn
                 SendCosmetics(s, c);
             });
 
+            // An owned portrait is used; the reply is the portraits as MainPlayerMng.C2S_AskHeadIconInfo gets them.
+            OnAction(HeadIconUseAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                if (c.headIcons.Contains(id))
+                    c.headIcon = id;
+                pt_usr_head_d02a info = new pt_usr_head_d02a();
+                info.uid = c.id;
+                info.useid = c.headIcon;
+                foreach (uint head in c.headIcons)
+                    info.headlist.Add(new usrid_list { headid = head });
+                s.Send(info);
+            });
             // An owned portrait goes up a level for the level's portrait essences.
             OnAction(HeadLevUpAction, (s, c, pt) =>
             {

@@ -1,7 +1,8 @@
 // Stand-in for the game server (see README): the bag and the equipment (InventoryMng): using and selling items,
-// expanding the bag, melting equipment, wearing, taking off and strengthening equipment. Each change of items is
-// sent as the items changed (pt_item_chg_d008: an item whose number is 0 is gone); a refusal sends the error
-// (pt_error_info_d001) instead.
+// expanding the bag, melting and forging equipment, wearing, taking off, strengthening and raising the stars of
+// equipment; the gems (GemMng): opening and raising them; the god equipment's positions (GodInstalledMng). Each
+// change of items is sent as the items changed (pt_item_chg_d008: an item whose number is 0 is gone); a refusal
+// sends the error (pt_error_info_d001) instead.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -15,6 +16,11 @@ namespace GameServerStandIn
         const int BagAtMax = 1702;
         const int NotEnoughItems = 1703;
         const int CannotUse = 1704;
+        /// <summary>GemMng's opening and raising of a gem.</summary>
+        const int GemAddAction = 16002;
+        const int GemUpAction = 16003;
+        /// <summary>GodInstalledMng's opening of the next god equipment position.</summary>
+        const int GodPositionAction = 11132;
 
         partial void Regist7()
         {
@@ -158,6 +164,120 @@ namespace GameServerStandIn
                 if (error == 0)
                     byAction[(int)PutAction.ASK_ALL_STAR_INFO](s, pt);
             });
+            // A gem socket opens when the gem before it has the level asked, for gem keys.
+            OnAction(GemAddAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                World.GemKind kind;
+                if (!World.GemKinds.TryGetValue(id, out kind) || kind.order == 1 || c.gems.Exists(g => g.gem_id == id))
+                    return;
+                bool open = false;
+                foreach (KeyValuePair<uint, World.GemKind> before in World.GemKinds)
+                {
+                    if (before.Value.slot == kind.slot && before.Value.order == kind.order - 1)
+                        open = c.gems.Exists(g => g.gem_id == before.Key && g.gem_lev >= kind.openLev);
+                }
+                List<item_des> keys = c.items.FindAll(i => i.type == World.GemKey);
+                if (!open || !TakeItems(c, World.GemKey, kind.keys))
+                {
+                    s.Send(new pt_error_info_d001 { error = open ? NotEnoughItems : CannotUse });
+                    return;
+                }
+                gem_list gem = new gem_list { gem_id = id, gem_lev = 1 };
+                c.gems.Add(gem);
+                s.Send(Changed(keys.ToArray()));
+                pt_return_gem_update_d103 update = new pt_return_gem_update_d103();
+                update.gem_list.Add(gem);
+                s.Send(update);
+            });
+            // data_One the gem, data_Two the material, data_Three how many (0 from the inlay tab: one).
+            OnAction(GemUpAction, (s, c, pt) =>
+            {
+                pt_action_tri_int_f025 ask = (pt_action_tri_int_f025)pt;
+                gem_list gem = c.gems.Find(g => g.gem_id == (uint)ask.data_One);
+                uint type = (uint)ask.data_Two;
+                uint count = Math.Max((uint)ask.data_Three, 1);
+                uint exp;
+                if (gem == null || gem.gem_lev >= World.GemMaxLevel || !World.GemMaterialExp.TryGetValue(type, out exp))
+                    return;
+                List<item_des> used = c.items.FindAll(i => i.type == type);
+                if (!TakeItems(c, type, count))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                gem.gem_exp += exp * count;
+                while (gem.gem_lev < World.GemMaxLevel && gem.gem_exp >= World.GemNeedExp(gem.gem_lev))
+                {
+                    gem.gem_exp -= World.GemNeedExp(gem.gem_lev);
+                    gem.gem_lev++;
+                }
+                s.Send(Changed(used.ToArray()));
+                pt_return_gem_update_d103 update = new pt_return_gem_update_d103();
+                update.gem_list.Add(gem);
+                s.Send(update);
+            });
+            // The forge's offers; a refresh (free ones first, then diamonds) moves them on; forging one (data: its
+            // place, 1-3) makes the piece in the bag for its cost.
+            OnAction((int)PutAction.REFRESH_EQUIP, (s, c, pt) => s.Send(Forge(c, 1, 0)));
+            OnAction((int)PutAction.REFRESH_FORGING, (s, c, pt) =>
+            {
+                if (c.forgeFree > 0)
+                    c.forgeFree--;
+                else
+                {
+                    uint diamonds = World.ForgeRefreshDiamonds(c.forgeRefreshes);
+                    if (c.money < diamonds)
+                    {
+                        s.Send(new pt_error_info_d001 { error = NoDiamond });
+                        return;
+                    }
+                    c.money -= diamonds;
+                    c.forgeRefreshes++;
+                    s.Send(Resources(c, ActorBaseTag.Diamond));
+                }
+                c.forgeOffers = World.ForgeOffers(c.forgeRefreshes + World.ForgeFreeRefreshes - c.forgeFree);
+                s.Send(Forge(c, 1, 0));
+            });
+            OnAction((int)PutAction.REFRESH_CONFIRM, (s, c, pt) =>
+            {
+                int offer = (int)((pt_action_int_d003)pt).data - 1;
+                uint[] offers = c.forgeOffers ?? World.ForgeOffers(0);
+                if (offer < 0 || offer >= offers.Length)
+                    return;
+                uint type = offers[offer];
+                uint cost = World.ForgeCost(type) * World.ForgeCostType(offer);
+                uint place = c.FreePlace();
+                int error = place == 0 ? BagFull : World.ForgeCostType(offer) == 2 ? (c.money < cost ? NoDiamond : 0) : (c.meltValue < cost ? NotEnoughItems : 0);
+                if (error != 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = error });
+                    return;
+                }
+                if (World.ForgeCostType(offer) == 2)
+                {
+                    c.money -= cost;
+                    s.Send(Resources(c, ActorBaseTag.Diamond));
+                }
+                else
+                {
+                    c.meltValue -= cost;
+                    s.Send(MeltValue(c));
+                }
+                item_des piece = new item_des { id = c.nextItemId++, type = type, num = 1, pos = place };
+                c.items.Add(piece);
+                s.Send(Changed(piece));
+                s.Send(Forge(c, 2, piece.id));
+            });
+            // The next god equipment position opens (god_position: after the free ones, one at a time).
+            OnAction(GodPositionAction, (s, c, pt) =>
+            {
+                if (c.godPositions < World.GodFreePositions)
+                    c.godPositions = World.GodFreePositions;
+                if (c.godPositions < World.GodPositionCount)
+                    c.godPositions++;
+                s.Send(GodInfo(c));
+            });
             // The pieces of equipment in the bag, melted into melting value.
             OnMessage(0xD30E, (s, c, pt) =>
             {
@@ -178,9 +298,7 @@ namespace GameServerStandIn
                     return;
                 c.meltValue += value;
                 s.Send(Changed(melted.ToArray()));
-                pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
-                update.property_list.Add(new property { type = (uint)ActorBaseTag.EquipMeltingValue, data = c.meltValue });
-                s.Send(update);
+                s.Send(MeltValue(c));
                 s.Send(new pt_melting_suc_d30f { melting_num = (int)value });
             });
             OnAction((int)PutAction.UNEQUIP, (s, c, pt) =>
@@ -248,6 +366,43 @@ namespace GameServerStandIn
                 old.pos = item.pos;
             item.pos = worn;
             s.Send(Changed(item, old));
+        }
+
+        static pt_update_base_d01d MeltValue(World.Character c)
+        {
+            pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
+            update.property_list.Add(new property { type = (uint)ActorBaseTag.EquipMeltingValue, data = c.meltValue });
+            return update;
+        }
+
+        /// <summary>The forge's offers with their costs, the refreshes (action 2: after forging the piece given).</summary>
+        static pt_compose_info_d310 Forge(World.Character c, uint action, ulong forged)
+        {
+            uint[] offers = c.forgeOffers ?? World.ForgeOffers(0);
+            pt_compose_info_d310 info = new pt_compose_info_d310
+            {
+                action = action,
+                new_equip_id = (uint)forged,
+                free_time = c.forgeFree,
+                refresh_time = c.forgeFree < World.ForgeFreeRefreshes ? NextDay() : 0,
+                refresh_num = c.forgeRefreshes,
+                item1 = offers[0],
+                item2 = offers[1],
+                item3 = offers[2],
+                item1_cost = World.ForgeCostType(0),
+                item2_cost = World.ForgeCostType(1),
+                item3_cost = World.ForgeCostType(2),
+                item1_price = World.ForgeCost(offers[0]) * World.ForgeCostType(0),
+                item2_price = World.ForgeCost(offers[1]) * World.ForgeCostType(1),
+                item3_price = World.ForgeCost(offers[2]) * World.ForgeCostType(2),
+            };
+            return info;
+        }
+
+        /// <summary>The god equipment's positions opened and stage (also pushed on entering).</summary>
+        static pt_god_costume_info_f070 GodInfo(World.Character c)
+        {
+            return new pt_god_costume_info_f070 { position_num = Math.Max(c.godPositions, World.GodFreePositions), stage_lev = c.godStage };
         }
 
         /// <summary>The items changed, as they are now.</summary>

@@ -1,12 +1,16 @@
-// Stand-in for the game server (see README): the answers of the heroes' jobs: the hero killer (HeroKillerMng): the
-// stages killed in the round, the fight with the current stage's monster (decided at once: the character's level
-// against the stage's), going on after it, and a new round for one of the day's times.
+// Stand-in for the game server (see README): the answers of the heroes' jobs: the heroes (NewEntourageMng): each
+// hero's details (pt_entourage_info_new_f036: its level, stars, strength and place in the battle team) with the souls
+// held, a hero called for its souls, the tonics that give it experience; the hero killer (HeroKillerMng): the stages
+// killed in the round, the fight with the current stage's monster (decided at once: the character's level against
+// the stage's), going on after it, and a new round for one of the day's times.
 using st.net.NetBase;
 
 namespace GameServerStandIn
 {
     public partial class Handlers
     {
+        /// <summary>NewEntourageMng.C2S_EntourageAddExp: a tonic (its item type) given to a hero.</summary>
+        const int HeroAddExpAction = 1264;
         /// <summary>HeroKillerMng's requests.</summary>
         const int KillerListAction = 17020;
         const int KillerFightAction = 17021;
@@ -14,9 +18,75 @@ namespace GameServerStandIn
         const int KillerContinueAction = 17023;
         /// <summary>Refusals (ErrorCodeConfig).</summary>
         const int NoKillerRounds = 1801;
+        const int NoTonic = 1802;
+        const int NoSouls = 1804;
+        const int HeroAtMasterLevel = 1803;
 
         partial void Regist8()
         {
+            // The details of every hero, those not got too; the souls held come with them (they are resources of the
+            // character).
+            OnAction((int)NewEntourageActionType.ASKALLDETEILS, (s, c, pt) =>
+            {
+                s.Send(Souls(c));
+                foreach (entourage_list_new hero in c.HeroRoster())
+                    s.Send(HeroInfo(c, hero));
+            });
+            OnAction((int)NewEntourageActionType.ASKSINGLEENTOURAGE, (s, c, pt) =>
+            {
+                entourage_list_new hero = c.entourages.Find(e => e.etype == ((pt_action_int_d003)pt).data);
+                if (hero != null)
+                    s.Send(HeroInfo(c, hero));
+            });
+            // A hero is called for its souls; the client asks for its details next.
+            OnAction((int)NewEntourageActionType.ASKACTIVE, (s, c, pt) =>
+            {
+                uint etype = (uint)((pt_action_int_d003)pt).data;
+                World.HeroKind kind;
+                entourage_list_new hero = c.entourages.Find(e => e.etype == etype);
+                if (!World.HeroKinds.TryGetValue(etype, out kind) || hero != null && hero.is_active != 0)
+                    return;
+                uint souls;
+                c.heroSouls.TryGetValue(kind.soul, out souls);
+                if (souls < World.HeroActiveSouls)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoSouls });
+                    return;
+                }
+                c.heroSouls[kind.soul] = souls - World.HeroActiveSouls;
+                if (hero == null)
+                {
+                    hero = new entourage_list_new { etype = etype };
+                    c.entourages.Add(hero);
+                }
+                hero.is_active = 1;
+                hero.lev = 1;
+                hero.star = 1;
+                s.Send(Souls(c));
+            });
+            // One tonic from the bag; a hero that has reached its master's level takes no more.
+            OnAction(HeroAddExpAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                entourage_list_new hero = c.entourages.Find(e => e.etype == ask.data_Two && e.is_active != 0);
+                uint exp;
+                if (hero == null || !World.HeroTonics.TryGetValue((uint)ask.data_One, out exp))
+                    return;
+                item_des tonic = c.items.Find(i => i.type == ask.data_One && i.num > 0);
+                if (tonic == null)
+                    s.Send(new pt_error_info_d001 { error = NoTonic });
+                else if (hero.lev >= c.level)
+                    s.Send(new pt_error_info_d001 { error = HeroAtMasterLevel });
+                else
+                {
+                    tonic.num--;
+                    if (tonic.num == 0)
+                        c.items.Remove(tonic);
+                    World.AddHeroExp(c, hero, exp);
+                    s.Send(Changed(tonic));
+                }
+                s.Send(HeroInfo(c, hero));
+            });
             OnAction(KillerListAction, (s, c, pt) => SendKiller(s, c));
             // Only the current stage is fought; a win kills it and drops its gold, a loss drops nothing.
             OnAction(KillerFightAction, (s, c, pt) =>
@@ -47,6 +117,39 @@ namespace GameServerStandIn
                 }
                 SendKiller(s, c);
             });
+        }
+
+        /// <summary>
+        /// A hero's details: not got (0), got (1) or in the battle team (2, EntourageEntourageFightType), its level,
+        /// stars, strength, hit points, attack and defence.
+        /// </summary>
+        static pt_entourage_info_new_f036 HeroInfo(World.Character c, entourage_list_new hero)
+        {
+            pt_entourage_info_new_f036 info = new pt_entourage_info_new_f036();
+            info.eType = hero.etype;
+            info.lev = hero.lev;
+            info.exp = hero.exp;
+            info.eStar = hero.star;
+            info.fighting = World.HeroFighting(hero);
+            info.fightType = hero.is_active == 0 ? 0u : c.heroTeam.Contains(hero.etype) ? 2u : 1u;
+            info.is_alive = 1;
+            info.property_list.AddRange(World.HeroProperties(hero));
+            // The client reads one rune entry a hero; no rune is set in this stand-in.
+            info.rune_list.Add(new entourage_rune_list());
+            return info;
+        }
+
+        /// <summary>The heroes' souls held (resources of the character).</summary>
+        static pt_update_base_d01d Souls(World.Character c)
+        {
+            pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
+            foreach (World.HeroKind kind in World.HeroKinds.Values)
+            {
+                uint souls;
+                c.heroSouls.TryGetValue(kind.soul, out souls);
+                update.property_list.Add(new property { type = kind.soul, data = souls });
+            }
+            return update;
         }
 
         /// <summary>The dungeons' free times (the new rounds left), then the stages killed in the round.</summary>

@@ -1,9 +1,10 @@
 // Stand-in for the game server (see README): the mount (MountMng): riding, feeding, the gear's upgrades, the skins
-// made from pieces and the skin worn; the artifacts (ArtifactMng): making one from its shards, wearing one, raising
-// their level, the awakening. A change of the mount is sent as the values changed (pt_ret_ride_prop_e112), the gear as
-// the whole mount (pt_ret_ride_info_e111), the skins as their list (pt_ret_skin_list_e113), the artifacts as their
-// list (pt_shenqi_info_f118); a refusal sends the error (pt_error_info_d001) instead. The mount and the artifacts
-// themselves, and the awakening's level, are told by Handlers.Skills.cs.
+// made from pieces and the skin worn; the pets (PetMng); mount skins and pets given by their items, shown in the
+// new-thing popup; the artifacts (ArtifactMng): making one from its shards, wearing one, raising their level, the
+// awakening, the quick fight bought. A change of the mount is sent as the values changed (pt_ret_ride_prop_e112), the
+// gear as the whole mount (pt_ret_ride_info_e111), the skins as their list (pt_ret_skin_list_e113), the artifacts as
+// their list (pt_shenqi_info_f118); a refusal sends the error (pt_error_info_d001) instead. The mount and the
+// artifacts themselves, and the awakening's level, are told by Handlers.Skills.cs.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -27,9 +28,53 @@ namespace GameServerStandIn
         const int NoArtifactGold = 1912;
         const int NoAwakenCrystal = 1913;
         const int AwakenArtifactTooLow = 1914;
+        const int SkinHad = 1915;
+        const int PetHad = 1916;
+        /// <summary>PetMng.C2S_AskPetInfo.</summary>
+        const int PetInfoAction = 20005;
 
         partial void Regist9()
         {
+            // Using a mount skin's or a pet's item gives it, and shows its item as gained (pt_item_model_d136, the
+            // new-thing popup); the other items are used as Handlers.Issue7.cs has it.
+            Action<Session, Pt> useOther = byAction[(int)PutAction.USE_ITEM];
+            OnAction((int)PutAction.USE_ITEM, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_two_int_d012)pt).data_One);
+                uint id;
+                int error;
+                if (item != null && World.MountSkinItems.TryGetValue(item.type, out id))
+                    error = !c.HasMount() ? NoMount : c.mountSkins.Exists(k => k.type == id) ? SkinHad : 0;
+                else if (item != null && World.PetItems.TryGetValue(item.type, out id))
+                    error = c.pets.Contains(id) ? PetHad : 0;
+                else
+                {
+                    useOther(s, pt);
+                    return;
+                }
+                if (error != 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = error });
+                    return;
+                }
+                TakeAndTell(s, c, item.type, 1);
+                if (World.MountSkinItems.ContainsKey(item.type))
+                {
+                    c.mountSkins.Add(new r_skin { type = id });
+                    pt_ret_skin_list_e113 list = new pt_ret_skin_list_e113();
+                    list.skins.AddRange(c.mountSkins);
+                    s.Send(list);
+                }
+                else
+                {
+                    c.pets.Add(id);
+                    if (c.petOut == 0)
+                        c.petOut = c.petFollow = id;
+                }
+                s.Send(new pt_item_model_d136 { item_id = (int)item.type });
+            });
+            // The pet out and the one following (PetMng keeps them); pets do not grow here (level 1).
+            OnAction(PetInfoAction, (s, c, pt) => s.Send(new pt_pet_d201 { pet_id = c.petOut, follow_pet_id = c.petFollow, lv = 1 }));
             // data 1 rides, 0 gets off; the mount's values say 0 for riding (MountPropChangeType.RIDINGSTATE).
             OnAction((int)MountAction.MOUNT_RIDE_STATE, (s, c, pt) => OnMount(s, c, () =>
             {
@@ -130,6 +175,24 @@ namespace GameServerStandIn
                 c.artifactWorn = id;
                 return 0;
             }));
+            // The artifacts' quick fight (ArtifactMng asks on entering): bought (status 1) while its time runs.
+            OnAction((int)cmd_def.C2S_Cmd_ArtifactCopy_Ask_Cur_Artifact_Fast, (s, c, pt) => s.Send(ArtifactFast(c)));
+            // Buys the quick fight for diamonds, when none runs.
+            OnAction((int)cmd_def.C2S_Cmd_ArtifactCopy_Ask_Buy_Artifact_Fast, (s, c, pt) =>
+            {
+                if (c.artifactFastEnd > World.Now())
+                    return;
+                if (c.money < World.ArtifactFastDiamonds)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                    return;
+                }
+                c.money -= World.ArtifactFastDiamonds;
+                c.artifactFastEnd = World.Now() + World.ArtifactFastSeconds;
+                c.artifactFastBuys++;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(ArtifactFast(c));
+            });
             // Raises all the artifacts a level, for the essence and the gold of their level, below the owner's level.
             OnAction((int)cmd_def.C2S_Cmd_Artifact_UpArtifactInfo, (s, c, pt) => OnArtifacts(s, c, () =>
             {
@@ -166,6 +229,17 @@ namespace GameServerStandIn
                 c.artifactTalentLev++;
                 s.Send(new pt_shenqi_awaken_f05e { lev = c.artifactTalentLev });
             });
+        }
+
+        static pt_artifact_fast_f016 ArtifactFast(World.Character c)
+        {
+            uint now = World.Now();
+            return new pt_artifact_fast_f016
+            {
+                status = c.artifactFastEnd > now ? 1u : 0u,
+                time = c.artifactFastEnd > now ? c.artifactFastEnd - now : 0,
+                buy_times = c.artifactFastBuys,
+            };
         }
 
         /// <summary>Runs an artifacts request (the answer: 0, or the refusal to send); the artifacts' list follows an answer.</summary>

@@ -101,7 +101,7 @@ namespace GameServerStandIn
             OnAction((int)NewEntourageActionType.ASKALL, (s, c, pt) =>
             {
                 pt_entourage_list_new_f035 info = new pt_entourage_list_new_f035();
-                info.entourage_list.AddRange(c.entourages);
+                info.entourage_list.AddRange(c.HeroRoster());
                 s.Send(info);
             });
             // The peak points are answered with the legendary level message (LegendaryLevelMng reads it).

@@ -166,6 +166,7 @@ namespace GameServerStandIn
             info.camp = c.camp;
             info.create_time = c.createTime;
             info.guild_name = string.Empty;
+            info.paragon_level = c.legendaryLev;
             return info;
         }
     }

@@ -70,6 +70,52 @@ namespace GameServerStandIn
         public static uint StarStones(uint toStar) { return toStar; }
         public static uint StarCoin(uint toStar) { return 200 * toStar; }
 
+        /// <summary>A gem socket (the client's diamond table): its equipment slot, its order there, the level the gem
+        /// before it must have for it to open, and the gem keys that opening it costs.</summary>
+        public class GemKind
+        {
+            public uint slot;
+            public uint order;
+            public uint openLev;
+            public uint keys;
+        }
+
+        public static readonly Dictionary<uint, GemKind> GemKinds = new Dictionary<uint, GemKind>
+        {
+            { 101, new GemKind { slot = 1, order = 1 } },
+            { 102, new GemKind { slot = 1, order = 2, openLev = 2, keys = 1 } },
+            { 103, new GemKind { slot = 1, order = 3, openLev = 2, keys = 2 } },
+        };
+        public const uint GemKey = 3902;
+        /// <summary>The experience a gem material gives (ItemConfig: its one attribute's value).</summary>
+        public static readonly Dictionary<uint, uint> GemMaterialExp = new Dictionary<uint, uint> { { 3911, 10 }, { 3912, 30 } };
+        /// <summary>The experience a gem needs to rise from a level (diamondExp), and the highest level.</summary>
+        public static uint GemNeedExp(uint lev) { return 10 * lev; }
+        public const uint GemMaxLevel = 6;
+
+        /// <summary>
+        /// The forge: its three offers are taken in turn from these pieces (a refresh moves on by one); the first two
+        /// cost melting value (ActorBaseTag.EquipMeltingValue), the third twice as many diamonds (cost type 2).
+        /// </summary>
+        public static readonly uint[] ForgePieces = { 3001, 3002 };
+        public const uint ForgeFreeRefreshes = 3;
+        public static uint ForgeCost(uint type) { return 2 * ItemKinds[type].melt; }
+        public static uint ForgeCostType(int offer) { return offer == 2 ? 2u : 1u; }
+        /// <summary>A paid refresh (equipMake_price, play type 0): by the refreshes paid before, at most the last tier.</summary>
+        public static uint ForgeRefreshDiamonds(uint paidBefore) { return paidBefore == 0 ? 5u : paidBefore == 1 ? 10u : 20u; }
+
+        public static uint[] ForgeOffers(uint refreshes)
+        {
+            uint[] offers = new uint[3];
+            for (int i = 0; i < 3; i++)
+                offers[i] = ForgePieces[(refreshes + i) % ForgePieces.Length];
+            return offers;
+        }
+
+        /// <summary>The god equipment positions (god_position); the first two are open from the start.</summary>
+        public const uint GodPositionCount = 12;
+        public const uint GodFreePositions = 2;
+
         /// <summary>The bag position of the equipment worn in a slot (10000-10011, as InventoryMng reads them).</summary>
         public static uint WornPos(uint slot)
         {
@@ -81,6 +127,13 @@ namespace GameServerStandIn
             public ulong nextItemId = 1000;
             /// <summary>The melting value (ActorBaseTag.EquipMeltingValue) that melting equipment gave.</summary>
             public uint meltValue;
+            /// <summary>The forge (EquipTrainWnd): the refreshes free today, the refreshes paid, the offers.</summary>
+            public uint forgeFree = ForgeFreeRefreshes;
+            public uint forgeRefreshes;
+            public uint[] forgeOffers;
+            /// <summary>The god equipment (GodInstalledMng): the positions opened, and the stage (1-4).</summary>
+            public uint godPositions;
+            public uint godStage = 1;
 
             public uint BagPlaces
             {

@@ -1,9 +1,10 @@
-// Stand-in for the game server (see README): the state of the mount (MountMng) and of the artifacts (ArtifactMng), and
-// what the server knows of them. The rules follow the client's rows of MOUNT (the experience a level needs, the feed
-// item), Illusion (the skins and the pieces that make them), monutequipment (the gear of the six places and its
-// upgrades), paraConfig 943 (the mount's highest level), sysOpen 42 and 5 (the level the mount and the first artifact
-// come at), emperorship (the artifacts, the shards that make them, their highest level), emperorshiptraining (what a
-// level of the artifacts costs) and awakenConfig (the awakening's levels).
+// Stand-in for the game server (see README): the state of the mount (MountMng), of the pets (PetMng) and of the
+// artifacts (ArtifactMng), and what the server knows of them. The rules follow the client's rows of MOUNT (the
+// experience a level needs, the feed item), Illusion (the skins, their items and the pieces that make them),
+// monutequipment (the gear of the six places and its upgrades), paraConfig 943 (the mount's highest level), pet (the
+// pets' items), sysOpen 42 and 5 (the level the mount and the first artifact come at), emperorship (the artifacts, the
+// shards that make them, their highest level), emperorshiptraining (what a level of the artifacts costs) and
+// awakenConfig (the awakening's levels).
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -63,6 +64,9 @@ namespace GameServerStandIn
         /// <summary>The level at which a character gets its first artifact (sysOpen 5), and the artifacts' highest level (emperorship maxLev).</summary>
         public const uint ArtifactOpenLevel = 1;
         public const uint ArtifactMaxLevel = 5;
+        /// <summary>The artifacts' quick fight: its price in diamonds and how long it runs.</summary>
+        public const uint ArtifactFastDiamonds = 50;
+        public const uint ArtifactFastSeconds = 3600;
         /// <summary>The items a level of the artifacts costs (emperorshiptraining consume) besides gold.</summary>
         public const uint ArtifactEssence = 6165;
         /// <summary>The awakening: the item it takes, its highest level, the artifacts' level it needs (awakenConfig).</summary>
@@ -101,8 +105,17 @@ namespace GameServerStandIn
             return level + 1;
         }
 
+        /// <summary>The items that give a mount skin when used (Illusion illusionltem) and a pet (pet item_id).</summary>
+        public static readonly Dictionary<uint, uint> MountSkinItems = new Dictionary<uint, uint> { { 6111, 1 }, { 6112, 2 } };
+        public static readonly Dictionary<uint, uint> PetItems = new Dictionary<uint, uint> { { 6150, 1 }, { 6151, 2 } };
+
         public partial class Character
         {
+            /// <summary>The pets had, in the order they came; the one out and the one following (0: none).</summary>
+            public readonly List<uint> pets = new List<uint>();
+            public uint petOut;
+            public uint petFollow;
+
             /// <summary>Mount pieces held: resource type (Illusion hechengID) -> number.</summary>
             public readonly Dictionary<uint, uint> mountPieces = new Dictionary<uint, uint>();
 
@@ -117,6 +130,10 @@ namespace GameServerStandIn
                 }
                 return mountLev != 0;
             }
+
+            /// <summary>The artifacts' quick fight: when the one bought ends, and how many were bought.</summary>
+            public uint artifactFastEnd;
+            public uint artifactFastBuys;
 
             /// <summary>Gives the character its first artifact (worn) once its level opens the artifacts.</summary>
             public void HasArtifact()

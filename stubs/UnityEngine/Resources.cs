@@ -11,7 +11,8 @@
 // inactive, as a prefab's hidden panel is. In an array of view objects, "script" may name a subclass of the
 // element type; a key that names no field, with an object holding "script", is a part of the
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
-// script classes) an object carries besides its field's type, e.g. a button's BoxCollider.
+// script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
+// GameObject field, a key naming a field of a script so added sets that field.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -264,6 +265,19 @@ namespace UnityEngine
                 {
                     if (v != null && v.IsObject && v.Keys.Contains("script") && Script((string)v["script"]) != null)
                         ApplyView((Component)Part(c, key, v, typeof(MonoBehaviour)), v);
+                    else if (c is Transform)
+                    {
+                        // A GameObject field's view: the key may name a field of a script its object carries ("add").
+                        foreach (MonoBehaviour m in c.GetComponents<MonoBehaviour>())
+                        {
+                            if (JsonFiller.Field(m.GetType(), key) == null)
+                                continue;
+                            JsonData one = new JsonData();
+                            one[key] = v;
+                            ApplyView(m, one);
+                            break;
+                        }
+                    }
                     continue;
                 }
                 Type t = f.FieldType;

@@ -4,8 +4,9 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 6: the role panel (CHARACTER, opened from the main screen's rebirth task) and its tabs: skills, elements,
-/// the legendary level.
+/// Issue 6 (jobs 9, 23-28): the role panel (CHARACTER, opened from the main screen's rebirth task) and its tabs:
+/// skills, elements, the legendary level, talents, costumes; the portrait and title window (PLAYERHEADICON, opened
+/// from the main screen's portrait).
 /// </summary>
 [Collection("server")]
 public class Issue6Tests : IClassFixture<ServerFixture>
@@ -50,6 +51,7 @@ public class Issue6Tests : IClassFixture<ServerFixture>
             host.WaitShow("LvUpCoin: 100");
             host.Send("click " + Role + "SkillSubWnd/UpdateSkill");
             host.WaitShow("levelLabel: Lv.1");
+            host.WaitShow("GoldCount: 50");
             host.Send("click " + Role + "SkillSubWnd/UpdateSkill");
             host.Send("wait 30");
             Assert.DoesNotContain("levelLabel: Lv.2", host.Show());
@@ -57,15 +59,21 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AnElementIsActivatedWithAnElementStone()
+    public void TheElementsAreActivatedInOrderForAnElementStone()
     {
+        const string Element = Role + "ElementSubWnd/";
         using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 1, type = World.ElementStone, num = 1, pos = 1 })))
         {
             host.Send("click " + Role + "arrayToggle7");
             host.WaitShow("togIconColl0: element_1");
-            host.Send("click " + Role + "ElementSubWnd/togColl0");
-            host.WaitShow("ElementSubWnd/lvLab: 0");
-            host.Send("click " + Role + "ElementSubWnd/activeBtn");
+            host.Send("click " + Element + "togColl1");
+            host.WaitShow("ElementSubWnd/nameLab: Water");
+            host.Send("click " + Element + "activeBtn");
+            host.Send("wait 30");
+            Assert.Contains("ElementSubWnd/lvLab: 0", host.Show());
+            host.Send("click " + Element + "togColl0");
+            host.WaitShow("ElementSubWnd/nameLab: Fire");
+            host.Send("click " + Element + "activeBtn");
             host.WaitShow("ElementSubWnd/lvLab: 1");
         }
     }
@@ -150,13 +158,39 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void AnotherOwnedPortraitIsUsedOnTheMainScreen()
+    {
+        const string Use = "GameCenter/UIRoot/HeadTitleWnd/PlayerHeadIconUseWnd/";
+        using (HostProcess host = SwordsmanWithPortraits(c =>
+        {
+            c.headIcons.Add(0);
+            c.headIcons.Add(1);
+            c.headIcon = 1;
+        }))
+        {
+            host.WaitShow("CurPlayerIcon: head_warrior");
+            host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)/useBtn");
+            host.WaitShow("CurPlayerIcon: head_default");
+        }
+    }
+
+    [Fact]
     public void TheTitlesTabShowsAnOwnedTitleFirstWithItsTimeLeft()
     {
-        using (HostProcess host = SwordsmanWithPortraits(c => c.titles.Add(new title_obj { title = 2, lasttime = 3 * 86400 })))
+        World.Character player = null;
+        using (HostProcess host = SwordsmanWithPortraits(c =>
+        {
+            c.titles.Add(new title_obj { title = 2, lasttime = 3 * 86400 });
+            player = c;
+        }))
         {
             host.Send("click GameCenter/UIRoot/HeadTitleWnd/toggles1");
             string shown = host.WaitShow("TitleWnd/titleLab: Slayer");
             Assert.Contains("TitleWnd/titleTime: 3 days", shown);
+            host.Send("click GameCenter/UIRoot/HeadTitleWnd/TitleWnd/useTitle");
+            host.Send("wait 30");
+            host.Show();
         }
+        Assert.Equal(2, player.usedTitle);
     }
 }

@@ -20,14 +20,16 @@ public class Issue7Tests : IClassFixture<ServerFixture>
         this.server = server;
     }
 
-    /// <summary>A new account's character holding these items (type, number), logged in, in the city.</summary>
-    HostProcess InCity(out World.Character c, params uint[] items)
+    /// <summary>A new account's character holding these items (type, number), set up further by the action given, logged
+    /// in, in the city.</summary>
+    HostProcess InCity(Action<World.Character> setUp, out World.Character c, params uint[] items)
     {
         string account = "b" + Guid.NewGuid().ToString("N").Substring(0, 10);
         World world = server.Server.World;
         c = world.Create(world.Login(account, "secret", 1), "Bag" + account, 3, 1);
         for (int i = 0; i < items.Length; i += 2)
             c.items.Add(new item_des { id = (ulong)(i / 2 + 1), type = items[i], num = items[i + 1], pos = (uint)(i / 2 + 1) });
+        setUp(c);
         HostProcess host = new HostProcess(server);
         host.LogIn(account);
         host.WaitShow("curPlayerName: Bag" + account);
@@ -38,7 +40,7 @@ public class Issue7Tests : IClassFixture<ServerFixture>
     public void ThePotionsOfTheBagAreUsedAllAtOnce()
     {
         World.Character c;
-        using (HostProcess host = InCity(out c, 3001, 1, 7000, 5))
+        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 7000, 5))
         {
             host.Send("click " + Main + "bagBtn/obtainBtn");
             host.WaitShow("BackPackWnd/labBagCount: 2/40");
@@ -54,9 +56,8 @@ public class Issue7Tests : IClassFixture<ServerFixture>
     public void TheBetterSwordIsWornAndStrengthenedOnceForStonesAndGold()
     {
         World.Character c;
-        using (HostProcess host = InCity(out c, 3001, 1, 3002, 1, 5960, 3))
+        using (HostProcess host = InCity(ch => ch.gold = 150, out c, 3001, 1, 3002, 1, 5960, 3))
         {
-            c.gold = 150;
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("[EquiepStrengWnd]");
             host.Send("click " + Equip + "EquiepSubWnd/OnKeyReplace");
@@ -72,6 +73,95 @@ public class Issue7Tests : IClassFixture<ServerFixture>
             host.Send("wait 30");
             Assert.Contains("EquipmentStrengthWnd/consumeItemNum: 2/2", host.Show());
             Assert.Equal(1u, c.Item(2).lev);
+        }
+    }
+    [Fact]
+    public void TheSwordsOfTheBagAreMeltedIntoMeltingValue()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 3002, 1, 7000, 1))
+        {
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 3/40");
+            host.Send("click GameCenter/UIRoot/BagWnd/toggles1");
+            host.WaitShow("EquipMeltingWnd/items/grid/1/icon: item_sword_2");
+            host.Send("click GameCenter/UIRoot/BagWnd/EquipMeltingWnd/btnMelting");
+            // Neither is worse than nothing worn: melted anyway.
+            host.WaitShow("msgLabel: Some of these pieces are better than what you wear");
+            host.Send("click GameCenter/UIRoot/MessageWnd/noBtn");
+            host.WaitShow("EquipMeltingWnd/labMeltingValue: 30");
+            Assert.Equal(30u, c.meltValue);
+            Assert.Single(c.items);
+        }
+    }
+
+    [Fact]
+    public void AStarIsAddedToTheSwordWornForStarStonesAndGoldAndNotWithoutThem()
+    {
+        World.Character c;
+        const string Star = Equip + "StarUp/";
+        using (HostProcess host = InCity(ch => { ch.gold = 1000; ch.items[0].pos = World.WornPos(1); }, out c, 3002, 1, 3901, 2))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("equipItems0/icon: item_sword_2");
+            host.Send("click " + Equip + "toggles2");
+            host.WaitShow("StarUp/EquipmentStarNum: [00FF5AFF]2/1");
+            host.Send("click " + Star + "StarUpBut");
+            host.WaitShow("StarUp/EquipmentStarNum: [FF0000FF]1[-]/2");
+            Assert.Contains("propPrefab(Clone)/curLabel: 176", host.Show());
+            host.Send("click " + Star + "StarUpBut");
+            host.Send("wait 30");
+            Assert.Equal(1u, c.items[0].star);
+            Assert.Equal(800u, c.gold);
+        }
+    }
+    [Fact]
+    public void TheFirstGemOfTheSwordIsRaisedWithGemDustAndOpensTheSecondSocketForAKey()
+    {
+        World.Character c;
+        const string Inlay = Equip + "Inlay/";
+        using (HostProcess host = InCity(ch =>
+        {
+            ch.items[0].pos = World.WornPos(1);
+            ch.gems.Add(new gem_list { gem_id = 101, gem_lev = 1 });
+        }, out c, 3002, 1, 3911, 2, 3902, 1))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("equipItems0/icon: item_sword_2");
+            host.Send("click " + Equip + "toggles3");
+            host.WaitShow("Inlay/gemName: Ruby Lv.1");
+            host.Send("click " + Inlay + "GemUpBut");
+            host.WaitShow("Inlay/gemName: Ruby Lv.2");
+            Assert.Equal(1u, c.items.Find(i => i.type == 3911).num);
+            host.Send("click " + Inlay + "gem2");
+            host.WaitShow("msgLabel: Open this socket for 1 gem keys?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("Inlay/gem2/gemName: Garnet");
+            Assert.DoesNotContain(c.items, i => i.type == 3902);
+        }
+    }
+    [Fact]
+    public void ASwordIsForgedForDiamondsAndTheForgeIsRefreshedFree()
+    {
+        World.Character c;
+        const string Forge = "GameCenter/UIRoot/BagWnd/EquipTrainWnd/";
+        using (HostProcess host = InCity(ch => ch.money = 50, out c))
+        {
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/BagWnd/toggles2");
+            host.WaitShow("trainingItems2/itemTrainingValue: 40");
+            // The first offers cost melting value, which a new character has none of.
+            host.Send("click " + Forge + "trainingItems0/btnTrainingEquip");
+            host.Send("click " + Forge + "trainingItems2/btnTrainingEquip");
+            host.WaitShow("EquipTrainWnd/changeItem/icon: item_sword_1");
+            Assert.Single(c.items);
+            Assert.Equal(10u, c.money);
+            // An offer beats what is worn (nothing): the refresh is asked first.
+            host.Send("click " + Forge + "btnRefresh");
+            host.WaitShow("msgLabel: A better piece is on offer. Refresh anyway?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("EquipTrainWnd/curRestFreeTime: 2/3");
+            Assert.Contains("trainingItems0/itemName: [76CBF3]Steel Sword", host.Show());
         }
     }
 }

@@ -13,6 +13,8 @@ public class Issue8Tests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Killer = "GameCenter/UIRoot/HeroKillerWnd/";
+    const string Brief = "GameCenter/UIRoot/NewEntourageMainWnd/NewEntourageBriefWnd/";
+    const string Hero = "GameCenter/UIRoot/NewEntourageMainWnd/entourageSubWnd/heroPoint/Single_headShot(Clone)/";
     readonly ServerFixture server;
 
     public Issue8Tests(ServerFixture server)
@@ -40,6 +42,36 @@ public class Issue8Tests : IClassFixture<ServerFixture>
         while (host.Show().Contains("[HeorKillerContinueUI]") && watch.Elapsed.TotalSeconds < 30)
             host.Send("wait 30");
         Assert.DoesNotContain("[HeorKillerContinueUI]", host.Show());
+    }
+
+    [Fact]
+    public void AHeroIsCalledForItsSoulsAndATonicGivesItExperienceUntilNoneIsLeft()
+    {
+        using (HostProcess host = InCity(c =>
+        {
+            c.level = 10;
+            c.entourages.Add(new entourage_list_new { etype = 102, is_active = 1, star = 2, lev = 5 });
+            c.heroSouls[9001] = 12;
+            c.items.Add(new item_des { id = 1, type = 5015, num = 2, pos = 1 });
+        }))
+        {
+            host.Send("click " + Main + "heroBtn/obtainBtn");
+            // All three heroes: Aldric, who has souls enough to be called, first; Brenna got; Corwin not got.
+            string shown = host.WaitShow(Brief + "nameLab: [b]Aldric");
+            Assert.Contains("nameLable: [cf70e0]Brenna", shown);
+            Assert.Contains("stoneNumLab: [b]0/10", shown);
+            host.Send("click " + Hero + "canGetObj");
+            host.WaitShow(Brief + "fightLab: [b]1200");
+            host.Send("click " + Brief + "addExpBtn");
+            host.WaitShow(Brief + "sliderNum: [b]100/200");
+            host.Send("click " + Brief + "addExpBtn");
+            shown = host.WaitShow(Brief + "levelLab: [b]2");
+            Assert.Contains(Brief + "propValueLab0: [b]1320", shown);
+            host.Send("click " + Brief + "addExpBtn");
+            host.Send("wait 30");
+            host.Show();
+            Assert.Contains("message: Not enough Small Hero Tonic.", host.Log);
+        }
     }
 
     [Fact]

@@ -4,13 +4,18 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 9: the mount (MOUNT, opened from the home's mount button), pets, artifacts and the new-thing popup.
+/// Issue 9: the mount (MOUNT, opened from the home's mount button), the artifacts (the role panel's artifact tab), and
+/// the new-thing popup (NEWTHINGSGET, opened by using a mount skin's or a pet's item from the bag; closing it opens the
+/// mount window, or asks for the pets: no pet window exists).
 /// </summary>
 [Collection("server")]
 public class Issue9Tests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Mount = "GameCenter/UIRoot/MountWnd/";
+    const string Art = "GameCenter/UIRoot/RoleWnd/NewArtifactWnd/";
+    const string Bag = "GameCenter/UIRoot/BagWnd/BackPackWnd/";
+    const string Popup = "GameCenter/UIRoot/GetThingsPreview/";
     readonly ServerFixture server;
 
     public Issue9Tests(ServerFixture server)
@@ -53,6 +58,63 @@ public class Issue9Tests : IClassFixture<ServerFixture>
             string shown = host.WaitShow("MountFeedWnd/levelLab: [b]3");
             Assert.Contains("MountFeedWnd/expLab: [b]100/300", shown);
             Assert.Contains("MountFeedWnd/foodNum: [b][00FF5AFF]2[-]/1", shown);
+        }
+    }
+
+    [Fact]
+    public void TheArtifactsAreRaisedALevelForEssenceAndGold()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => { ch.level = 3; ch.gold = 250; Give(ch, World.ArtifactEssence, 3); }, out c))
+        {
+            host.Send("click " + Main + "functionTask2");
+            host.WaitShow("[RoleWnd]");
+            host.Send("click GameCenter/UIRoot/RoleWnd/arrayToggle4");
+            host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:1");
+            host.Send("click " + Art + "upLevBtn");
+            string shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:2");
+            Assert.Contains("GoldCount: 150", shown);
+            Assert.Contains("NewArtifactWnd/upLevConsumeNum: [FF0000FF]4", shown);
+        }
+    }
+
+    /// <summary>Uses the item at a place of the bag (0-based), as the bag's tooltip does.</summary>
+    static void UseFromBag(HostProcess host, int place)
+    {
+        host.Send("click " + Main + "bagBtn/obtainBtn");
+        host.WaitShow("[BagWnd]");
+        host.Send("click " + Bag + "itemUIContainer/grid/" + place);
+        host.WaitShow("[SynthesisTooltip]");
+        host.Send("click GameCenter/UIRoot/SynthesisTooltip/useBtn");
+    }
+
+    [Fact]
+    public void AMountSkinsItemShowsTheSkinAndClosingItOpensTheMountWithTheSkinHad()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => Give(ch, 6111, 1), out c))
+        {
+            UseFromBag(host, 0);
+            string shown = host.WaitShow("GetThingsPreview/nameLab: [b]Storm Steed");
+            Assert.Contains("GetThingsPreview/typeLab: [b]Mount", shown);
+            host.Send("wait 120");
+            host.Send("click " + Popup + "closeBtn");
+            shown = host.WaitShow("[MountWnd]");
+            Assert.Contains("nameLab: [b][76CBF3]Storm Steed", shown);
+            Assert.DoesNotContain("notGetObj: 0/10", shown);
+        }
+    }
+
+    [Fact]
+    public void APetsItemShowsThePetGained()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => Give(ch, 6150, 1), out c))
+        {
+            UseFromBag(host, 0);
+            string shown = host.WaitShow("GetThingsPreview/nameLab: [b]Ember Fox");
+            Assert.Contains("GetThingsPreview/typeLab: [b]Pet", shown);
+            Assert.Equal(1u, c.petOut);
         }
     }
 }

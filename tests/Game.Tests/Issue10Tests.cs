@@ -1,0 +1,90 @@
+using System;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Issue 10: the arena (ARENENEW, opened from the main screen's arena button), the arena hub (ARENE, opened from the
+/// cross-server arena button on its cross-server tab) and the cross-server arena (that tab, and its settlement window).
+/// </summary>
+[Collection("server")]
+public class Issue10Tests : IClassFixture<ServerFixture>
+{
+    const string Main = "GameCenter/UIRoot/CharacterWnd/";
+    const string Arena = "GameCenter/UIRoot/ArenaMainWnd/";
+    const string Stride = "GameCenter/UIRoot/AllArenaWnd/StrideArenaSubWnd/";
+    readonly ServerFixture server;
+
+    public Issue10Tests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
+    HostProcess InCity(Action<World.Character> setUp, out World.Character c)
+    {
+        c = NewCharacter(setUp);
+        HostProcess host = new HostProcess(server);
+        host.LogIn(c.account);
+        host.WaitShow("curPlayerName: " + c.name);
+        return host;
+    }
+
+    World.Character NewCharacter(Action<World.Character> setUp)
+    {
+        string account = "a" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Duel" + account, 1, 1);
+        setUp(c);
+        return c;
+    }
+
+    [Fact]
+    public void BeatingTheRivalAboveTakesItsPlace()
+    {
+        World.Character rival = NewCharacter(r => r.level = 1);
+        int rivalRank = server.Server.World.ArenaRank(rival.id);
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.level = 3, out c))
+        {
+            host.Send("click " + Main + "areaBtn");
+            host.WaitShow("arenaSelfItemUI/rankLab: [b]" + (rivalRank + 1));
+            // The rival just above is the last of the three rivals shown, sorted by place.
+            string shown = host.WaitShow("nameLab: [b]" + rival.name);
+            string slot = shown.Contains("arenaPlayerItemUI2/nameLab: [b]" + rival.name) ? "2" : shown.Contains("arenaPlayerItemUI1/nameLab: [b]" + rival.name) ? "1" : "0";
+            host.Send("click " + Arena + "arenaPlayerItemUI" + slot + "/challengeBtn");
+            shown = host.WaitShow("arenaSelfItemUI/rankLab: [b]" + rivalRank);
+            Assert.Contains("challengeTimesLab: [b]4", shown);
+            host.Send("click " + Arena + "reportBtn");
+            host.WaitShow("ReportWnd/rewardPoint/singlePrefab(Clone)/desLab: " + rival.name);
+        }
+    }
+
+    [Fact]
+    public void TheArenaHubOpensOnTheCrossServerTab()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => { ch.strideDay = World.Now() / 86400; ch.strideBuys = 1; }, out c))
+        {
+            host.Send("click " + Main + "strideArenaBtn");
+            // Five a day and the one bought.
+            host.WaitShow("AllArenaWnd/StrideArenaSubWnd/changeNumLab: 6");
+        }
+    }
+
+    [Fact]
+    public void AMatchAgainstARivalWaitingIsFoughtAndSettled()
+    {
+        World.Character rival = NewCharacter(r => { r.level = 1; r.strideMatchStart = World.Now(); });
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.level = 2, out c))
+        {
+            host.Send("click " + Main + "strideArenaBtn");
+            host.WaitShow(Stride + "progressValLab: 0/100");
+            host.Send("click " + Stride + "matchingBtn");
+            // A win: 30 honour, of the 100 the next rank starts at.
+            string shown = host.WaitShow("StrideArenaSettlementWnd/rankUp: [b]30");
+            Assert.Contains("prograssValLab: 30/100", shown);
+            Assert.Equal(0u, rival.strideMatchStart);
+        }
+    }
+}
