@@ -269,30 +269,22 @@ namespace GameServerStandIn
                 s.Send(Resources(c, ActorBaseTag.Coin));
                 SendStrideInfo(s, c);
             });
-            // Respects to one of last season's first places, once a day.
+            // data_One: one of last season's first places to pay respects to, once a day, for gold.
             OnAction(StrideWorshipAction, (s, c, pt) =>
             {
                 c.CheckStrideDay();
-                if (c.strideWorshipped)
+                World.Character other = world.Find(((pt_action_two_int_d012)pt).data_One);
+                if (c.strideWorshipped || other == null)
                     return;
                 c.strideWorshipped = true;
-                c.gold += 1000;
+                other.strideRespects++;
+                c.gold += World.StrideWorshipGold;
                 s.Send(Resources(c, ActorBaseTag.Coin));
                 SendStrideInfo(s, c);
+                SendLastRanking(s, c);
             });
             // The ranking (this stand-in keeps one season: the ranking as it is now).
-            OnAction(StrideLastWeekAction, (s, c, pt) =>
-            {
-                pt_global_last_arena_ranklist_f042 last = new pt_global_last_arena_ranklist_f042();
-                uint place = 1;
-                foreach (World.Character o in world.StrideRanking())
-                {
-                    if (place > 10)
-                        break;
-                    last.ranklist.Add(new global_arena_last_ranklist_info { uid = o.id, name = o.name, rank_num = place++, lev = o.level, head_id = o.headIcon, rank = World.StrideRank(o.strideHonour), honor = o.strideHonour, win_time = o.strideWins, can_worship = c.strideWorshipped ? 0u : 1u, server_name = "" });
-                }
-                s.Send(last);
-            });
+            OnAction(StrideLastWeekAction, (s, c, pt) => SendLastRanking(s, c));
         }
 
         /// <summary>The arena's info as the request on entering answers it (Handlers.Arena.cs).</summary>
@@ -357,6 +349,20 @@ namespace GameServerStandIn
                 info.daily_task.Add(new global_arena_daily_task { id = task.Key, state = c.strideTasksClaimed.Contains(task.Key) ? 2u : c.strideChallenges >= task.Value[0] ? 0u : 1u });
             info.daily_log.AddRange(c.strideLog);
             s.Send(info);
+        }
+
+        /// <summary>Last season's first ten; can_worship 0 while the asker may still pay its respects today.</summary>
+        void SendLastRanking(Session s, World.Character c)
+        {
+            pt_global_last_arena_ranklist_f042 last = new pt_global_last_arena_ranklist_f042();
+            uint place = 1;
+            foreach (World.Character o in world.StrideRanking())
+            {
+                if (place > 10)
+                    break;
+                last.ranklist.Add(new global_arena_last_ranklist_info { uid = o.id, name = o.name, rank_num = place++, lev = o.level, head_id = o.headIcon, rank = World.StrideRank(o.strideHonour), honor = o.strideHonour, win_time = o.strideWins, can_worship = c.strideWorshipped ? 1u : 0u, be_worship_time = o.strideRespects, server_name = "" });
+            }
+            s.Send(last);
         }
 
         void SendStrideRanking(Session s, World.Character c)

@@ -1,5 +1,5 @@
 // Stand-in for the game server (see README): the answers of the role panel's growth (issue 6): skill levels and
-// runes, the five elements, the legendary level and its peak points, the talents' awakening, cosmetics and titles.
+// runes, the five elements, the legendary level and its peak points, talents, cosmetics, portraits and titles.
 // The requests for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
 using System.Collections.Generic;
 using System.Linq;
@@ -22,7 +22,8 @@ namespace GameServerStandIn
         const int LegendaryInfoAction = 16041;
         const int LegendaryExpAction = 16042;
         const int LegendaryUpAction = 16043;
-        /// <summary>TalentMng.C2S_AskTalentUpAwaken.</summary>
+        /// <summary>TalentMng.C2S_AskTalentUpSkill / C2S_AskTalentUpAwaken.</summary>
+        const int TalentUpAction = 10091;
         const int TalentAwakenAction = 10092;
         /// <summary>MainPlayerMng.C2S_AskChangeHeadIcon.</summary>
         const int HeadIconUseAction = 14001;
@@ -136,6 +137,26 @@ namespace GameServerStandIn
                 SendLegendaryExp(s, c);
             });
 
+            // An unlocked talent goes up a level for its pact cards.
+            OnAction(TalentUpAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                uint awakening;
+                talent_skill_des talent = c.talentSkills.FirstOrDefault(t => t.id == id);
+                uint lev = talent == null ? 0 : talent.lv;
+                if (World.TalentAwakening.TryGetValue(id, out awakening) && c.talentAwaken >= awakening && lev < World.TalentMaxLev
+                    && TakeItems(c, World.PactCard, lev + 1))
+                {
+                    if (talent == null)
+                    {
+                        talent = new talent_skill_des { id = (byte)id };
+                        c.talentSkills.Add(talent);
+                    }
+                    talent.lv++;
+                    SendBag(s, c);
+                }
+                SendTalents(s, c);
+            });
             // The talents awaken a level for the level's talent shards, once the talents' total level is enough.
             OnAction(TalentAwakenAction, (s, c, pt) =>
             {
@@ -146,10 +167,7 @@ namespace GameServerStandIn
                     c.talentAwaken++;
                     SendBag(s, c);
                 }
-                pt_talent_info_e210 info = new pt_talent_info_e210();
-                info.awaken = c.talentAwaken;
-                info.skills.AddRange(c.talentSkills);
-                s.Send(info);
+                SendTalents(s, c);
             });
 
             // Cosmetics (state 0 not active, 1 owned, 2 worn): only an owned one is worn, in place of the one worn
@@ -258,6 +276,14 @@ namespace GameServerStandIn
         static void SendLegendaryExp(Session s, World.Character c)
         {
             s.Send(new pt_legendary_level_exp_info_f06a { exp = c.legendaryExp });
+        }
+
+        static void SendTalents(Session s, World.Character c)
+        {
+            pt_talent_info_e210 info = new pt_talent_info_e210();
+            info.awaken = c.talentAwaken;
+            info.skills.AddRange(c.talentSkills);
+            s.Send(info);
         }
 
         static void SendCosmetics(Session s, World.Character c)

@@ -1,10 +1,11 @@
 // Stand-in for the game server (see README): the bag and the equipment (InventoryMng): using and selling items,
-// expanding the bag, melting and forging equipment, wearing, taking off, strengthening and raising the stars of
-// equipment; the gems (GemMng): opening and raising them; the god equipment's positions (GodInstalledMng). Each
-// change of items is sent as the items changed (pt_item_chg_d008: an item whose number is 0 is gone); a refusal
-// sends the error (pt_error_info_d001) instead.
+// expanding the bag, melting and forging equipment, wearing, taking off, strengthening, raising the stars of and
+// recasting equipment; the gems (GemMng): opening and raising them; the god equipment's positions
+// (GodInstalledMng). Each change of items is sent as the items changed (pt_item_chg_d008: an item whose number is 0
+// is gone); a refusal sends the error (pt_error_info_d001) instead.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -216,6 +217,50 @@ namespace GameServerStandIn
                 pt_return_gem_update_d103 update = new pt_return_gem_update_d103();
                 update.gem_list.Add(gem);
                 s.Send(update);
+            });
+            // The properties of a piece worn rolled again, but those kept; kept until confirmed.
+            OnMessage(0xD116, (s, c, pt) =>
+            {
+                pt_item_recoin_d116 ask = (pt_item_recoin_d116)pt;
+                item_des item = c.Item((ulong)ask.item_id);
+                if (item == null || item.pos < 10000)
+                    return;
+                List<uint> props = World.Props(item);
+                int kept = props.Count(p => ask.item_prop_list.Contains(p));
+                uint diamonds = World.RecastKeepDiamonds(kept);
+                if (props.Count == 0 || c.money < diamonds)
+                {
+                    s.Send(new pt_error_info_d001 { error = props.Count == 0 ? CannotUse : NoDiamond });
+                    return;
+                }
+                List<item_des> stones = c.items.FindAll(i => i.type == World.RecastStone);
+                if (!TakeItems(c, World.RecastStone, World.RecastStones))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                c.money -= diamonds;
+                c.recastItem = item.id;
+                c.recastProps = props.Select(p => ask.item_prop_list.Contains(p) ? p : World.RecastProps[World.RecastRandom.Next(World.RecastProps.Length)]).ToList();
+                s.Send(Changed(stones.ToArray()));
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                pt_item_recoin_return_d117 rolled = new pt_item_recoin_return_d117();
+                rolled.item_prop_list.AddRange(c.recastProps);
+                s.Send(rolled);
+            });
+            OnAction((int)PutAction.RECOIN_COMFIRM, (s, c, pt) =>
+            {
+                item_des item = c.Item(((pt_action_int_d003)pt).data);
+                if (item == null || item.id != c.recastItem || c.recastProps == null)
+                    return;
+                uint[] props = new uint[4];
+                c.recastProps.CopyTo(props);
+                item.equ_one = props[0];
+                item.equ_two = props[1];
+                item.equ_three = props[2];
+                item.equ_four = props[3];
+                c.recastProps = null;
+                s.Send(Changed(item));
             });
             // The forge's offers; a refresh (free ones first, then diamonds) moves them on; forging one (data: its
             // place, 1-3) makes the piece in the bag for its cost.

@@ -1,14 +1,21 @@
 // Stand-in for the game server (see README): the answers of the heroes' jobs: the heroes (NewEntourageMng): each
 // hero's details (pt_entourage_info_new_f036: its level, stars, strength and place in the battle team) with the souls
-// held, a hero called for its souls, the tonics that give it experience; the hero killer (HeroKillerMng): the stages
-// killed in the round, the fight with the current stage's monster (decided at once: the character's level against
-// the stage's), going on after it, and a new round for one of the day's times.
+// held, a hero called for its souls and given stars for them, the battle team, the tonics that give it experience,
+// a hero's growth passed on to another; the hero killer (HeroKillerMng): the stages killed in the round, the fight
+// with the current stage's monster (decided at once: the character's level against the stage's), going on after it,
+// and a new round for one of the day's times.
+using System.Collections.Generic;
 using st.net.NetBase;
 
 namespace GameServerStandIn
 {
     public partial class Handlers
     {
+        /// <summary>NewEntourageMng.C2S_Entourage(list) and C2S_CancelFightInfo: the battle team set, or emptied.</summary>
+        const int HeroTeamAction = 1017;
+        const int HeroTeamCancelAction = 1052;
+        /// <summary>NewEntourageMng.C2S_AskEntourageInHeriteInfo: a hero's growth passed on to another.</summary>
+        const int HeroInheritAction = 11046;
         /// <summary>NewEntourageMng.C2S_EntourageAddExp: a tonic (its item type) given to a hero.</summary>
         const int HeroAddExpAction = 1264;
         /// <summary>HeroKillerMng's requests.</summary>
@@ -19,8 +26,9 @@ namespace GameServerStandIn
         /// <summary>Refusals (ErrorCodeConfig).</summary>
         const int NoKillerRounds = 1801;
         const int NoTonic = 1802;
-        const int NoSouls = 1804;
         const int HeroAtMasterLevel = 1803;
+        const int NoSouls = 1804;
+        const int HeroLevelTooLow = 1805;
 
         partial void Regist8()
         {
@@ -63,6 +71,69 @@ namespace GameServerStandIn
                 hero.lev = 1;
                 hero.star = 1;
                 s.Send(Souls(c));
+            });
+            // The heroes got, at most as many as a team holds; each hero whose place changed is told again.
+            byId[0xF014] = (s, p) => Answer(s, p, (s2, c, pt) =>
+            {
+                pt_action_list_f014 ask = (pt_action_list_f014)pt;
+                if (ask.action != HeroTeamAction)
+                    return;
+                List<uint> team = new List<uint>();
+                foreach (id_list id in ask.id_list)
+                {
+                    if (team.Count < World.HeroTeamMax && !team.Contains(id.id) && c.entourages.Exists(e => e.etype == id.id && e.is_active != 0))
+                        team.Add(id.id);
+                }
+                SetHeroTeam(s2, c, team);
+            });
+            OnAction(HeroTeamCancelAction, (s, c, pt) => SetHeroTeam(s, c, new List<uint>()));
+            // The giver's experience (80% of it for gold, all of it for diamonds) goes to the taker; the giver starts
+            // again at level 1. Neither may be in the battle team.
+            OnAction(HeroInheritAction, (s, c, pt) =>
+            {
+                pt_action_tri_int_f025 ask = (pt_action_tri_int_f025)pt;
+                entourage_list_new giver = c.entourages.Find(e => e.etype == ask.data_One && e.is_active != 0);
+                entourage_list_new taker = c.entourages.Find(e => e.etype == ask.data_Two && e.is_active != 0);
+                if (giver == null || taker == null || giver == taker || c.heroTeam.Contains(giver.etype) || c.heroTeam.Contains(taker.etype))
+                    return;
+                bool all = ask.data_Three == (ulong)InheriteType.UNBIND;
+                if (all ? c.money < World.InheritDiamonds : c.gold < World.InheritGold)
+                {
+                    s.Send(new pt_error_info_d001 { error = all ? NoDiamond : NoGold });
+                    return;
+                }
+                if (all)
+                    c.money -= World.InheritDiamonds;
+                else
+                    c.gold -= World.InheritGold;
+                uint exp = World.HeroTotalExp(giver);
+                giver.lev = 1;
+                giver.exp = 0;
+                World.AddHeroExp(c, taker, all ? exp : exp * 4 / 5);
+                s.Send(Resources(c, ActorBaseTag.Coin, ActorBaseTag.Diamond));
+                s.Send(HeroInfo(c, giver));
+                s.Send(HeroInfo(c, taker));
+            });
+            // A star more for the souls its stars ask, at the hero level they ask.
+            OnAction((int)NewEntourageActionType.ASKUPGRADE, (s, c, pt) =>
+            {
+                entourage_list_new hero = c.entourages.Find(e => e.etype == ((pt_action_int_d003)pt).data && e.is_active != 0);
+                World.HeroKind kind;
+                if (hero == null || !World.HeroKinds.TryGetValue(hero.etype, out kind) || hero.star >= World.HeroMaxStar)
+                    return;
+                uint souls;
+                c.heroSouls.TryGetValue(kind.soul, out souls);
+                if (hero.lev < World.StarUpLevel(hero.star))
+                    s.Send(new pt_error_info_d001 { error = HeroLevelTooLow });
+                else if (souls < World.StarUpSouls(hero.star))
+                    s.Send(new pt_error_info_d001 { error = NoSouls });
+                else
+                {
+                    c.heroSouls[kind.soul] = souls - World.StarUpSouls(hero.star);
+                    hero.star++;
+                    s.Send(Souls(c));
+                    s.Send(HeroInfo(c, hero));
+                }
             });
             // One tonic from the bag; a hero that has reached its master's level takes no more.
             OnAction(HeroAddExpAction, (s, c, pt) =>
@@ -137,6 +208,20 @@ namespace GameServerStandIn
             // The client reads one rune entry a hero; no rune is set in this stand-in.
             info.rune_list.Add(new entourage_rune_list());
             return info;
+        }
+
+        static void SetHeroTeam(Session s, World.Character c, List<uint> team)
+        {
+            List<uint> changed = new List<uint>(team.FindAll(e => !c.heroTeam.Contains(e)));
+            changed.AddRange(c.heroTeam.FindAll(e => !team.Contains(e)));
+            c.heroTeam.Clear();
+            c.heroTeam.AddRange(team);
+            foreach (entourage_list_new hero in c.entourages)
+            {
+                if (changed.Contains(hero.etype))
+                    s.Send(HeroInfo(c, hero));
+            }
+            s.Send(new pt_entourage_succeed_new_f037 { success_action = 2 });
         }
 
         /// <summary>The heroes' souls held (resources of the character).</summary>

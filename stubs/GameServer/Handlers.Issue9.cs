@@ -214,7 +214,7 @@ namespace GameServerStandIn
             OnAction((int)StNetCSType.C_BuyShenQiTrain, (s, c, pt) =>
             {
                 int error = 0;
-                c.HasArtifact();
+                c.OpenArtifacts();
                 if (c.artifactTalentLev >= World.AwakenMaxLevel)
                     return;
                 if (c.ArtifactLevel < World.AwakenArtifactLevel)
@@ -245,7 +245,7 @@ namespace GameServerStandIn
         /// <summary>Runs an artifacts request (the answer: 0, or the refusal to send); the artifacts' list follows an answer.</summary>
         static void OnArtifacts(Session s, World.Character c, Func<int> request)
         {
-            c.HasArtifact();
+            c.OpenArtifacts();
             int error = request();
             if (error != 0)
             {

@@ -83,7 +83,7 @@ namespace GameServerStandIn
             OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) => SendCosmetics(s, c));
             OnAction((int)cmd_def.C2S_Cmd_Artifact_GetArtifactInfo, (s, c, pt) =>
             {
-                c.HasArtifact();
+                c.OpenArtifacts();
                 pt_shenqi_info_f118 info = new pt_shenqi_info_f118();
                 info.load_id = c.artifactWorn;
                 info.list.AddRange(c.artifacts);

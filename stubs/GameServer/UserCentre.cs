@@ -31,6 +31,8 @@ namespace GameServerStandIn
 
         public void Start(int port)
         {
+            // No settings files to watch: each watcher would take one of the machine's few inotify instances.
+            Environment.SetEnvironmentVariable("DOTNET_hostBuilder__reloadConfigOnChange", "false");
             WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             X509Certificate2 cert = LoopbackCertificate();

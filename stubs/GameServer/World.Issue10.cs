@@ -58,7 +58,7 @@ namespace GameServerStandIn
             { 2, new ArenaGoods { item = 7000, count = 1, price = 500, dayLimit = 2, rank = 10 } },
         };
 
-        /// <summary>The arena's daily (1) and final (2) rewards by place: the first place, and the others (everydayReward, limitReward).</summary>
+        /// <summary>The arena's final (1, limitReward) and daily (2, everydayReward) rewards by place: item and count, for the first place and the others.</summary>
         public static uint[] ArenaReward(int kind, int rank)
         {
             if (kind == 2)
@@ -70,6 +70,8 @@ namespace GameServerStandIn
         public const uint StrideChallengesADay = 5;
         public const uint StrideWinHonour = 30;
         public const uint StrideLossHonour = 10;
+        /// <summary>The gold paying respects to one of last season's first places gives.</summary>
+        public const uint StrideWorshipGold = 1000;
         /// <summary>How long a cross-server match is looked for (StrideArenaWnd counts 300 seconds).</summary>
         public const uint StrideMatchSeconds = 300;
 
@@ -115,6 +117,8 @@ namespace GameServerStandIn
             /// <summary>When the match being looked for started (0: none).</summary>
             public uint strideMatchStart;
             public bool strideWorshipped;
+            /// <summary>The respects others paid this character.</summary>
+            public uint strideRespects;
             /// <summary>Daily task -> claimed today.</summary>
             public readonly List<uint> strideTasksClaimed = new List<uint>();
             public readonly List<global_arena_daily_log> strideLog = new List<global_arena_daily_log>();
@@ -137,8 +141,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The challenger takes the place of the one it beats: a win when its level is at least the other's. The
-        /// places after the fight of both (1-based), and whether it won.
+        /// An arena fight: a win when the challenger's level is at least the other's; the winner takes the place of the
+        /// one it beats when that place is above its own. Whether it won.
         /// </summary>
         public bool ArenaFight(Character challenger, Character target)
         {
@@ -163,11 +167,11 @@ namespace GameServerStandIn
                 return characters.Values.Where(c => c.strideHonour > 0 || c.strideChallenges > 0).OrderByDescending(c => c.strideHonour).ToList();
         }
 
-        /// <summary>Another character looking for a cross-server match, if any.</summary>
+        /// <summary>Another character looking for a cross-server match (for less than the time a match is looked for), if any.</summary>
         public Character StrideOpponent(Character c)
         {
             lock (sync)
-                return characters.Values.FirstOrDefault(o => o != c && o.strideMatchStart != 0);
+                return characters.Values.FirstOrDefault(o => o != c && o.strideMatchStart != 0 && o.strideMatchStart + StrideMatchSeconds > Now());
         }
     }
 }

@@ -2,7 +2,7 @@
 // (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
 // PeakLevelMng), talents (TalentMng), cosmetics (FashionMng), portraits (HeadSysMng) and titles (TitleMng). The
 // numbers follow the client's rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade,
-// LegendaryLevelConfig, TalentAwaken and headLv (data/Config).
+// LegendaryLevelConfig, TalentAwaken, Talentconfig, TalentLv and headLv (data/Config).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -58,6 +58,12 @@ namespace GameServerStandIn
         public static readonly uint[] AwakenShards = { 1, 2, 3 };
         public static readonly uint[] AwakenTalentLev = { 0, 0, 0 };
         public const uint TalentShard = 5941;
+
+        /// <summary>The talents (Talentconfig, TalentLv): talent -> the awakening level that unlocks it; each level
+        /// up to TalentMaxLev costs one pact card more than the level it starts from.</summary>
+        public static readonly Dictionary<uint, uint> TalentAwakening = new Dictionary<uint, uint> { { 1, 0 }, { 2, 1 } };
+        public const uint TalentMaxLev = 3;
+        public const uint PactCard = 5942;
 
         /// <summary>The portrait levels (headLv): level -> the portrait essences that raise it to the next; the
         /// last level has no next.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the game server (see README): what it knows of the items of the bag and of the equipment worn
 // (InventoryMng): the kinds of item it deals in (the rows of the client's ItemConfig that the jobs use), and the
 // places of the bag.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -112,6 +113,22 @@ namespace GameServerStandIn
             return offers;
         }
 
+        /// <summary>
+        /// A recast (randmPropertyConfig): each property not kept is rolled again among these; it costs recast stones
+        /// (paraConfig 149) and diamonds by the properties kept (150-152).
+        /// </summary>
+        public static readonly uint[] RecastProps = { 1, 2, 3, 4, 5, 6 };
+        public const uint RecastStone = 7;
+        public const uint RecastStones = 1;
+        public static uint RecastKeepDiamonds(int kept) { return kept == 1 ? 5u : kept == 2 ? 10u : kept >= 3 ? 20u : 0u; }
+        public static readonly Random RecastRandom = new Random();
+
+        /// <summary>The properties of a piece, in order (equ_one to equ_four, the empty ones left out).</summary>
+        public static List<uint> Props(item_des item)
+        {
+            return new[] { item.equ_one, item.equ_two, item.equ_three, item.equ_four }.Where(p => p != 0).ToList();
+        }
+
         /// <summary>The god equipment positions (god_position); the first two are open from the start.</summary>
         public const uint GodPositionCount = 12;
         public const uint GodFreePositions = 2;
@@ -131,6 +148,9 @@ namespace GameServerStandIn
             public uint forgeFree = ForgeFreeRefreshes;
             public uint forgeRefreshes;
             public uint[] forgeOffers;
+            /// <summary>The properties a recast rolled for a piece (its id), kept until the recast is confirmed.</summary>
+            public ulong recastItem;
+            public List<uint> recastProps;
             /// <summary>The god equipment (GodInstalledMng): the positions opened, and the stage (1-4).</summary>
             public uint godPositions;
             public uint godStage = 1;

@@ -1,8 +1,8 @@
 // Stand-in for the game server (see README): the state of the heroes' jobs: the heroes (NewEntourageMng; the client's
 // rows of Entourage, EntourageExp, paraConfig): the roster, the souls that call a hero, its experience, strength and
-// properties, the battle team; and the hero killer's round (HeroKillerMng):
-// its stages (the client's rows of herosChallenge), the stages killed in this round and the day's new starts, kept
-// as the free times of the stages' dungeon.
+// properties, the battle team; and the hero killer's round (HeroKillerMng): its stages (the client's rows of
+// herosChallenge), the stages killed in this round and the day's new starts, kept as the free times of the stages'
+// dungeon.
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -48,8 +48,15 @@ namespace GameServerStandIn
             { 102, new HeroKind { soul = 9002, fighting = 900, hp = 900, atk = 180, def = 50, hpInc = 90, atkInc = 18, defInc = 5 } },
             { 103, new HeroKind { soul = 9003, fighting = 700, hp = 700, atk = 120, def = 60, hpInc = 70, atkInc = 12, defInc = 6 } },
         };
+        /// <summary>The heroes a battle team holds (Reincarnation_reward heronum).</summary>
+        public const int HeroTeamMax = 3;
         /// <summary>The souls that call a hero (Entourage needSoulNum).</summary>
         public const uint HeroActiveSouls = 10;
+        /// <summary>The most stars a hero has (paraConfig 1093); the souls and the hero level that going up from a number of
+        /// stars needs (paraConfig 803-810 and 811-815).</summary>
+        public const uint HeroMaxStar = 6;
+        public static uint StarUpSouls(uint star) { return 10u << (int)(star - 1); }
+        public static uint StarUpLevel(uint star) { return (star - 1) * 10 + 1; }
         /// <summary>What a level and a star add to a hero's strength.</summary>
         public const uint HeroLevelFighting = 100;
         public const uint HeroStarFighting = 300;
@@ -77,6 +84,20 @@ namespace GameServerStandIn
                 hero.lev++;
             }
         }
+
+        /// <summary>All the experience a hero has gained above level 1.</summary>
+        public static uint HeroTotalExp(entourage_list_new hero)
+        {
+            uint total = hero.exp;
+            for (uint lev = 1; lev < hero.lev; lev++)
+                total += HeroLevelExp(lev);
+            return total;
+        }
+
+        /// <summary>What passing a hero's growth on costs: gold for 80% of it (InheriteType.BIND, paraConfig 1069),
+        /// diamonds for all of it (UNBIND, paraConfig 1070).</summary>
+        public const uint InheritGold = 5000;
+        public const uint InheritDiamonds = 50;
 
         /// <summary>A hero's hit points, attack and defence at its level.</summary>
         public static List<property_list> HeroProperties(entourage_list_new hero)

@@ -119,6 +119,10 @@ namespace GameServerStandIn
             /// <summary>Mount pieces held: resource type (Illusion hechengID) -> number.</summary>
             public readonly Dictionary<uint, uint> mountPieces = new Dictionary<uint, uint>();
 
+            /// <summary>The artifacts' quick fight: when the one bought ends, and how many were bought.</summary>
+            public uint artifactFastEnd;
+            public uint artifactFastBuys;
+
             /// <summary>Gives the character its mount (level 1, the first gear in each place) once its level opens the mount.</summary>
             public bool HasMount()
             {
@@ -131,12 +135,8 @@ namespace GameServerStandIn
                 return mountLev != 0;
             }
 
-            /// <summary>The artifacts' quick fight: when the one bought ends, and how many were bought.</summary>
-            public uint artifactFastEnd;
-            public uint artifactFastBuys;
-
             /// <summary>Gives the character its first artifact (worn) once its level opens the artifacts.</summary>
-            public void HasArtifact()
+            public void OpenArtifacts()
             {
                 if (artifacts.Count == 0 && level >= ArtifactOpenLevel)
                 {

@@ -51,7 +51,7 @@ namespace UnityEngine
             {
                 if (json.IsString)
                     return Enum.Parse(type, (string)json, true);
-                return Enum.ToObject(type, Number(json));
+                return Enum.ToObject(type, (long)Number(json));
             }
             if (type == typeof(bool))
                 return json.IsBoolean ? (bool)json : Number(json) != 0;

@@ -301,6 +301,9 @@ namespace UnityEngine
                 }
                 else if (IsBlankable(t))
                 {
+                    // A field deeper than the blanks go gets its blank child when a view names it.
+                    if ((f.GetValue(c) as Object) == null && v != null && v.IsObject)
+                        f.SetValue(c, BlankChild(c, f.Name, t, 1));
                     Component target = f.GetValue(c) is GameObject ? ((GameObject)f.GetValue(c)).transform : f.GetValue(c) as Component;
                     if (target != null && v != null && v.IsObject)
                         ApplyView(target, v);

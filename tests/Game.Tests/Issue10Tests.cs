@@ -33,7 +33,7 @@ public class Issue10Tests : IClassFixture<ServerFixture>
     {
         string account = "a" + Guid.NewGuid().ToString("N").Substring(0, 10);
         World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Duel" + account, 1, 1);
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Duel" + account, 3, 1);
         setUp(c);
         return c;
     }

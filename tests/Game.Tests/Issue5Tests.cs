@@ -47,11 +47,11 @@ public class Issue5Tests : IClassFixture<ServerFixture>
     public void TheMainScreenShowsTheItemBuffUntilTheServerSaysItHasEnded()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => ch.buffs.Add(new buff_list { id = 7000, end_time = World.Now() + 4 }), out c))
+        using (HostProcess host = InCity(ch => ch.buffs.Add(new buff_list { id = 7000, end_time = World.Now() + 10 }), out c))
         {
             host.WaitShow("buffSinglePrefab/multipleLab: [b]+50%");
             Stopwatch watch = Stopwatch.StartNew();
-            while (host.Show().Contains("buffSinglePrefab/timeCount") && watch.Elapsed.TotalSeconds < 30)
+            while (host.Show().Contains("buffSinglePrefab/timeCount") && watch.Elapsed.TotalSeconds < 40)
                 host.Send("wait 30");
             Assert.DoesNotContain("buffSinglePrefab/timeCount", host.Show());
         }

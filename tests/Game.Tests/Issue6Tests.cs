@@ -94,6 +94,23 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheLegendaryPointsPanelShowsTheServersPointsOnceItIsOpen()
+    {
+        using (HostProcess host = SwordsmanWithRolePanel(c =>
+        {
+            c.legendaryLev = 1;
+            c.peakPoints[2] = 3;
+        }))
+        {
+            host.Send("click " + Role + "arrayToggle8");
+            host.WaitShow("legendaryLvIcon: legend_1");
+            host.Send("click " + Role + "LegendarySubWnd/legendaryPointBtn");
+            string shown = host.WaitShow("singlePrefab(Clone)/nameLab: Armour");
+            Assert.Contains("singlePrefab(Clone)/levLab: 3", shown);
+        }
+    }
+
+    [Fact]
     public void TheTalentsAwakenForTalentShards()
     {
         using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 2, type = World.TalentShard, num = 2, pos = 1 })))

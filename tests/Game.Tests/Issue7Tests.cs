@@ -148,6 +148,7 @@ public class Issue7Tests : IClassFixture<ServerFixture>
         using (HostProcess host = InCity(ch => ch.money = 50, out c))
         {
             host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 0/40");
             host.Send("click GameCenter/UIRoot/BagWnd/toggles2");
             host.WaitShow("trainingItems2/itemTrainingValue: 40");
             // The first offers cost melting value, which a new character has none of.
@@ -162,6 +163,32 @@ public class Issue7Tests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
             host.WaitShow("EquipTrainWnd/curRestFreeTime: 2/3");
             Assert.Contains("trainingItems0/itemName: [76CBF3]Steel Sword", host.Show());
+        }
+    }
+    [Fact]
+    public void ThePropertiesOfTheSwordWornAreRecastForARecastStoneAndKeptOnceConfirmed()
+    {
+        World.Character c;
+        const string Recast = Equip + "Recast/";
+        using (HostProcess host = InCity(ch =>
+        {
+            ch.items[0].pos = World.WornPos(1);
+            ch.items[0].equ_one = 1;
+            ch.items[0].equ_two = 2;
+        }, out c, 3002, 1, 7, 1))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("equipItems0/icon: item_sword_2");
+            host.Send("click " + Equip + "toggles1");
+            host.WaitShow("Recast/recastCost: [00FF00]1[-]/1");
+            host.Send("click " + Recast + "recastBut");
+            host.WaitShow("Recast/fightAfter:");
+            Assert.DoesNotContain(c.items, i => i.type == 7);
+            System.Collections.Generic.List<uint> rolled = c.recastProps;
+            host.Send("click " + Recast + "okBut");
+            host.Send("wait 30");
+            host.Show();
+            Assert.Equal(rolled, World.Props(c.items[0]));
         }
     }
 }

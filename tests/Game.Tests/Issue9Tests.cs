@@ -106,7 +106,7 @@ public class Issue9Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void APetsItemShowsThePetGained()
+    public void APetsItemShowsThePetGainedAndClosingItAsksForThePets()
     {
         World.Character c;
         using (HostProcess host = InCity(ch => Give(ch, 6150, 1), out c))
@@ -115,6 +115,11 @@ public class Issue9Tests : IClassFixture<ServerFixture>
             string shown = host.WaitShow("GetThingsPreview/nameLab: [b]Ember Fox");
             Assert.Contains("GetThingsPreview/typeLab: [b]Pet", shown);
             Assert.Equal(1u, c.petOut);
+            // Closing it asks for the pets (PetMng.C2S_AskPetInfo); no pet window opens.
+            host.Send("wait 120");
+            host.Send("click " + Popup + "closeBtn");
+            host.Send("wait 30");
+            Assert.DoesNotContain("[GetThingsPreview]", host.Show());
         }
     }
 }

@@ -1,0 +1,145 @@
+// Stand-in for the game server (see README): the guilds (GuildMng): the list and the search, founding a guild and
+// asking to join one; in the guild's main window, answering the applicants, writing the notice and the blessings. The guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
+// refusal sends the error (pt_error_info_d001).
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        /// <summary>Refusals (ErrorCodeConfig).</summary>
+        const int GuildNameTaken = 2101;
+        const int AlreadyInGuild = 2102;
+        const int NoSuchGuild = 2103;
+        const int GuildNameEmpty = 11;
+        const int NotGuildOfficer = 2104;
+        const int NoBlessingLeft = 2105;
+        const int NoBlessingItem = 2106;
+
+        /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing.</summary>
+        const int BlessInfoAction = 11065;
+        const int BlessAction = 11066;
+        const int GuildRecordsAction = 11067;
+
+        partial void Regist11()
+        {
+            OnAction((int)GuildAction.GUILDLIST, (s, c, pt) => GuildList(s, null));
+            OnAction((int)GuildAction.SEARCHGUILD, (s, c, pt) => GuildList(s, ((pt_action_string_d004)pt).data));
+            // The founder pays the price and becomes the chairman; the guild's info follows, then the client is told
+            // to leave the list for the guild's main window (operation 3).
+            OnAction((int)GuildAction.CREATEGUILD, (s, c, pt) =>
+            {
+                string name = ((pt_action_string_d004)pt).data;
+                int error = 0;
+                if (c.guild != 0)
+                    error = AlreadyInGuild;
+                else if (string.IsNullOrEmpty(name))
+                    error = GuildNameEmpty;
+                else if (c.money < World.GuildCreatePrice)
+                    error = NoDiamond;
+                else if (world.FoundGuild(c, name) == null)
+                    error = GuildNameTaken;
+                if (error != 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = error });
+                    return;
+                }
+                c.money -= World.GuildCreatePrice;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(new pt_guild_name_d137 { guild_name = name });
+                byAction[(int)GuildAction.PUBLICINFO](s, pt);
+                s.Send(new pt_guild_post_d171 { post_id = (uint)GuildMemPosition.CHAIRMAN });
+                s.Send(new pt_guild_operation_f03e { operation_type = 3 });
+            });
+            // The character is put on the guild's list of applicants (once), for its officers to answer.
+            OnAction((int)GuildAction.RequireJoinGuilde, (s, c, pt) =>
+            {
+                World.Guild g = world.GuildNamed(((pt_action_string_d004)pt).data);
+                if (g == null || c.guild != 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = g == null ? NoSuchGuild : AlreadyInGuild });
+                    return;
+                }
+                lock (g)
+                {
+                    if (!g.applicants.Contains(c.id))
+                        g.applicants.Add(c.id);
+                }
+            });
+            // data_One: the applicant (0: all of them), data_Two: 1 yes, 0 no. The lists and the guild's info follow.
+            OnAction((int)GuildAction.REPLY, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                World.Guild g = OfficerGuild(s, c);
+                if (g == null)
+                    return;
+                world.AnswerApplicants(g, ask.data_One, ask.data_Two == 1);
+                byAction[(int)GuildAction.NEWMEMBER](s, pt);
+                byAction[(int)GuildAction.MEMBER](s, pt);
+                byAction[(int)GuildAction.PUBLICINFO](s, pt);
+            });
+            OnAction((int)GuildAction.REVISENOTICE, (s, c, pt) =>
+            {
+                World.Guild g = OfficerGuild(s, c);
+                if (g == null)
+                    return;
+                g.notice = ((pt_action_string_d004)pt).data;
+                s.Send(new pt_guild_notice_d138 { data = g.notice });
+            });
+            OnAction(BlessInfoAction, (s, c, pt) => s.Send(new pt_guild_blessing_info_f03d { blessing_step = World.GuildBlessStep(c) }));
+            // The blessing due takes its items (none for the first) and gives the guild its experience; the next is told,
+            // and the guild's info.
+            OnAction(BlessAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                uint step = World.GuildBlessStep(c);
+                if (g == null || step > World.GuildBlessings.Length)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoBlessingLeft });
+                    return;
+                }
+                uint[] blessing = World.GuildBlessings[step - 1];
+                if (blessing[1] > 0 && !TakeAndTell(s, c, blessing[0], blessing[1]))
+                {
+                    s.Send(new pt_error_info_d001 { error = NoBlessingItem });
+                    return;
+                }
+                world.AddGuildExp(g, blessing[2]);
+                c.guildBlessStep = step + 1;
+                world.GuildRecord(g, 7, c.name, c.guildBlessStep.ToString());
+                s.Send(new pt_guild_blessing_info_f03d { blessing_step = c.guildBlessStep });
+                byAction[(int)GuildAction.PUBLICINFO](s, pt);
+            });
+            // The whole list (type 0); the client puts the newest first.
+            OnAction(GuildRecordsAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g == null)
+                    return;
+                pt_guild_succeed_d115 records = new pt_guild_succeed_d115 { type = 0 };
+                records.guild_operation_list.AddRange(world.GuildRecords(g));
+                s.Send(records);
+            });
+        }
+
+        /// <summary>The character's guild if it is one of its officers; else the refusal is sent and null returned.</summary>
+        World.Guild OfficerGuild(Session s, World.Character c)
+        {
+            World.Guild g = world.FindGuild(c.guild);
+            uint position;
+            if (g != null && g.members.TryGetValue(c.id, out position) && World.IsGuildOfficer(position))
+                return g;
+            s.Send(new pt_error_info_d001 { error = NotGuildOfficer });
+            return null;
+        }
+
+        /// <summary>The guilds (all, or those whose name holds the text), by rank.</summary>
+        void GuildList(Session s, string part)
+        {
+            pt_all_guild_list_info_d111 list = new pt_all_guild_list_info_d111();
+            foreach (World.Guild g in world.Guilds(part))
+                list.guild_info_list.Add(new guild_info_list());
+            s.Send(list);
+        }
+    }
+}

@@ -1,0 +1,150 @@
+// Stand-in for the game server (see README): the guilds (GuildMng) beyond what the requests on entering read
+// (World.Data.cs): founding one, the list and the search, asking to join. The rules follow the client's rows:
+// paraConfig 1145 (the price in diamonds of a new guild); guildperson (how many members a guild of a level holds);
+// Authority (who may answer applicants and write the notice); blessing (a day's blessings: the candles each takes and
+// the experience it gives the guild).
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class World
+    {
+        public partial class Character
+        {
+            /// <summary>The guild blessing due next today (1 = the first, free) and the day it was counted on.</summary>
+            public uint guildBlessStep = 1;
+            public uint guildBlessDay;
+        }
+
+        /// <summary>A blessing (blessing, by step): the item and count it takes, the experience it gives the guild.</summary>
+        public static readonly uint[][] GuildBlessings = { new uint[] { 6170, 0, 50 }, new uint[] { 6170, 1, 100 }, new uint[] { 6170, 2, 200 } };
+
+        /// <summary>How much experience takes a guild from a level to the next (guildperson; 0: the highest level).</summary>
+        public static readonly uint[] GuildLevelExp = { 1000, 3000, 0 };
+
+        /// <summary>The blessing due next today for the character (a new day starts again at the first).</summary>
+        public static uint GuildBlessStep(Character c)
+        {
+            uint today = Now() / 86400;
+            if (c.guildBlessDay != today)
+            {
+                c.guildBlessDay = today;
+                c.guildBlessStep = 1;
+            }
+            return c.guildBlessStep;
+        }
+
+        /// <summary>Adds experience to the guild, rising a level each time it has enough, up to the highest level.</summary>
+        public void AddGuildExp(Guild guild, uint exp)
+        {
+            lock (sync)
+            {
+                guild.exp += exp;
+                uint need;
+                while (guild.lev <= GuildLevelExp.Length && (need = GuildLevelExp[guild.lev - 1]) > 0 && guild.exp >= need)
+                {
+                    guild.exp -= need;
+                    guild.lev++;
+                }
+            }
+        }
+
+        /// <summary>Guild -> what happened in it (SingleRecrodsItem: 1 joined, 7 blessed, ...), oldest first.</summary>
+        readonly Dictionary<ulong, List<guild_operation_list>> guildRecords = new Dictionary<ulong, List<guild_operation_list>>();
+
+        /// <summary>Writes down what happened in the guild: its type, who did it and to whom (or what).</summary>
+        public void GuildRecord(Guild guild, uint type, string name, string beName)
+        {
+            lock (sync)
+            {
+                List<guild_operation_list> records;
+                if (!guildRecords.TryGetValue(guild.id, out records))
+                    guildRecords[guild.id] = records = new List<guild_operation_list>();
+                records.Add(new guild_operation_list { time = Now(), type = type, name = name, be_name = beName });
+            }
+        }
+
+        /// <summary>What happened in the guild.</summary>
+        public List<guild_operation_list> GuildRecords(Guild guild)
+        {
+            lock (sync)
+            {
+                List<guild_operation_list> records;
+                return guildRecords.TryGetValue(guild.id, out records) ? new List<guild_operation_list>(records) : new List<guild_operation_list>();
+            }
+        }
+
+        /// <summary>The price in diamonds of a new guild (paraConfig 1145).</summary>
+        public const uint GuildCreatePrice = 100;
+
+        /// <summary>How many members a guild of a level holds (guildperson, level 1 first; the last for any higher).</summary>
+        public static readonly int[] GuildCapacity = { 20, 25, 30 };
+
+        /// <summary>Whether a position may answer applicants and write the notice (Authority: approval, notice).</summary>
+        public static bool IsGuildOfficer(uint position)
+        {
+            return position == (uint)GuildMemPosition.CHAIRMAN || position == (uint)GuildMemPosition.VICECHAIRMAN;
+        }
+
+        /// <summary>All guilds, or those whose name holds the text, by rank (GuildRank).</summary>
+        public List<Guild> Guilds(string part)
+        {
+            lock (sync)
+            {
+                return guilds.Values.Where(g => part == null || g.name.Contains(part))
+                    .OrderByDescending(g => g.lev).ThenByDescending(g => g.exp).ToList();
+            }
+        }
+
+        /// <summary>The guild of that name, or null.</summary>
+        public Guild GuildNamed(string name)
+        {
+            lock (sync)
+            {
+                return guilds.Values.FirstOrDefault(g => g.name == name);
+            }
+        }
+
+        /// <summary>A new guild of that name with the character as its chairman, or null when the name is taken.</summary>
+        public Guild FoundGuild(Character founder, string name)
+        {
+            lock (sync)
+            {
+                if (guilds.Values.Any(g => g.name == name))
+                    return null;
+                Guild guild = new Guild { id = (ulong)guilds.Count + 1, name = name };
+                guild.members[founder.id] = (uint)GuildMemPosition.CHAIRMAN;
+                guilds[guild.id] = guild;
+                founder.guild = guild.id;
+                return guild;
+            }
+        }
+
+        /// <summary>
+        /// Answers the applicant (0: every applicant) of the guild: each is taken off the list, and on a yes joins as a
+        /// member while the guild has room and the applicant is in no other guild. Returns how many joined.
+        /// </summary>
+        public int AnswerApplicants(Guild guild, ulong applicant, bool agree)
+        {
+            lock (sync)
+            {
+                int joined = 0;
+                foreach (ulong id in guild.applicants.Where(a => applicant == 0 || a == applicant).ToList())
+                {
+                    guild.applicants.Remove(id);
+                    Character c = Find(id);
+                    int room = GuildCapacity[System.Math.Min((int)guild.lev, GuildCapacity.Length) - 1];
+                    if (!agree || c == null || c.guild != 0 || guild.members.Count >= room)
+                        continue;
+                    guild.members[id] = (uint)GuildMemPosition.MEMBER;
+                    c.guild = guild.id;
+                    GuildRecord(guild, 1, "", c.name);
+                    joined++;
+                }
+                return joined;
+            }
+        }
+    }
+}
