@@ -40,7 +40,27 @@ public class MessageInstanceMng
 
     public static MessageInstanceMng CreateNew()
     {
-        return new MessageInstanceMng();
+        MessageInstanceMng mng = new MessageInstanceMng();
+        MsgHander.Regist(0xD001, mng.S2C_ErrorInfo);
+        return mng;
+    }
+
+    /// <summary>
+    /// 服务器拒绝请求：显示消息表中该编号的文字，参数是服务器给的数据
+    /// </summary>
+    protected void S2C_ErrorInfo(Pt _info)
+    {
+        pt_error_info_d001 pt = _info as pt_error_info_d001;
+        if (pt == null)
+        {
+            return;
+        }
+        string[] words = new string[pt.msg.Count];
+        for (int i = 0; i < pt.msg.Count; i++)
+        {
+            words[i] = pt.msg[i].data;
+        }
+        AddClientMsg(pt.error, words);
     }
 
     public MessageInfo CurMsgBox

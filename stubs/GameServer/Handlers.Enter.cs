@@ -13,6 +13,7 @@ namespace GameServerStandIn
             s.Send(new pt_gm_act_discount_f113 { startTime = world.DiscountEvent.start, endTime = world.DiscountEvent.end, desc = world.DiscountEvent.desc });
             s.Send(BuffState(s.player));
             s.Send(GodInfo(s.player));
+            s.Send(Rebate(s.player));
         }
     }
 }

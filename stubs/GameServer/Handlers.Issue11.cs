@@ -1,5 +1,6 @@
 // Stand-in for the game server (see README): the guilds (GuildMng): the list and the search, founding a guild and
-// asking to join one; in the guild's main window, answering the applicants, writing the notice and the blessings. The guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
+// asking to join one; in the guild's main window, answering the applicants, writing the notice, the blessings, the
+// guild's records and leaving it. The guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
 // refusal sends the error (pt_error_info_d001).
 using st.net.NetBase;
 
@@ -15,8 +16,9 @@ namespace GameServerStandIn
         const int NotGuildOfficer = 2104;
         const int NoBlessingLeft = 2105;
         const int NoBlessingItem = 2106;
+        const int ChairmanCannotLeave = 2107;
 
-        /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing.</summary>
+        /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing, C2S_RequireRecrods.</summary>
         const int BlessInfoAction = 11065;
         const int BlessAction = 11066;
         const int GuildRecordsAction = 11067;
@@ -60,11 +62,7 @@ namespace GameServerStandIn
                     s.Send(new pt_error_info_d001 { error = g == null ? NoSuchGuild : AlreadyInGuild });
                     return;
                 }
-                lock (g)
-                {
-                    if (!g.applicants.Contains(c.id))
-                        g.applicants.Add(c.id);
-                }
+                world.ApplyToGuild(g, c);
             });
             // data_One: the applicant (0: all of them), data_Two: 1 yes, 0 no. The lists and the guild's info follow.
             OnAction((int)GuildAction.REPLY, (s, c, pt) =>
@@ -109,6 +107,32 @@ namespace GameServerStandIn
                 world.GuildRecord(g, 7, c.name, c.guildBlessStep.ToString());
                 s.Send(new pt_guild_blessing_info_f03d { blessing_step = c.guildBlessStep });
                 byAction[(int)GuildAction.PUBLICINFO](s, pt);
+            });
+            // data: 0 to leave (a chairman only as the last member, which ends the guild), or the member an officer
+            // puts out. The one who left is told the record (type 1: one more record), which takes it out of the guild.
+            OnAction((int)GuildAction.OUTGUILD, (s, c, pt) =>
+            {
+                ulong id = ((pt_action_int_d003)pt).data;
+                World.Guild g = id == 0 ? world.FindGuild(c.guild) : OfficerGuild(s, c);
+                if (g == null)
+                    return;
+                World.Character member = id == 0 ? c : world.Find(id);
+                uint position;
+                if (member == null || !g.members.TryGetValue(member.id, out position) || id != 0 && World.IsGuildOfficer(position))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotGuildOfficer });
+                    return;
+                }
+                if (position == (uint)GuildMemPosition.CHAIRMAN && g.members.Count > 1)
+                {
+                    s.Send(new pt_error_info_d001 { error = ChairmanCannotLeave });
+                    return;
+                }
+                pt_guild_succeed_d115 record = new pt_guild_succeed_d115 { type = 1 };
+                record.guild_operation_list.Add(world.LeaveGuild(g, member, c));
+                s.Send(record);
+                if (member == c)
+                    s.Send(new pt_guild_name_d137 { guild_name = string.Empty });
             });
             // The whole list (type 0); the client puts the newest first.
             OnAction(GuildRecordsAction, (s, c, pt) =>

@@ -1,5 +1,6 @@
 // Stand-in for the game server (see README): the stores' purchases (MallMng) and diamonds for gold (InventoryMng).
 // The store's goods are answered on opening by Handlers.Shop.cs (StoreAction); the goods are stocked here.
+using System.Collections.Generic;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -9,6 +10,8 @@ namespace GameServerStandIn
         /// <summary>Refusals (ErrorCodeConfig).</summary>
         const int NoSuchGoods = 1201;
         const int BuyGoldAtMax = 1202;
+        /// <summary>RechargeMng.C2S_GetRebateReward: takes the rebate.</summary>
+        const int RebateAction = 20064;
         /// <summary>RechargeMng.C2S_RequestRecharge: the order of a tier, handed to the pay stand-in.</summary>
         const int RechargeAction = 20062;
         /// <summary>pt_gen_order_e11e.type of a recharge of diamonds.</summary>
@@ -52,6 +55,43 @@ namespace GameServerStandIn
                 c.rechargeOrders.Add(tier + ":" + order);
                 s.Send(new pt_gen_order_e11e { type = OrderDiamonds, order = order });
             });
+            OnAction((int)ActionID.PT_GROW_FUND_INFO, (s, c, pt) => s.Send(GrowFund(c)));
+            OnAction((int)ActionID.PT_BUY_GROW_FUND, (s, c, pt) =>
+            {
+                if (c.growFundBought)
+                    return;
+                if (c.money < World.GrowFundCost)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                    return;
+                }
+                c.money -= World.GrowFundCost;
+                c.growFundBought = true;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(GrowFund(c));
+            });
+            // The next reward of the fund, when the level reaches it.
+            OnAction((int)ActionID.PT_GET_GROW_REWARD, (s, c, pt) =>
+            {
+                uint next = c.growFundFetched + 1;
+                if (next > GrowFund(c).can_fetch_id)
+                    return;
+                c.growFundFetched = next;
+                c.money += World.GrowFundDiamonds[next];
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(GrowFund(c));
+            });
+            OnAction(RebateAction, (s, c, pt) =>
+            {
+                if (c.rebateDiamond == 0 && c.rebateExp == 0)
+                    return;
+                c.money += c.rebateDiamond;
+                c.exp += c.rebateExp;
+                c.rebateDiamond = 0;
+                c.rebateExp = 0;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(Rebate(c));
+            });
             OnAction((int)PutAction.ASK_COIN_INFO, (s, c, pt) => s.Send(BuyGoldInfo(c, 0)));
             OnAction((int)PutAction.BUY_COIN, (s, c, pt) =>
             {
@@ -75,6 +115,25 @@ namespace GameServerStandIn
                 s.Send(Resources(c, ActorBaseTag.Diamond, ActorBaseTag.Coin));
                 s.Send(BuyGoldInfo(c, World.BuyGoldCoin));
             });
+        }
+
+        /// <summary>The rebate to take (state 1) or none (0); pushed on entering (Handlers.Enter.cs).</summary>
+        static pt_recharge_rebate_f140 Rebate(World.Character c)
+        {
+            bool some = c.rebateDiamond != 0 || c.rebateExp != 0;
+            return new pt_recharge_rebate_f140 { state = some ? 1u : 0u, diamond = c.rebateDiamond, exp = c.rebateExp };
+        }
+
+        /// <summary>The growth fund: bought or not, the last reward taken and the last one the level reaches.</summary>
+        static pt_grow_fund_info_f122 GrowFund(World.Character c)
+        {
+            uint canFetch = 0;
+            foreach (KeyValuePair<uint, uint> reward in World.GrowFundLevels)
+            {
+                if (c.growFundBought && c.level >= reward.Value)
+                    canFetch = reward.Key;
+            }
+            return new pt_grow_fund_info_f122 { have = c.growFundBought ? 1u : 0u, step = 1, fetched_id = c.growFundFetched, can_fetch_id = canFetch };
         }
 
         /// <summary>The buys of the day and of all days; coin: the gold just bought (0 when asked).</summary>

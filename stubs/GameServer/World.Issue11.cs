@@ -1,8 +1,8 @@
 // Stand-in for the game server (see README): the guilds (GuildMng) beyond what the requests on entering read
-// (World.Data.cs): founding one, the list and the search, asking to join. The rules follow the client's rows:
-// paraConfig 1145 (the price in diamonds of a new guild); guildperson (how many members a guild of a level holds);
-// Authority (who may answer applicants and write the notice); blessing (a day's blessings: the candles each takes and
-// the experience it gives the guild).
+// (World.Data.cs): founding one, the list and the search, asking to join, the applicants, the records, leaving. The
+// rules follow the client's rows: paraConfig 1145 (the price in diamonds of a new guild); guildperson (how many
+// members a guild of a level holds); Authority (who may answer applicants and write the notice); blessing (a day's
+// blessings: the candles each takes and the experience it gives the guild).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -119,6 +119,40 @@ namespace GameServerStandIn
                 guilds[guild.id] = guild;
                 founder.guild = guild.id;
                 return guild;
+            }
+        }
+
+        /// <summary>
+        /// Takes the member out of its guild: the record of it (2 left, 5 put out by another), or, when the last member
+        /// leaves, the guild ends (4). Returns the record.
+        /// </summary>
+        public guild_operation_list LeaveGuild(Guild guild, Character member, Character by)
+        {
+            lock (sync)
+            {
+                guild.members.Remove(member.id);
+                member.guild = 0;
+                if (guild.members.Count == 0)
+                {
+                    guilds.Remove(guild.id);
+                    guildRecords.Remove(guild.id);
+                    return new guild_operation_list { time = Now(), type = 4, name = member.name, be_name = "" };
+                }
+                if (by == member)
+                    GuildRecord(guild, 2, member.name, "");
+                else
+                    GuildRecord(guild, 5, by.name, member.name);
+                return guildRecords[guild.id][guildRecords[guild.id].Count - 1];
+            }
+        }
+
+        /// <summary>Puts the character on the guild's list of applicants (once).</summary>
+        public void ApplyToGuild(Guild guild, Character c)
+        {
+            lock (sync)
+            {
+                if (!guild.applicants.Contains(c.id))
+                    guild.applicants.Add(c.id);
             }
         }
 

@@ -25,7 +25,13 @@ namespace GameServerStandIn
         public const uint BuyGoldTimes = 5;
 
         /// <summary>The recharge tiers (the client's ChargeConfig rows): tier -> diamonds it would give once paid.</summary>
-        public static readonly Dictionary<uint, uint> RechargeTiers = new Dictionary<uint, uint> { { 1, 60 }, { 2, 300 }, { 3, 680 } };
+        public static readonly Dictionary<uint, uint> RechargeTiers = new Dictionary<uint, uint> { { 1, 60 }, { 2, 300 }, { 3, 680 }, { 11, 180 }, { 12, 300 }, { 13, 980 } };
+
+        /// <summary>The growth fund (the client's grow_fund rows of step 1): its price in diamonds, reward id -> level,
+        /// and reward id -> the diamonds it gives.</summary>
+        public const uint GrowFundCost = 100;
+        public static readonly SortedDictionary<uint, uint> GrowFundLevels = new SortedDictionary<uint, uint> { { 1, 1 }, { 2, 10 }, { 3, 20 } };
+        public static readonly Dictionary<uint, uint> GrowFundDiamonds = new Dictionary<uint, uint> { { 1, 100 }, { 2, 150 }, { 3, 200 } };
 
         /// <summary>The goods on sale: the hero mall (store 1) and the general store (store 3).</summary>
         public static readonly List<ShopGoods> Goods = new List<ShopGoods>
@@ -44,6 +50,14 @@ namespace GameServerStandIn
 
             /// <summary>The recharge orders made (tier:order); the pay stand-in never pays them, so none is credited.</summary>
             public readonly List<string> rechargeOrders = new List<string>();
+
+            /// <summary>The growth fund: bought, and the last reward taken.</summary>
+            public bool growFundBought;
+            public uint growFundFetched;
+
+            /// <summary>The recharge rebate not yet taken (from recharges paid before; none is paid here).</summary>
+            public uint rebateDiamond;
+            public uint rebateExp;
 
             public uint BuyGoldUsed()
             {

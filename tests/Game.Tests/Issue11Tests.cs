@@ -4,8 +4,8 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 11: the guild (GuildMng), opened from the home's guild button: the list, founding a guild and its main
-/// window (GUILDMAIN: the guild's info).
+/// Issue 11: the guild (GuildMng), opened from the home's guild button: the list and founding a guild (GUILDCREATE),
+/// its main window (GUILDMAIN: the guild's info, members, applicants, records, blessings, leaving).
 /// </summary>
 [Collection("server")]
 public class Issue11Tests : IClassFixture<ServerFixture>
@@ -54,6 +54,30 @@ public class Issue11Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void ATakenGuildNameIsRefusedAndCostsNothing()
+    {
+        World.Character c;
+        World world = server.Server.World;
+        string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        World.Character founder = world.Create(world.Login(name, "secret", 1), "F" + name, 1, 1);
+        world.FoundGuild(founder, name);
+        using (HostProcess host = AtGuild(ch => ch.money = 150, out c))
+        {
+            host.WaitShow("GuildWnd/cost: 100");
+            host.Send("click " + List + "createGuildBtn");
+            host.Send("type " + List + "createName " + name);
+            host.Send("click " + List + "createBtn");
+            // The refusal (pt_error_info_d001) has no handler in the client: nothing changes.
+            host.Send("wait 60");
+            string shown = host.Show();
+            Assert.Contains("DiamondCount: 150", shown);
+            Assert.DoesNotContain("[GuildMainWnd]", shown);
+            Assert.Equal(0UL, c.guild);
+            Assert.Equal(150u, c.money);
+        }
+    }
+
+    [Fact]
     public void TheChairmanTakesInAnApplicantAndTheMembersShowIt()
     {
         World.Character c;
@@ -71,6 +95,30 @@ public class Issue11Tests : IClassFixture<ServerFixture>
             host.WaitShow("memberName: [b]" + applicant);
             host.Send("click " + Info + "togcoll1");
             host.WaitShow("desLab: " + applicant + " joined the guild.");
+        }
+    }
+
+    [Fact]
+    public void AMemberWhoLeavesIsOutOfTheGuildAndItsWindow()
+    {
+        World.Character c;
+        World world = server.Server.World;
+        string founder = "C" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        using (HostProcess host = AtGuild(ch =>
+        {
+            World.Guild g = world.FoundGuild(world.Create(world.Login(founder, "secret", 1), founder, 1, 1), "H" + founder);
+            world.ApplyToGuild(g, ch);
+            world.AnswerApplicants(g, ch.id, true);
+        }, out c))
+        {
+            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            host.Send("click " + Info + "outGuildBtn");
+            host.WaitShow("msgLabel: Leave the guild?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            for (int i = 0; i < 20 && host.Show().Contains("[GuildMainWnd]"); i++)
+                host.Send("wait 30");
+            Assert.DoesNotContain("[GuildMainWnd]", host.Show());
+            Assert.Equal(0UL, c.guild);
         }
     }
 
