@@ -30,8 +30,13 @@ namespace GameServerStandIn
                 uint[] reward;
                 // A day's reward is given once, when enough of its goals are done; the day list tells the state either way.
                 if (got != null && got.rewards_num >= World.SevenDayGoalsForReward && got.rewards_state != 1
-                    && World.SevenDayRewards.TryGetValue(day, out reward) && c.FreePlaces() * 2 >= reward.Length)
+                    && World.SevenDayRewards.TryGetValue(day, out reward))
                 {
+                    if (c.FreePlaces() * 2 < reward.Length)
+                    {
+                        s.Send(new pt_error_info_d001 { error = BagFull });
+                        return;
+                    }
                     pt_seven_day_target_succeed_d185 succeed = new pt_seven_day_target_succeed_d185();
                     for (int i = 0; i < reward.Length; i += 2)
                     {

@@ -32,9 +32,11 @@ public class Issue14Tests : IClassFixture<ServerFixture>
             host.Send("click " + Main + "sevenDayTargetBtn");
             host.WaitShow("targetItems0/targetDes: Reach level 5");
             host.WaitShow("targetItems1/progress: [-][ff0000]2[-][-][00ff00]/3[-]");
-            // The first day's reward, taken once its three goals are done: the server puts it in the bag.
+            // The first day's reward (two kinds of stones), taken once its three goals are done, goes to the bag.
             host.Send("click GameCenter/UIRoot/TargetMainWnd/singleMainUi/getBtn");
-            host.WaitShow("BOXREWARDXX");
+            host.Send("wait 30");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 2/40");
         }
     }
 }
