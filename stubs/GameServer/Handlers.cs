@@ -28,10 +28,10 @@ namespace GameServerStandIn
             byAction[PingAction] = (s, pt) => s.Send(new pt_system_time_d236 { time = (int)World.Now() });
             RegistJobs();
             Regist5(); Regist6(); Regist7(); Regist8(); Regist9(); Regist10(); Regist11();
-            Regist12(); Regist13(); Regist14(); Regist15(); Regist16(); Regist17();
+            Regist12(); Regist13(); Regist13b(); Regist14(); Regist15(); Regist16(); Regist17();
         }
 
-        // The answers of the jobs of issues 5 to 17, one part of this class each (Handlers.IssueN.cs).
+        // The answers of the jobs of issues 5 to 17, one part of this class each (Handlers.IssueN.cs; issue 13 in two).
         partial void Regist5();
         partial void Regist6();
         partial void Regist7();
@@ -41,6 +41,7 @@ namespace GameServerStandIn
         partial void Regist11();
         partial void Regist12();
         partial void Regist13();
+        partial void Regist13b();
         partial void Regist14();
         partial void Regist15();
         partial void Regist16();
