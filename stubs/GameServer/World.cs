@@ -45,7 +45,7 @@ namespace GameServerStandIn
         readonly Dictionary<ulong, Character> characters = new Dictionary<ulong, Character>();
         readonly Dictionary<ulong, uint> enterKeys = new Dictionary<ulong, uint>();
         readonly Random random = new Random();
-        ulong nextCharacterID = 10001;
+        ulong nextCharacterID = 10000000001;
 
         public string GameKey = "gamekey";
         public string Notice = "";

@@ -1,0 +1,74 @@
+using System;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Issue 17: the ranking, friends, other players, chat, mail and settings, opened from the home's menu and the main
+/// screen.
+/// </summary>
+[Collection("server")]
+public class Issue17Tests : IClassFixture<ServerFixture>
+{
+    const string Home = "GameCenter/UIRoot/NewHomeMainWnd/";
+    const string FirstRow = "GameCenter/UIRoot/RankingWnd/unionWnd/clanGrid/Single_union-AutoCraft(Clone)/";
+    readonly ServerFixture server;
+
+    public Issue17Tests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>Another player, in the world but not logged in, set up by the action given.</summary>
+    World.Character Other(Action<World.Character> setUp)
+    {
+        string account = "o" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        World.Character other = world.Create(world.Login(account, "secret", 1), "Other" + account, 6, 1);
+        setUp(other);
+        return other;
+    }
+
+    [Fact]
+    public void TheRankingListsThePlayersAndARowOpensThePlayerLookedAt()
+    {
+        World.Character other = Other(o => o.level = 50);
+        string name;
+        using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
+        {
+            host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+            host.Send("click " + Home + "rankBtn");
+            Assert.Contains("My rank:2", host.WaitShow(FirstRow + "personName: [b]" + other.name));
+            host.Send("click " + FirstRow + "rankingObj");
+            host.Send("click GameCenter/UIRoot/CheckMenuWnd/checkData");
+            host.WaitShow("OpcEquipWnd/nameLable: [b]" + other.name);
+        }
+    }
+
+    /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
+    HostProcess InCity(Action<World.Character> setUp, out World.Character c)
+    {
+        c = Other(setUp);
+        HostProcess host = new HostProcess(server);
+        host.LogIn(c.account);
+        host.WaitShow("curPlayerName: " + c.name);
+        return host;
+    }
+
+    [Fact]
+    public void AgreeingToAFriendsRequestMakesThemFriends()
+    {
+        World.Character other = Other(o => { });
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.friendApplies[other.id] = World.Now(), out c))
+        {
+            host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+            host.Send("click " + Home + "menu/goFriendBtn");
+            host.Send("click GameCenter/UIRoot/NewFriendMainWnd/requestfriendBtn");
+            host.WaitShow("personname: " + other.name);
+            host.Send("click GameCenter/UIRoot/NewFriendMainWnd/RequestFriendTips/grid/prefab(Clone)/agreeBtn");
+            host.Send("click GameCenter/UIRoot/NewFriendMainWnd/toggles0");
+            host.WaitShow("personname: [b]" + other.name);
+            Assert.Contains(c.id, other.friends);
+        }
+    }
+}
