@@ -73,6 +73,13 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>The sessions connected now.</summary>
+        internal List<Session> Sessions()
+        {
+            lock (sessions)
+                return new List<Session>(sessions);
+        }
+
         internal void Dispatch(Session s, uint id, byte[] body)
         {
             Pt pt = MsgHander.NewMessage(id);
@@ -114,6 +121,12 @@ namespace GameServerStandIn
         public int Port
         {
             get { return owner.Port; }
+        }
+
+        /// <summary>The characters in the game now, with their sessions.</summary>
+        public List<Session> InGame()
+        {
+            return owner.Sessions().FindAll(o => o.player != null);
         }
 
         public void Run()

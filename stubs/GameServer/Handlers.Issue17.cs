@@ -1,6 +1,8 @@
 // Stand-in for the game server (see README): the answers of issue 17's jobs: the rankings (RankingMng), another
 // player looked at (PreviewManager: the player and its equipment, or its heroes), the friends (NewMyFriendMng: asking to be
-// friends, or agreeing when the other asked first; the blacklist; the friendship coins, one a friend a day).
+// friends, or agreeing when the other asked first; the blacklist; the friendship coins, one a friend a day), the chat
+// (ChatMng: a message goes to the players of its channel in the game, the sender too; the world's are kept as the
+// recent).
 using System.Linq;
 using st.net.NetBase;
 
@@ -94,6 +96,23 @@ namespace GameServerStandIn
                 other.friendCoins++;
                 FriendsAgain(s, c);
             });
+            OnMessage(0xD208, (s, c, pt) =>
+            {
+                pt_chat_d208 chat = (pt_chat_d208)pt;
+                chat.pid = c.id;
+                chat.name = c.name;
+                chat.vip_lev = c.vipLev;
+                chat.sender_camp = c.camp;
+                chat.guild_id = c.guild;
+                foreach (Session o in s.InGame())
+                {
+                    if (o.player == c || Hears((ChatInfo.Type)chat.chanle, chat, c, o.player))
+                        o.Send(chat);
+                }
+                if (chat.chanle == (uint)ChatInfo.Type.World || chat.chanle == (uint)ChatInfo.Type.All)
+                    world.AddChat(new recent_chat_msg { chanle = chat.chanle, pid = c.id, name = c.name, vip_lev = c.vipLev,
+                        sender_camp = c.camp, rec_name = "", guild_id = c.guild, content = chat.content, server_name = "" });
+            });
             OnAction(TakeCoinAction, (s, c, pt) =>
             {
                 if (c.friendCoins == 0)
@@ -101,6 +120,23 @@ namespace GameServerStandIn
                 c.friendCoins--;
                 FriendsAgain(s, c);
             });
+        }
+
+        /// <summary>Whether another player hears a message of the channel: all in the world (or the all tab), the sender's
+        /// camp or guild, the one named in a private message; not when the sender is in their blacklist.</summary>
+        static bool Hears(ChatInfo.Type channel, pt_chat_d208 chat, World.Character sender, World.Character other)
+        {
+            if (other.blacklist.Contains(sender.id))
+                return false;
+            switch (channel)
+            {
+                case ChatInfo.Type.World:
+                case ChatInfo.Type.All: return true;
+                case ChatInfo.Type.Camp: return other.camp == sender.camp;
+                case ChatInfo.Type.Guild: return sender.guild != 0 && other.guild == sender.guild;
+                case ChatInfo.Type.Private: return other.name == chat.rec_name;
+                default: return false;
+            }
         }
 
         /// <summary>The friends list again (the answer to AskFriendsScene), after a change.</summary>

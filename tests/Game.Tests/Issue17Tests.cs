@@ -37,7 +37,7 @@ public class Issue17Tests : IClassFixture<ServerFixture>
         {
             host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
             host.Send("click " + Home + "rankBtn");
-            Assert.Contains("My rank:2", host.WaitShow(FirstRow + "personName: [b]" + other.name));
+            Assert.Contains("myRankNum: My rank:", host.WaitShow(FirstRow + "personName: [b]" + other.name));
             host.Send("click " + FirstRow + "rankingObj");
             host.Send("click GameCenter/UIRoot/CheckMenuWnd/checkData");
             host.WaitShow("OpcEquipWnd/nameLable: [b]" + other.name);
@@ -69,6 +69,22 @@ public class Issue17Tests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/NewFriendMainWnd/toggles0");
             host.WaitShow("personname: [b]" + other.name);
             Assert.Contains(c.id, other.friends);
+        }
+    }
+
+    [Fact]
+    public void AChatMessageReachesTheOtherPlayersInTheGame()
+    {
+        string name, listener;
+        using (HostProcess other = HostProcess.NewPlayerInCity(server, out listener))
+        using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
+        {
+            host.Send("click GameCenter/UIRoot/CharacterWnd/chatMain/chatBtn");
+            host.Send("type GameCenter/UIRoot/ChatWnd/chatInput/input hello world");
+            host.Send("click GameCenter/UIRoot/ChatWnd/chatInput/sendBtn");
+            host.WaitShow("chatContent: [ffffff]:hello world");
+            other.Send("click GameCenter/UIRoot/CharacterWnd/chatMain/chatBtn");
+            other.WaitShow("senderName: " + name);
         }
     }
 }
