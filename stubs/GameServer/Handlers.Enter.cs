@@ -14,6 +14,7 @@ namespace GameServerStandIn
             s.Send(BuffState(s.player));
             s.Send(GodInfo(s.player));
             s.Send(Rebate(s.player));
+            s.Send(new pt_req_mail_d20a { mails = s.player.mails });
         }
     }
 }

@@ -2,7 +2,8 @@
 // player looked at (PreviewManager: the player and its equipment, or its heroes), the friends (NewMyFriendMng: asking to be
 // friends, or agreeing when the other asked first; the blacklist; the friendship coins, one a friend a day), the chat
 // (ChatMng: a message goes to the players of its channel in the game, the sender too; the world's are kept as the
-// recent).
+// recent), the mails (MailBoxMng: all of them on entering; read, their attachments taken into the bag while it has room,
+// deleted).
 using System.Linq;
 using st.net.NetBase;
 
@@ -17,6 +18,8 @@ namespace GameServerStandIn
 
         /// <summary>NewMyFriendMng: ask (or agree) to be friends by id or by name, blacklist, send and take a friendship coin.</summary>
         const int AddFriendAction = 20036, AddFriendByNameAction = 20037, BlacklistAction = 20038, SendCoinAction = 20039, TakeCoinAction = 20040;
+        /// <summary>MailBoxMng.SelectMailItem: a mail read the first time.</summary>
+        const int ReadMailAction = 16021;
         /// <summary>How many players the recommended friends list holds.</summary>
         const int RecommendCount = 5;
 
@@ -112,6 +115,37 @@ namespace GameServerStandIn
                 if (chat.chanle == (uint)ChatInfo.Type.World || chat.chanle == (uint)ChatInfo.Type.All)
                     world.AddChat(new recent_chat_msg { chanle = chat.chanle, pid = c.id, name = c.name, vip_lev = c.vipLev,
                         sender_camp = c.camp, rec_name = "", guild_id = c.guild, content = chat.content, server_name = "" });
+            });
+            OnAction(ReadMailAction, (s, c, pt) =>
+            {
+                mail_list mail = c.mails.Find(m => m.mail_id == ((pt_action_int_d003)pt).data);
+                if (mail != null)
+                    mail.is_read = 1;
+            });
+            OnMessage(0xD210, (s, c, pt) =>
+            {
+                pt_update_mail_d211 update = new pt_update_mail_d211();
+                foreach (id_list id in ((pt_read_mail_item_d210)pt).mails)
+                {
+                    mail_list mail = c.mails.Find(m => m.mail_id == id.id);
+                    if (mail == null)
+                        continue;
+                    mail.is_read = 1;
+                    while (mail.items.Count > 0 && GiveItem(s, c, mail.items[0].item_id, mail.items[0].item_num))
+                        mail.items.RemoveAt(0);
+                    update.update_data.Add(new update_mails { mail_id = mail.mail_id, items = mail.items });
+                }
+                s.Send(update);
+            });
+            OnMessage(0xD20D, (s, c, pt) =>
+            {
+                pt_del_mail_d20d deleted = new pt_del_mail_d20d();
+                foreach (id_list id in ((pt_del_mail_d20d)pt).mails)
+                {
+                    if (c.mails.RemoveAll(m => m.mail_id == id.id) > 0)
+                        deleted.mails.Add(id);
+                }
+                s.Send(deleted);
             });
             OnAction(TakeCoinAction, (s, c, pt) =>
             {

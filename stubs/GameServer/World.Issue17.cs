@@ -1,4 +1,5 @@
-// Stand-in for the game server (see README): the rankings (RankingMng), the friends and blacklist (NewMyFriendMng). A
+// Stand-in for the game server (see README): the rankings (RankingMng), the friends and blacklist (NewMyFriendMng), the
+// mails (MailBoxMng). A
 // character's strength is that of the heroes in its battle team (World.HeroFighting); the professions' lists are those
 // of PlayerCharConfig (3, 6, 9).
 using System.Collections.Generic;
@@ -61,6 +62,8 @@ namespace GameServerStandIn
 
         public partial class Character
         {
+            /// <summary>The mails the character has: their attachments are what is left to take.</summary>
+            public readonly List<mail_list> mails = new List<mail_list>();
             /// <summary>The players the character will not hear from.</summary>
             public readonly List<ulong> blacklist = new List<ulong>();
 

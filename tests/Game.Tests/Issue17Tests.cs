@@ -1,5 +1,6 @@
 using System;
 using GameServerStandIn;
+using st.net.NetBase;
 using Xunit;
 
 /// <summary>
@@ -85,6 +86,42 @@ public class Issue17Tests : IClassFixture<ServerFixture>
             host.WaitShow("chatContent: [ffffff]:hello world");
             other.Send("click GameCenter/UIRoot/CharacterWnd/chatMain/chatBtn");
             other.WaitShow("senderName: " + name);
+        }
+    }
+
+    [Fact]
+    public void AMailsAttachmentIsTakenIntoTheBag()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.mails.Add(new mail_list { mail_id = 1, title = "Gift", content = "Two stones", end_time = World.Now() + 86400,
+            items = { new item_list { item_id = 6100, item_num = 2 } } }), out c))
+        {
+            host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+            host.Send("click " + Home + "menu/SystemSeting");
+            host.WaitShow("[NewSettingWnd]");
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/ToggleCollection1");
+            host.WaitShow("mailItem(Clone)/titleLable: Gift");
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/NewMailWnd/mailItemParent/mailItem(Clone)/toggle");
+            host.WaitShow("contentLabel: Two stones");
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/NewMailWnd/OnegetAttachmentBtn");
+            host.WaitShow("tipLabel: You got [FFFFFF]Hay x2");
+            Assert.Empty(c.mails[0].items);
+        }
+    }
+
+    [Fact]
+    public void TheSettingsGoBackToTheLoginOnceConfirmed()
+    {
+        string name;
+        using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
+        {
+            host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+            host.Send("click " + Home + "menu/SystemSeting");
+            host.WaitShow("[NewSettingWnd]");
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/NewFunctionSettingWnd/toSelectChar");
+            host.WaitShow("msgLabel: Go back to choose a character?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("[LoginWnd]");
         }
     }
 }
