@@ -93,10 +93,17 @@ public class GameHost
     {
         if (at == names.Length)
             return parent;
+        // "name#N": the N-th child of that name (clones of one prefab share a name).
+        string name = names[at];
+        int mark = name.LastIndexOf('#'), nth, seen = 0;
+        if (mark > 0 && int.TryParse(name.Substring(mark + 1), out nth))
+            name = name.Substring(0, mark);
+        else
+            nth = 0;
         for (int i = 0; i < parent.childCount; i++)
         {
             Transform c = parent.GetChild(i);
-            if (c.name != names[at] || active && !c.gameObject.activeInHierarchy)
+            if (c.name != name || active && !c.gameObject.activeInHierarchy || nth > 0 && ++seen != nth)
                 continue;
             Transform found = Descend(c, names, at + 1, active);
             if (found != null)

@@ -138,6 +138,7 @@ public class ObtainObject : MonoBehaviour
             else if (sourceInfo.guiType == GUIType.RANDCHEST)
             {
                 GameCenter.randomChestMng.JacketPotOpenType = JacketPotType.RANDCHEST;
+                GameCenter.uIMng.SwitchToUI(GUIType.RANDCHEST);
             }
             else
             {

@@ -131,6 +131,7 @@ public class UIMng : MonoBehaviour
     {
         // NONE 即主界面：城镇与副本中的主玩家界面（非互斥，全切换时保留）
         { GUIType.NONE, new string[] { "CharacterWnd" } },
+        { GUIType.ACHIEVEMENT, new string[] { "AchievementWnd" } },
         { GUIType.ADVENTURE, new string[] { "AdventureWnd" } },
         { GUIType.ARENASETTLEMENT, new string[] { "DungeonSettlementWnd" } },
         { GUIType.ARENE, new string[] { "AllArenaWnd" } },
@@ -181,6 +182,7 @@ public class UIMng : MonoBehaviour
         { GUIType.JACKETPOTLUCKYCIRCLE, new string[] { "RandomChestMainWnd", "LuckyCircleSubWnd" } },
         { GUIType.JACKETPOTPLAYERCIRCLE, new string[] { "RandomChestMainWnd", "PlayCircleSubWnd" } },
         { GUIType.JACKETPOTTINYSTORE, new string[] { "RandomChestMainWnd", "JacketPotMallWnd" } },
+        { GUIType.LARGEMAP, new string[] { "LargeMapWnd" } },
         { GUIType.LIMITBOSS, new string[] { "BossTimeLimitWnd" } },
         { GUIType.LIMITTASK, new string[] { "LimitTaskWnd" } },
         { GUIType.LOADING, new string[] { "LoadingWnd" } },
@@ -206,6 +208,7 @@ public class UIMng : MonoBehaviour
         { GUIType.RANDOMCHESTBOX, new string[] { "ShowBoxRewardUI" } },
         { GUIType.RANKING, new string[] { "RankingWnd" } },
         { GUIType.RECHARGEREBATE, new string[] { "RechargeRebateWnd" } },
+        { GUIType.REWARDCOLLECTION, new string[] { "RewardCollectionWnd" } },
         { GUIType.RULINGHALL, new string[] { "RulingHallWnd" } },
         { GUIType.RUNACTIVE, new string[] { "RunActiveWnd" } },
         { GUIType.SCENETIP, new string[] { "SceneTipWnd" } },
@@ -229,6 +232,7 @@ public class UIMng : MonoBehaviour
     /// </summary>
     protected static readonly Dictionary<string, Dictionary<SubGUIType, string>> subWndTable = new Dictionary<string, Dictionary<SubGUIType, string>>
     {
+        { "AchievementWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ACHIEVETOTAL, "NewAchieveWnd" } } },
         { "ArenaMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ARENAREPORT, "ReportWnd" }, { SubGUIType.ARENAREWARD, "ArenaRewardSubWnd" }, { SubGUIType.ARENATASK, "ArenaTaskSubWnd" }, { SubGUIType.ARENAMALL, "ArenaMallWnd" } } },
         { "AllArenaWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ARENA, "ArenaSubWnd" }, { SubGUIType.STRIDEARENA, "StrideArenaSubWnd" } } },
         { "BagWnd", new Dictionary<SubGUIType, string> { { SubGUIType.BAGPACK, "BackPackWnd" }, { SubGUIType.EQUIPMELT, "EquipMeltingWnd" }, { SubGUIType.EQUIPTRAIN, "EquipTrainWnd" } } },
@@ -239,8 +243,9 @@ public class UIMng : MonoBehaviour
         { "FarmWnd", new Dictionary<SubGUIType, string> { { SubGUIType.OPERATION, "FarmDetailedInfoSubWnd" }, { SubGUIType.BULIDUPLEV, "FarmUpLevSubWnd" }, { SubGUIType.BULIDHEROENTER, "FarmHeroEnterSubWnd" } } },
         { "GoblinTreasuryWnd", new Dictionary<SubGUIType, string> { { SubGUIType.GOBLINSTORE, "GoblinStoreSubWnd" }, { SubGUIType.INTEGRALRANK, "IntegralRankSubWnd" } } },
         { "GodInstalledWnd", new Dictionary<SubGUIType, string> { { SubGUIType.GODINSTALLED, "GodInstalledSubWnd" }, { SubGUIType.GODSTRENGTHEN, "GodStrengThenSubWnd" }, { SubGUIType.GODEXTRACT, "GodExtractSubWnd" }, { SubGUIType.GODILLUSTRATED, "GodIllustratedSubWnd" } } },
-        { "GuildMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildNewFunctionWnd" } } },
+        { "GuildMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildNewFunctionWnd" }, { SubGUIType.GuildGiving, "GuildGivingWnd" } } },
         { "GoldMineFieldWnd", new Dictionary<SubGUIType, string> { { SubGUIType.OPERATION, "GoldMineFieldDetailedInfoSubWnd" }, { SubGUIType.BULIDUPLEV, "GoldMineFieldUpLevSubWnd" }, { SubGUIType.BULIDHEROENTER, "GoldMineFieldHeroEnterSubWnd" } } },
+        { "LargeMapWnd", new Dictionary<SubGUIType, string> { { SubGUIType.WORLDMAP, "WorldMapWnd" }, { SubGUIType.CHANGELINE, "ChangeLineWnd" } } },
         { "HeadTitleWnd", new Dictionary<SubGUIType, string> { { SubGUIType.PLAYERHEAD, "PlayerHeadIconUseWnd" }, { SubGUIType.TITLE, "TitleWnd" } } },
         { "HeroExpeditionWnd", new Dictionary<SubGUIType, string> { { SubGUIType.HEROEXPEDITION, "HeroExpeditionSubWnd" }, { SubGUIType.HEROCHALLENGE, "HeroChallengeSubWnd" } } },
         { "MainMallWnd", new Dictionary<SubGUIType, string> { { SubGUIType.NORMALMALL, "NomalMallWnd" } } },
@@ -250,9 +255,10 @@ public class UIMng : MonoBehaviour
         { "NewSettingWnd", new Dictionary<SubGUIType, string> { { SubGUIType.FUNCTIONSET, "NewFunctionSettingWnd" }, { SubGUIType.MAIL, "NewMailWnd" } } },
         { "OpenServiceMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.OPENGSRANK, "GsRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" }, { SubGUIType.OPENWARFARE, "WarfareSubWnd" } } },
         { "RankingWnd", new Dictionary<SubGUIType, string> { { SubGUIType.UNION_RANK, "RankSubWnd" } } },
+        { "RewardCollectionWnd", new Dictionary<SubGUIType, string> { { SubGUIType.DAILYCHECK, "NewDaySignWnd" }, { SubGUIType.ONLINEREWARDSUBWND, "NewOnlineRewardWnd" } } },
         { "RoleWnd", new Dictionary<SubGUIType, string> { { SubGUIType.SKILL, "SkillSubWnd" }, { SubGUIType.ARTIFACT, "NewArtifactWnd" }, { SubGUIType.CLOTH, "FashionWnd" }, { SubGUIType.ELEMENT, "ElementSubWnd" }, { SubGUIType.TALENT, "TalentSubWnd" }, { SubGUIType.LEGENDARYLEVEL, "LegendarySubWnd" } } },
         { "RulingHallWnd", new Dictionary<SubGUIType, string> { { SubGUIType.OPERATION, "RulingHallMeetingSubWnd" }, { SubGUIType.BULIDUPLEV, "RulingHallUpLevSubWnd" } } },
-        { "RunActiveWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ACCRUED, "TotalRechargeWnd" }, { SubGUIType.ALLCHARGE, "AllChargeWnd" }, { SubGUIType.ALLCONSUME, "AllConsumeWnd" }, { SubGUIType.ALONE, "FirstRechargeWnd" }, { SubGUIType.CHARGEINTEGRAL, "ChargeIntegralWnd" }, { SubGUIType.CONSUMEINTEGRAL, "ConsumeIntegralWnd" }, { SubGUIType.CUMULATIVEEXPENSE, "CumulativeExpenseWnd" }, { SubGUIType.DAILYBUY, "DailyCumulativeExpenseWnd" }, { SubGUIType.DAILYRECHARGE, "DailyRechargeWnd" }, { SubGUIType.DOUBLERECHARGE, "DoubleRechargeWnd" }, { SubGUIType.EXCHANGEITEM, "ExchangeActivityWnd" }, { SubGUIType.FESTIVALLOGIN, "TotlaLoginSubWnd" }, { SubGUIType.HOMEREBUILD, "HomeActivitiesWnd" }, { SubGUIType.LIMITACHIVE, "TimeLimitAchievementWnd" }, { SubGUIType.LIMITEDTIMEKILL, "LimitedTimeKillWnd" }, { SubGUIType.LOTTERY, "MagicDiamondDiscSubWnd" }, { SubGUIType.PASSREWARD, "PassRewardWnd" }, { SubGUIType.SPECIALDROP, "SpecialDropWnd" }, { SubGUIType.SYSTEMDISCOUNT, "SystemDiscountWnd" }, { SubGUIType.THREERECHARGE, "ThreeRechargeWnd" }, { SubGUIType.WEEKLYBENEFITS, "WeeklyBenefitsWnd" } } },
+        { "RunActiveWnd", new Dictionary<SubGUIType, string> { { SubGUIType.ACCRUED, "TotalRechargeWnd" }, { SubGUIType.ALLCHARGE, "AllChargeWnd" }, { SubGUIType.ALLCONSUME, "AllConsumeWnd" }, { SubGUIType.ALONE, "FirstRechargeWnd" }, { SubGUIType.CHARGEINTEGRAL, "ChargeIntegralWnd" }, { SubGUIType.CKREWARD, "SDKRwardWnd" }, { SubGUIType.CONSUMEINTEGRAL, "ConsumeIntegralWnd" }, { SubGUIType.CUMULATIVEEXPENSE, "CumulativeExpenseWnd" }, { SubGUIType.DAILYBUY, "DailyCumulativeExpenseWnd" }, { SubGUIType.DAILYRECHARGE, "DailyRechargeWnd" }, { SubGUIType.DOUBLERECHARGE, "DoubleRechargeWnd" }, { SubGUIType.EXCHANGEITEM, "ExchangeActivityWnd" }, { SubGUIType.FESTIVALLOGIN, "TotlaLoginSubWnd" }, { SubGUIType.HOMEREBUILD, "HomeActivitiesWnd" }, { SubGUIType.LIMITACHIVE, "TimeLimitAchievementWnd" }, { SubGUIType.LIMITEDTIMEKILL, "LimitedTimeKillWnd" }, { SubGUIType.LOTTERY, "MagicDiamondDiscSubWnd" }, { SubGUIType.PASSREWARD, "PassRewardWnd" }, { SubGUIType.SPECIALDROP, "SpecialDropWnd" }, { SubGUIType.SYSTEMDISCOUNT, "SystemDiscountWnd" }, { SubGUIType.THREERECHARGE, "ThreeRechargeWnd" }, { SubGUIType.WEEKLYBENEFITS, "WeeklyBenefitsWnd" } } },
         { "VipRechargeMainWnd", new Dictionary<SubGUIType, string> { { SubGUIType.RECHARGE, "RechargeWnd" }, { SubGUIType.VIP, "VipWnd" } } },
         { "WarCollegeWnd", new Dictionary<SubGUIType, string> { { SubGUIType.OPERATION, "WarCollegeStudySubWnd" }, { SubGUIType.BULIDUPLEV, "WarCollegeUpLevSubWnd" } } },
         { "WaterTravelWnd", new Dictionary<SubGUIType, string> { { SubGUIType.WATERTRAVELPROTECT, "WaterTravelProtectWnd" }, { SubGUIType.WATERTRAVELROB, "WaterTravelRobWnd" }, { SubGUIType.WATERTRAVELRANK, "WaterTravelRankWnd" } } },

@@ -12,6 +12,7 @@ namespace GameServerStandIn
         {
             OnAction(DungeonTimesAction, (s, c, pt) =>
             {
+                c.RenewDungeonTimes();
                 pt_copy_times_d206 info = new pt_copy_times_d206();
                 info.copys.AddRange(c.dungeonTimes);
                 info.passed.AddRange(c.dungeonsPassed);

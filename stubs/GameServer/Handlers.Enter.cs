@@ -1,6 +1,7 @@
 // Stand-in for the game server (see README): the pushes a player gets on entering, before the scene to load:
 // the state of the timed events that the city's main screen reads as it opens (none runs unless the World
-// holds one), the character's item buffs, and its god equipment (GodInstalledMng asks for none).
+// holds one), the character's item buffs, its god equipment and its album (GodInstalledMng asks for none), and
+// the collection exchange's tasks (StoryRewardMng asks for none).
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -9,11 +10,20 @@ namespace GameServerStandIn
     {
         partial void EnterPushes(Session s)
         {
-            s.Send(new pt_gm_act_double_f112 { startTime = world.DoubleEvent.start, endTime = world.DoubleEvent.end, desc = world.DoubleEvent.desc });
-            s.Send(new pt_gm_act_discount_f113 { startTime = world.DiscountEvent.start, endTime = world.DiscountEvent.end, desc = world.DiscountEvent.desc });
+            // The server's clock first: the replies to the requests the managers send as they are made (the special
+            // offer's end) are read against it.
+            s.Send(new pt_system_time_d236 { time = (int)World.Now() });
+            s.Send(DoubleRecharge());
+            s.Send(SystemDiscount());
             s.Send(BuffState(s.player));
             s.Send(GodInfo(s.player));
+            s.Send(GodAlbum(s.player));
             s.Send(Rebate(s.player));
+            s.Send(ContinuousTopUp(s.player));
+            s.Send(Emblems(s.player));
+            s.Send(Collection(s.player));
+            // A day on which the character entered (the festival login and the weekly tasks count them).
+            s.player.loginDays.Add(World.Now() / 86400);
             s.Send(new pt_req_mail_d20a { mails = s.player.mails });
         }
     }

@@ -216,7 +216,6 @@ namespace GameServerStandIn
             OnAction(StrideInfoAction, (s, c, pt) => SendStrideInfo(s, c));
             OnAction(StrideBuyAction, (s, c, pt) =>
             {
-                c.CheckStrideDay();
                 uint price = World.StrideBuyPrice(c.strideBuys);
                 if (c.money < price)
                 {
@@ -231,7 +230,6 @@ namespace GameServerStandIn
             // Looking for a match: fought at once against another character looking, else it waits for one.
             OnAction(StrideMatchAction, (s, c, pt) =>
             {
-                c.CheckStrideDay();
                 if (World.StrideChallengesADay + c.strideBuys <= c.strideChallenges)
                 {
                     s.Send(new pt_error_info_d001 { error = NoArenaChallenges });
@@ -256,7 +254,6 @@ namespace GameServerStandIn
             // data: the daily task whose gold to take, once its challenges are fought.
             OnAction(StrideTaskAction, (s, c, pt) =>
             {
-                c.CheckStrideDay();
                 uint task = (uint)((pt_action_int_d003)pt).data;
                 uint[] row;
                 if (!World.StrideDailyTasks(World.StrideRank(c.strideHonour)).TryGetValue(task, out row) || c.strideChallenges < row[0] || c.strideTasksClaimed.Contains(task))
@@ -272,7 +269,6 @@ namespace GameServerStandIn
             // data_One: one of last season's first places to pay respects to, once a day, for gold.
             OnAction(StrideWorshipAction, (s, c, pt) =>
             {
-                c.CheckStrideDay();
                 World.Character other = world.Find(((pt_action_two_int_d012)pt).data_One);
                 if (c.strideWorshipped || other == null)
                     return;
@@ -334,7 +330,6 @@ namespace GameServerStandIn
 
         void SendStrideInfo(Session s, World.Character c)
         {
-            c.CheckStrideDay();
             pt_global_arena_info_f040 info = new pt_global_arena_info_f040();
             info.rank = World.StrideRank(c.strideHonour);
             info.honor = c.strideHonour;

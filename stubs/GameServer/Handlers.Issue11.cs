@@ -1,7 +1,10 @@
 // Stand-in for the game server (see README): the guilds (GuildMng): the list and the search, founding a guild and
 // asking to join one; in the guild's main window, answering the applicants, writing the notice, the blessings, the
-// guild's records and leaving it. The guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
+// guild's records and leaving it; the members' asks for soul stones and the stones given to them (GuildGivingWnd); the
+// wages the chairman pays and the members take. The
+// guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
 // refusal sends the error (pt_error_info_d001).
+using System.Collections.Generic;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -17,11 +20,22 @@ namespace GameServerStandIn
         const int NoBlessingLeft = 2105;
         const int NoBlessingItem = 2106;
         const int ChairmanCannotLeave = 2107;
+        const int StonesAskedToday = 2108;
+        const int NoStoneToGive = 2109;
+        const int WagesPaidToday = 2110;
+        const int NoWagesToTake = 2111;
 
         /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing, C2S_RequireRecrods.</summary>
         const int BlessInfoAction = 11065;
         const int BlessAction = 11066;
         const int GuildRecordsAction = 11067;
+        /// <summary>GuildMng.C2S_RequestSendSoulStoneInfo, C2S_RequestSendSoulStoneDonation (ask; give to a member's ask).</summary>
+        const int StoneAsksAction = 12008;
+        const int AskStonesAction = 12009;
+        const int GiveStoneAction = 12010;
+        /// <summary>GuildMng.C2S_RequestSendHowmuchWages (the chairman pays), C2S_RequestGotWageReward (a member takes).</summary>
+        const int PayWagesAction = 1291;
+        const int TakeWagesAction = 1352;
 
         partial void Regist11()
         {
@@ -134,6 +148,71 @@ namespace GameServerStandIn
                 if (member == c)
                     s.Send(new pt_guild_name_d137 { guild_name = string.Empty });
             });
+            OnAction(StoneAsksAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g != null)
+                    s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
+            });
+            // data: the soul item asked for; one ask a day.
+            OnAction(AskStonesAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g == null)
+                    return;
+                if (!world.AskGuildStones(g, c, (uint)((pt_action_int_d003)pt).data))
+                    s.Send(new pt_error_info_d001 { error = StonesAskedToday });
+                s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
+            });
+            // data_One: the member who asked, data_Two: the soul item; one of the giver's souls goes to that member.
+            OnAction(GiveStoneAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 give = (pt_action_two_int_d012)pt;
+                World.Guild g = world.FindGuild(c.guild);
+                if (g == null)
+                    return;
+                if (!world.GiveGuildStone(g, c, give.data_One, (uint)give.data_Two))
+                    s.Send(new pt_error_info_d001 { error = NoStoneToGive });
+                s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
+            });
+            // data: the diamonds the chairman pays for the day's wages (once a day).
+            OnAction(PayWagesAction, (s, c, pt) =>
+            {
+                uint diamonds = (uint)((pt_action_int_d003)pt).data;
+                World.Guild g = world.FindGuild(c.guild);
+                uint position;
+                if (g == null || !g.members.TryGetValue(c.id, out position) || position != (uint)GuildMemPosition.CHAIRMAN)
+                {
+                    s.Send(new pt_error_info_d001 { error = NotGuildOfficer });
+                    return;
+                }
+                if (c.money < diamonds)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                    return;
+                }
+                if (!world.PayGuildWages(g))
+                {
+                    s.Send(new pt_error_info_d001 { error = WagesPaidToday });
+                    return;
+                }
+                c.money -= diamonds;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+            });
+            // A member's wages of the day, once the chairman has paid them; the guild's state follows (wages taken).
+            OnAction(TakeWagesAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g == null || !world.GuildWagesPaidToday(g) || World.TookGuildWagesToday(c))
+                {
+                    s.Send(new pt_error_info_d001 { error = NoWagesToTake });
+                    return;
+                }
+                if (!GiveItem(s, c, World.GuildWagesItem, World.GuildWagesCount))
+                    return;
+                c.guildWagesTakenDay = World.Now() / 86400;
+                byAction[RedBoxTimesAction](s, pt);
+            });
             // The whole list (type 0); the client puts the newest first.
             OnAction(GuildRecordsAction, (s, c, pt) =>
             {
@@ -144,6 +223,14 @@ namespace GameServerStandIn
                 records.guild_operation_list.AddRange(world.GuildRecords(g));
                 s.Send(records);
             });
+        }
+
+        /// <summary>The asks of the character's guild and whether it may still ask today (can_get 0).</summary>
+        static pt_req_guild_stone_info_f006 StoneAsks(World.Character c, List<guild_stone_list> asks)
+        {
+            pt_req_guild_stone_info_f006 info = new pt_req_guild_stone_info_f006 { type = 0, can_get = World.AskedStonesToday(c) ? 1u : 0u };
+            info.stone_list.AddRange(asks);
+            return info;
         }
 
         /// <summary>The character's guild if it is one of its officers; else the refusal is sent and null returned.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the game server (see README): the answers of the role panel's growth (issue 6): skill levels and
-// runes, the five elements, the legendary level and its peak points, talents, cosmetics, portraits and titles.
+// runes, the five elements, the legendary level and its peak points, talents and their wheel, cosmetics, portraits and titles.
 // The requests for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,8 @@ namespace GameServerStandIn
         /// <summary>TalentMng.C2S_AskTalentUpSkill / C2S_AskTalentUpAwaken.</summary>
         const int TalentUpAction = 10091;
         const int TalentAwakenAction = 10092;
+        /// <summary>TalentMng.C2S_AskTalentDraw: 1 one draw, 2 ten.</summary>
+        const int TalentDrawAction = 10093;
         /// <summary>MainPlayerMng.C2S_AskChangeHeadIcon.</summary>
         const int HeadIconUseAction = 14001;
         /// <summary>HeadSysMng.NetActon.RequestHeadLvUp (a private enum of the client).</summary>
@@ -168,6 +170,38 @@ namespace GameServerStandIn
                     SendBag(s, c);
                 }
                 SendTalents(s, c);
+            });
+
+            // The talent wheel: one draw or ten for their diamonds; each draw gives the item of a row picked by the
+            // rows' weights. The reply names the rows drawn and the items given.
+            OnAction(TalentDrawAction, (s, c, pt) =>
+            {
+                uint type = (uint)((pt_action_int_d003)pt).data;
+                if (type != 1 && type != 2)
+                    return;
+                uint price = type == 1 ? World.TalentDrawOnePrice : World.TalentDrawTenPrice;
+                if (c.money < price)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                    return;
+                }
+                pt_talent_draw_e211 result = new pt_talent_draw_e211();
+                Dictionary<uint, uint> won = new Dictionary<uint, uint>();
+                for (int i = 0; i < (type == 1 ? 1 : 10); i++)
+                {
+                    World.TalentDrawRow row = World.DrawTalent();
+                    uint had;
+                    won.TryGetValue(row.reward, out had);
+                    won[row.reward] = had + 1;
+                    result.draw_id.Add(row.id);
+                }
+                if (!GiveItems(s, c, won.SelectMany(w => new[] { w.Key, w.Value }).ToArray()))
+                    return;
+                c.money -= price;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                foreach (KeyValuePair<uint, uint> w in won)
+                    result.items.Add(new item_list { item_id = w.Key, item_num = w.Value });
+                s.Send(result);
             });
 
             // Cosmetics (state 0 not active, 1 owned, 2 worn): only an owned one is worn, in place of the one worn

@@ -1,8 +1,9 @@
-// Stand-in for the game server (see README): the bag and the equipment (InventoryMng): using and selling items,
-// expanding the bag, melting and forging equipment, wearing, taking off, strengthening, raising the stars of and
-// recasting equipment; the gems (GemMng): opening and raising them; the god equipment's positions
-// (GodInstalledMng). Each change of items is sent as the items changed (pt_item_chg_d008: an item whose number is 0
-// is gone); a refusal sends the error (pt_error_info_d001) instead.
+// Stand-in for the game server (see README): the bag and the equipment (InventoryMng): using, selling and recycling
+// items, expanding the bag and the god bag, melting and forging equipment, wearing, taking off, strengthening,
+// raising the stars of and recasting equipment, buying at once what a use lacks; the gems (GemMng): opening and
+// raising them; the god equipment (GodInstalledMng): its positions and stages, the pieces put on them, raised, drawn
+// and put in its album. Each change of items is sent as the items changed (pt_item_chg_d008: an item whose number
+// is 0 is gone); a refusal sends the error (pt_error_info_d001) instead.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,8 +21,13 @@ namespace GameServerStandIn
         /// <summary>GemMng's opening and raising of a gem.</summary>
         const int GemAddAction = 16002;
         const int GemUpAction = 16003;
-        /// <summary>GodInstalledMng's opening of the next god equipment position.</summary>
+        /// <summary>GodInstalledMng's opening of the next god equipment position, and its putting on of a piece.</summary>
         const int GodPositionAction = 11132;
+        const int GodAddAction = 11130;
+        const int GodUpAction = 11131;
+        const int GodDrawAction = 11136;
+        const int GodAlbumAction = 11135;
+        const int GodStageAction = 11134;
 
         partial void Regist7()
         {
@@ -95,6 +101,18 @@ namespace GameServerStandIn
                 }
                 c.money -= diamonds;
                 c.bagLev++;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(new pt_backpack_upgrade_d140 { backpack_lev = (int)c.bagLev, ex_backpack_lev = (int)c.exBagLev, god_bag_lev = (int)c.godBagLev });
+            });
+            OnAction((int)PutAction.EXPAND_GOD, (s, c, pt) =>
+            {
+                if (c.godBagLev >= World.GodBagMaxLevel || c.money < World.GodBagExpandDiamonds)
+                {
+                    s.Send(new pt_error_info_d001 { error = c.godBagLev >= World.GodBagMaxLevel ? BagAtMax : NoDiamond });
+                    return;
+                }
+                c.money -= World.GodBagExpandDiamonds;
+                c.godBagLev++;
                 s.Send(Resources(c, ActorBaseTag.Diamond));
                 s.Send(new pt_backpack_upgrade_d140 { backpack_lev = (int)c.bagLev, ex_backpack_lev = (int)c.exBagLev, god_bag_lev = (int)c.godBagLev });
             });
@@ -323,6 +341,180 @@ namespace GameServerStandIn
                     c.godPositions++;
                 s.Send(GodInfo(c));
             });
+            // data_One a god piece of the bag, data_Two an open position (20001 on): the piece goes there, one piece
+            // of a part at a time; the piece there before takes its place in the bag.
+            OnAction(GodAddAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                item_des item = c.Item(ask.data_One);
+                uint pos = (uint)ask.data_Two;
+                uint part;
+                bool open = World.IsGodPosition(pos) && pos - World.GodFirstPosition < Math.Max(c.godPositions, World.GodFreePositions);
+                if (!open || item == null || World.IsGodPosition(item.pos) || !World.GodParts.TryGetValue(item.type, out part)
+                    || c.items.Exists(i => i.pos != pos && World.IsGodPosition(i.pos) && World.GodParts[i.type] == part))
+                {
+                    s.Send(new pt_error_info_d001 { error = CannotUse });
+                    return;
+                }
+                item_des old = c.items.Find(i => i.pos == pos);
+                if (old != null)
+                    old.pos = item.pos;
+                item.pos = pos;
+                s.Send(Changed(item, old));
+            });
+            // data a god piece, id_list the pieces it takes in: as many of its kind at level 0 as its level asks.
+            OnAction(GodUpAction, (s, c, pt) =>
+            {
+                pt_action_list_and_data_f026 ask = (pt_action_list_and_data_f026)pt;
+                item_des main = c.Item((ulong)ask.data);
+                List<item_des> used = ask.id_list.Select(i => c.Item(i.id)).Distinct().ToList();
+                if (main == null || !World.GodParts.ContainsKey(main.type) || main.lev >= World.GodMaxLevel(main.type) || used.Count != World.GodUpPieces(main.lev)
+                    || used.Exists(u => u == null || u == main || u.type != main.type || u.lev != 0 || World.IsGodPosition(u.pos)))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                foreach (item_des u in used)
+                {
+                    u.num = 0;
+                    c.items.Remove(u);
+                }
+                main.lev++;
+                used.Add(main);
+                s.Send(Changed(used.ToArray()));
+            });
+            // data 1 one draw, 2 ten; id_list the suits kept (1-4): god pieces of those suits into the god bag.
+            OnAction(GodDrawAction, (s, c, pt) =>
+            {
+                pt_action_list_and_data_f026 ask = (pt_action_list_and_data_f026)pt;
+                List<uint> suits = ask.id_list.Select(i => i.id).Where(i => i >= 1 && i <= World.GodSuitCount).Distinct().ToList();
+                List<uint> pool = World.GodSuits.Where(p => suits.Contains(p.Value)).Select(p => p.Key).ToList();
+                if ((ask.data != 1 && ask.data != 2) || pool.Count == 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = CannotUse });
+                    return;
+                }
+                uint draws = ask.data == 1 ? 1u : 10u;
+                uint tokens = draws + World.GodLeaveOutTokens(World.GodSuitCount - (uint)suits.Count) * (draws == 1 ? 1u : 9u);
+                int k = suits.Count - 1;
+                uint multi = World.GodDrawRandom.Next(10000) < World.GodDrawMultipleChance[k] ? World.GodDrawMultiple[k] : 1;
+                List<uint> places = c.FreeGodPlaces();
+                List<item_des> tokensHeld = c.items.FindAll(i => i.type == World.DivineToken);
+                if (places.Count < draws * multi)
+                {
+                    s.Send(new pt_error_info_d001 { error = BagFull });
+                    return;
+                }
+                if (!TakeItems(c, World.DivineToken, tokens))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                pt_god_costume_draw_f072 result = new pt_god_costume_draw_f072 { multi_num = multi };
+                List<item_des> changed = new List<item_des>(tokensHeld);
+                for (int i = 0; i < draws * multi; i++)
+                {
+                    item_des piece = new item_des { id = c.nextItemId++, type = pool[World.GodDrawRandom.Next(pool.Count)], num = 1, pos = places[i] };
+                    c.items.Add(piece);
+                    changed.Add(piece);
+                    result.item_list.Add(new item_list { item_id = piece.type, item_num = 1 });
+                }
+                s.Send(Changed(changed.ToArray()));
+                s.Send(result);
+            });
+            // The next stage, once all twelve positions hold pieces above the stage, for its divine tokens.
+            OnAction(GodStageAction, (s, c, pt) =>
+            {
+                List<item_des> worn = c.items.FindAll(i => World.IsGodPosition(i.pos));
+                List<item_des> tokens = c.items.FindAll(i => i.type == World.DivineToken);
+                if (c.godStage >= World.GodStageTokens.Length || worn.Count < World.GodPositionCount || worn.Exists(i => i.lev <= c.godStage))
+                {
+                    s.Send(new pt_error_info_d001 { error = CannotUse });
+                    return;
+                }
+                if (!TakeItems(c, World.DivineToken, World.GodStageTokens[c.godStage]))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                c.godStage++;
+                s.Send(Changed(tokens.ToArray()));
+                s.Send(GodInfo(c));
+            });
+            // An album entry is filled with a piece of the bag of its kind and level; a set is complete once all its
+            // entries are.
+            OnAction(GodAlbumAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                uint[] entry;
+                item_des piece = null;
+                if (World.GodAlbumEntries.TryGetValue(id, out entry) && !c.godAlbum.Contains(id))
+                    piece = c.items.Find(i => i.type == entry[0] && i.lev == entry[1] && !World.IsGodPosition(i.pos));
+                if (piece == null)
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                piece.num = 0;
+                c.items.Remove(piece);
+                c.godAlbum.Add(id);
+                foreach (KeyValuePair<uint, uint[]> set in World.GodAlbumSets)
+                {
+                    if (!c.godAlbumSets.Contains(set.Key) && set.Value.All(c.godAlbum.Contains))
+                        c.godAlbumSets.Add(set.Key);
+                }
+                s.Send(Changed(piece));
+                s.Send(GodAlbum(c));
+            });
+            // The items of the bag given back (the portraits' decompose), for experience.
+            OnMessage(0xD104, (s, c, pt) =>
+            {
+                List<item_des> gone = new List<item_des>();
+                uint exp = 0;
+                foreach (recycle_list r in ((pt_req_item_recycle_d104)pt).recycle_list)
+                {
+                    item_des item = c.Item(r.item_id);
+                    World.ItemKind kind;
+                    if (item == null || item.pos >= 10000 || !World.ItemKinds.TryGetValue(item.type, out kind) || r.item_num == 0 || r.item_num > item.num)
+                        continue;
+                    item.num -= r.item_num;
+                    if (item.num == 0)
+                        c.items.Remove(item);
+                    exp += World.RecycleExp(kind, r.item_num);
+                    gone.Add(item);
+                }
+                if (gone.Count == 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = CannotUse });
+                    return;
+                }
+                c.exp += exp;
+                s.Send(Changed(gone.ToArray()));
+                pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
+                update.property_list.Add(new property { type = (uint)ActorBaseTag.Exp, data = c.exp });
+                s.Send(update);
+            });
+            // Items bought at once for diamonds where a use lacks them (InventoryMng.C2S_AskQuickBuy), at their price.
+            OnMessage(0xD15D, (s, c, pt) =>
+            {
+                pt_req_quick_buy_d15d ask = (pt_req_quick_buy_d15d)pt;
+                uint price;
+                if (ask.quick_buy_num == 0 || !World.QuickBuyPrices.TryGetValue(ask.quick_buy_item, out price))
+                {
+                    s.Send(new pt_error_info_d001 { error = CannotUse });
+                    return;
+                }
+                if (c.money < price * ask.quick_buy_num)
+                {
+                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                    return;
+                }
+                if (!GiveItem(s, c, ask.quick_buy_item, ask.quick_buy_num))
+                    return;
+                c.money -= price * ask.quick_buy_num;
+                s.Send(Resources(c, ActorBaseTag.Diamond));
+                s.Send(new pt_return_quick_buy_d160 { quick_buy_id = ask.quick_buy_id, quick_buy_item = ask.quick_buy_item, quick_buy_num = ask.quick_buy_num });
+            });
             // The pieces of equipment in the bag, melted into melting value.
             OnMessage(0xD30E, (s, c, pt) =>
             {
@@ -448,6 +640,15 @@ namespace GameServerStandIn
         static pt_god_costume_info_f070 GodInfo(World.Character c)
         {
             return new pt_god_costume_info_f070 { position_num = Math.Max(c.godPositions, World.GodFreePositions), stage_lev = c.godStage };
+        }
+
+        /// <summary>The god equipment album (also pushed on entering).</summary>
+        static pt_god_costume_illustration_info_f071 GodAlbum(World.Character c)
+        {
+            pt_god_costume_illustration_info_f071 info = new pt_god_costume_illustration_info_f071();
+            info.illustration_list.AddRange(c.godAlbum.Select(i => new id_list { id = i }));
+            info.illustration_suit_list.AddRange(c.godAlbumSets.Select(i => new id_list { id = i }));
+            return info;
         }
 
         /// <summary>The items changed, as they are now.</summary>

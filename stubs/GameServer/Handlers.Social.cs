@@ -70,8 +70,8 @@ namespace GameServerStandIn
                 World.Guild g = world.FindGuild(c.guild);
                 if (g == null)
                     return;
-                // No red packets or wages are handed out here: only the guild's rank.
-                s.Send(new pt_red_packet_surplus_time_d189 { guild_rank = world.GuildRank(g) });
+                // No red packets are handed out here: the guild's rank, and whether the character took its wages today.
+                s.Send(new pt_red_packet_surplus_time_d189 { guild_rank = world.GuildRank(g), guild_payoff_state = World.TookGuildWagesToday(c) ? 1u : 0u });
             });
             OnAction((int)MyFriendActionType.AskFriendsScene, (s, c, pt) =>
             {

@@ -59,7 +59,7 @@ namespace GameServerStandIn
             int action;
             if (Action(pt, out action))
             {
-                if (byAction.TryGetValue(action, out h))
+                if (byAction.TryGetValue(action, out h) || byId.TryGetValue(pt.Id, out h))
                     h(s, pt);
                 else
                     Console.WriteLine("server: no answer for action " + action + " (" + pt.GetType().Name + ")");
@@ -79,6 +79,7 @@ namespace GameServerStandIn
             else if (pt is pt_action_two_int_d012) action = (int)((pt_action_two_int_d012)pt).action;
             else if (pt is pt_action_tri_int_f025) action = (int)((pt_action_tri_int_f025)pt).action;
             else if (pt is pt_action_string_d004) action = (int)((pt_action_string_d004)pt).action;
+            else if (pt is pt_action_list_and_data_f026) action = ((pt_action_list_and_data_f026)pt).action;
             else return false;
             return true;
         }
@@ -154,8 +155,9 @@ namespace GameServerStandIn
             s.Send(new pt_req_load_scene_b104 { scene = c.scene });
         }
 
-        static pt_usr_info_b102 UserInfo(World.Character c)
+        pt_usr_info_b102 UserInfo(World.Character c)
         {
+            World.Guild guild = world.FindGuild(c.guild);
             pt_usr_info_b102 info = new pt_usr_info_b102();
             info.id = c.id;
             info.name = c.name;
@@ -166,8 +168,9 @@ namespace GameServerStandIn
             info.prof = c.prof;
             info.camp = c.camp;
             info.create_time = c.createTime;
-            info.guild_name = string.Empty;
+            info.guild_name = guild != null ? guild.name : string.Empty;
             info.paragon_level = c.legendaryLev;
+            info.scene_lev = c.sceneLev;
             return info;
         }
     }

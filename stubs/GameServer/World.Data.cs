@@ -72,7 +72,8 @@ namespace GameServerStandIn
             // chapter and story rewards (ChapterMng, StoryRewardMng)
             public int chapterFetched;
             public int chapterReward;
-            public uint storyChapter;
+            /// <summary>The function notice shown (a new character sees the first).</summary>
+            public uint storyChapter = 1;
             public uint storyStep;
             public bool worldLevRewarded;
 
@@ -131,6 +132,11 @@ namespace GameServerStandIn
                 friendCoinsGiven.Clear();
                 storeRefreshes.Clear();
                 vipDailyTaken = false;
+                strideChallenges = 0;
+                strideBuys = 0;
+                strideWorshipped = false;
+                strideTasksClaimed.Clear();
+                strideLog.Clear();
             }
         }
 

@@ -121,23 +121,8 @@ namespace GameServerStandIn
             public uint strideRespects;
             /// <summary>Daily task -> claimed today.</summary>
             public readonly List<uint> strideTasksClaimed = new List<uint>();
+            /// <summary>Today's fights (the daily counts above start again with the day: CheckDay).</summary>
             public readonly List<global_arena_daily_log> strideLog = new List<global_arena_daily_log>();
-            /// <summary>The day the cross-server daily counts are of.</summary>
-            public uint strideDay;
-
-            /// <summary>Starts the cross-server daily counts again when the day has changed.</summary>
-            public void CheckStrideDay()
-            {
-                uint today = Now() / 86400;
-                if (strideDay == today)
-                    return;
-                strideDay = today;
-                strideChallenges = 0;
-                strideBuys = 0;
-                strideWorshipped = false;
-                strideTasksClaimed.Clear();
-                strideLog.Clear();
-            }
         }
 
         /// <summary>

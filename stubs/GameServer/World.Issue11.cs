@@ -2,7 +2,8 @@
 // (World.Data.cs): founding one, the list and the search, asking to join, the applicants, the records, leaving. The
 // rules follow the client's rows: paraConfig 1145 (the price in diamonds of a new guild); guildperson (how many
 // members a guild of a level holds); Authority (who may answer applicants and write the notice); blessing (a day's
-// blessings: the candles each takes and the experience it gives the guild).
+// blessings: the candles each takes and the experience it gives the guild); the members' asks for soul stones and the
+// stones given to them (GuildGivingWnd: by the hero's quality, 4, 2 or 1 stones an ask); the wages (GuildWagesWnd).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -16,6 +17,116 @@ namespace GameServerStandIn
             /// <summary>The guild blessing due next today (1 = the first, free) and the day it was counted on.</summary>
             public uint guildBlessStep = 1;
             public uint guildBlessDay;
+            /// <summary>The day the character last asked its guild for soul stones (a day allows one ask).</summary>
+            public uint guildStoneAskDay;
+            /// <summary>The day the character last took its guild wages.</summary>
+            public uint guildWagesTakenDay;
+        }
+
+        /// <summary>The guild wages: the reward each member takes once the chairman has paid the day's wages (paraConfig
+        /// 903: drop 9201).</summary>
+        public const uint GuildWagesItem = 6170;
+        public const uint GuildWagesCount = 2;
+
+        /// <summary>Guild -> the day its chairman last paid the wages.</summary>
+        readonly Dictionary<ulong, uint> guildWagesDay = new Dictionary<ulong, uint>();
+
+        public bool GuildWagesPaidToday(Guild guild)
+        {
+            lock (sync)
+            {
+                uint day;
+                return guildWagesDay.TryGetValue(guild.id, out day) && day == Now() / 86400;
+            }
+        }
+
+        public static bool TookGuildWagesToday(Character c)
+        {
+            return c.guildWagesTakenDay == Now() / 86400;
+        }
+
+        /// <summary>Marks the guild's wages of today paid; false when they already were.</summary>
+        public bool PayGuildWages(Guild guild)
+        {
+            lock (sync)
+            {
+                if (GuildWagesPaidToday(guild))
+                    return false;
+                guildWagesDay[guild.id] = Now() / 86400;
+                return true;
+            }
+        }
+
+        /// <summary>Guild -> its members' asks for soul stones (the soul item, how many given so far), oldest first.</summary>
+        readonly Dictionary<ulong, List<guild_stone_list>> guildStoneAsks = new Dictionary<ulong, List<guild_stone_list>>();
+
+        /// <summary>How many stones an ask of a hero's souls takes, by the hero's quality: 4 of quality 3, 2 of 4, 1 of 5.</summary>
+        public static uint GuildStonesWanted(HeroKind kind)
+        {
+            return kind.quality >= 5 ? 1u : kind.quality == 4 ? 2u : 4u;
+        }
+
+        /// <summary>The hero whose soul item that is, or null.</summary>
+        public static HeroKind SoulItemKind(uint soulItem)
+        {
+            return HeroKinds.Values.FirstOrDefault(k => k.soulItem == soulItem);
+        }
+
+        /// <summary>The guild's asks for soul stones (a copy).</summary>
+        public List<guild_stone_list> GuildStoneAsks(Guild guild)
+        {
+            lock (sync)
+            {
+                List<guild_stone_list> asks;
+                return guildStoneAsks.TryGetValue(guild.id, out asks) ? new List<guild_stone_list>(asks) : new List<guild_stone_list>();
+            }
+        }
+
+        /// <summary>Puts the character's ask for a hero's soul item on its guild's list; false when it has asked today.</summary>
+        public bool AskGuildStones(Guild guild, Character c, uint soulItem)
+        {
+            lock (sync)
+            {
+                if (AskedStonesToday(c) || SoulItemKind(soulItem) == null)
+                    return false;
+                c.guildStoneAskDay = Now() / 86400;
+                List<guild_stone_list> asks;
+                if (!guildStoneAsks.TryGetValue(guild.id, out asks))
+                    guildStoneAsks[guild.id] = asks = new List<guild_stone_list>();
+                asks.Add(new guild_stone_list { target_id = c.id, target_name = c.name, type = soulItem });
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Gives one of the donor's souls to another member's ask of the guild that still wants stones; false when there is
+        /// no such ask or the donor holds none of those souls.
+        /// </summary>
+        public bool GiveGuildStone(Guild guild, Character donor, ulong target, uint soulItem)
+        {
+            lock (sync)
+            {
+                HeroKind kind = SoulItemKind(soulItem);
+                Character to = Find(target);
+                List<guild_stone_list> asks;
+                guild_stone_list ask = kind == null || to == null || to == donor || !guildStoneAsks.TryGetValue(guild.id, out asks) ? null
+                    : asks.FirstOrDefault(a => a.target_id == target && a.type == soulItem && a.num < GuildStonesWanted(kind));
+                uint held;
+                if (ask == null || !donor.heroSouls.TryGetValue(kind.soul, out held) || held == 0)
+                    return false;
+                donor.heroSouls[kind.soul] = held - 1;
+                uint got;
+                to.heroSouls.TryGetValue(kind.soul, out got);
+                to.heroSouls[kind.soul] = got + 1;
+                ask.num++;
+                return true;
+            }
+        }
+
+        /// <summary>Whether the character has asked for soul stones today.</summary>
+        public static bool AskedStonesToday(Character c)
+        {
+            return c.guildStoneAskDay == Now() / 86400;
         }
 
         /// <summary>A blessing (blessing, by step): the item and count it takes, the experience it gives the guild.</summary>

@@ -1,5 +1,7 @@
 // Stand-in for the game server (see README): the goods of the stores (MallMng). Each good is a cell of the client's
-// storeCells rows: its store, its cell, the row, the item and how many, what it costs (1 silver, 2 diamonds, 3 gold).
+// storeCells rows: its store, its cell, the row, the item and how many, what it costs (costType: the item paid, 1 gold,
+// 2 diamonds, or an item of the bag). The recharge tiers, the growth fund, the continuous top-up's rewards and the top-up
+// and spending gifts.
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -33,16 +35,87 @@ namespace GameServerStandIn
         public static readonly SortedDictionary<uint, uint> GrowFundLevels = new SortedDictionary<uint, uint> { { 1, 1 }, { 2, 10 }, { 3, 20 } };
         public static readonly Dictionary<uint, uint> GrowFundDiamonds = new Dictionary<uint, uint> { { 1, 100 }, { 2, 150 }, { 3, 200 } };
 
-        /// <summary>The goods on sale: the hero mall (store 1) and the general store (store 3).</summary>
+        /// <summary>The token the dungeon store takes (an item of the bag), and the item that stands for the emblems the
+        /// jackpot store takes (ActorBaseTag.Emblem).</summary>
+        public const uint HuntToken = 3921;
+        public const uint EmblemItem = 23;
+
+        /// <summary>The goods on sale: the hero mall (store 1), the general store (store 3), the dungeon store (store 5), the
+        /// jackpot store (store 8).</summary>
         public static readonly List<ShopGoods> Goods = new List<ShopGoods>
         {
             new ShopGoods { store = 1, cell = 1, row = 101, item = 5016, count = 1, costType = 2, price = 50 },
             new ShopGoods { store = 3, cell = 1, row = 301, item = 3901, count = 1, costType = 2, price = 20 },
             new ShopGoods { store = 3, cell = 2, row = 302, item = 3902, count = 1, costType = 2, price = 30 },
+            new ShopGoods { store = 5, cell = 1, row = 501, item = 5016, count = 1, costType = HuntToken, price = 5 },
+            new ShopGoods { store = 5, cell = 2, row = 502, item = 6170, count = 1, costType = HuntToken, price = 2 },
+            new ShopGoods { store = 8, cell = 1, row = 801, item = 3911, count = 1, costType = EmblemItem, price = 10 },
+            new ShopGoods { store = 8, cell = 2, row = 802, item = 7, count = 1, costType = EmblemItem, price = 20 },
         };
+
+        /// <summary>A reward of the continuous top-up (ContinuousTopUpMng): what it gives, and what it takes: diamonds topped
+        /// up today (the any and special tiers) or days in a row with a top-up (the day rows).</summary>
+        public class ContinuousReward
+        {
+            public uint id;
+            public string desc;
+            public uint item;
+            public uint count;
+            public uint todayDiamonds;
+            public uint days;
+        }
+
+        /// <summary>The continuous top-up event, running this week (start and end 0: not running; its button then hides).</summary>
+        public readonly TimedEvent ContinuousEvent = ThisWeek("Top up on days in a row");
+        public static readonly ContinuousReward ContinuousAny =
+            new ContinuousReward { id = 1, desc = "Top up any amount today", item = 3901, count = 1, todayDiamonds = 1 };
+        public static readonly ContinuousReward ContinuousSpecial =
+            new ContinuousReward { id = 2, desc = "Top up 300 diamonds today", item = 3902, count = 2, todayDiamonds = 300 };
+        public static readonly List<ContinuousReward> ContinuousDays = new List<ContinuousReward>
+        {
+            new ContinuousReward { id = 11, desc = "Top up 2 days in a row", item = 3901, count = 2, days = 2 },
+            new ContinuousReward { id = 12, desc = "Top up 3 days in a row", item = 3902, count = 3, days = 3 },
+            new ContinuousReward { id = 13, desc = "Top up 5 days in a row", item = 5016, count = 1, days = 5 },
+        };
+
+        /// <summary>The top-up and spending gifts (ChargeGiftWnd), by gift_des.type - 1: today's top-up, today's spending, all
+        /// top-up, all spending; a tier's need is the diamonds it takes (gift_des.starNum).</summary>
+        public readonly RunActivity[] Gifts =
+        {
+            ThisWeek("", new ActivityTier { id = 1, need = 60, items = new uint[] { 3901 }, counts = new uint[] { 1 } }),
+            ThisWeek("", new ActivityTier { id = 1, need = 50, items = new uint[] { 3911 }, counts = new uint[] { 2 } }),
+            ThisWeek("", new ActivityTier { id = 1, need = 300, items = new uint[] { 3902 }, counts = new uint[] { 2 } }),
+            ThisWeek("", new ActivityTier { id = 1, need = 100, items = new uint[] { 3911 }, counts = new uint[] { 3 } },
+                new ActivityTier { id = 2, need = 500, items = new uint[] { 3902, 7 }, counts = new uint[] { 1, 2 } }),
+        };
+
+        public static ContinuousReward FindContinuousReward(uint id)
+        {
+            if (id == ContinuousAny.id)
+                return ContinuousAny;
+            return id == ContinuousSpecial.id ? ContinuousSpecial : ContinuousDays.Find(r => r.id == id);
+        }
 
         public partial class Character
         {
+            /// <summary>The emblems held (the jackpot store's price).</summary>
+            public uint emblem;
+
+            /// <summary>The continuous top-up: diamonds topped up today, days in a row with a top-up (from recharges paid
+            /// before; none is paid here), and the rewards taken.</summary>
+            public uint rechargedToday;
+            public uint rechargeDaysInRow;
+            public readonly HashSet<uint> continuousFetched = new HashSet<uint>();
+
+            /// <summary>A continuous top-up reward's state: 0 to take, 1 not reached, 2 taken.</summary>
+            public uint ContinuousState(ContinuousReward r)
+            {
+                if (continuousFetched.Contains(r.id))
+                    return 2;
+                bool reached = r.days > 0 ? rechargeDaysInRow >= r.days : rechargedToday >= r.todayDiamonds;
+                return reached ? 0u : 1u;
+            }
+
             /// <summary>Diamonds for gold: the buys of the day buyGoldDay, and of all days.</summary>
             public uint buyGoldDay;
             public uint buyGoldToday;

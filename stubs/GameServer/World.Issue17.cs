@@ -18,7 +18,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// A ranking (RankingDataType), first place first: strength of all (1) or of a profession (2-4), the arena places
-        /// (6); the others have no entries here.
+        /// (6), the best damage to the limited-time boss (22); the others have no entries here.
         /// </summary>
         public List<rank_info> Ranking(uint type)
         {
@@ -30,6 +30,13 @@ namespace GameServerStandIn
                     foreach (Character c in characters.Values.Where(c => type == 1 || c.prof == (type - 1) * 3)
                         .OrderByDescending(Fighting).ThenByDescending(c => c.level))
                         list.Add(new rank_info { uid = c.id, name = c.name, lev = c.level, fighting = Fighting(c) });
+                }
+                else if (type == (uint)RankingDataType.LIMITBOSS)
+                {
+                    uint group = Dungeons.Find(d => d.type == (uint)DungeonsType.LIMITBOSS).group;
+                    foreach (Character c in characters.Values.Where(c => c.DungeonTimes(group).my_history_record > 0)
+                        .OrderByDescending(c => c.DungeonTimes(group).my_history_record))
+                        list.Add(new rank_info { uid = c.id, name = c.name, lev = c.level, fighting = Fighting(c), data = (uint)c.DungeonTimes(group).my_history_record });
                 }
                 else if (type == 6)
                 {

@@ -2,7 +2,7 @@
 // (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
 // PeakLevelMng), talents (TalentMng), cosmetics (FashionMng), portraits (HeadSysMng) and titles (TitleMng). The
 // numbers follow the client's rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade,
-// LegendaryLevelConfig, TalentAwaken, Talentconfig, TalentLv and headLv (data/Config).
+// LegendaryLevelConfig, TalentAwaken, Talentconfig, TalentLv, Talentlayer, Talentdraw and headLv (data/Config).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -65,6 +65,37 @@ namespace GameServerStandIn
         public const uint TalentMaxLev = 3;
         public const uint PactCard = 5942;
 
+        /// <summary>A row of the talent wheel (Talentdraw): its weight among the rows, and the item it gives.</summary>
+        public class TalentDrawRow
+        {
+            public uint id;
+            public uint probability;
+            public uint reward;
+        }
+
+        public static readonly TalentDrawRow[] TalentDraws =
+        {
+            new TalentDrawRow { id = 1, probability = 70, reward = PactCard },
+            new TalentDrawRow { id = 2, probability = 30, reward = TalentShard },
+        };
+        /// <summary>The diamonds of one draw of the talent wheel and of ten (paraConfig 1212, 1215).</summary>
+        public const uint TalentDrawOnePrice = 10;
+        public const uint TalentDrawTenPrice = 90;
+        public static readonly System.Random TalentDrawRandom = new System.Random();
+
+        /// <summary>A row of the talent wheel, picked by the rows' weights.</summary>
+        public static TalentDrawRow DrawTalent()
+        {
+            long roll = TalentDrawRandom.Next((int)TalentDraws.Sum(d => (long)d.probability));
+            foreach (TalentDrawRow row in TalentDraws)
+            {
+                roll -= row.probability;
+                if (roll < 0)
+                    return row;
+            }
+            return TalentDraws[TalentDraws.Length - 1];
+        }
+
         /// <summary>The portrait levels (headLv): level -> the portrait essences that raise it to the next; the
         /// last level has no next.</summary>
         public static readonly uint[] HeadLevelEssences = { 1, 2, 3 };
@@ -73,8 +104,14 @@ namespace GameServerStandIn
         /// <summary>The item of the unspent peak points (PeakednessSubWnd counts it in the bag).</summary>
         public const uint PeakPointItem = 5925;
 
+        /// <summary>The first dungeon of the character's progress (dungenConfig); the talent layers open by it
+        /// (Talentlayer cardnum).</summary>
+        public const uint FirstDungeon = 10001;
+
         public partial class Character
         {
+            /// <summary>The dungeon the character's progress is at (MainPlayerInfo.DungeonID).</summary>
+            public uint sceneLev = FirstDungeon;
             /// <summary>The levels of the five elements (0: not active).</summary>
             public readonly uint[] elements = new uint[5];
             // legendary level (LegendaryLevelMng, the character's PeakLv) and its experience

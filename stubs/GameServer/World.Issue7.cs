@@ -1,6 +1,6 @@
 // Stand-in for the game server (see README): what it knows of the items of the bag and of the equipment worn
 // (InventoryMng): the kinds of item it deals in (the rows of the client's ItemConfig that the jobs use), and the
-// places of the bag.
+// places of the bag; and of the god equipment (GodInstalledMng; the client's god_* rows).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +31,11 @@ namespace GameServerStandIn
             { 3001, new ItemKind { slot = 1, price = 100, melt = 10 } },
             { 3002, new ItemKind { slot = 1, price = 200, coinRate = 150, melt = 20 } },
             { 7000, new ItemKind { price = 10, buff = 7000, buffSeconds = 1800 } },
+            { 3931, new ItemKind { price = 5 } },
         };
+
+        /// <summary>The experience recycling an item gives: ten for each gold of its price (RecycleSubWnd).</summary>
+        public static uint RecycleExp(ItemKind kind, uint num) { return kind.price * num * 10; }
 
         /// <summary>The bag's places before it is expanded, and the places an expansion adds (paraConfig 2 and 3).</summary>
         public const uint BagInitPlaces = 40;
@@ -123,6 +127,9 @@ namespace GameServerStandIn
         public static uint RecastKeepDiamonds(int kept) { return kept == 1 ? 5u : kept == 2 ? 10u : kept >= 3 ? 20u : 0u; }
         public static readonly Random RecastRandom = new Random();
 
+        /// <summary>The items sold at once for diamonds where a use lacks them (ItemConfig quickBuy): item -> diamonds each.</summary>
+        public static readonly Dictionary<uint, uint> QuickBuyPrices = new Dictionary<uint, uint> { { RecastStone, 5 } };
+
         /// <summary>The properties of a piece, in order (equ_one to equ_four, the empty ones left out).</summary>
         public static List<uint> Props(item_des item)
         {
@@ -132,6 +139,54 @@ namespace GameServerStandIn
         /// <summary>The god equipment positions (god_position); the first two are open from the start.</summary>
         public const uint GodPositionCount = 12;
         public const uint GodFreePositions = 2;
+        /// <summary>The bag place of the first god equipment position (20001-20012, as InventoryMng reads them).</summary>
+        public const uint GodFirstPosition = 20001;
+        /// <summary>The god equipment pieces (ItemConfig family GODCOSTUME): piece -> its part (EquipSlot 21-32).</summary>
+        public static readonly Dictionary<uint, uint> GodParts = new Dictionary<uint, uint>
+        {
+            { 3801, 21 }, { 3802, 22 }, { 3811, 23 }, { 3812, 24 }, { 3813, 25 }, { 3814, 26 }, { 3815, 27 }, { 3816, 28 },
+            { 3817, 29 }, { 3818, 30 }, { 3819, 31 }, { 3820, 32 },
+        };
+
+        /// <summary>The god equipment's stages (god_stage_reward): the next stage takes all twelve positions worn with
+        /// pieces above the stage, and these divine tokens; stage 0 is not yet opened.</summary>
+        public static readonly uint[] GodStageTokens = { 2, 4 };
+
+        /// <summary>Raising a god piece a level (god_strengthen upOne) takes one piece of its kind at level 0 more than the
+        /// level it starts from, up to the highest level of its suit (god_arm_config uplimit).</summary>
+        public static uint GodUpPieces(uint fromLev) { return fromLev + 1; }
+        public static uint GodMaxLevel(uint type) { return GodSuits[type] == 1 ? 2u : 1u; }
+
+        /// <summary>
+        /// The god equipment draw (god_draw_price, god_position_price, god_lottery): a draw costs a divine token, ten
+        /// cost ten; leaving suits out costs 1-3 tokens more a draw (nine times for ten draws); by the suits kept, a
+        /// draw's pieces are multiplied (multiple, at a chance in 10000). Each piece is drawn among the suits kept
+        /// (god_arm_config ascription) into the god bag (places 30001 on, paraConfig 1244, and the expansions).
+        /// </summary>
+        public const uint DivineToken = 3803;
+        public const uint GodSuitCount = 4;
+        public const uint GodBagPlaces = 60;
+        /// <summary>An expansion of the god bag adds five places for twenty diamonds, ten times at most (paraConfig
+        /// 1246, 1245, 1247).</summary>
+        public const uint GodBagAddPlaces = 5;
+        public const uint GodBagExpandDiamonds = 20;
+        public const uint GodBagMaxLevel = 10;
+        public static uint GodLeaveOutTokens(uint suitsLeftOut) { return suitsLeftOut; }
+        public static readonly uint[] GodDrawMultiple = { 3, 2, 2, 1 };
+        public static readonly uint[] GodDrawMultipleChance = { 5000, 5000, 2500, 10000 };
+        /// <summary>The suit of each piece: the celestial set (3801-3802) and the astral set (3811-3820).</summary>
+        public static readonly Dictionary<uint, uint> GodSuits = GodParts.ToDictionary(p => p.Key, p => p.Key < 3811 ? 1u : 2u);
+        public static readonly Random GodDrawRandom = new Random();
+
+        /// <summary>The god equipment album (god_single_illustration): an entry -> the piece and level it takes in; and
+        /// its sets (god_illustration): a set -> its entries, complete once all are in.</summary>
+        public static readonly Dictionary<uint, uint[]> GodAlbumEntries = new Dictionary<uint, uint[]> { { 1, new uint[] { 3801, 1 } }, { 2, new uint[] { 3802, 0 } } };
+        public static readonly Dictionary<uint, uint[]> GodAlbumSets = new Dictionary<uint, uint[]> { { 1, new uint[] { 1, 2 } } };
+
+        public static bool IsGodPosition(uint pos)
+        {
+            return pos >= GodFirstPosition && pos < GodFirstPosition + GodPositionCount;
+        }
 
         /// <summary>The bag position of the equipment worn in a slot (10000-10011, as InventoryMng reads them).</summary>
         public static uint WornPos(uint slot)
@@ -151,9 +206,12 @@ namespace GameServerStandIn
             /// <summary>The properties a recast rolled for a piece (its id), kept until the recast is confirmed.</summary>
             public ulong recastItem;
             public List<uint> recastProps;
-            /// <summary>The god equipment (GodInstalledMng): the positions opened, and the stage (1-4).</summary>
+            /// <summary>The god equipment (GodInstalledMng): the positions opened, and the stage (0: not opened).</summary>
             public uint godPositions;
-            public uint godStage = 1;
+            public uint godStage;
+            /// <summary>The album entries filled and the album sets completed.</summary>
+            public readonly List<uint> godAlbum = new List<uint>();
+            public readonly List<uint> godAlbumSets = new List<uint>();
 
             public uint BagPlaces
             {
@@ -169,6 +227,18 @@ namespace GameServerStandIn
                         return pos;
                 }
                 return 0;
+            }
+
+            /// <summary>The free places of the god bag (30001 on).</summary>
+            public List<uint> FreeGodPlaces()
+            {
+                List<uint> free = new List<uint>();
+                for (uint pos = 30001; pos <= 30000 + GodBagPlaces + godBagLev * GodBagAddPlaces; pos++)
+                {
+                    if (!items.Any(i => i.pos == pos))
+                        free.Add(pos);
+                }
+                return free;
             }
 
             public item_des Item(ulong id)

@@ -16,7 +16,6 @@ public class UIBasicSprite : UIWidget
     public Type type
     {
         get { return mType; }
-        set { mType = value; }
     }
 
     /// <summary>

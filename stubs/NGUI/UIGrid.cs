@@ -3,50 +3,11 @@
 // that many cells before the next begins.
 using UnityEngine;
 
-public class UIGrid : MonoBehaviour
+public class UIGrid : UILayout
 {
-    enum Arrangement
-    {
-        Horizontal,
-        Vertical,
-    }
-
-    [SerializeField] Arrangement arrangement = Arrangement.Horizontal;
-
     public float cellWidth = 200f;
     public float cellHeight = 200f;
     public int maxPerLine = 0;
-
-    bool mReposition;
-
-    /// <summary>
-    /// Set: the grid lays itself out at its next update.
-    /// </summary>
-    public bool repositionNow
-    {
-        get { return mReposition; }
-        set
-        {
-            if (value)
-            {
-                mReposition = true;
-                enabled = true;
-            }
-        }
-    }
-
-    void Start()
-    {
-        Reposition();
-    }
-
-    void Update()
-    {
-        if (mReposition)
-        {
-            Reposition();
-        }
-    }
 
     /// <summary>
     /// The child at index, active or not.
@@ -57,9 +18,8 @@ public class UIGrid : MonoBehaviour
         return index < t.childCount ? t.GetChild(index) : null;
     }
 
-    public void Reposition()
+    protected override void LayOut()
     {
-        mReposition = false;
         Transform t = transform;
         int x = 0;
         int y = 0;
@@ -71,9 +31,7 @@ public class UIGrid : MonoBehaviour
                 continue;
             }
             float z = child.localPosition.z;
-            child.localPosition = arrangement == Arrangement.Horizontal
-                ? new Vector3(cellWidth * x, 0f - cellHeight * y, z)
-                : new Vector3(cellWidth * y, 0f - cellHeight * x, z);
+            child.localPosition = new Vector3(cellWidth * x, 0f - cellHeight * y, z);
             if (++x >= maxPerLine && maxPerLine > 0)
             {
                 x = 0;

@@ -3,47 +3,15 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UITable : MonoBehaviour
+public class UITable : UILayout
 {
     /// <summary>
     /// Children in a row; 0 puts them all in one row.
     /// </summary>
     [SerializeField] int columns = 1;
 
-    bool mReposition;
-
-    /// <summary>
-    /// Set: the table lays itself out at its next update.
-    /// </summary>
-    public bool repositionNow
+    protected override void LayOut()
     {
-        get { return mReposition; }
-        set
-        {
-            if (value)
-            {
-                mReposition = true;
-                enabled = true;
-            }
-        }
-    }
-
-    void Start()
-    {
-        Reposition();
-    }
-
-    void Update()
-    {
-        if (mReposition)
-        {
-            Reposition();
-        }
-    }
-
-    public void Reposition()
-    {
-        mReposition = false;
         List<Transform> children = new List<Transform>();
         List<Bounds> bounds = new List<Bounds>();
         Transform t = transform;

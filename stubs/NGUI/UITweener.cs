@@ -67,11 +67,6 @@ public abstract class UITweener : MonoBehaviour
         Play(true);
     }
 
-    public void PlayReverse()
-    {
-        Play(false);
-    }
-
     /// <summary>
     /// Plays on from where the tween is, towards to (forward) or from.
     /// </summary>

@@ -16,12 +16,6 @@ namespace UnityEngine
             get { return (object)m_GameObject == null ? null : m_GameObject.transform; }
         }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
         public override string name
         {
             get { return (object)m_GameObject == null ? base.name : m_GameObject.name; }

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Material: a shader and a texture offset; a copy is made from another material.
 namespace UnityEngine
 {
     public class Material : Object

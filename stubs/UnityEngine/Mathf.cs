@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Mathf: float maths helpers.
 using System;
 
 namespace UnityEngine
@@ -9,7 +10,6 @@ namespace UnityEngine
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
 
-        public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int value) { return Math.Abs(value); }
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }

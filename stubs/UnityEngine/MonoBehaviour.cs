@@ -35,11 +35,6 @@ namespace UnityEngine
             PlayerLoop.StopCoroutines(this, c => c.routine == routine);
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            PlayerLoop.StopCoroutines(this, c => c == routine);
-        }
-
         public void StopAllCoroutines()
         {
             PlayerLoop.StopCoroutines(this, null);
@@ -55,19 +50,9 @@ namespace UnityEngine
             PlayerLoop.AddInvoke(this, methodName, time, repeatRate);
         }
 
-        public void CancelInvoke()
-        {
-            PlayerLoop.CancelInvoke(this, null);
-        }
-
         public void CancelInvoke(string methodName)
         {
             PlayerLoop.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return PlayerLoop.IsInvoking(this, null);
         }
 
         public bool IsInvoking(string methodName)

@@ -374,7 +374,7 @@ namespace UnityEngine
 
         internal static bool IsInvoking(MonoBehaviour owner, string methodName)
         {
-            return s_Invokes.Exists(i => (object)i.owner == (object)owner && (methodName == null || i.methodName == methodName));
+            return s_Invokes.Exists(i => (object)i.owner == (object)owner && i.methodName == methodName);
         }
 
         static void RunInvokes()

@@ -34,8 +34,6 @@ namespace UnityEngine
                     s_Values[key] = (int)v;
                 else if (v.IsLong)
                     s_Values[key] = (int)(long)v;
-                else if (v.IsDouble)
-                    s_Values[key] = (float)(double)v;
                 else if (v.IsString)
                     s_Values[key] = (string)v;
             }
@@ -52,8 +50,6 @@ namespace UnityEngine
                 writer.WritePropertyName(pair.Key);
                 if (pair.Value is int)
                     writer.Write((int)pair.Value);
-                else if (pair.Value is float)
-                    writer.Write((double)(float)pair.Value);
                 else
                     writer.Write((string)pair.Value);
             }
@@ -75,40 +71,18 @@ namespace UnityEngine
             return s_Values.ContainsKey(key);
         }
 
-        public static void DeleteKey(string key)
-        {
-            Load();
-            if (s_Values.Remove(key))
-                Save();
-        }
-
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static string GetString(string key) { return GetString(key, ""); }
+        public static int GetInt(string key) { return Get(key, 0); }
+        public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
+        public static string GetString(string key) { return Get(key, ""); }
 
-        public static int GetInt(string key, int defaultValue)
+        static T Get<T>(string key, T defaultValue)
         {
             Load();
             object v;
-            return s_Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            Load();
-            object v;
-            return s_Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
-
-        public static string GetString(string key, string defaultValue)
-        {
-            Load();
-            object v;
-            return s_Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+            return s_Values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
         }
     }
 }

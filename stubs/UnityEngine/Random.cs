@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Random: random numbers in a range.
 namespace UnityEngine
 {
     public static class Random

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Rect: a rectangle from its corner (x, y) and its size.
 using System;
 
 namespace UnityEngine

@@ -29,7 +29,6 @@ namespace UnityEngine
                 }
                 return m_SharedMaterial;
             }
-            set { sharedMaterial = value; }
         }
 
         internal override void CopyEngineState(Component source)

@@ -12,7 +12,7 @@
 // element type; a key that names no field, with an object holding "script", is a part of the
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
-// GameObject field, a key naming a field of a script so added sets that field.
+// GameObject field (or of an array's element), a key naming a field of a script so added sets that field.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -41,11 +41,6 @@ namespace UnityEngine
         public static Object Load(string path)
         {
             return Load(path, typeof(Object));
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return (T)Load(path, typeof(T));
         }
 
         /// <summary>The asset at path as systemTypeInstance (one object per path and type until UnloadUnusedAssets).</summary>
@@ -265,9 +260,10 @@ namespace UnityEngine
                 {
                     if (v != null && v.IsObject && v.Keys.Contains("script") && Script((string)v["script"]) != null)
                         ApplyView((Component)Part(c, key, v, typeof(MonoBehaviour)), v);
-                    else if (c is Transform)
+                    else
                     {
-                        // A GameObject field's view: the key may name a field of a script its object carries ("add").
+                        // A GameObject field's view (or an element's): the key may name a field of a script its object
+                        // carries ("add").
                         foreach (MonoBehaviour m in c.GetComponents<MonoBehaviour>())
                         {
                             if (JsonFiller.Field(m.GetType(), key) == null)
@@ -290,8 +286,8 @@ namespace UnityEngine
                     for (int i = 0; i < n; i++)
                     {
                         object child = v.IsArray ? Part(c, key + i, v[i], element) : BlankChild(c, key + i, element, 1);
-                        if (v.IsArray && child is Component)
-                            ApplyView((Component)child, v[i]);
+                        if (v.IsArray && (child is Component || child is GameObject))
+                            ApplyView(child is GameObject ? ((GameObject)child).transform : (Component)child, v[i]);
                         if (t.IsArray)
                             items[i] = child;
                         else

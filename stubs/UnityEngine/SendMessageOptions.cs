@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// SendMessageOptions: whether a message with no receiver is an error.
 namespace UnityEngine
 {
     public enum SendMessageOptions

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Shader: a named shader, one object per name.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
-// Textures keep their size and bytes; nothing is drawn with them.
+// Textures keep their size; nothing is drawn with them.
 namespace UnityEngine
 {
     public class Texture : Object
@@ -10,8 +10,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        byte[] m_Data;
-
         public Texture2D(int width, int height)
         {
             this.width = width;
@@ -24,7 +22,6 @@ namespace UnityEngine
             int w, h;
             if (!ImageHeader.TryReadSize(data, out w, out h))
                 return false;
-            m_Data = data;
             width = w;
             height = h;
             return true;

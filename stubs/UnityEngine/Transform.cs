@@ -44,11 +44,6 @@ namespace UnityEngine
             return m_Children[index];
         }
 
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
-        }
-
         /// <summary>Moves this object under parent (null: to the roots); worldPositionStays keeps its place in space.</summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {

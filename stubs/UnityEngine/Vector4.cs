@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (a plain one: nothing is drawn).
+// Vector4: a four-float value (clip and drawn regions).
 using System;
 
 namespace UnityEngine
@@ -20,9 +21,6 @@ namespace UnityEngine
         }
 
         public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
-
-        public static bool operator ==(Vector4 a, Vector4 b) { return a.Equals(b); }
-        public static bool operator !=(Vector4 a, Vector4 b) { return !a.Equals(b); }
 
         public bool Equals(Vector4 other) { return x == other.x && y == other.y && z == other.z && w == other.w; }
         public override bool Equals(object other) { return other is Vector4 && Equals((Vector4)other); }

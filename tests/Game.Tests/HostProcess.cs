@@ -71,6 +71,19 @@ public sealed class HostProcess : IDisposable
         Send("click " + LoginPath + "platformLoginBtn");
     }
 
+    /// <summary>A new account's character made on the server (set up by the action given), logged in, in the city.</summary>
+    public static HostProcess PlayerInCity(ServerFixture server, Action<World.Character> setUp, out World.Character c)
+    {
+        string account = "c" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        World world = server.Server.World;
+        c = world.Create(world.Login(account, "secret", 1), "Hero" + account, 3, 1);
+        setUp(c);
+        HostProcess host = new HostProcess(server);
+        host.LogIn(account);
+        host.WaitShow("curPlayerName: " + c.name);
+        return host;
+    }
+
     /// <summary>A new account's new character, in the city: the start of every job played there.</summary>
     public static HostProcess NewPlayerInCity(ServerFixture server, out string name)
     {

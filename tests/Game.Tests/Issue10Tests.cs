@@ -4,14 +4,16 @@ using Xunit;
 
 /// <summary>
 /// Issue 10: the arena (ARENENEW, opened from the main screen's arena button), the arena hub (ARENE, opened from the
-/// cross-server arena button on its cross-server tab) and the cross-server arena (that tab, and its settlement window).
+/// cross-server arena button on its cross-server tab; its old-arena tab) and the cross-server arena (that tab, and its
+/// settlement window).
 /// </summary>
 [Collection("server")]
 public class Issue10Tests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Arena = "GameCenter/UIRoot/ArenaMainWnd/";
-    const string Stride = "GameCenter/UIRoot/AllArenaWnd/StrideArenaSubWnd/";
+    const string Stride = "GameCenter/UIRoot/AllArenaWnd/StrideArenaSubWnd/page/";
+    const string Old = "GameCenter/UIRoot/AllArenaWnd/ArenaSubWnd/";
     readonly ServerFixture server;
 
     public Issue10Tests(ServerFixture server)
@@ -38,21 +40,35 @@ public class Issue10Tests : IClassFixture<ServerFixture>
         return c;
     }
 
+    /// <summary>A rival at level 1, then a character at level 3 (in the arena's place just below it) in the city.</summary>
+    HostProcess RivalAndChallenger(out World.Character rival, out int rivalRank)
+    {
+        rival = NewCharacter(r => r.level = 1);
+        rivalRank = server.Server.World.ArenaRank(rival.id);
+        World.Character c;
+        return InCity(ch => ch.level = 3, out c);
+    }
+
+    /// <summary>Challenges the rival shown in one of the three rivals' places (named places0 to places2).</summary>
+    static void Challenge(HostProcess host, string places, World.Character rival)
+    {
+        string shown = host.WaitShow("nameLab: [b]" + rival.name);
+        string slot = shown.Contains(places + "2/nameLab: [b]" + rival.name) ? "2" : shown.Contains(places + "1/nameLab: [b]" + rival.name) ? "1" : "0";
+        host.Send("click " + places + slot + "/challengeBtn");
+    }
+
     [Fact]
     public void BeatingTheRivalAboveTakesItsPlace()
     {
-        World.Character rival = NewCharacter(r => r.level = 1);
-        int rivalRank = server.Server.World.ArenaRank(rival.id);
-        World.Character c;
-        using (HostProcess host = InCity(ch => ch.level = 3, out c))
+        World.Character rival;
+        int rivalRank;
+        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank))
         {
             host.Send("click " + Main + "areaBtn");
             host.WaitShow("arenaSelfItemUI/rankLab: [b]" + (rivalRank + 1));
             // The rival just above is the last of the three rivals shown, sorted by place.
-            string shown = host.WaitShow("nameLab: [b]" + rival.name);
-            string slot = shown.Contains("arenaPlayerItemUI2/nameLab: [b]" + rival.name) ? "2" : shown.Contains("arenaPlayerItemUI1/nameLab: [b]" + rival.name) ? "1" : "0";
-            host.Send("click " + Arena + "arenaPlayerItemUI" + slot + "/challengeBtn");
-            shown = host.WaitShow("arenaSelfItemUI/rankLab: [b]" + rivalRank);
+            Challenge(host, Arena + "arenaPlayerItemUI", rival);
+            string shown = host.WaitShow("arenaSelfItemUI/rankLab: [b]" + rivalRank);
             Assert.Contains("challengeTimesLab: [b]4", shown);
             host.Send("click " + Arena + "reportBtn");
             host.WaitShow("ReportWnd/rewardPoint/singlePrefab(Clone)/desLab: " + rival.name);
@@ -60,14 +76,31 @@ public class Issue10Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheHubsOldArenaTabChallengesTheRivalAbove()
+    {
+        World.Character rival;
+        int rivalRank;
+        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank))
+        {
+            host.Send("click " + Main + "strideArenaBtn");
+            host.WaitShow(Stride + "changeNumLab: 5");
+            host.Send("click GameCenter/UIRoot/AllArenaWnd/arenaTab/obtainBtn");
+            host.WaitShow(Old + "rankLab: [b]" + (rivalRank + 1));
+            Challenge(host, Old + "items", rival);
+            string shown = host.WaitShow(Old + "rankLab: [b]" + rivalRank);
+            Assert.Contains(Old + "TimesLab: [b]4", shown);
+        }
+    }
+
+    [Fact]
     public void TheArenaHubOpensOnTheCrossServerTab()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => { ch.strideDay = World.Now() / 86400; ch.strideBuys = 1; }, out c))
+        using (HostProcess host = InCity(ch => { ch.day = World.Now() / 86400; ch.strideBuys = 1; }, out c))
         {
             host.Send("click " + Main + "strideArenaBtn");
             // Five a day and the one bought.
-            host.WaitShow("AllArenaWnd/StrideArenaSubWnd/changeNumLab: 6");
+            host.WaitShow("AllArenaWnd/StrideArenaSubWnd/page/changeNumLab: 6");
         }
     }
 

@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// Issue 11: the guild (GuildMng), opened from the home's guild button: the list and founding a guild (GUILDCREATE),
-/// its main window (GUILDMAIN: the guild's info, members, applicants, records, blessings, leaving).
+/// its main window (GUILDMAIN: the guild's info, members, applicants, records, blessings, leaving; the soul stone
+/// donations tab, the functions tab (wages taken) and the wages window (wages paid), placed in its view).
 /// </summary>
 [Collection("server")]
 public class Issue11Tests : IClassFixture<ServerFixture>
@@ -139,6 +140,75 @@ public class Issue11Tests : IClassFixture<ServerFixture>
             host.Send("click " + Info + "blessBtn");
             host.WaitShow("expValLab: 150/1000");
             Assert.DoesNotContain(c.items, i => i.type == 6170);
+        }
+    }
+
+    [Fact]
+    public void AMemberGivesOneOfItsSoulsToAnotherMembersAsk()
+    {
+        World.Character c;
+        World world = server.Server.World;
+        string asker = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        World.Character m = null;
+        using (HostProcess host = AtGuild(ch =>
+        {
+            World.Guild g = world.FoundGuild(ch, "D" + asker);
+            m = world.Create(world.Login(asker, "secret", 1), asker, 1, 1);
+            world.ApplyToGuild(g, m);
+            world.AnswerApplicants(g, m.id, true);
+            world.AskGuildStones(g, m, 8103);
+            ch.heroSouls[9003] = 3;
+        }, out c))
+        {
+            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            host.Send("click " + Info + "givingBtn/obtainBtn");
+            host.WaitShow("NameLab: " + asker);
+            Assert.Contains("SliderLab: 0/4", host.Show());
+            host.Send("click GameCenter/UIRoot/GuildMainWnd/GuildGivingWnd/InfoGrid/SinglePrefab(Clone)/DonateBtn");
+            host.WaitShow("SliderLab: 1/4");
+            Assert.Equal(2u, c.heroSouls[9003]);
+            Assert.Equal(1u, m.heroSouls[9003]);
+        }
+    }
+
+    [Fact]
+    public void TheChairmanPaysTheWagesOfTheDay()
+    {
+        World.Character c;
+        World world = server.Server.World;
+        using (HostProcess host = AtGuild(ch => { world.FoundGuild(ch, "W" + Guid.NewGuid().ToString("N").Substring(0, 8)); ch.money = 80; }, out c))
+        {
+            host.WaitShow("GuildBaseWnd/memberNum: 1/20");
+            host.Send("click " + Info + "wagesBtn/obtainBtn");
+            host.WaitShow("GuildWagesWnd/donateVal: 50");
+            host.Send("click GameCenter/UIRoot/GuildWagesWnd/canSendBtn");
+            host.WaitShow("DiamondCount: 30");
+            Assert.True(world.GuildWagesPaidToday(world.FindGuild(c.guild)));
+        }
+    }
+
+    [Fact]
+    public void AMemberTakesTheWagesTheChairmanPaidIntoTheBag()
+    {
+        World.Character c;
+        World world = server.Server.World;
+        string founder = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        using (HostProcess host = AtGuild(ch =>
+        {
+            World.Guild g = world.FoundGuild(world.Create(world.Login(founder, "secret", 1), founder, 1, 1), "V" + founder);
+            world.ApplyToGuild(g, ch);
+            world.AnswerApplicants(g, ch.id, true);
+            world.PayGuildWages(g);
+        }, out c))
+        {
+            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            host.Send("click " + Info + "functionBtn/obtainBtn");
+            host.WaitShow("GuildNewFunctionWnd/grid/prefab(Clone)/functionName: Wages");
+            host.Send("click GameCenter/UIRoot/GuildMainWnd/GuildNewFunctionWnd/grid/prefab(Clone)/receiveBtn");
+            host.Send("wait 30");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 1/40");
+            Assert.True(World.TookGuildWagesToday(c));
         }
     }
 }

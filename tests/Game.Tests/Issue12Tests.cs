@@ -1,5 +1,6 @@
 using System;
 using GameServerStandIn;
+using st.net.NetBase;
 using Xunit;
 
 /// <summary>
@@ -28,6 +29,25 @@ public class Issue12Tests : IClassFixture<ServerFixture>
         host.LogIn(account);
         host.WaitShow("curPlayerName: Shop" + account);
         return host;
+    }
+
+    /// <summary>Buys the first goods of a store window: its price and currency as its confirmation shows them.</summary>
+    static void BuyFirstGoods(HostProcess host, string store, string price)
+    {
+        string wnd = "GameCenter/UIRoot/" + store + "/";
+        host.Send("click " + wnd + "uiFather/Single_bill(c)(Clone)/BuyBtn");
+        host.WaitShow(store + "/totalPrizeLab: [b]" + price.Split(' ')[0]);
+        host.Send("click " + wnd + "confirmBtn");
+        host.WaitShow("msgLabel: Buy for [b]" + price + "?");
+        host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+    }
+
+    /// <summary>Opens the bag once a reply has come and waits for its count of stacks.</summary>
+    static void WaitBagCount(HostProcess host, int stacks)
+    {
+        host.Send("wait 30");
+        host.Send("click " + Main + "bagBtn/obtainBtn");
+        host.WaitShow("BackPackWnd/labBagCount: " + stacks + "/40");
     }
 
     [Fact]
@@ -133,6 +153,74 @@ public class Issue12Tests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/RechargeRebateWnd/getRewardBtn");
             host.WaitShow("DiamondCount: 50");
             Assert.Equal(0u, c.rebateDiamond);
+        }
+    }
+
+    [Fact]
+    public void TheContinuousTopUpShowsItsRewardsAndGivesTheOneReached()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.rechargeDaysInRow = 2, out c))
+        {
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/continuousBtn");
+            host.WaitShow("ContinuousTopUpWnd/dayLab: 2");
+            Assert.Contains("leftPart/titleLab: Top up any amount today", host.Show());
+            // The two days' reward (two star stones) is reached and goes to the bag; the three days' one is not.
+            host.Send("click GameCenter/UIRoot/ContinuousTopUpWnd/point/singlePrefab(Clone)/getBtn");
+            WaitBagCount(host, 1);
+            Assert.Equal(new uint[] { 11 }, c.continuousFetched);
+        }
+    }
+
+    [Fact]
+    public void TheHeroKillersDungeonStoreSellsItsGoodsForHuntTokens()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.items.Add(new item_des { id = 1, type = World.HuntToken, num = 7, pos = 1 }), out c))
+        {
+            host.Send("click " + Main + "heroKillerBtn/obtainBtn");
+            host.WaitShow("HeroKillerWnd/killCount");
+            host.Send("click GameCenter/UIRoot/HeroKillerWnd/shopBtn/obtainBtn");
+            host.WaitShow("DungeonMallWnd/moneyNum: 7");
+            BuyFirstGoods(host, "DungeonMallWnd", "5 Hunt Tokens");
+            WaitBagCount(host, 2);
+            Assert.Contains(c.items, i => i.type == World.HuntToken && i.num == 2);
+        }
+    }
+
+    [Fact]
+    public void TheJackpotStoreOfTheLuckyDrawSellsItsGoodsForEmblems()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.emblem = 30, out c))
+        {
+            host.Send("click " + Main + "luckBtn/obtainBtn");
+            host.Send("wait 20");
+            host.Send("click GameCenter/UIRoot/RandomChestMainWnd/tinyStoreToggle");
+            host.WaitShow("JacketPotMallWnd/jackpotLabel: [b]30");
+            BuyFirstGoods(host, "JacketPotMallWnd", "10 Emblems");
+            host.WaitShow("JacketPotMallWnd/jackpotLabel: [b]20");
+            Assert.Contains(c.items, i => i.type == 3911);
+        }
+    }
+
+    [Fact]
+    public void TheSpendingGiftReachedIsTakenIntoTheBag()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => ch.spent = 150, out c))
+        {
+            // The window keeps the gifts' info it finds when it is made: the info asked on entering comes first.
+            host.Send("wait 30");
+            host.Send("click " + Main + "chargeGiftBtn/obtainBtn");
+            host.Send("wait 20");
+            host.Send("click GameCenter/UIRoot/ChargeGiftWnd/buttons3");
+            host.WaitShow("ChargeGiftWnd/repearSpend: 150/diam");
+            Assert.Contains("repearSpendPrefab(Clone)/diamondNum: [b]Spend 500 diamonds", host.Show());
+            host.Send("click GameCenter/UIRoot/ChargeGiftWnd/repearSpendGrid/repearSpendPrefab(Clone)/receiveBtn");
+            WaitBagCount(host, 1);
+            Assert.Contains(c.items, i => i.type == 3911 && i.num == 3);
         }
     }
 }

@@ -17,18 +17,21 @@ public class Issue14Tests : IClassFixture<ServerFixture>
         this.server = server;
     }
 
+    HostProcess InCity(Action<World.Character> setUp)
+    {
+        World.Character c;
+        return HostProcess.PlayerInCity(server, setUp, out c);
+    }
+
     [Fact]
     public void SevenDayTargetsShowTheFirstDaysGoalsWithTheServersProgress()
     {
-        string account = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Aim" + account, 3, 1);
-        c.sevenTargets.Add(new seven_day_target_info_list { target_id = 102, target_num = 2 });
-        c.sevenRewards.Add(new seven_day_target_rewards_list { rewards_id = 1, rewards_num = 3 });
-        using (HostProcess host = new HostProcess(server))
+        using (HostProcess host = InCity(c =>
         {
-            host.LogIn(account);
-            host.WaitShow("curPlayerName: Aim" + account);
+            c.sevenTargets.Add(new seven_day_target_info_list { target_id = 102, target_num = 2 });
+            c.sevenRewards.Add(new seven_day_target_rewards_list { rewards_id = 1, rewards_num = 3 });
+        }))
+        {
             host.Send("click " + Main + "sevenDayTargetBtn");
             host.WaitShow("targetItems0/targetDes: Reach level 5");
             host.WaitShow("targetItems1/progress: [-][ff0000]2[-][-][00ff00]/3[-]");
@@ -37,6 +40,126 @@ public class Issue14Tests : IClassFixture<ServerFixture>
             host.Send("wait 30");
             host.Send("click " + Main + "bagBtn/obtainBtn");
             host.WaitShow("BackPackWnd/labBagCount: 2/40");
+        }
+    }
+
+    [Fact]
+    public void QuickFightsCostDiamondsByTheDaysCountAndPayTwoHoursOfOfflineIncome()
+    {
+        using (HostProcess host = InCity(c => c.money = 25))
+        {
+            host.Send("click " + Main + "roleFunctionBottom/quickBattleButton");
+            host.WaitShow("QuickFightWnd/goldCount: 3000");
+            host.Send("click GameCenter/UIRoot/QuickFightWnd/quickFightBtn");
+            Assert.Contains("GoldCount: 3000", host.WaitShow("DiamondCount: 15"));
+            // The second costs 20: too dear now, and the window says so.
+            host.Send("click " + Main + "roleFunctionBottom/quickBattleButton");
+            Assert.Contains("remaindNum: 2", host.WaitShow("masonryNum: [FF0000FF]20"));
+            host.Send("click GameCenter/UIRoot/QuickFightWnd/quickFightBtn");
+            host.WaitShow("msgLabel: Not enough diamonds");
+        }
+    }
+
+    [Fact]
+    public void FunctionRewardsAndNoticesGiveTheirItemsOnceReachedAndShowTheNext()
+    {
+        using (HostProcess host = InCity(c => { c.functionTasks[1] = 2; c.storyStep = 1; }))
+        {
+            host.Send("click " + Main + "functionTask1");
+            host.WaitShow("NewFunctionTipWnd/task1/functionDes: Finish [-][00ff00]2[-][-][00ff00]/2[-] tasks");
+            host.Send("click GameCenter/UIRoot/NewFunctionTipWnd/task1/getBtn");
+            host.WaitShow("NewFunctionTipWnd/task1/functionDes: Finish [-][ff0000]0[-][-][00ff00]/4[-] tasks to unlock the arena");
+            host.Send("click " + Main + "roleFunctionBottom/functionNotice");
+            host.WaitShow("FunctionNoticeWnd/title: Heroes");
+            host.Send("click GameCenter/UIRoot/FunctionNoticeWnd/getBtn");
+            host.WaitShow("FunctionNoticeWnd/title: Guild");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 2/40");
+        }
+    }
+
+    [Fact]
+    public void TheCarnivalRanksCharactersByLevelAndBestHeroAndGivesTheLevelRewardOnce()
+    {
+        World world = server.Server.World;
+        string top = "Top" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        World.Character first = world.Create(world.Login(top, "secret", 1), top, 3, 1);
+        first.level = 99;
+        first.entourages.Add(new entourage_list_new { etype = 101, is_active = 1, star = 4, lev = 1 });
+        using (HostProcess host = InCity(c => c.level = 55))
+        {
+            host.Send("click " + Main + "openServiceBtn/obtainBtn");
+            host.WaitShow("LevelRankSubWnd/prefab1/playerName: " + top);
+            Assert.Contains("LevelRankSubWnd/prefab2/dateLab: 55", host.WaitShow("LevelRankSubWnd/rankLab: 2"));
+            host.Send("click GameCenter/UIRoot/OpenServiceMainWnd/LevelRankSubWnd/prefab0/canObj");
+            host.Send("wait 30");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 1/40");
+            // The heroes' ranking: each character's best hero.
+            host.Send("click " + Main + "openServiceBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/OpenServiceMainWnd/heroToggle");
+            host.WaitShow("HeroRankSubWnd/prefab1/heroName: Aldric");
+        }
+    }
+
+    [Fact]
+    public void AnAchievementReachedGivesItsRewardAndItsCategoryGoesOnToTheNext()
+    {
+        using (HostProcess host = InCity(c => c.level = 10))
+        {
+            const string Row = "AchievementWnd/NewAchieveWnd/AchievePoint/SingleItemPrfab(Clone)/";
+            // The seven-day targets' goal of taking an achievement goes to the achievements.
+            host.Send("click " + Main + "sevenDayTargetBtn");
+            host.WaitShow("targetItems2/targetDes: Take an achievement reward");
+            host.Send("click GameCenter/UIRoot/TargetMainWnd/singleMainUi/targetItems2/goBtn");
+            host.WaitShow(Row + "AchieveNameLab: [b]Reach level 5");
+            host.Send("click GameCenter/UIRoot/" + Row + "FinishedBtn");
+            host.WaitShow(Row + "AchieveNameLab: [b]Reach level 10");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 1/40");
+        }
+    }
+
+    [Fact]
+    public void TheWelfareWindowsCheckInOnceADayAndDrawTheOnlineRewardWhenItsTimeHasCome()
+    {
+        using (HostProcess host = InCity(c => { }))
+        {
+            const string Welfare = "GameCenter/UIRoot/RewardCollectionWnd/";
+            host.Send("click " + Main + "activeBtn");
+            host.WaitShow("NewDaySignWnd/repeateCheckLabel: Signed in 0 days");
+            host.Send("click " + Welfare + "NewDaySignWnd/getBtn");
+            host.WaitShow("NewDaySignWnd/repeateCheckLabel: Signed in 1 days");
+            // Once a day: a second claim (the next day's other item) changes nothing.
+            host.Send("click " + Welfare + "NewDaySignWnd/getBtn");
+            // The online reward's wheel: one draw now, the next after a wait (its button hidden).
+            host.Send("click " + Main + "onlineRewardBtn/obtainBtn");
+            host.WaitShow("NewOnlineRewardWnd/progressNum: 0/8");
+            host.Send("click " + Welfare + "NewOnlineRewardWnd/raffleBtn");
+            host.WaitShow("NewOnlineRewardWnd/progressNum: 1/8");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 2/40");
+        }
+    }
+
+    [Fact]
+    public void AGiftCodeOfTheActivitiesWindowGivesItsItemsOnce()
+    {
+        using (HostProcess host = InCity(c => { }))
+        {
+            const string Code = "GameCenter/UIRoot/RunActiveWnd/SDKRwardWnd/";
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            host.WaitShow("[NewHomeMainWnd]");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/activeBtn");
+            host.WaitShow("[RunActiveWnd]");
+            host.Send("click GameCenter/UIRoot/RunActiveWnd/toggleArray0");
+            foreach (string[] tried in new[] { new[] { "nope", "That gift code is not valid." }, new[] { "welcome", "Gem Key x2" },
+                new[] { "welcome", "You have used this gift code already." } })
+            {
+                host.Send("type " + Code + "CDKInput " + tried[0]);
+                host.Send("click " + Code + "ExChangeBtn");
+                host.WaitShow(tried[1]);
+            }
         }
     }
 }

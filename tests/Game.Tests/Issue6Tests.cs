@@ -111,17 +111,35 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void TheTalentsAwakenForTalentShards()
+    public void TheTalentsAwakenForShardsRiseForPactCardsAndAreDrawnForDiamonds()
     {
-        using (HostProcess host = SwordsmanWithRolePanel(c => c.items.Add(new item_des { id = 2, type = World.TalentShard, num = 2, pos = 1 })))
+        const string Talent = Role + "TalentSubWnd/";
+        using (HostProcess host = SwordsmanWithRolePanel(c =>
+        {
+            c.items.Add(new item_des { id = 2, type = World.TalentShard, num = 2, pos = 1 });
+            c.items.Add(new item_des { id = 3, type = World.PactCard, num = 1, pos = 2 });
+            c.money = World.TalentDrawTenPrice;
+        }))
         {
             host.Send("click " + Role + "arrayToggle6");
             host.WaitShow("TalentSubWnd/talentLv: 0");
-            host.Send("click " + Role + "TalentSubWnd/talentBtn");
+            host.Send("click " + Talent + "talentBtn");
             host.WaitShow("upStageCostNumLab: [00FF5AFF]2/1");
-            host.Send("click " + Role + "TalentSubWnd/talentUpLvPanel/upStageBtn");
+            host.Send("click " + Talent + "talentUpLvPanel/upStageBtn");
             host.WaitShow("TalentSubWnd/talentLv: 1");
             host.WaitShow("upStageCostNumLab: [FF0000FF]1/2");
+            // The first layer is open at the character's first dungeon.
+            host.Send("click " + Talent + "point/SinglePrefab(Clone)/point/singlePrefab(Clone)/tog");
+            host.WaitShow("talentAttrPanel/costNumLab: [00FF5AFF]1/1");
+            host.Send("click " + Talent + "talentAttrPanel/upLvBtn");
+            host.WaitShow("talentAttrPanel/skillLvLab: 1");
+            host.WaitShow("talentAttrPanel/costNumLab: [FF0000FF]0/2");
+            host.Send("click " + Talent + "talentActiveBtn");
+            host.Send("click " + Talent + "talentLuckyLotteryPanel/getTenBtn");
+            host.WaitShow("[PopoutGifts]");
+            host.WaitShow("DiamondCount: 0");
+            host.Send("click " + Talent + "talentLuckyLotteryPanel/getOneBtn");
+            host.WaitShow("tipLabel: Not enough diamonds.");
         }
     }
 

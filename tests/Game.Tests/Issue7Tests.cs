@@ -1,11 +1,13 @@
 using System;
+using System.Linq;
 using GameServerStandIn;
 using st.net.NetBase;
 using Xunit;
 
 /// <summary>
 /// Issue 7: the bag (BACKPACK, opened from the main screen's bag button) and the equipment (MAINPLAYER_EQUIPMENT,
-/// from its equipment button): using items, wearing and strengthening equipment.
+/// from its equipment button): using items, wearing and strengthening equipment, putting on god equipment
+/// (GODINSTALLED, from the equipment's god equipment button).
 /// </summary>
 [Collection("server")]
 public class Issue7Tests : IClassFixture<ServerFixture>
@@ -189,6 +191,70 @@ public class Issue7Tests : IClassFixture<ServerFixture>
             host.Send("wait 30");
             host.Show();
             Assert.Equal(rolled, World.Props(c.items[0]));
+        }
+    }
+
+    [Fact]
+    public void TheRecastStoneLackingIsBoughtForDiamondsAndTheRecastGoesOn()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch =>
+        {
+            ch.money = 5;
+            ch.items[0].pos = World.WornPos(1);
+            ch.items[0].equ_one = 1;
+        }, out c, 3002, 1))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("equipItems0/icon: item_sword_2");
+            host.Send("click " + Equip + "toggles1");
+            host.WaitShow("Recast/recastCost: [FF0000]0[-]/1");
+            host.Send("click " + Equip + "Recast/recastBut");
+            host.WaitShow("Recast/fightAfter:");
+            host.WaitShow("DiamondCount: 0");
+            Assert.DoesNotContain(c.items, i => i.type == World.RecastStone);
+            Assert.NotNull(c.recastProps);
+        }
+    }
+
+    [Fact]
+    public void AGodPieceIsPutOnAndRaisedForAnotherOfItsKindAndOneMoreIsDrawnForAToken()
+    {
+        World.Character c;
+        const string God = "GameCenter/UIRoot/GodInstalledWnd/";
+        const string Up = God + "GodStrengThenSubWnd/";
+        using (HostProcess host = InCity(ch =>
+        {
+            for (int i = 0; i < 3; i++)
+                ch.items[i].pos = 30001 + (uint)i;
+        }, out c, 3801, 1, 3802, 1, 3801, 1, World.DivineToken, 1))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("[EquiepStrengWnd]");
+            host.Send("click " + Equip + "EquiepSubWnd/godInstalledBtn");
+            host.Send("click " + God + "GodInstalledSubWnd/togColl0/emptyObj");
+            host.WaitShow("singlePrefab(Clone)/nameDesLab: Celestial Helm+0");
+            host.Send("click " + God + "GodInstalledSubWnd/replacePanel/equipPoint/singlePrefab(Clone)/replaceBtn");
+            host.WaitShow("togColl0/dressEquipName: Celestial Gloves");
+            host.WaitShow("curEquipSuitNumLab: 1/2");
+            // The strengthen tab: the piece worn, raised for the other gloves.
+            host.Send("click " + God + "togColl1");
+            host.Send("click " + Up + "selectBtn");
+            host.Send("click " + Up + "selectMainPanel/point/ItemUI");
+            host.Send("click " + Up + "selectMainPanel/confirmBtn");
+            host.WaitShow("singlePrefab(Clone)/costNum: 0/1");
+            host.Send("click " + Up + "addBtn");
+            host.WaitShow("singlePrefab(Clone)/costNum: 1/1");
+            host.Send("click " + Up + "strengThenBtn");
+            host.WaitShow("strengThenEffectPanel/curGodEquipLvLab: 1");
+            Assert.Equal(1u, c.Item(1).lev);
+            // The draw tab: all four suits kept, one piece for one token.
+            host.Send("click " + God + "togColl2");
+            host.WaitShow("GodExtractSubWnd/oneCostNumlab: 1/1");
+            host.Send("click " + God + "GodExtractSubWnd/oneBtn");
+            host.WaitShow("[PopoutGifts]");
+            host.WaitShow("GodExtractSubWnd/oneCostNumlab: 1/0");
+            Assert.Equal(3, c.items.Count(i => World.GodParts.ContainsKey(i.type)));
         }
     }
 }

@@ -1,0 +1,116 @@
+// Stand-in for the game server (see README): tasks and escorts (issue 15): limited-time tasks (LimitTaskMng), the
+// escort (DartMng), sailing (WaterTravelMng). The task list asked for on entering is answered by Handlers.Tasks.cs.
+using System.Collections.Generic;
+using st.net.NetBase;
+
+namespace GameServerStandIn
+{
+    public partial class Handlers
+    {
+        /// <summary>WaterTravelMng.C2S_AskSailingInfo / C2S_AskRobSailingInfo / C2S_AskProtectSailingInfo.</summary>
+        const int SailingInfoAction = 20020, SailingRobAction = 20021, SailingGuardAction = 20022;
+
+        /// <summary>LimitTaskMng.C2S_ReqLimitTaskInfo / C2S_ReqReqLimitTaskReward / C2S_ReqReqLimitTaskGiveUp.</summary>
+        const int LimitTaskInfoAction = 20006, LimitTaskRewardAction = 20007, LimitTaskGiveUpAction = 20008;
+
+        /// <summary>DartMng.C2S_GetDart: the escort activity of the character's camp.</summary>
+        const int DartAction = 1216;
+
+        partial void Regist15()
+        {
+            // activity_state 1: running now; activity_time: the runs made today. A camp with no escort has none listed.
+            OnAction(DartAction, (s, c, pt) =>
+            {
+                pt_abddart_activity_d155 info = new pt_abddart_activity_d155();
+                uint id;
+                if (World.DartActivities.TryGetValue(c.camp, out id))
+                    info.abddart_activity_list.Add(new abddart_activity_list { activity_id = id, activity_state = World.DartOpen(World.Now()) ? 1u : 0u,
+                        activity_time = World.DartRunsToday(c) });
+                s.Send(info);
+            });
+            OnAction(LimitTaskInfoAction, (s, c, pt) => SendLimitTask(s, c));
+            // The rewards of the goals done, when both are done or time is up; the task then ends.
+            OnAction(LimitTaskRewardAction, (s, c, pt) =>
+            {
+                World.LimitTaskRow row;
+                if (c.limitTask != 0 && World.LimitTasks.TryGetValue(c.limitTask, out row))
+                {
+                    bool done1 = c.limitTask1 >= row.need1, done2 = c.limitTask2 >= row.need2;
+                    if (done1 && done2 || c.limitTaskEnd <= World.Now() && (done1 || done2))
+                    {
+                        List<uint> rewards = new List<uint>();
+                        if (done1)
+                            rewards.AddRange(row.rewards1);
+                        if (done2)
+                            rewards.AddRange(row.rewards2);
+                        if (!GiveItems(s, c, rewards.ToArray()))
+                            return;
+                        c.limitTask = 0;
+                    }
+                }
+                SendLimitTask(s, c);
+            });
+            OnAction(LimitTaskGiveUpAction, (s, c, pt) =>
+            {
+                c.limitTask = 0;
+                SendLimitTask(s, c);
+            });
+            // The character's own ship, then the guilds' ranking by sailing points (my_rank 0: the guild is not on it).
+            OnAction(SailingInfoAction, (s, c, pt) =>
+            {
+                World.Voyage mine = world.VoyageOf(c);
+                bool atSea = mine != null && mine.end > World.Now();
+                s.Send(new pt_sailing_info_f051 { status = atSea ? 1u : 0u, sailing_time = world.SailsLeft(c), end_time = atSea ? mine.end : 0 });
+                pt_global_guild_ranklist_info_f054 rank = new pt_global_guild_ranklist_info_f054();
+                uint place = 0;
+                foreach (KeyValuePair<World.Guild, uint> p in world.SailingRanking())
+                {
+                    place++;
+                    rank.ranklist.Add(new global_guild_ranklist { rank = place, guild_id = (uint)p.Key.id, guild_name = p.Key.name, num = p.Value });
+                    if (p.Key.id == c.guild)
+                        rank.my_rank = place;
+                }
+                s.Send(rank);
+            });
+            // Other guilds' ships at sea may be robbed; the character's guild's, guarded.
+            OnAction(SailingRobAction, (s, c, pt) =>
+            {
+                pt_sailing_plunder_info_f052 info = new pt_sailing_plunder_info_f052 { plunder_time = World.SailRobsADay };
+                if (c.guild != 0)
+                    foreach (World.Voyage v in world.AtSea(c.guild, false))
+                        info.plunder_list.Add(new plunder_list { uid = v.owner.id, name = v.owner.name, guild_name = v.guild.name,
+                            server_id = v.server != null ? (uint)v.server.id : 0, server_name = v.server != null ? v.server.name : "", scene_lev = v.barrier });
+                s.Send(info);
+            });
+            OnAction(SailingGuardAction, (s, c, pt) =>
+            {
+                pt_sailing_guard_info_f053 info = new pt_sailing_guard_info_f053 { guard_time = World.SailGuardsADay };
+                if (c.guild != 0)
+                    foreach (World.Voyage v in world.AtSea(c.guild, true))
+                        if (v.owner != c)
+                            info.guard_list.Add(new guard_list { uid = v.owner.id, name = v.owner.name, barrier = v.barrier });
+                s.Send(info);
+            });
+        }
+
+        /// <summary>The character's limited-time task (is_pop the first time the client is told of it).</summary>
+        static void SendLimitTask(Session s, World.Character c)
+        {
+            World.LimitTaskRow row;
+            pt_random_task_f018 info = new pt_random_task_f018();
+            if (c.limitTask != 0 && World.LimitTasks.TryGetValue(c.limitTask, out row))
+            {
+                info.is_task = 1;
+                info.task_id = c.limitTask;
+                info.task1_num = c.limitTask1;
+                info.task1_status = c.limitTask1 >= row.need1 ? 1u : 0u;
+                info.task2_num = c.limitTask2;
+                info.task2_status = c.limitTask2 >= row.need2 ? 1u : 0u;
+                info.end_time = c.limitTaskEnd;
+                info.is_pop = c.limitTaskTold ? 0u : 1u;
+                c.limitTaskTold = true;
+            }
+            s.Send(info);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Issue 13 (jobs 46-50): the operating activities of the activity window, opened from the home's menu (the main
+/// screen's home button, then the menu's activity button), one tab each.
+/// </summary>
+[Collection("server")]
+public class Issue13Tests : IClassFixture<ServerFixture>
+{
+    const string Wnd = "GameCenter/UIRoot/RunActiveWnd/";
+    readonly ServerFixture server;
+
+    public Issue13Tests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>The player (set up on the server first) with the activity window open on a tab (OpenChildType).</summary>
+    HostProcess OnTab(System.Action<World.Character> setUp, OpenChildType tab, out World.Character c)
+    {
+        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
+        host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+        host.WaitShow("[NewHomeMainWnd]");
+        host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/activeBtn");
+        host.WaitShow("[RunActiveWnd]");
+        host.Send("click " + Wnd + "toggleArray" + (int)tab);
+        return host;
+    }
+
+    [Fact]
+    public void CumulativeSpendingShowsTheDiamondsSpentAndGivesAReachedTierOnce()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => ch.spent = 60, OpenChildType.CUMULATIVE, out c))
+        {
+            host.WaitShow("CumulativeExpenseWnd/grid/prefab(Clone)/allrepeatDiamond: 60");
+            host.Send("click " + Wnd + "CumulativeExpenseWnd/grid/prefab(Clone)/canAccptctBtn");
+            host.WaitShow("You got [A4E66F]Gem Dust x1.");
+            Assert.Contains("spending1", c.tiersTaken);
+            Assert.DoesNotContain("spending2", c.tiersTaken);
+        }
+    }
+
+    [Fact]
+    public void TheKillRushSellsItsOffersForDiamondsAndItsPointOffersForTheDiamondsSpent()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => ch.money = 100, OpenChildType.TIMEKILL, out c))
+        {
+            host.WaitShow("LimitedTimeKillWnd/grid/prefab(Clone)/totleBuyNum: 2 left");
+            host.Send("click " + Wnd + "LimitedTimeKillWnd/grid/prefab(Clone)/receiveBtn");
+            host.Send("click " + Wnd + "LimitedTimeKillWnd/confirmBtn");
+            host.WaitShow("DiamondCount: 60");
+            host.WaitShow("totleBuyNum: 1 left");
+            Assert.Equal(40u, c.spent);
+            // The 40 diamonds spent are 40 points: the points offer (30) is taken with them.
+            host.Send("click " + Wnd + "LimitedTimeKillWnd/toggleArray1");
+            host.Send("click " + Wnd + "LimitedTimeKillWnd/grid/prefabBack(Clone)/receiveBtn");
+            host.WaitShow("You got [A4E66F]Gem Dust x1.");
+        }
+    }
+
+    [Fact]
+    public void FestivalLoginCountsTheDaysLoggedInAndGivesTheFirstDaysReward()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => { }, OpenChildType.CUMULATIVEENTER, out c))
+        {
+            host.WaitShow("TotlaLoginSubWnd/grid/prefab(Clone)/enterDays: 1");
+            host.Send("click " + Wnd + "TotlaLoginSubWnd/grid/prefab(Clone)/receiveBtn");
+            host.WaitShow("You got [76CBF3]Star Stone x1.");
+            Assert.Contains("login1", c.tiersTaken);
+        }
+    }
+
+    [Fact]
+    public void TheConsumeIntegralShopTradesThePointsOfDiamondsSpent()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => ch.spent = 40, OpenChildType.CONSUMEINTEGRAL, out c))
+        {
+            host.WaitShow("ConsumeIntegralWnd/mySelfLab: 40");
+            host.Send("click " + Wnd + "ConsumeIntegralWnd/point/singlePrefab(Clone)/rightObj/exchangeBtn");
+            host.Send("click " + Wnd + "ConsumeIntegralWnd/confirmBuyBtn");
+            host.WaitShow("ConsumeIntegralWnd/mySelfLab: 10");
+            host.Send("click " + Wnd + "ConsumeIntegralWnd/point/singlePrefab(Clone)/rightObj/exchangeBtn");
+            host.Send("click " + Wnd + "ConsumeIntegralWnd/confirmBuyBtn");
+            host.WaitShow("Not enough points.");
+            Assert.Equal(30u, c.consumePointsUsed);
+        }
+    }
+
+    [Fact]
+    public void LimitedAchievementsGiveTheDaysGoalShowTheLevelGoalsProgressAndRankTheGoalsTaken()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => { }, OpenChildType.LIMITACHIVE, out c))
+        {
+            host.WaitShow("singleLeftItem(Clone)/numLab: 1/5");
+            host.Send("click " + Wnd + "TimeLimitAchievementWnd/itemPoint/singleLeftItem(Clone)/getBtn");
+            host.WaitShow("You got [76CBF3]Recast Stone x5.");
+            // The ranking counts the goals taken.
+            host.Send("click " + Wnd + "TimeLimitAchievementWnd/togColl2");
+            host.WaitShow("singleRightItem(Clone)/playerName: " + c.name);
+        }
+    }
+}

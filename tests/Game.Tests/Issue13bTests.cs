@@ -1,0 +1,141 @@
+using System;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Issue 13 (jobs 51-54): the weekly activities, the goblin treasury, the random chests and the hero card draw,
+/// opened from the home's menu (the main screen's home button) and the main screen's lucky draw button.
+/// </summary>
+[Collection("server")]
+public class Issue13bTests : IClassFixture<ServerFixture>
+{
+    const string Main = "GameCenter/UIRoot/CharacterWnd/";
+    const string Menu = "GameCenter/UIRoot/NewHomeMainWnd/menu/";
+    readonly ServerFixture server;
+
+    public Issue13bTests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>A new player (set up by the action given) in the city with the home's menu open.</summary>
+    HostProcess AtHome(Action<World.Character> setUp, out World.Character c)
+    {
+        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
+        host.Send("click " + Main + "homeBtn/obtainBtn");
+        host.WaitShow("[NewHomeMainWnd]");
+        return host;
+    }
+
+    /// <summary>Runs frames until done holds (a reply not shown on the screen), within about 30 shows.</summary>
+    static bool Until(HostProcess host, Func<bool> done)
+    {
+        for (int i = 0; i < 30 && !done(); i++)
+            host.Show();
+        return done();
+    }
+
+    [Fact]
+    public void TheMysteryPackageSellsItsGiftsForDiamonds()
+    {
+        World.Character c;
+        using (HostProcess host = AtHome(ch => { }, out c))
+        {
+            host.Send("click " + Menu + "weekActiveBtn");
+            host.WaitShow("mysteryPackageUI(Clone)/packName: Gem Pack");
+            const string Buy = "click GameCenter/UIRoot/WeekActivitiesWnd/MysteryPackageWnd/point/mysteryPackageUI(Clone)/buyBtn";
+            host.Send(Buy);
+            Assert.True(Until(host, () => host.Log.Contains("Not enough diamonds")));
+            c.money = 100;
+            host.Send(Buy);
+            host.WaitShow("DiamondCount: 70");
+            Assert.Contains(1u, c.mysteryBought);
+            // The third tab (its toggles are check boxes here: the first is clicked off).
+            const string Tab = "click GameCenter/UIRoot/WeekActivitiesWnd/activeTogPoint/singlePrefab(Clone)";
+            host.Send(Tab);
+            host.Send(Tab + "#3");
+            host.WaitShow("PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/titleName: Tonic Package");
+            host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/buyBtn");
+            host.WaitShow("DiamondCount: 30");
+            host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/getBtn");
+            Assert.True(Until(host, () => c.items.Exists(x => x.type == 5016 && x.num == 6)));
+            // The slyder adventures: a turn for 50 diamonds gives 5 points and the cell it stops on.
+            host.Send(Tab + "#3");
+            host.Send(Tab + "#5");
+            host.WaitShow("SlyderAdventuresSubWnd/midIntegralLab: +5 points");
+            c.money = 50;
+            host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/SlyderAdventuresSubWnd/midBtn");
+            host.WaitShow("SlyderAdventuresSubWnd/curGradeLab: 5");
+            Assert.Single(c.slyderDrawn);
+        }
+    }
+
+    [Fact]
+    public void AGoblinDrawCostsDiamondsAndEntersTheRanking()
+    {
+        World.Character c;
+        using (HostProcess host = AtHome(ch => { }, out c))
+        {
+            host.Send("click " + Menu + "goblinTreasury");
+            host.WaitShow("GoblinTreasuryWnd/onceLuckyCostLab: [b]50");
+            c.money = 120;
+            c.goblinCoins = 10;
+            host.Send("click GameCenter/UIRoot/GoblinTreasuryWnd/onceBtn");
+            string shown = host.WaitShow("GoblinTreasuryWnd/acitveLuckyNumLab: 1");
+            Assert.Contains("DiamondCount: 70", shown);
+            Assert.Contains("playerName: " + c.name, shown);
+            host.WaitShow("singleDrawprefab(Clone): " + c.name + " drew ");
+            // The draw's 10 goblin coins and the 10 held buy the store's first offer (20 coins).
+            host.Send("click GameCenter/UIRoot/GoblinTreasuryWnd/toggleCollection0");
+            const string Store = "GameCenter/UIRoot/GoblinTreasuryWnd/GoblinStoreSubWnd/";
+            host.WaitShow("GoblinStoreSubWnd/curMoneyNum: 20");
+            host.Send("click " + Store + "shopPoint/singleShopPrefab(Clone)/oneMallItem/buyBtn");
+            host.Send("click " + Store + "confirmBtn");
+            host.WaitShow("GoblinStoreSubWnd/curMoneyNum: 0");
+        }
+    }
+
+    [Fact]
+    public void TheGoldChestCostsGoldTheLuckyCircleDiamondsAndTheWheelShowsItsJackpot()
+    {
+        World.Character c;
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { ch.gold = 150; ch.money = 60; }, out c))
+        {
+            host.Send("click " + Main + "luckBtn/obtainBtn");
+            host.WaitShow("[RandomChestMainWnd]");
+            host.Send("click GameCenter/UIRoot/RandomChestMainWnd/GoldToggle");
+            host.WaitShow("GoldBoxSubWnd/requestOneCoin: 100");
+            host.Send("click GameCenter/UIRoot/GoldBoxSubWnd/requestOneBtn");
+            host.WaitShow("GoldCount: 50");
+            Assert.Equal(2, c.items.Count);
+            // The lucky circle: a turn for 50 diamonds gives bound diamonds; one turn fewer is left.
+            host.Send("click GameCenter/UIRoot/RandomChestMainWnd/luckyCircleToggle");
+            host.WaitShow("LuckyCircleSubWnd/activitytimes: 6");
+            host.Send("click GameCenter/UIRoot/LuckyCircleSubWnd/getCard");
+            host.WaitShow("LuckyCircleSubWnd/activitytimes: 5");
+            Assert.Equal(10u, c.money);
+            Assert.InRange(c.bindDiamonds, World.TowerLow, World.TowerHigh);
+            host.Send("click GameCenter/UIRoot/RandomChestMainWnd/playCircleToggle");
+            host.WaitShow("PlayCircleSubWnd/jackPot: " + server.Server.World.WheelPool);
+        }
+    }
+
+    [Fact]
+    public void TheFirstHeroCardDrawIsFreeAndShowsItsCards()
+    {
+        World.Character c;
+        using (HostProcess host = AtHome(ch => ch.money = 140, out c))
+        {
+            host.Send("click " + Menu + "altarBtn");
+            host.WaitShow("heroCardObj/tenCostPrice: 140");
+            host.Send("click GameCenter/UIRoot/RandBoxSubWnd/heroCardObj/getBtn");
+            string shown = host.WaitShow("heroCardObj/effectUi/oneRewardItem1/item/icon: item_hero_exp2");
+            Assert.Contains("heroCardObj/uitimer: 23:59", shown);
+            // The first ten draws are at half price (140 diamonds), the next at full price.
+            host.Send("click GameCenter/UIRoot/RandBoxSubWnd/heroCardObj/getTenBtn");
+            host.WaitShow("heroCardObj/tenCostPrice: 280");
+            Assert.Equal(0u, c.money);
+            Assert.Equal(13, c.items.Count);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Issue 15: tasks and escorts: limited-time tasks, the escort, sailing, opened from the main screen.
+/// </summary>
+[Collection("server")]
+public class Issue15Tests : IClassFixture<ServerFixture>
+{
+    const string Main = "GameCenter/UIRoot/CharacterWnd/";
+    const string Sailing = "GameCenter/UIRoot/WaterTravelWnd/";
+    readonly ServerFixture server;
+
+    public Issue15Tests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    [Fact]
+    public void ALimitedTaskWithBothGoalsDonePopsUpAndItsRewardsGoToTheBag()
+    {
+        World.Character c;
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { World.GiveLimitTask(ch, 1); ch.limitTask1 = 10; ch.limitTask2 = 3; }, out c))
+        {
+            host.WaitShow("limitTaskEnter/prograssLab: [b]2/2");
+            host.WaitShow("LimitTaskWnd/desLab2: Clear dungeons 3/3");
+            host.Send("click GameCenter/UIRoot/LimitTaskWnd/getBtn");
+            host.Send("wait 30");
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.WaitShow("BackPackWnd/labBagCount: 2/40");
+            Assert.Equal(0u, c.limitTask);
+        }
+    }
+
+    [Fact]
+    public void TheEscortShowsTheRunsLeftTodayAndItsCartsRewards()
+    {
+        World.Character c;
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { World.DartRunsToday(ch); ch.dartRuns = 1; }, out c))
+        {
+            host.Send("click " + Main + "dartBtn/obtainBtn");
+            host.WaitShow("protectPanel/times: [b]2/3");
+            string shown = host.WaitShow("dartReardboxUI1/nameLabel: Gold Cart");
+            Assert.Contains("dartReardboxUI1/firDes0: 3000", shown);
+            Assert.Contains("dartReardboxUI0/secDes1: 2", shown);
+        }
+    }
+
+    [Fact]
+    public void SailingShowsTheGuildsRankAndTheShipsOfOtherGuildsToRob()
+    {
+        World world = server.Server.World;
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+        World.Character rival = world.Create(world.Login("r" + tag, "secret", 1), "Rival" + tag, 1, 1);
+        world.FoundGuild(rival, "Rivals" + tag);
+        // The rivals' arrived ship gives them more points than the player's guild gets: the player's guild is second.
+        world.SetSail(rival, 1, 9, 1);
+        world.SetSail(rival, 1, 4, World.Now() + 3600);
+        World.Character c;
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { world.FoundGuild(ch, "Mine" + tag); world.SetSail(ch, 1, 3, 1); }, out c))
+        {
+            host.Send("click " + Main + "sailingBtn");
+            host.WaitShow("WaterTravelWnd/myRank: 2");
+            host.Send("click " + Sailing + "toggles1");
+            host.WaitShow("restRobTimes: 3");
+            host.WaitShow("nameLabel: Rival" + tag);
+            host.WaitShow("guildNameLabel: Rivals" + tag);
+        }
+    }
+}
