@@ -23,14 +23,7 @@ public class Issue5Tests : IClassFixture<ServerFixture>
     /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
     HostProcess InCity(Action<World.Character> setUp, out World.Character c)
     {
-        string account = "h" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        c = world.Create(world.Login(account, "secret", 1), "Home" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Home" + account);
-        return host;
+        return HostProcess.PlayerInCity(server, setUp, out c);
     }
 
     /// <summary>The same, with the home open and one of its buildings' windows (0 hall, 1 mine, 2 farm, 3 college).</summary>

@@ -25,14 +25,8 @@ public class Issue8Tests : IClassFixture<ServerFixture>
     /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
     HostProcess InCity(Action<World.Character> setUp)
     {
-        string account = "k" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Hunt" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Hunt" + account);
-        return host;
+        World.Character c;
+        return HostProcess.PlayerInCity(server, setUp, out c);
     }
 
     /// <summary>Runs frames until the hero killer's result popup has gone on to the next stage.</summary>

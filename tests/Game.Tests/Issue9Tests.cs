@@ -26,14 +26,7 @@ public class Issue9Tests : IClassFixture<ServerFixture>
     /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
     HostProcess InCity(Action<World.Character> setUp, out World.Character c)
     {
-        string account = "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        c = world.Create(world.Login(account, "secret", 1), "Rider" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Rider" + account);
-        return host;
+        return HostProcess.PlayerInCity(server, setUp, out c);
     }
 
     static void Give(World.Character c, uint type, uint num)
