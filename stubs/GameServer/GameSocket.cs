@@ -12,7 +12,6 @@ namespace GameServerStandIn
 {
     public class GameSocket
     {
-        readonly World world;
         readonly Handlers handlers;
         TcpListener listener;
         volatile bool stopped;
@@ -20,7 +19,6 @@ namespace GameServerStandIn
 
         public GameSocket(World world)
         {
-            this.world = world;
             handlers = new Handlers(world);
         }
 
@@ -109,7 +107,6 @@ namespace GameServerStandIn
 
         public World.Account account;
         public World.Character player;
-        public int serverID;
 
         public Session(TcpClient client, GameSocket owner)
         {

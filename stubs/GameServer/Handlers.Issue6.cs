@@ -235,12 +235,7 @@ namespace GameServerStandIn
                 uint id = (uint)((pt_action_int_d003)pt).data;
                 if (c.headIcons.Contains(id))
                     c.headIcon = id;
-                pt_usr_head_d02a info = new pt_usr_head_d02a();
-                info.uid = c.id;
-                info.useid = c.headIcon;
-                foreach (uint head in c.headIcons)
-                    info.headlist.Add(new usrid_list { headid = head });
-                s.Send(info);
+                s.Send(HeadIcons(c));
             });
             // An owned portrait goes up a level for the level's portrait essences.
             OnAction(HeadLevUpAction, (s, c, pt) =>

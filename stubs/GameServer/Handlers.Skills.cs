@@ -38,15 +38,7 @@ namespace GameServerStandIn
             });
             OnAction(TitleLevAction, (s, c, pt) =>
                 s.Send(new pt_usr_title_e10f { uid = c.id, titlelev = c.titleLev, titleexp = c.titleExp }));
-            OnAction(HeadIconAction, (s, c, pt) =>
-            {
-                pt_usr_head_d02a info = new pt_usr_head_d02a();
-                info.uid = c.id;
-                info.useid = c.headIcon;
-                foreach (uint head in c.headIcons)
-                    info.headlist.Add(new usrid_list { headid = head });
-                s.Send(info);
-            });
+            OnAction(HeadIconAction, (s, c, pt) => s.Send(HeadIcons(c)));
             OnAction(HeadLevAction, (s, c, pt) =>
             {
                 pt_head_lev_info_f060 info = new pt_head_lev_info_f060();
@@ -64,21 +56,7 @@ namespace GameServerStandIn
             {
                 if (!MountReady(s, c))
                     return;
-                pt_ret_ride_info_e111 info = new pt_ret_ride_info_e111();
-                info.ride_type = c.mountLev;
-                info.ride_id = (uint)c.id;
-                info.lev = (byte)c.mountLev;
-                info.exp = c.mountExp;
-                info.ride_state = (byte)(c.riding ? 1 : 0);
-                info.currskin = c.mountSkin;
-                info.eq1 = c.mountEquips[0];
-                info.eq2 = c.mountEquips[1];
-                info.eq3 = c.mountEquips[2];
-                info.eq4 = c.mountEquips[3];
-                info.eq5 = c.mountEquips[4];
-                info.eq6 = c.mountEquips[5];
-                info.skin.AddRange(c.mountSkins);
-                s.Send(info);
+                s.Send(MountInfo(c));
             });
             OnAction((int)FashionMng.FashionEventActionType.ASKALLCOSMETIC, (s, c, pt) => SendCosmetics(s, c));
             OnAction((int)cmd_def.C2S_Cmd_Artifact_GetArtifactInfo, (s, c, pt) =>
@@ -106,6 +84,17 @@ namespace GameServerStandIn
             });
             // The peak points are answered with the legendary level message (LegendaryLevelMng reads it).
             OnAction(PeakPointAction, (s, c, pt) => SendPeakPoints(s, c));
+        }
+
+        /// <summary>The character's portraits and the one in use (MainPlayerMng.C2S_AskHeadIconInfo).</summary>
+        static pt_usr_head_d02a HeadIcons(World.Character c)
+        {
+            pt_usr_head_d02a info = new pt_usr_head_d02a();
+            info.uid = c.id;
+            info.useid = c.headIcon;
+            foreach (uint head in c.headIcons)
+                info.headlist.Add(new usrid_list { headid = head });
+            return info;
         }
     }
 }

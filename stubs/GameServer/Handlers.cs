@@ -97,7 +97,6 @@ namespace GameServerStandIn
                 return;
             }
             s.account = a;
-            s.serverID = server;
             s.Send(new pt_login_auth_succ_a110 { jsondata = "{\"acc\":\"" + a.name.Replace("\"", "") + "\"}" });
             SendCharacterList(s);
         }

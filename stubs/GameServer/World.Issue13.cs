@@ -95,7 +95,7 @@ namespace GameServerStandIn
         public readonly RunActivity HomeRebuild = ThisWeek("Rebuild the homes together",
             new ActivityTier { id = 101, need = 50, desc = "Spend 50 diamonds", items = new uint[] { 7 }, counts = new uint[] { 5 } },
             new ActivityTier { id = 201, need = 200, desc = "All players spend 200 diamonds", items = new uint[] { 3901 }, counts = new uint[] { 2 } });
-        public const uint HomeOwnGoals = 100, HomeAllGoals = 200, HomeRankPoints = 20;
+        public const uint HomeAllGoals = 200, HomeRankPoints = 20;
         public static readonly uint[] HomeRankReward = { 3902, 2 };
         /// <summary>The magic diamond disc (lottery): a draw costs LotteryOne diamonds (ten: LotteryTen), gives a point each and
         /// the item of a slot drawn at random (tier id = slot); its pool is what all draws have cost. Point rewards: tier id,
@@ -144,7 +144,7 @@ namespace GameServerStandIn
             new ActivityTier { id = 101, need = 1, desc = "Log in today", items = new uint[] { 7 }, counts = new uint[] { 5 } },
             new ActivityTier { id = 201, need = 5, desc = "Reach level 5", items = new uint[] { 3901 }, counts = new uint[] { 2 } },
             new ActivityTier { id = 301, need = 2, desc = "Two players reach level 5", items = new uint[] { 3911 }, counts = new uint[] { 1 } });
-        public const uint AchieveDayGoals = 100, AchieveOwnGoals = 200, AchieveServerGoals = 300, AchieveServerLevel = 5;
+        public const uint AchieveOwnGoals = 200, AchieveServerGoals = 300, AchieveServerLevel = 5;
 
         /// <summary>The players who have recharged (or spent), most first.</summary>
         public List<Character> RechargeRanking(bool spent)
