@@ -13,6 +13,7 @@ namespace GameServerStandIn
             // The server's clock first: the replies to the requests the managers send as they are made (the special
             // offer's end) are read against it.
             s.Send(new pt_system_time_d236 { time = (int)World.Now() });
+            s.Send(new pt_system_time_zone_f067 { time_zone = world.timeZone });
             s.Send(DoubleRecharge());
             s.Send(SystemDiscount());
             s.Send(BuffState(s.player));

@@ -350,21 +350,13 @@ namespace GameServerStandIn
             {
                 if (!Running(world.WheelEvent) || c.towerTurns >= World.TowerTurns || c.vipLev < World.TowerVip)
                     return;
-                if (c.money + c.bindDiamonds < World.TowerCost)
-                {
-                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                if (!PayAnyDiamonds(s, c, World.TowerCost))
                     return;
-                }
-                uint fromBound = Math.Min(c.bindDiamonds, World.TowerCost);
-                c.bindDiamonds -= fromBound;
-                c.money -= World.TowerCost - fromBound;
                 uint won = (uint)Random.Shared.Next((int)World.TowerLow, (int)World.TowerHigh + 1);
                 c.bindDiamonds += won;
                 c.towerWon += won;
                 c.towerTurns++;
-                pt_update_base_d01d update = Resources(c, ActorBaseTag.Diamond);
-                update.property_list.Add(new property { type = (uint)ActorBaseTag.BindDiamond, data = c.bindDiamonds });
-                s.Send(update);
+                s.Send(Resources(c, ActorBaseTag.Diamond, ActorBaseTag.BindDiamond));
                 pt_ret_gamble_price_e125 result = new pt_ret_gamble_price_e125 { sort = SortTower, diamo = (ushort)won };
                 result.ids.Add(new id_list { id = c.towerTurns });
                 s.Send(result);
@@ -678,6 +670,20 @@ namespace GameServerStandIn
             }
             c.money -= cost;
             s.Send(Resources(c, ActorBaseTag.Diamond));
+            return true;
+        }
+
+        /// <summary>Takes diamonds, bound ones first; false (and the error) when the character holds fewer of both.</summary>
+        static bool PayAnyDiamonds(Session s, World.Character c, uint cost)
+        {
+            if (c.money + c.bindDiamonds < cost)
+            {
+                s.Send(new pt_error_info_d001 { error = NoDiamond });
+                return false;
+            }
+            uint fromBound = Math.Min(c.bindDiamonds, cost);
+            c.bindDiamonds -= fromBound;
+            c.money -= cost - fromBound;
             return true;
         }
 

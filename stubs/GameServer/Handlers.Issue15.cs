@@ -15,6 +15,8 @@ namespace GameServerStandIn
 
         /// <summary>DartMng.C2S_GetDart: the escort activity of the character's camp.</summary>
         const int DartAction = 1216;
+        /// <summary>TaskMng.C2S_ReqAcceptTask (data_One: the task, data_Two: its step).</summary>
+        const int AcceptTaskAction = 20012;
 
         partial void Regist15()
         {
@@ -24,9 +26,27 @@ namespace GameServerStandIn
                 pt_abddart_activity_d155 info = new pt_abddart_activity_d155();
                 uint id;
                 if (World.DartActivities.TryGetValue(c.camp, out id))
-                    info.abddart_activity_list.Add(new abddart_activity_list { activity_id = id, activity_state = World.DartOpen(World.Now()) ? 1u : 0u,
+                    info.abddart_activity_list.Add(new abddart_activity_list { activity_id = id, activity_state = World.DartOpen(world.LocalNow()) ? 1u : 0u,
                         activity_time = World.DartRunsToday(c) });
                 s.Send(info);
+            });
+            // An escort task, taken while the escort runs, within the day's runs and with none held, for its deposit; it
+            // stays in progress (nothing here moves the cart).
+            OnAction(AcceptTaskAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                uint deposit;
+                if (!World.DartDeposits.TryGetValue((uint)ask.data_One, out deposit) || !World.DartOpen(world.LocalNow())
+                    || World.DartRunsToday(c) >= World.DartRunsADay || c.tasks.Exists(t => World.DartDeposits.ContainsKey(t.task_id))
+                    || !PayAnyDiamonds(s, c, deposit))
+                    return;
+                s.Send(Resources(c, ActorBaseTag.Diamond, ActorBaseTag.BindDiamond));
+                c.dartRuns++;
+                task_list_info task = new task_list_info { task_id = (uint)ask.data_One, task_step = (uint)ask.data_Two, task_status = (uint)TaskStateType.Process };
+                c.tasks.Add(task);
+                pt_accept_task_response_d018 accepted = new pt_accept_task_response_d018();
+                accepted.tasks.Add(task);
+                s.Send(accepted);
             });
             OnAction(LimitTaskInfoAction, (s, c, pt) => SendLimitTask(s, c));
             // The rewards of the goals done, when both are done or time is up; the task then ends.

@@ -257,7 +257,8 @@ namespace GameServerStandIn
             pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
             foreach (ActorBaseTag tag in tags)
             {
-                uint value = tag == ActorBaseTag.Coin ? c.gold : tag == ActorBaseTag.Diamond ? c.money : tag == ActorBaseTag.HomeMatriel ? c.homeMaterial : 0;
+                uint value = tag == ActorBaseTag.Coin ? c.gold : tag == ActorBaseTag.Diamond ? c.money : tag == ActorBaseTag.BindDiamond ? c.bindDiamonds
+                    : tag == ActorBaseTag.HomeMatriel ? c.homeMaterial : 0;
                 update.property_list.Add(new property { type = (uint)tag, data = value });
             }
             return update;

@@ -4,7 +4,8 @@
 // sailing tab is missing): ships are put to sea here (SetSail). Limited-time tasks (LimitTaskMng): a task of two goals
 // (the client's timelimittask rows), given here (GiveLimitTask: nothing in the client earns one), whose rewards are
 // taken when both goals are done, or when time is up with one done. The escort (DartMng): a camp's escort activity
-// (the client's Dartactivities rows), open in two spells a day, and the runs a character has made today.
+// (the client's Dartactivities rows), open in two spells a day of the server's local time, the runs a character has
+// made today, and the escort tasks (the client's truck rows), taken for a deposit of diamonds.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -46,8 +47,21 @@ namespace GameServerStandIn
 
         /// <summary>The escort activity of each camp (Dartactivities: id by camp).</summary>
         public static readonly Dictionary<uint, uint> DartActivities = new Dictionary<uint, uint> { { 1, 1 }, { 2, 2 }, { 3, 3 } };
-        /// <summary>The hours (UTC) the escort runs: 10:00-14:00 and 18:00-24:00.</summary>
+        /// <summary>The hours (local time) the escort runs: 10:00-14:00 and 18:00-24:00.</summary>
         public static readonly uint[] DartHours = { 10, 14, 18, 24 };
+        /// <summary>The escort tasks (truck: task id) and the diamonds each takes as its deposit.</summary>
+        public static readonly Dictionary<uint, uint> DartDeposits = new Dictionary<uint, uint> { { 9001, 1000 }, { 9002, 3000 } };
+        /// <summary>Escort runs a character may make a day (DartInfo.maxTimes).</summary>
+        public const uint DartRunsADay = 3;
+
+        /// <summary>The server's time zone: seconds east of UTC (told to the client on entering).</summary>
+        public int timeZone;
+
+        /// <summary>The server's local time.</summary>
+        public uint LocalNow()
+        {
+            return (uint)(Now() + timeZone);
+        }
 
         public partial class Character
         {

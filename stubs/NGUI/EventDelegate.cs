@@ -1,28 +1,58 @@
-// Stand-in for NGUI: EventDelegate, a callback kept in a widget's event list (UIToggle.onChange,
-// UIInput.onSubmit, ...) and run when the widget fires that event.
+// Stand-in for NGUI: EventDelegate, a callback kept in a widget's event list (UIButton.onClick, UIToggle.onChange,
+// UIInput.onSubmit, ...) and run when the widget fires that event: one set by code, or one a prefab names (a
+// script and its method, kept when the prefab is copied). A named method's parameters of a component type get the
+// firing widget's component of that type (a prefab names the object passed; here it is the widget's own).
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     readonly Callback mCallback;
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
 
     public EventDelegate(Callback call)
     {
         mCallback = call;
     }
 
+    public EventDelegate(MonoBehaviour target, string methodName)
+    {
+        mTarget = target;
+        mMethodName = methodName;
+    }
+
     /// <summary>
     /// Runs the callback; false when there is none.
     /// </summary>
-    public bool Execute()
+    bool Execute(Component sender)
     {
-        if (mCallback == null)
+        if (mCallback != null)
+        {
+            mCallback();
+            return true;
+        }
+        MethodInfo method = mTarget == null ? null
+            : mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (method == null)
         {
             return false;
         }
-        mCallback();
+        ParameterInfo[] parameters = method.GetParameters();
+        object[] args = new object[parameters.Length];
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (sender != null && typeof(Component).IsAssignableFrom(parameters[i].ParameterType))
+            {
+                args[i] = sender.gameObject.GetComponent(parameters[i].ParameterType);
+            }
+        }
+        method.Invoke(mTarget, args);
         return true;
     }
 
@@ -68,9 +98,9 @@ public class EventDelegate
     }
 
     /// <summary>
-    /// Runs every callback of the list, in order; a callback may change the list meanwhile.
+    /// Runs every callback of the list, in order, for the widget sender; a callback may change the list meanwhile.
     /// </summary>
-    public static void Execute(List<EventDelegate> list)
+    internal static void Execute(List<EventDelegate> list, Component sender)
     {
         if (list == null)
         {
@@ -78,7 +108,7 @@ public class EventDelegate
         }
         foreach (EventDelegate d in list.ToArray())
         {
-            d.Execute();
+            d.Execute(sender);
         }
     }
 }

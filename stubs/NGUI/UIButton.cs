@@ -1,11 +1,13 @@
 // Stand-in for NGUI: UIButton. A button takes touches while it is enabled: turning it off disables its
 // collider (or, with none, the button itself), and UICamera sends it no click. Its normal sprite is the
-// sprite shown on its object.
+// sprite shown on its object. A click runs onClick.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
     [SerializeField] string mNormalSprite;
+    public List<EventDelegate> onClick = new List<EventDelegate>();
 
     public bool isEnabled
     {
@@ -54,6 +56,14 @@ public class UIButton : MonoBehaviour
             {
                 sprite.spriteName = value;
             }
+        }
+    }
+
+    void OnClick()
+    {
+        if (isEnabled)
+        {
+            EventDelegate.Execute(onClick, this);
         }
     }
 }

@@ -34,7 +34,7 @@ public class UIInput : MonoBehaviour
             {
                 label.text = mValue;
             }
-            EventDelegate.Execute(onChange);
+            EventDelegate.Execute(onChange, this);
         }
     }
 }

@@ -81,6 +81,6 @@ public class UIToggle : MonoBehaviour
             }
         }
         mIsActive = state;
-        EventDelegate.Execute(onChange);
+        EventDelegate.Execute(onChange, this);
     }
 }

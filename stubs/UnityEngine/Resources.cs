@@ -6,7 +6,8 @@
 // A view file <persistentDataPath>/Resources/<path>.json, when present, sets the root script's fields on top of
 // that: {"field": value}; for an array or List of GameObject/Component a number N gives N blank children
 // (named field0, field1, ...), and an array of N objects N children with those fields set; for a GameObject/Component
-// field an object sets that child's script fields;
+// field an object sets that child's script fields; for an event list (UIButton.onClick, UIToggle.onChange) an array
+// of method names binds each to the nearest script, from that object up, that has the method;
 // "script" names the script class of a prefab whose name is not its script's; "active": false saves an object
 // inactive, as a prefab's hidden panel is. In an array of view objects, "script" may name a subclass of the
 // element type; a key that names no field, with an object holding "script", is a part of the
@@ -227,6 +228,20 @@ namespace UnityEngine
             return BlankChild(owner, name, script != null && type.IsAssignableFrom(script) ? script : type, 1);
         }
 
+        /// <summary>The nearest script, from c's object up, with a method of that name (null: none).</summary>
+        static MonoBehaviour Owner(Component c, string method)
+        {
+            for (Transform t = c.transform; t != null; t = t.parent)
+            {
+                foreach (MonoBehaviour m in t.GetComponents<MonoBehaviour>())
+                {
+                    if (m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
+                        return m;
+                }
+            }
+            return null;
+        }
+
         /// <summary>Sets a script's fields from a view object (see the top of this file).</summary>
         static void ApplyView(Component c, JsonData view)
         {
@@ -293,6 +308,15 @@ namespace UnityEngine
                         else
                             items.Add(child);
                     }
+                    f.SetValue(c, items);
+                }
+                else if (element != null && v != null && v.IsArray && element.GetConstructor(new[] { typeof(MonoBehaviour), typeof(string) }) != null)
+                {
+                    // An event list (NGUI's onClick, onChange): each name is a method of the nearest script, from this
+                    // object up, that has one of that name.
+                    IList items = (IList)Activator.CreateInstance(t);
+                    for (int i = 0; i < v.Count; i++)
+                        items.Add(Activator.CreateInstance(element, Owner(c, (string)v[i]), (string)v[i]));
                     f.SetValue(c, items);
                 }
                 else if (IsBlankable(t))

@@ -48,6 +48,41 @@ public class Issue15Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TakingTheChosenCartPaysItsDepositAndLeavesNoCartToTakeUntilItIsDone()
+    {
+        const string Dart = "GameCenter/UIRoot/DartWnd/protectPanel/";
+        World world = server.Server.World;
+        // The server's local time is noon: the escort runs.
+        world.timeZone = 12 * 3600 - (int)(World.Now() % 86400);
+        try
+        {
+            World.Character c;
+            using (HostProcess host = HostProcess.PlayerInCity(server, ch => ch.money = 2000, out c))
+            {
+                host.Send("click " + Main + "dartBtn/obtainBtn");
+                host.WaitShow("protectPanel/times: [b]3/3");
+                // The gold cart's 3000 diamonds are more than the player holds: the client says so and asks nothing.
+                host.Send("click " + Dart + "dartReardboxUI1/toogle");
+                host.Send("click " + Dart + "getDart");
+                host.Send("click " + Dart + "dartReardboxUI0/toogle");
+                host.Send("click " + Dart + "getDart");
+                host.WaitShow("DiamondCount: 1000");
+                Assert.Contains("message: Not enough for the escort's deposit.", host.Log);
+                host.Send("click " + Main + "dartBtn/obtainBtn");
+                host.WaitShow("protectPanel/times: [b]2/3");
+                host.Send("click " + Dart + "getDart");
+                host.Show();
+                Assert.Contains("click: nothing to click at " + Dart + "getDart", host.Log);
+                Assert.Equal(9001u, c.tasks[0].task_id);
+            }
+        }
+        finally
+        {
+            world.timeZone = 0;
+        }
+    }
+
+    [Fact]
     public void SailingShowsTheGuildsRankAndTheShipsOfOtherGuildsToRob()
     {
         World world = server.Server.World;
