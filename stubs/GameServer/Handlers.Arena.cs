@@ -20,7 +20,7 @@ namespace GameServerStandIn
                 info.rank = rank;
                 info.challnum = ArenaChallengesADay + (int)c.arenaBuys - (int)c.arenaChallenges;
                 info.buynum = (int)c.arenaBuys;
-                info.retime = (int)NextDay();
+                info.retime = (int)(c.arenaCooldown > World.Now() ? c.arenaCooldown : 0);
                 info.inspire = (int)c.arenaInspire;
                 info.top_ten.AddRange(Challengers(1, 10));
                 info.challenge_list.AddRange(Challengers(rank - ArenaRivals, rank - 1));

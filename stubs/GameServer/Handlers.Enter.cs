@@ -1,7 +1,8 @@
 // Stand-in for the game server (see README): the pushes a player gets on entering, before the scene to load:
 // the state of the timed events that the city's main screen reads as it opens (none runs unless the World
-// holds one), the character's item buffs, its god equipment and its album (GodInstalledMng asks for none), and
-// the collection exchange's tasks (StoryRewardMng asks for none).
+// holds one), the character's item buffs, its god equipment and its album (GodInstalledMng asks for none), the
+// collection exchange's tasks (StoryRewardMng asks for none), and the maze's activity, open today (the main screen's
+// maze button reads its time; nothing asks for it).
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -23,6 +24,8 @@ namespace GameServerStandIn
             s.Send(ContinuousTopUp(s.player));
             s.Send(Emblems(s.player));
             s.Send(Collection(s.player));
+            uint today = World.Now() / 86400 * 86400;
+            s.Send(new pt_all_system_activity_f021 { list = { new system_activity_info { id = World.MazeActivity, state = 1, start_time = today, end_time = today + 86400 } } });
             // A day on which the character entered (the festival login and the weekly tasks count them).
             s.player.loginDays.Add(World.Now() / 86400);
             s.Send(new pt_req_mail_d20a { mails = s.player.mails });

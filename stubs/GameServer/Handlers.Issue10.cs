@@ -51,6 +51,7 @@ namespace GameServerStandIn
                 }
                 World.Character target = at[0];
                 c.arenaChallenges++;
+                c.arenaCooldown = World.Now() + World.ArenaCooldownSeconds;
                 bool win = world.ArenaFight(c, target);
                 int now = world.ArenaRank(c.id);
                 if (win)
@@ -109,14 +110,12 @@ namespace GameServerStandIn
             });
             OnAction((int)cmd_def.C2S_Cmd_Arena_Ask_Reset_CD, (s, c, pt) =>
             {
-                if (c.money < World.ArenaResetPrice)
-                {
-                    s.Send(new pt_error_info_d001 { error = NoDiamond });
+                if (!PayAnyDiamonds(s, c, World.ArenaResetPrice))
                     return;
-                }
-                c.money -= World.ArenaResetPrice;
-                s.Send(Resources(c, ActorBaseTag.Diamond));
+                c.arenaCooldown = 0;
+                s.Send(Resources(c, ActorBaseTag.Diamond, ActorBaseTag.BindDiamond));
                 s.Send(new pt_arena_reflush_cd_d22d());
+                ArenaInfo(s, pt);
             });
             OnAction((int)StNetCSType.C_ArenaBuySpirit, (s, c, pt) =>
             {

@@ -1,6 +1,6 @@
 // Stand-in for the game server (see README): the weekly activities (issue 13, job 51), the goblin treasury (52),
 // the random chests, lucky circle and wheel (53) and the hero and rune card draws (54). The wheel's turns and lucky
-// bag (17004, 17006) are sent by buttons the prefab wires (no code calls them), so only the real client sends them.
+// bag (17004, 17006) are sent by buttons the prefab wires (PlayCircleSubWnd's view binds them).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,7 @@
 // Stand-in for the game server (see README): tasks and escorts (issue 15): limited-time tasks (LimitTaskMng), the
-// escort (DartMng), sailing (WaterTravelMng). The task list asked for on entering is answered by Handlers.Tasks.cs.
+// escort (DartMng), sailing (WaterTravelMng), the maze (MazeGameMng: its info and inspiring; the maze's activity is
+// told on entering, Handlers.Enter.cs). The task list asked for on entering is answered by Handlers.Tasks.cs. Not
+// answered: the maze's other requests (explore, energy, events, rank, settlement: no window in the client sends them).
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -47,6 +49,14 @@ namespace GameServerStandIn
                 pt_accept_task_response_d018 accepted = new pt_accept_task_response_d018();
                 accepted.tasks.Add(task);
                 s.Send(accepted);
+            });
+            OnAction((int)CommandID.CommandCts_MazeInfo, (s, c, pt) => s.Send(MazeInfo(c)));
+            // The next inspire level, for the price of the current one's; none past the last.
+            OnAction((int)CommandID.CommandCts_MazeAddEncouraged, (s, c, pt) =>
+            {
+                if (c.mazeInspire < World.MazeInspirePrices.Length && PayDiamonds(s, c, World.MazeInspirePrices[c.mazeInspire]))
+                    c.mazeInspire++;
+                s.Send(MazeInfo(c));
             });
             OnAction(LimitTaskInfoAction, (s, c, pt) => SendLimitTask(s, c));
             // The rewards of the goals done, when both are done or time is up; the task then ends.
@@ -111,6 +121,12 @@ namespace GameServerStandIn
                             info.guard_list.Add(new guard_list { uid = v.owner.id, name = v.owner.name, barrier = v.barrier });
                 s.Send(info);
             });
+        }
+
+        /// <summary>The character's maze: its energy, luck, inspire level and defence records.</summary>
+        static pt_maze_info_f049 MazeInfo(World.Character c)
+        {
+            return new pt_maze_info_f049 { power = c.mazePower, lucky = c.mazeLucky, inspare = c.mazeInspire, records = c.mazeRecords };
         }
 
         /// <summary>The character's limited-time task (is_pop the first time the client is told of it).</summary>

@@ -164,6 +164,7 @@ namespace GameServerStandIn
             info.exp = c.exp;
             info.gold = c.gold;
             info.money = c.money;
+            info.binding_coin = c.bindDiamonds;
             info.prof = c.prof;
             info.camp = c.camp;
             info.create_time = c.createTime;

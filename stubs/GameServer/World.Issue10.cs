@@ -20,7 +20,9 @@ namespace GameServerStandIn
             return Math.Min(10 + bought * 10, 50);
         }
 
-        /// <summary>Diamonds to start the arena's cooldown again (ArenaSubWnd.ResetTime), and to draw a new arena task (paraConfig 1239).</summary>
+        /// <summary>The arena's cooldown after a challenge (seconds); diamonds, bound first, to clear it (ArenaSubWnd.ResetTime),
+        /// and to draw a new arena task (paraConfig 1239).</summary>
+        public const uint ArenaCooldownSeconds = 600;
         public const uint ArenaResetPrice = 30;
         public const uint ArenaTaskPrice = 20;
 
@@ -108,6 +110,8 @@ namespace GameServerStandIn
             // arena (ArenaMng): the battles fought, newest first, and the wins
             public readonly List<arena_record> arenaRecords = new List<arena_record>();
             public uint arenaWins;
+            /// <summary>When the cooldown after the last challenge ends (0: none).</summary>
+            public uint arenaCooldown;
 
             // cross-server arena (StrideArenaMng)
             public uint strideHonour;

@@ -5,9 +5,11 @@
 // (the client's timelimittask rows), given here (GiveLimitTask: nothing in the client earns one), whose rewards are
 // taken when both goals are done, or when time is up with one done. The escort (DartMng): a camp's escort activity
 // (the client's Dartactivities rows), open in two spells a day of the server's local time, the runs a character has
-// made today, and the escort tasks (the client's truck rows), taken for a deposit of diamonds.
+// made today, and the escort tasks (the client's truck rows), taken for a deposit of diamonds. The maze (MazeGameMng):
+// its activity, open all day, and a character's energy, luck, inspire level (raised for diamonds) and defence records.
 using System.Collections.Generic;
 using System.Linq;
+using st.net.NetBase;
 
 namespace GameServerStandIn
 {
@@ -54,6 +56,11 @@ namespace GameServerStandIn
         /// <summary>Escort runs a character may make a day (DartInfo.maxTimes).</summary>
         public const uint DartRunsADay = 3;
 
+        /// <summary>The maze's activity (system activity 254, open all day) and the diamonds that raise each inspire level
+        /// (inspireConfig rows of type 3: the cost of the current level's row; the last level is their count).</summary>
+        public const uint MazeActivity = 254;
+        public static readonly uint[] MazeInspirePrices = { 100, 200 };
+
         /// <summary>The server's time zone: seconds east of UTC (told to the client on entering).</summary>
         public int timeZone;
 
@@ -73,6 +80,9 @@ namespace GameServerStandIn
             /// <summary>Escort runs made on the day dartDay (days since 1970).</summary>
             public uint dartRuns;
             public uint dartDay;
+            /// <summary>The maze: energy, luck, inspire level and the records of the character's defences.</summary>
+            public uint mazePower, mazeLucky, mazeInspire;
+            public List<maze_record> mazeRecords = new List<maze_record>();
         }
 
         /// <summary>Whether the escort runs at the time given.</summary>

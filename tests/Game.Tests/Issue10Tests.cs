@@ -93,6 +93,28 @@ public class Issue10Tests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheCooldownAfterAChallengeIsClearedForThirtyDiamondsBoundFirst()
+    {
+        World.Character rival = NewCharacter(r => r.level = 1);
+        server.Server.World.ArenaRank(rival.id);
+        World.Character c;
+        using (HostProcess host = InCity(ch => { ch.level = 3; ch.bindDiamonds = 10; ch.money = 30; }, out c))
+        {
+            host.Send("click " + Main + "strideArenaBtn");
+            host.WaitShow(Stride + "changeNumLab: 5");
+            host.Send("click GameCenter/UIRoot/AllArenaWnd/arenaTab/obtainBtn");
+            Challenge(host, Old + "items", rival);
+            host.WaitShow(Old + "timerLab: 00:09:");
+            host.Send("click " + Old + "timerLab/resetCdBtn");
+            host.WaitShow("DiamondCount: 10\n");
+            Assert.DoesNotContain(Old + "timerLab", host.WaitShow(Old + "TimesLab: [b]4"));
+            Assert.Equal(0u, c.bindDiamonds);
+            Assert.Equal(10u, c.money);
+            Assert.Equal(0u, c.arenaCooldown);
+        }
+    }
+
+    [Fact]
     public void TheArenaHubOpensOnTheCrossServerTab()
     {
         World.Character c;

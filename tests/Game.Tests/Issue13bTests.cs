@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServerStandIn;
 using Xunit;
 
@@ -96,7 +97,7 @@ public class Issue13bTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void TheGoldChestCostsGoldTheLuckyCircleDiamondsAndTheWheelShowsItsJackpot()
+    public void TheGoldChestCostsGoldTheLuckyCircleDiamondsAndTheWheelsWinWaitsInItsLuckyBag()
     {
         World.Character c;
         using (HostProcess host = HostProcess.PlayerInCity(server, ch => { ch.gold = 150; ch.money = 60; }, out c))
@@ -115,8 +116,25 @@ public class Issue13bTests : IClassFixture<ServerFixture>
             host.WaitShow("LuckyCircleSubWnd/activitytimes: 5");
             Assert.Equal(10u, c.money);
             Assert.InRange(c.bindDiamonds, World.TowerLow, World.TowerHigh);
+            // They come out as a card, face down until clicked (the cards come 2 s after the popup opens).
+            host.Send("wait 90");
+            host.Send("click GameCenter/UIRoot/PopoutGifts/giftItem(Clone)");
+            host.WaitShow("giftItem(Clone)/front/item/countLabel: " + c.bindDiamonds);
+            host.Send("click GameCenter/UIRoot/PopoutGifts/closeBtn");
             host.Send("click GameCenter/UIRoot/RandomChestMainWnd/playCircleToggle");
-            host.WaitShow("PlayCircleSubWnd/jackPot: " + server.Server.World.WheelPool);
+            Assert.DoesNotContain("[PopoutGifts]", host.WaitShow("PlayCircleSubWnd/jackPot: " + server.Server.World.WheelPool));
+            // A turn of the wheel for 50 diamonds: what it wins waits in the lucky bag until all is taken.
+            const string Wheel = "click GameCenter/UIRoot/PlayCircleSubWnd/";
+            c.money = 60;
+            host.Send(Wheel + "oneCostDiamondBtn");
+            host.WaitShow("PlayCircleSubWnd/container/grid/0/icon: ");
+            host.Send(Wheel + "oneCostDiamondBtn");
+            host.WaitShow("Not enough diamonds.");
+            uint won = c.wheelBag.Keys.Single();
+            host.Send(Wheel + "luckBagBtn");
+            host.Send(Wheel + "luckBag/getAllBtn");
+            Assert.True(Until(host, () => c.wheelBag.Count == 0));
+            Assert.True(won == World.DiamondItem ? c.money > 10 : c.items.Last().type == won);
         }
     }
 

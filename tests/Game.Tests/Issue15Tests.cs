@@ -1,9 +1,10 @@
 using System;
 using GameServerStandIn;
+using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 15: tasks and escorts: limited-time tasks, the escort, sailing, opened from the main screen.
+/// Issue 15: tasks and escorts: limited-time tasks, the escort, sailing, the maze's inspiring, opened from the main screen.
 /// </summary>
 [Collection("server")]
 public class Issue15Tests : IClassFixture<ServerFixture>
@@ -101,6 +102,28 @@ public class Issue15Tests : IClassFixture<ServerFixture>
             host.WaitShow("restRobTimes: 3");
             host.WaitShow("nameLabel: Rival" + tag);
             host.WaitShow("guildNameLabel: Rivals" + tag);
+        }
+    }
+
+    [Fact]
+    public void TheMazeButtonOpensTheInspiringWhichRaisesTheLevelForDiamondsWhileTheyLast()
+    {
+        const string Inspiring = "GameCenter/UIRoot/MazeGameWnd/MazeInspiringDetailsSubWnd/";
+        World.Character c;
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { ch.money = 250; ch.mazeRecords.Add(new maze_record { name = "Raider" }); }, out c))
+        {
+            host.Send("click " + Main + "mazeGameBtn");
+            string shown = host.WaitShow(Inspiring + "costLab: 100");
+            Assert.Contains(Inspiring + "nextDesLab: +10%", shown);
+            Assert.Contains("MazeDefensiveRecordsSubWnd/defensiveRecordsPoint/singlePrefab(Clone)/nameLab: Raider", shown);
+            host.Send("click " + Inspiring + "inspiringBtn");
+            Assert.Contains(Inspiring + "inspiringLevLab: 1", host.WaitShow(Inspiring + "costLab: 200"));
+            Assert.Equal(150u, c.money);
+            // Level 1 costs 200, more than the 150 left: the server refuses and the level stays.
+            host.Send("click " + Inspiring + "inspiringBtn");
+            host.WaitShow("tipLabel: Not enough diamonds.");
+            Assert.Contains("message: Not enough diamonds.", host.Log);
+            Assert.Equal(1u, c.mazeInspire);
         }
     }
 }

@@ -257,4 +257,30 @@ public class Issue7Tests : IClassFixture<ServerFixture>
             Assert.Equal(3, c.items.Count(i => World.GodParts.ContainsKey(i.type)));
         }
     }
+
+    [Fact]
+    public void AGodDrawWithOnlyTheSecondSuitKeptGivesItsPiecesForThreeTokensMore()
+    {
+        World.Character c;
+        const string Draw = "GameCenter/UIRoot/GodInstalledWnd/GodExtractSubWnd/";
+        using (HostProcess host = InCity(ch => { }, out c, World.DivineToken, 4))
+        {
+            host.Send("click " + Main + "equipBtn/obtainBtn");
+            host.WaitShow("[EquiepStrengWnd]");
+            host.Send("click " + Equip + "EquiepSubWnd/godInstalledBtn");
+            host.WaitShow("[GodInstalledWnd]");
+            host.Send("click GameCenter/UIRoot/GodInstalledWnd/togColl2");
+            host.WaitShow(Draw + "oneCostNumlab: 1/4");
+            host.Send("click " + Draw + "selectTog0");
+            host.Send("click " + Draw + "selectTog2");
+            host.Send("click " + Draw + "selectTog3");
+            string shown = host.WaitShow(Draw + "probabilityNumLab: 50%");
+            Assert.Contains(Draw + "oneCostTwoNumlab: 3", shown);
+            host.Send("click " + Draw + "oneBtn");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow(Draw + "oneCostNumlab: 1/0");
+            Assert.NotEmpty(c.items.FindAll(i => World.GodParts.ContainsKey(i.type)));
+            Assert.All(c.items.FindAll(i => World.GodParts.ContainsKey(i.type)), i => Assert.Equal(2u, World.GodSuits[i.type]));
+        }
+    }
 }
