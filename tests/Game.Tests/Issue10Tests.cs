@@ -89,6 +89,9 @@ public class Issue10Tests : IClassFixture<ServerFixture>
             Challenge(host, Old + "items", rival);
             string shown = host.WaitShow(Old + "rankLab: [b]" + rivalRank);
             Assert.Contains(Old + "TimesLab: [b]4", shown);
+            // The arena's ranking: the place taken.
+            host.Send("click " + Old + "rankBtn");
+            host.WaitShow("RankingWnd/myRankNum: My rank:" + rivalRank + "\n");
         }
     }
 

@@ -71,10 +71,13 @@ public class Issue8Tests : IClassFixture<ServerFixture>
     [Fact]
     public void TheHeroKillerBeatsTheCurrentStageAtItsLevelAndGoesOnToTheNext()
     {
-        using (HostProcess host = InCity(c => c.level = 3))
+        using (HostProcess host = InCity(c => { c.level = 3; c.killedStages.Add(1); }))
         {
             host.Send("click " + Main + "heroKillerBtn/obtainBtn");
-            host.WaitShow("killCount: 0/3");
+            host.WaitShow("killCount: 1/3");
+            // A new round (one of the day's two) brings the stage killed back.
+            host.Send("click " + Killer + "reloadBtn");
+            Assert.Contains(Killer + "process: 1", host.WaitShow("killCount: 0/3"));
             host.Send("click " + Killer + "monster1");
             host.Send("click " + Killer + "accessUI/gotoBtn");
             host.WaitShow("HeorKillerContinueUI/label: Monster slain!");

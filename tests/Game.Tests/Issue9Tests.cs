@@ -38,12 +38,12 @@ public class Issue9Tests : IClassFixture<ServerFixture>
     public void FeedingTheMountRaisesItsLevelUpToTheOwnersLevel()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => { ch.level = 3; Give(ch, World.MountFeedItem, 12); }, out c))
+        using (HostProcess host = InCity(ch => { ch.level = 3; Give(ch, World.MountFeedItem, 12); ch.mountSkins.Add(new r_skin { type = 1 }); ch.mountSkin = 1; }, out c))
         {
             host.Send("click " + Main + "homeBtn/obtainBtn");
             host.WaitShow("[NewHomeMainWnd]");
             host.Send("click GameCenter/UIRoot/NewHomeMainWnd/mountButton");
-            host.WaitShow("MountChangeWnd/nameLab: [b]Grey Pony");
+            host.WaitShow("MountChangeWnd/nameLab: [b]Storm Steed");
             host.Send("click " + Mount + "toggles1");
             host.WaitShow("MountFeedWnd/expLab: [b]0/100");
             host.Send("click " + Mount + "MountFeedWnd/feedTenBtn");
@@ -51,6 +51,13 @@ public class Issue9Tests : IClassFixture<ServerFixture>
             string shown = host.WaitShow("MountFeedWnd/levelLab: [b]3");
             Assert.Contains("MountFeedWnd/expLab: [b]100/300", shown);
             Assert.Contains("MountFeedWnd/foodNum: [b][00FF5AFF]2[-]/1", shown);
+            // The skin worn is taken off: the mount's own look, shown when the tab opens again.
+            host.Send("click " + Mount + "MountFeedWnd/cancelBtn");
+            host.Send("wait 30");
+            host.Send("click " + Mount + "toggles0");
+            host.Send("click " + Mount + "toggles1");
+            host.WaitShow("MountFeedWnd/nameLab: [b]Grey Pony");
+            Assert.Equal(0u, c.mountSkin);
         }
     }
 
