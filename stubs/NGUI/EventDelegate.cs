@@ -28,20 +28,20 @@ public class EventDelegate
     }
 
     /// <summary>
-    /// Runs the callback; false when there is none.
+    /// Runs the callback, if there is one.
     /// </summary>
-    bool Execute(Component sender)
+    void Execute(Component sender)
     {
         if (mCallback != null)
         {
             mCallback();
-            return true;
+            return;
         }
         MethodInfo method = mTarget == null ? null
             : mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         if (method == null)
         {
-            return false;
+            return;
         }
         ParameterInfo[] parameters = method.GetParameters();
         object[] args = new object[parameters.Length];
@@ -53,7 +53,6 @@ public class EventDelegate
             }
         }
         method.Invoke(mTarget, args);
-        return true;
     }
 
     /// <summary>

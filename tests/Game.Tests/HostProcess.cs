@@ -134,6 +134,14 @@ public sealed class HostProcess : IDisposable
         return shown;
     }
 
+    /// <summary>Runs frames until done holds (a reply not shown on the screen), within about 30 shows.</summary>
+    public bool Until(Func<bool> done)
+    {
+        for (int i = 0; i < 30 && !done(); i++)
+            Show();
+        return done();
+    }
+
     public string Log
     {
         get { lock (log) return log.ToString(); }

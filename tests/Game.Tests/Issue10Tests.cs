@@ -24,11 +24,7 @@ public class Issue10Tests : IClassFixture<ServerFixture>
     /// <summary>A new account's character (set up by the action given), logged in, in the city.</summary>
     HostProcess InCity(Action<World.Character> setUp, out World.Character c)
     {
-        c = NewCharacter(setUp);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(c.account);
-        host.WaitShow("curPlayerName: " + c.name);
-        return host;
+        return HostProcess.PlayerInCity(server, setUp, out c);
     }
 
     World.Character NewCharacter(Action<World.Character> setUp)

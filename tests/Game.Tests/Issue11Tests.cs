@@ -25,17 +25,22 @@ public class Issue11Tests : IClassFixture<ServerFixture>
     /// <summary>A new account's character (set up by the action given), logged in, with the guild window open.</summary>
     HostProcess AtGuild(Action<World.Character> setUp, out World.Character c)
     {
-        string account = "g" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        c = world.Create(world.Login(account, "secret", 1), "Guild" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Guild" + account);
+        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
         host.Send("click " + Main + "homeBtn/obtainBtn");
         host.WaitShow("[NewHomeMainWnd]");
         host.Send("click " + Home + "guildBtn");
         return host;
+    }
+
+    /// <summary>Makes the character a member of a new guild that another character founded.</summary>
+    World.Guild JoinNewGuild(World.Character ch)
+    {
+        World world = server.Server.World;
+        string founder = "F" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        World.Guild g = world.FoundGuild(world.Create(world.Login(founder, "secret", 1), founder, 1, 1), "G" + founder);
+        world.ApplyToGuild(g, ch);
+        world.AnswerApplicants(g, ch.id, true);
+        return g;
     }
 
     [Fact]
@@ -103,14 +108,7 @@ public class Issue11Tests : IClassFixture<ServerFixture>
     public void AMemberWhoLeavesIsOutOfTheGuildAndItsWindow()
     {
         World.Character c;
-        World world = server.Server.World;
-        string founder = "C" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        using (HostProcess host = AtGuild(ch =>
-        {
-            World.Guild g = world.FoundGuild(world.Create(world.Login(founder, "secret", 1), founder, 1, 1), "H" + founder);
-            world.ApplyToGuild(g, ch);
-            world.AnswerApplicants(g, ch.id, true);
-        }, out c))
+        using (HostProcess host = AtGuild(ch => JoinNewGuild(ch), out c))
         {
             host.WaitShow("GuildBaseWnd/memberNum: 2/20");
             host.Send("click " + Info + "outGuildBtn");
@@ -191,15 +189,7 @@ public class Issue11Tests : IClassFixture<ServerFixture>
     public void AMemberTakesTheWagesTheChairmanPaidIntoTheBag()
     {
         World.Character c;
-        World world = server.Server.World;
-        string founder = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        using (HostProcess host = AtGuild(ch =>
-        {
-            World.Guild g = world.FoundGuild(world.Create(world.Login(founder, "secret", 1), founder, 1, 1), "V" + founder);
-            world.ApplyToGuild(g, ch);
-            world.AnswerApplicants(g, ch.id, true);
-            world.PayGuildWages(g);
-        }, out c))
+        using (HostProcess host = AtGuild(ch => server.Server.World.PayGuildWages(JoinNewGuild(ch)), out c))
         {
             host.WaitShow("GuildBaseWnd/memberNum: 2/20");
             host.Send("click " + Info + "functionBtn/obtainBtn");

@@ -71,10 +71,7 @@ public class Issue12Tests : IClassFixture<ServerFixture>
             host.WaitShow("rightSingleRecharge/rechargeName: 300 Diamonds");
             Assert.Contains("VipRechargeMainWnd/vipExpNum: 0/60", host.Show());
             host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/RechargeWnd/grid/prefab(Clone)/leftSingleRecharge/rechargeBtn");
-            string order = "[SDK] message 1: " + c.id + "-1";
-            for (int i = 0; i < 30 && !host.Log.Contains(order); i++)
-                host.Show();
-            Assert.Contains(order, host.Log);
+            Assert.True(host.Until(() => host.Log.Contains("[SDK] message 1: " + c.id + "-1")));
             Assert.Single(c.rechargeOrders);
             Assert.Contains("DiamondCount: 0", host.Show());
             host.Send("click " + Main + "vipButton");
@@ -92,9 +89,7 @@ public class Issue12Tests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/FirstRechargeBtn");
             host.WaitShow("ChargeFirstWnd/RightLab: Top up 30");
             host.Send("click GameCenter/UIRoot/ChargeFirstWnd/RightBtn");
-            string order = "[SDK] message 1: " + c.id + "-1";
-            for (int i = 0; i < 30 && !host.Log.Contains(order); i++)
-                host.Show();
+            Assert.True(host.Until(() => host.Log.Contains("[SDK] message 1: " + c.id + "-1")));
             Assert.Equal("2:" + c.id + "-1", Assert.Single(c.rechargeOrders));
             Assert.Contains("TitleLab: First top-up reward 1", host.Show());
         }
@@ -110,9 +105,7 @@ public class Issue12Tests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/yueKa");
             host.WaitShow("YueKaWnd/ykNumLab: 300");
             host.Send("click GameCenter/UIRoot/YueKaWnd/yk_congzhiBtn");
-            string order = "[SDK] message 1: " + c.id + "-1";
-            for (int i = 0; i < 30 && !host.Log.Contains(order); i++)
-                host.Show();
+            Assert.True(host.Until(() => host.Log.Contains("[SDK] message 1: " + c.id + "-1")));
             Assert.Equal("12:" + c.id + "-1", Assert.Single(c.rechargeOrders));
             Assert.Contains("YueKaWnd/yk_xufeiRemainDayLabel: -1", host.Show());
         }

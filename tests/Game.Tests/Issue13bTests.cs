@@ -28,14 +28,6 @@ public class Issue13bTests : IClassFixture<ServerFixture>
         return host;
     }
 
-    /// <summary>Runs frames until done holds (a reply not shown on the screen), within about 30 shows.</summary>
-    static bool Until(HostProcess host, Func<bool> done)
-    {
-        for (int i = 0; i < 30 && !done(); i++)
-            host.Show();
-        return done();
-    }
-
     [Fact]
     public void TheMysteryPackageSellsItsGiftsForDiamonds()
     {
@@ -46,7 +38,7 @@ public class Issue13bTests : IClassFixture<ServerFixture>
             host.WaitShow("mysteryPackageUI(Clone)/packName: Gem Pack");
             const string Buy = "click GameCenter/UIRoot/WeekActivitiesWnd/MysteryPackageWnd/point/mysteryPackageUI(Clone)/buyBtn";
             host.Send(Buy);
-            Assert.True(Until(host, () => host.Log.Contains("Not enough diamonds")));
+            Assert.True(host.Until(() => host.Log.Contains("Not enough diamonds")));
             c.money = 100;
             host.Send(Buy);
             host.WaitShow("DiamondCount: 70");
@@ -59,7 +51,7 @@ public class Issue13bTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/buyBtn");
             host.WaitShow("DiamondCount: 30");
             host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/getBtn");
-            Assert.True(Until(host, () => c.items.Exists(x => x.type == 5016 && x.num == 6)));
+            Assert.True(host.Until(() => c.items.Exists(x => x.type == 5016 && x.num == 6)));
             // The slyder adventures: a turn for 50 diamonds gives 5 points and the cell it stops on.
             host.Send(Tab + "#3");
             host.Send(Tab + "#5");
@@ -133,7 +125,7 @@ public class Issue13bTests : IClassFixture<ServerFixture>
             uint won = c.wheelBag.Keys.Single();
             host.Send(Wheel + "luckBagBtn");
             host.Send(Wheel + "luckBag/getAllBtn");
-            Assert.True(Until(host, () => c.wheelBag.Count == 0));
+            Assert.True(host.Until(() => c.wheelBag.Count == 0));
             Assert.True(won == World.DiamondItem ? c.money > 10 : c.items.Last().type == won);
         }
     }

@@ -23,13 +23,8 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     /// <summary>A swordsman of a new account (set up by the action given), logged in, with the role panel open.</summary>
     HostProcess SwordsmanWithRolePanel(Action<World.Character> setUp)
     {
-        string account = "r" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Role" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Role" + account);
+        World.Character c;
+        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
         host.Send("click " + Main + "functionTask2");
         host.WaitShow("[RoleWnd]");
         return host;
@@ -163,13 +158,8 @@ public class Issue6Tests : IClassFixture<ServerFixture>
     /// <summary>A swordsman of a new account (set up by the action given), logged in, with the portrait window open.</summary>
     HostProcess SwordsmanWithPortraits(Action<World.Character> setUp)
     {
-        string account = "h" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        World.Character c = world.Create(world.Login(account, "secret", 1), "Head" + account, 3, 1);
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Head" + account);
+        World.Character c;
+        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
         host.Send("click " + Main + "CurPlayerIcon");
         host.WaitShow("[HeadTitleWnd]");
         return host;

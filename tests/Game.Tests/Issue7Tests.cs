@@ -26,16 +26,12 @@ public class Issue7Tests : IClassFixture<ServerFixture>
     /// in, in the city.</summary>
     HostProcess InCity(Action<World.Character> setUp, out World.Character c, params uint[] items)
     {
-        string account = "b" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        World world = server.Server.World;
-        c = world.Create(world.Login(account, "secret", 1), "Bag" + account, 3, 1);
-        for (int i = 0; i < items.Length; i += 2)
-            c.items.Add(new item_des { id = (ulong)(i / 2 + 1), type = items[i], num = items[i + 1], pos = (uint)(i / 2 + 1) });
-        setUp(c);
-        HostProcess host = new HostProcess(server);
-        host.LogIn(account);
-        host.WaitShow("curPlayerName: Bag" + account);
-        return host;
+        return HostProcess.PlayerInCity(server, ch =>
+        {
+            for (int i = 0; i < items.Length; i += 2)
+                ch.items.Add(new item_des { id = (ulong)(i / 2 + 1), type = items[i], num = items[i + 1], pos = (uint)(i / 2 + 1) });
+            setUp(ch);
+        }, out c);
     }
 
     [Fact]
