@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the answers to the requests the client sends on entering the game
 // (MainPlayerMng.ApplySubData) and after, one file per area (Handlers.<Area>.cs), registered here.
 // Not answered, the client going on without them: what needs an activity or bosses this stand-in does not run:
-// investment (20009), world bosses (20019), snatch bosses (20018), the maze (30205).
+// investment (20009), world bosses (20019), snatch bosses (20018).
 using System;
 using st.net.NetBase;
 

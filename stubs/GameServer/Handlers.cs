@@ -27,25 +27,25 @@ namespace GameServerStandIn
             byId[0xB003] = (s, pt) => { };
             byAction[PingAction] = (s, pt) => s.Send(new pt_system_time_d236 { time = (int)World.Now() });
             RegistJobs();
-            Regist5(); Regist6(); Regist7(); Regist8(); Regist9(); Regist10(); Regist11();
-            Regist12(); Regist13(); Regist13b(); Regist14(); Regist15(); Regist16(); Regist17();
+            RegistHomeJobs(); RegistGrowthJobs(); RegistBagJobs(); RegistHeroesJobs(); RegistMountJobs(); RegistArenaJobs(); RegistGuildJobs();
+            RegistShopJobs(); RegistActivitiesJobs(); RegistTreasuryJobs(); RegistWelfareJobs(); RegistTasksJobs(); RegistDungeonsJobs(); RegistSocialJobs();
         }
 
-        // The answers of the jobs of issues 5 to 17, one part of this class each (Handlers.IssueN.cs; issue 13 in two).
-        partial void Regist5();
-        partial void Regist6();
-        partial void Regist7();
-        partial void Regist8();
-        partial void Regist9();
-        partial void Regist10();
-        partial void Regist11();
-        partial void Regist12();
-        partial void Regist13();
-        partial void Regist13b();
-        partial void Regist14();
-        partial void Regist15();
-        partial void Regist16();
-        partial void Regist17();
+        // The answers of the jobs' requests, one area each (Handlers.<Area>.cs).
+        partial void RegistHomeJobs();
+        partial void RegistGrowthJobs();
+        partial void RegistBagJobs();
+        partial void RegistHeroesJobs();
+        partial void RegistMountJobs();
+        partial void RegistArenaJobs();
+        partial void RegistGuildJobs();
+        partial void RegistShopJobs();
+        partial void RegistActivitiesJobs();
+        partial void RegistTreasuryJobs();
+        partial void RegistWelfareJobs();
+        partial void RegistTasksJobs();
+        partial void RegistDungeonsJobs();
+        partial void RegistSocialJobs();
 
         /// <summary>Registers the handlers of the jobs' requests (the other parts of this class).</summary>
         partial void RegistJobs();

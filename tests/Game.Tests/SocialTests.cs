@@ -4,17 +4,17 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 17: the ranking, friends, other players, chat, mail and settings, opened from the home's menu and the main
+/// The ranking, friends, other players, chat, mail and settings, opened from the home's menu and the main
 /// screen.
 /// </summary>
 [Collection("server")]
-public class Issue17Tests : IClassFixture<ServerFixture>
+public class SocialTests : IClassFixture<ServerFixture>
 {
     const string Home = "GameCenter/UIRoot/NewHomeMainWnd/";
     const string FirstRow = "GameCenter/UIRoot/RankingWnd/unionWnd/clanGrid/Single_union-AutoCraft(Clone)/";
     readonly ServerFixture server;
 
-    public Issue17Tests(ServerFixture server)
+    public SocialTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -1,4 +1,4 @@
-// Stand-in for the game server (see README): the character's state for issue 16 (dungeons, bosses, maps).
+// Stand-in for the game server (see README): the character's state for the dungeons, bosses and maps.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;

@@ -1,4 +1,4 @@
-// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd, issue 13,
+// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd,
 // jobs 46-50) that the server runs, their tiers, and what each character has done and taken of them.
 using System.Collections.Generic;
 using System.Linq;

@@ -37,7 +37,7 @@ namespace GameServerStandIn
         const int PayWagesAction = 1291;
         const int TakeWagesAction = 1352;
 
-        partial void Regist11()
+        partial void RegistGuildJobs()
         {
             OnAction((int)GuildAction.GUILDLIST, (s, c, pt) => GuildList(s, null));
             OnAction((int)GuildAction.SEARCHGUILD, (s, c, pt) => GuildList(s, ((pt_action_string_d004)pt).data));

@@ -33,7 +33,7 @@ namespace GameServerStandIn
         const int NoStudyItem = 1506;
         const int HeroBusy = 1507;
 
-        partial void Regist5()
+        partial void RegistHomeJobs()
         {
             OnAction(BuffStateAction, (s, c, pt) => s.Send(BuffState(c)));
             // Another character's home may be looked at; its owner's id comes with the list.

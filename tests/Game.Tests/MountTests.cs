@@ -4,12 +4,12 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 9: the mount (MOUNT, opened from the home's mount button), the artifacts (the role panel's artifact tab), and
+/// The mount (MOUNT, opened from the home's mount button), the artifacts (the role panel's artifact tab), and
 /// the new-thing popup (NEWTHINGSGET, opened by using a mount skin's or a pet's item from the bag; closing it opens the
 /// mount window, or asks for the pets: no pet window exists).
 /// </summary>
 [Collection("server")]
-public class Issue9Tests : IClassFixture<ServerFixture>
+public class MountTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Mount = "GameCenter/UIRoot/MountWnd/";
@@ -18,7 +18,7 @@ public class Issue9Tests : IClassFixture<ServerFixture>
     const string Popup = "GameCenter/UIRoot/GetThingsPreview/";
     readonly ServerFixture server;
 
-    public Issue9Tests(ServerFixture server)
+    public MountTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -4,15 +4,15 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 14: welfare, targets, achievements and guides, opened from the main screen's buttons.
+/// Welfare, targets, achievements and guides, opened from the main screen's buttons.
 /// </summary>
 [Collection("server")]
-public class Issue14Tests : IClassFixture<ServerFixture>
+public class WelfareTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     readonly ServerFixture server;
 
-    public Issue14Tests(ServerFixture server)
+    public WelfareTests(ServerFixture server)
     {
         this.server = server;
     }

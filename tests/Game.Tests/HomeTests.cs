@@ -5,17 +5,17 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 5: the main screen (its item buff) and the home (HOME, opened from the main screen's home button) with its
+/// The main screen (its item buff) and the home (HOME, opened from the main screen's home button) with its
 /// buildings: the council hall, the farm and the gold mine, the war college.
 /// </summary>
 [Collection("server")]
-public class Issue5Tests : IClassFixture<ServerFixture>
+public class HomeTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Home = "GameCenter/UIRoot/NewHomeMainWnd/";
     readonly ServerFixture server;
 
-    public Issue5Tests(ServerFixture server)
+    public HomeTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -58,7 +58,7 @@ namespace GameServerStandIn
         const int AwakenLevelTooLow = 1813;
         const int NoAwakenStones = 1814;
 
-        partial void Regist8()
+        partial void RegistHeroesJobs()
         {
             // The details of every hero, those not got too; the souls held come with them (they are resources of the
             // character).

@@ -1,4 +1,4 @@
-// Stand-in for the game server (see README): the state of issue 15's jobs. Sailing (WaterTravelMng): the guilds'
+// Stand-in for the game server (see README): the state of the tasks and escorts. Sailing (WaterTravelMng): the guilds'
 // ships at sea, robbed by other guilds and guarded by their own; a ship that has arrived gives its guild points
 // (its barrier), and the guilds with points are ranked by them. The client has no request that sets sail (the
 // sailing tab is missing): ships are put to sea here (SetSail). Limited-time tasks (LimitTaskMng): a task of two goals

@@ -1,4 +1,4 @@
-// Stand-in for the game server (see README): the weekly activities (issue 13, job 51), the goblin treasury (52),
+// Stand-in for the game server (see README): the weekly activities (job 51), the goblin treasury (52),
 // the random chests, lucky circle and wheel (53) and the hero and rune card draws (54). The wheel's turns and lucky
 // bag (17004, 17006) are sent by buttons the prefab wires (PlayCircleSubWnd's view binds them).
 using System;
@@ -60,7 +60,7 @@ namespace GameServerStandIn
         const int NoDrawItem = 1383;
         const int NoRechargePoints = 1384;
 
-        partial void Regist13b()
+        partial void RegistTreasuryJobs()
         {
             OnAction(WeekActivitiesAction, (s, c, pt) =>
             {

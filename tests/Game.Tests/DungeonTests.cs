@@ -3,17 +3,17 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 16: dungeons, battle results, bosses and maps, opened from the main screen's buttons.
+/// Dungeons, battle results, bosses and maps, opened from the main screen's buttons.
 /// </summary>
 [Collection("server")]
-public class Issue16Tests : IClassFixture<ServerFixture>
+public class DungeonTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Adventure = "GameCenter/UIRoot/AdventureWnd/";
     const string Settlement = "GameCenter/UIRoot/DungeonSettlementWnd/";
     readonly ServerFixture server;
 
-    public Issue16Tests(ServerFixture server)
+    public DungeonTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -3,12 +3,12 @@ using GameServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Issue 10: the arena (ARENENEW, opened from the main screen's arena button), the arena hub (ARENE, opened from the
+/// The arena (ARENENEW, opened from the main screen's arena button), the arena hub (ARENE, opened from the
 /// cross-server arena button on its cross-server tab; its old-arena tab) and the cross-server arena (that tab, and its
 /// settlement window).
 /// </summary>
 [Collection("server")]
-public class Issue10Tests : IClassFixture<ServerFixture>
+public class ArenaTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Arena = "GameCenter/UIRoot/ArenaMainWnd/";
@@ -16,7 +16,7 @@ public class Issue10Tests : IClassFixture<ServerFixture>
     const string Old = "GameCenter/UIRoot/AllArenaWnd/ArenaSubWnd/";
     readonly ServerFixture server;
 
-    public Issue10Tests(ServerFixture server)
+    public ArenaTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -4,16 +4,16 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 12: the shops, recharge and VIP windows, opened from the main screen's buttons. A recharge is never paid.
+/// The shops, recharge and VIP windows, opened from the main screen's buttons. A recharge is never paid.
 /// </summary>
 [Collection("server")]
-public class Issue12Tests : IClassFixture<ServerFixture>
+public class ShopTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Mall = "GameCenter/UIRoot/MainMallWnd/normalWnd/uiContainer/pointGrid/prefab(Clone)/";
     readonly ServerFixture server;
 
-    public Issue12Tests(ServerFixture server)
+    public ShopTests(ServerFixture server)
     {
         this.server = server;
     }

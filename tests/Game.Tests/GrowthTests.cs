@@ -4,18 +4,18 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 6 (jobs 9, 23-28): the role panel (CHARACTER, opened from the main screen's rebirth task) and its tabs:
+/// The role panel (CHARACTER, opened from the main screen's rebirth task) and its tabs:
 /// skills, elements, the legendary level, talents, costumes; the portrait and title window (PLAYERHEADICON, opened
 /// from the main screen's portrait).
 /// </summary>
 [Collection("server")]
-public class Issue6Tests : IClassFixture<ServerFixture>
+public class GrowthTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Role = "GameCenter/UIRoot/RoleWnd/";
     readonly ServerFixture server;
 
-    public Issue6Tests(ServerFixture server)
+    public GrowthTests(ServerFixture server)
     {
         this.server = server;
     }

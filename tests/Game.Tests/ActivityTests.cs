@@ -2,16 +2,16 @@ using GameServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Issue 13 (jobs 46-50): the operating activities of the activity window, opened from the home's menu (the main
+/// The operating activities of the activity window, opened from the home's menu (the main
 /// screen's home button, then the menu's activity button), one tab each.
 /// </summary>
 [Collection("server")]
-public class Issue13Tests : IClassFixture<ServerFixture>
+public class ActivityTests : IClassFixture<ServerFixture>
 {
     const string Wnd = "GameCenter/UIRoot/RunActiveWnd/";
     readonly ServerFixture server;
 
-    public Issue13Tests(ServerFixture server)
+    public ActivityTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -4,12 +4,12 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 11: the guild (GuildMng), opened from the home's guild button: the list and founding a guild (GUILDCREATE),
+/// The guild (GuildMng), opened from the home's guild button: the list and founding a guild (GUILDCREATE),
 /// its main window (GUILDMAIN: the guild's info, members, applicants, records, blessings, leaving; the soul stone
 /// donations tab, the functions tab (wages taken) and the wages window (wages paid), placed in its view).
 /// </summary>
 [Collection("server")]
-public class Issue11Tests : IClassFixture<ServerFixture>
+public class GuildTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Home = "GameCenter/UIRoot/NewHomeMainWnd/";
@@ -17,7 +17,7 @@ public class Issue11Tests : IClassFixture<ServerFixture>
     const string Info = "GameCenter/UIRoot/GuildMainWnd/GuildBaseWnd/";
     readonly ServerFixture server;
 
-    public Issue11Tests(ServerFixture server)
+    public GuildTests(ServerFixture server)
     {
         this.server = server;
     }

@@ -1,4 +1,4 @@
-// Stand-in for the game server (see README): the character's state for issue 14 (the welfare windows, the carnival,
+// Stand-in for the game server (see README): the character's state for welfare (the welfare windows, the carnival,
 // achievements, function rewards and notices) and the rows of the client's tables the answers need.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
-// Stand-in for the game server (see README): the answers of the role panel's growth (issue 6): skill levels and
+// Stand-in for the game server (see README): the answers of the role panel's growth: skill levels and
 // runes, the five elements, the legendary level and its peak points, talents and their wheel, cosmetics, portraits and titles.
-// The requests for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Issue6.cs.
+// The requests for the lists on entering are answered in Handlers.Skills.cs; the rules are in World.Growth.cs.
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -34,7 +34,7 @@ namespace GameServerStandIn
         /// <summary>TitleMng.C2S_UseTitle.</summary>
         const int TitleUseAction = 8001;
 
-        partial void Regist6()
+        partial void RegistGrowthJobs()
         {
             // A skill of the character's profession goes up one level (from 0 it is learnt) when the character's
             // level and gold are enough; the reply is the skill as it is now, and the gold left.

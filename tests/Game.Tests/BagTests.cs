@@ -5,19 +5,19 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 7: the bag (BACKPACK, opened from the main screen's bag button) and the equipment (MAINPLAYER_EQUIPMENT,
+/// The bag (BACKPACK, opened from the main screen's bag button) and the equipment (MAINPLAYER_EQUIPMENT,
 /// from its equipment button): using items, wearing and strengthening equipment, putting on god equipment
 /// (GODINSTALLED, from the equipment's god equipment button).
 /// </summary>
 [Collection("server")]
-public class Issue7Tests : IClassFixture<ServerFixture>
+public class BagTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Bag = "GameCenter/UIRoot/BagWnd/BackPackWnd/";
     const string Equip = "GameCenter/UIRoot/EquiepStrengWnd/";
     readonly ServerFixture server;
 
-    public Issue7Tests(ServerFixture server)
+    public BagTests(ServerFixture server)
     {
         this.server = server;
     }

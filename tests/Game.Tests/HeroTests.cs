@@ -5,11 +5,11 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 8: the heroes (ENTOURAGE_MAIN) and the hero killer (HEROKILLER), each opened from its button of the main
+/// The heroes (ENTOURAGE_MAIN) and the hero killer (HEROKILLER), each opened from its button of the main
 /// screen.
 /// </summary>
 [Collection("server")]
-public class Issue8Tests : IClassFixture<ServerFixture>
+public class HeroTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Killer = "GameCenter/UIRoot/HeroKillerWnd/";
@@ -17,7 +17,7 @@ public class Issue8Tests : IClassFixture<ServerFixture>
     const string Hero = "GameCenter/UIRoot/NewEntourageMainWnd/entourageSubWnd/heroPoint/Single_headShot(Clone)/";
     readonly ServerFixture server;
 
-    public Issue8Tests(ServerFixture server)
+    public HeroTests(ServerFixture server)
     {
         this.server = server;
     }

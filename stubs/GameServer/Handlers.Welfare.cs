@@ -1,5 +1,5 @@
 // Stand-in for the game server (see README): welfare (check-in, online reward, quick fight), the new server's carnival,
-// targets, achievements, function rewards and notices (issue 14). The seven-day targets' lists and the current function
+// targets, achievements, function rewards and notices. The seven-day targets' lists and the current function
 // notice are answered on opening by Handlers.Tasks.cs (SevenDayAction, SevenTargetAction, StoryShowAction).
 using System.Collections.Generic;
 using System.Linq;
@@ -41,7 +41,7 @@ namespace GameServerStandIn
         /// <summary>DailyActivityMng.C2S_AskCheckData.</summary>
         const int SignInfoAction = 16011;
 
-        partial void Regist14()
+        partial void RegistWelfareJobs()
         {
             OnAction(OnlineInfoAction, (s, c, pt) => s.Send(OnlineInfo(c)));
             OnAction(OnlineDrawAction, (s, c, pt) =>

@@ -1,5 +1,5 @@
-// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd, issue
-// 13, jobs 46-50): the pass activity, cumulative and daily top-up and spending, the kill rush, weekly tasks and special
+// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd, jobs
+// 46-50): the pass activity, cumulative and daily top-up and spending, the kill rush, weekly tasks and special
 // drops, festival login and the collection exchange, the cross-server ranks and integral shops, the limited
 // achievements, the home rebuild and the magic diamond disc. The client asks every activity's state on entering; an
 // activity the World does not run is answered with no time (its tab stays hidden). No top-up is ever paid here, so
@@ -32,7 +32,7 @@ namespace GameServerStandIn
         /// <summary>Refusals (ErrorCodeConfig).</summary>
         const int TierNotDone = 1391, SoldOut = 1393, NoPoints = 695;
 
-        partial void Regist13()
+        partial void RegistActivitiesJobs()
         {
             // Activities this stand-in does not run.
             OnAction((int)ActionID.PT_GET_SINGLE_RECHARGE, (s, c, pt) => s.Send(new pt_gm_act_single_recharge_f076 { desc = "" }));

@@ -33,10 +33,10 @@ namespace GameServerStandIn
         /// <summary>PetMng.C2S_AskPetInfo.</summary>
         const int PetInfoAction = 20005;
 
-        partial void Regist9()
+        partial void RegistMountJobs()
         {
             // Using a mount skin's or a pet's item gives it, and shows its item as gained (pt_item_model_d136, the
-            // new-thing popup); the other items are used as Handlers.Issue7.cs has it.
+            // new-thing popup); the other items are used as Handlers.Bag.cs has it.
             Action<Session, Pt> useOther = byAction[(int)PutAction.USE_ITEM];
             OnAction((int)PutAction.USE_ITEM, (s, c, pt) =>
             {

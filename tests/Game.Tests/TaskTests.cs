@@ -4,16 +4,16 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// Issue 15: tasks and escorts: limited-time tasks, the escort, sailing, the maze's inspiring, opened from the main screen.
+/// Tasks and escorts: limited-time tasks, the escort, sailing, the maze's inspiring, opened from the main screen.
 /// </summary>
 [Collection("server")]
-public class Issue15Tests : IClassFixture<ServerFixture>
+public class TaskTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Sailing = "GameCenter/UIRoot/WaterTravelWnd/";
     readonly ServerFixture server;
 
-    public Issue15Tests(ServerFixture server)
+    public TaskTests(ServerFixture server)
     {
         this.server = server;
     }

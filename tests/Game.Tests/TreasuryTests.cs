@@ -4,17 +4,17 @@ using GameServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Issue 13 (jobs 51-54): the weekly activities, the goblin treasury, the random chests and the hero card draw,
+/// The weekly activities, the goblin treasury, the random chests and the hero card draw,
 /// opened from the home's menu (the main screen's home button) and the main screen's lucky draw button.
 /// </summary>
 [Collection("server")]
-public class Issue13bTests : IClassFixture<ServerFixture>
+public class TreasuryTests : IClassFixture<ServerFixture>
 {
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Menu = "GameCenter/UIRoot/NewHomeMainWnd/menu/";
     readonly ServerFixture server;
 
-    public Issue13bTests(ServerFixture server)
+    public TreasuryTests(ServerFixture server)
     {
         this.server = server;
     }
