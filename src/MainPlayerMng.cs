@@ -200,6 +200,8 @@ public class MainPlayerMng
         // Init resets the open-function state so that the next UpdateNewFun takes the first pass
         // and rebuilds the list from config.
         this.hasApplySubData = false;
+        // A new info has no scene yet: its first scene is a first login.
+        this.isFirstLoginInGame = true;
         this.firstOpen = false;
         this.OpenDic.Clear();
         this.IsFlying = false;

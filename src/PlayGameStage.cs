@@ -78,8 +78,16 @@ public class PlayGameStage : GameStage
         GameCenter.uIMng.GenGUI(GUIType.BOXREWARD, true);
     }
 
+    /// <summary>
+    /// Leaving the stage closes the main screen (the next playing stage opens it again).
+    /// </summary>
     public override void UnRegistAll()
     {
+        CharacterWnd mainWnd = GameCenter.uIMng.GetGui<CharacterWnd>();
+        if (mainWnd != null)
+        {
+            mainWnd.CloseUI();
+        }
         if (GameCenter.curMainPlayer != null)
         {
             RemoveObject(GameCenter.curMainPlayer);

@@ -8,9 +8,8 @@ using st.net.NetBase;
 public class SceneMng
 {
     /// <summary>
-    /// Action codes of the generic requests this manager sends.
+    /// Action code of the generic request this manager sends.
     /// </summary>
-    public const int ACTION_PICKUP_SET = 1101;
     public const int ACTION_PICKUP_ITEM = 1102;
 
     protected bool enterSucceed = false;
@@ -188,15 +187,14 @@ public class SceneMng
     }
 
     /// <summary>
-    /// Which item qualities are picked up automatically (1 picks, 0 leaves).
+    /// The loot filter: 1 for each item quality not picked up automatically, 0 for those picked up.
     /// </summary>
     public void C2S_PickUpChooseSet(int _white, int _green, int _blue)
     {
-        pt_action_tri_int_f025 pt = new pt_action_tri_int_f025();
-        pt.action = ACTION_PICKUP_SET;
-        pt.data_One = (uint)_white;
-        pt.data_Two = (uint)_green;
-        pt.data_Three = (uint)_blue;
+        pt_req_setting_pick_item_c102 pt = new pt_req_setting_pick_item_c102();
+        pt.setting_white = (uint)_white;
+        pt.setting_green = (uint)_green;
+        pt.setting_blue = (uint)_blue;
         NetMsgMng.SendMsg(pt);
     }
 

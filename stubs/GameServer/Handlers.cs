@@ -25,6 +25,12 @@ namespace GameServerStandIn
             byId[0xA10E] = (s, pt) => { };
             byId[0xB001] = Enter;
             byId[0xB003] = (s, pt) => { };
+            // The settings' loot filter, kept.
+            OnMessage(0xC102, (s, c, pt) =>
+            {
+                pt_req_setting_pick_item_c102 set = (pt_req_setting_pick_item_c102)pt;
+                c.pickSetting = new[] { set.setting_white, set.setting_green, set.setting_blue };
+            });
             byAction[PingAction] = (s, pt) => s.Send(new pt_system_time_d236 { time = (int)World.Now() });
             RegistJobs();
             RegistHomeJobs(); RegistGrowthJobs(); RegistBagJobs(); RegistHeroesJobs(); RegistMountJobs(); RegistArenaJobs(); RegistGuildJobs();
@@ -128,13 +134,19 @@ namespace GameServerStandIn
             s.Send(new pt_create_usr_a106 { uid = c != null ? c.id : 0 });
         }
 
-        /// <summary>No queue here: the character's game server (this one) and a key to enter it.</summary>
+        /// <summary>The character's place in the queue while players are ahead of it, then its game server (this one)
+        /// and a key to enter it.</summary>
         void AskNet(Session s, Pt p)
         {
             pt_req_net_a003 pt = (pt_req_net_a003)p;
             World.Character c = world.Find(pt.uid);
             if (s.account == null || c == null || c.account != s.account.name)
                 return;
+            if (c.queue > 0)
+            {
+                s.Send(new pt_queue_info_a104 { cur_num = c.queue-- });
+                return;
+            }
             s.Send(new pt_net_info_a105 { ip = "127.0.0.1", port = (uint)s.Port, uid = c.id, key = world.IssueKey(c.id) });
         }
 
@@ -171,6 +183,16 @@ namespace GameServerStandIn
             info.guild_name = guild != null ? guild.name : string.Empty;
             info.paragon_level = c.legendaryLev;
             info.scene_lev = c.sceneLev;
+            info.vip_lev = c.vipLev;
+            // VIP experience is the money recharged.
+            info.vip_exp = c.rechargeMoney;
+            // The other currencies and points the character holds, as (type, amount).
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.HomeMatriel, num = c.homeMaterial });
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.EquipMeltingValue, num = c.meltValue });
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.GoblinStore, num = c.goblinCoins });
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.HeroFettersPoint, num = c.bondPoints });
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.HeroSkillPoint, num = c.heroSkillPoints });
+            info.resource_list.Add(new resource_list { type = (uint)ActorBaseTag.Emblem, num = c.emblem });
             return info;
         }
     }

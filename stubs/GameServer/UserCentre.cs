@@ -91,7 +91,8 @@ namespace GameServerStandIn
             switch (act)
             {
                 case "GetAnment":
-                    reply["state"] = 1;
+                    // -2: no notice (the client then opens no notice window).
+                    reply["state"] = string.IsNullOrEmpty(world.Notice) ? -2 : 1;
                     reply["data"] = world.Notice;
                     break;
                 case "ServerList":

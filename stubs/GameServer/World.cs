@@ -30,6 +30,10 @@ namespace GameServerStandIn
             public uint scene;
             public uint createTime;
             public uint lastLoginTime;
+            /// <summary>Players ahead of the character in its server's queue (a test's set-up); each ask moves it one up.</summary>
+            public uint queue;
+            /// <summary>The loot filter: 1 for each quality (white, green, blue) not picked up automatically.</summary>
+            public uint[] pickSetting = new uint[3];
         }
 
         public class Account

@@ -46,6 +46,7 @@ public sealed class HostProcess : IDisposable
         info.ArgumentList.Add("127.0.0.1:" + server.Server.UserCentre.Port);
         info.RedirectStandardInput = true;
         info.RedirectStandardOutput = true;
+        info.RedirectStandardError = true;
         info.UseShellExecute = false;
         process = Process.Start(info);
         process.OutputDataReceived += (s, e) =>
@@ -57,6 +58,14 @@ public sealed class HostProcess : IDisposable
             lines.Add(e.Data);
         };
         process.BeginOutputReadLine();
+        // The errors the program logs are in the log too.
+        process.ErrorDataReceived += (s, e) =>
+        {
+            if (e.Data != null)
+                lock (log)
+                    log.AppendLine(e.Data);
+        };
+        process.BeginErrorReadLine();
     }
 
     public const string LoginPath = "GameCenter/UIRoot/LoginWnd/";

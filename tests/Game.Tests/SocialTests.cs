@@ -108,16 +108,21 @@ public class SocialTests : IClassFixture<ServerFixture>
     [Fact]
     public void TheSettingsGoBackToTheLoginOnceConfirmed()
     {
-        string name;
-        using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
+        World.Character c;
+        using (HostProcess host = InCity(ch => { }, out c))
         {
             host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
             host.Send("click " + Home + "menu/SystemSeting");
             host.WaitShow("[NewSettingWnd]");
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/NewFunctionSettingWnd/whiteTog");
+            Assert.True(host.Until(() => c.pickSetting[0] == 1));
             host.Send("click GameCenter/UIRoot/NewSettingWnd/NewFunctionSettingWnd/toSelectChar");
             host.WaitShow("msgLabel: Go back to choose a character?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
-            host.WaitShow("[LoginWnd]");
+            Assert.DoesNotContain("[CharacterWnd]", host.WaitShow("LoginWnd/serverFather"));
+            host.Send("click " + HostProcess.LoginPath + "platformLoginBtn");
+            host.WaitShow("curPlayerName: " + c.name);
+            Assert.DoesNotContain("sceneRefTable", host.Log);
         }
     }
 }

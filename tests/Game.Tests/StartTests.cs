@@ -3,8 +3,8 @@ using GameServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-3: the program starts, shows the login window with the server list and the notice, logs in, creates or
-/// chooses a character and enters the city.
+/// Jobs 1-4: the program starts, shows the login window with the server list and the notice, logs in, creates or
+/// chooses a character, waits in the queue and enters the city with the player's info.
 /// </summary>
 [Collection("server")]
 public class StartTests : IClassFixture<ServerFixture>
@@ -44,12 +44,23 @@ public class StartTests : IClassFixture<ServerFixture>
     {
         string account = "old" + Guid.NewGuid().ToString("N").Substring(0, 8);
         World world = server.Server.World;
-        world.Create(world.Login(account, "secret", 1), "Old" + account, 3, 2);
+        World.Character c = world.Create(world.Login(account, "secret", 1), "Old" + account, 3, 2);
+        c.queue = 10;
+        c.vipLev = 3;
+        c.homeMaterial = 40;
         using (HostProcess host = new HostProcess(server))
         {
             host.LogIn(account);
+            host.WaitShow("queueSubWnd/queuePos: 10");
+            host.Send("click " + Create + "queueSubWnd/cancelQueue");
+            c.queue = 1;
+            host.LogIn(account);
+            host.WaitShow("queueSubWnd/queuePos: 1");
             string shown = host.WaitShow("curPlayerName: Old" + account);
             Assert.DoesNotContain("[CreateCharWnd]", shown);
+            Assert.Contains("curVipLevel: 3", shown);
+            host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
+            host.WaitShow("woodLab: 40");
         }
     }
 
