@@ -93,12 +93,17 @@ namespace GameServerStandIn
                         camp = f.camp,
                         prof = f.prof,
                         name = f.name,
-                        scene_id = f.scene,
-                        fp_give_flag = (byte)(c.friendCoinsGiven.Contains(f.id) ? 1 : 0),
+                        // the friend's stage: the client reads it as a dungenConfig id
+                        scene_id = f.sceneLev,
+                        state = s.InGame().Exists(o => o.player == f) ? 1u : 0u,
+                        last_logout_time = f.lastLogoutTime,
+                        // 1: a coin of the friend's to take (2: taken today); 1: a coin may be given to the friend
+                        fp_get_flag = (byte)(c.friendCoins.Contains(f.id) ? 1 : c.friendCoinsTaken.Contains(f.id) ? 2 : 0),
+                        fp_give_flag = (byte)(c.friendCoinsGiven.Contains(f.id) ? 0 : 1),
                         headid = f.headIcon,
                     });
                 }
-                info.take_coin_times = c.friendCoins;
+                info.take_coin_times = (uint)c.friendCoins.Count;
                 info.send_coin_times = (uint)(c.friends.Count - c.friendCoinsGiven.Count);
                 s.Send(info);
             });
@@ -205,7 +210,7 @@ namespace GameServerStandIn
                 if (other == null || !c.friends.Contains(other.id) || c.friendCoinsGiven.Contains(other.id))
                     return;
                 c.friendCoinsGiven.Add(other.id);
-                other.friendCoins++;
+                other.friendCoins.Add(c.id);
                 FriendsAgain(s, c);
             });
             OnMessage(0xD208, (s, c, pt) =>
@@ -258,9 +263,10 @@ namespace GameServerStandIn
             });
             OnAction(TakeCoinAction, (s, c, pt) =>
             {
-                if (c.friendCoins == 0)
+                ulong id = ((pt_action_int_d003)pt).data;
+                if (!c.friendCoins.Remove(id))
                     return;
-                c.friendCoins--;
+                c.friendCoinsTaken.Add(id);
                 FriendsAgain(s, c);
             });
         }

@@ -44,8 +44,8 @@ namespace GameServerStandIn
         /// <summary>The pass activity's goals (the client's passActivity rows): tier id = row, need = the dungeon to clear.</summary>
         public static readonly List<ActivityTier> PassGoals = new List<ActivityTier>
         {
-            new ActivityTier { id = 1, need = 10001, items = new uint[] { 3901 }, counts = new uint[] { 2 } },
-            new ActivityTier { id = 2, need = 10003, items = new uint[] { 3902 }, counts = new uint[] { 1 } },
+            new ActivityTier { id = 1, need = 1, items = new uint[] { 3901 }, counts = new uint[] { 2 } },
+            new ActivityTier { id = 2, need = 3, items = new uint[] { 3902 }, counts = new uint[] { 1 } },
         };
         /// <summary>The pass activity: from the server's start for a week.</summary>
         public readonly RunActivity PassActivity = ThisWeek("Clear the stages");

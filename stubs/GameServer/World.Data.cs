@@ -50,9 +50,11 @@ namespace GameServerStandIn
             public readonly List<ulong> friends = new List<ulong>();
             /// <summary>Who asked to be friends -> when.</summary>
             public readonly Dictionary<ulong, uint> friendApplies = new Dictionary<ulong, uint>();
-            /// <summary>Friendship coins friends sent that are not taken yet, and the friends sent one today.</summary>
-            public uint friendCoins;
+            /// <summary>The friends whose friendship coin is not taken yet, the friends sent one today, and those whose coin
+            /// was taken today.</summary>
+            public readonly List<ulong> friendCoins = new List<ulong>();
             public readonly List<ulong> friendCoinsGiven = new List<ulong>();
+            public readonly List<ulong> friendCoinsTaken = new List<ulong>();
 
             // arena (ArenaMng)
             public uint arenaChallenges;
@@ -130,6 +132,7 @@ namespace GameServerStandIn
                 arenaChallenges = 0;
                 arenaBuys = 0;
                 friendCoinsGiven.Clear();
+                friendCoinsTaken.Clear();
                 storeRefreshes.Clear();
                 vipDailyTaken = false;
                 strideChallenges = 0;

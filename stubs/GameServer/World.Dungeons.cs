@@ -39,7 +39,7 @@ namespace GameServerStandIn
 
         /// <summary>The main line's stages on the chapter map (the Dungeons_Main rows), swept for a sweep scroll each time
         /// once passed: the gold a sweep gives.</summary>
-        public const uint FirstMainStage = 10002, LastMainStage = 10008, SweepScroll = 8001, StageSweepGold = 100;
+        public const uint FirstMainStage = 2, LastMainStage = 8, SweepScroll = 8001, StageSweepGold = 100;
 
         /// <summary>The damage a character deals to a dungeon's boss in one life, by its level.</summary>
         public const ulong DamagePerLevel = 1000;

@@ -106,7 +106,7 @@ namespace GameServerStandIn
 
         /// <summary>The first dungeon of the character's progress (dungenConfig); the talent layers open by it
         /// (Talentlayer cardnum).</summary>
-        public const uint FirstDungeon = 10001;
+        public const uint FirstDungeon = 1;
 
         public partial class Character
         {

@@ -36,7 +36,8 @@ namespace GameServerStandIn
                     uint group = Dungeons.Find(d => d.type == (uint)DungeonsType.LIMITBOSS).group;
                     foreach (Character c in characters.Values.Where(c => c.DungeonTimes(group).my_history_record > 0)
                         .OrderByDescending(c => c.DungeonTimes(group).my_history_record))
-                        list.Add(new rank_info { uid = c.id, name = c.name, lev = c.level, fighting = Fighting(c), data = (uint)c.DungeonTimes(group).my_history_record });
+                        // The damage in fighting too: the boss windows read it there (RankingInfo.RankGS).
+                        list.Add(new rank_info { uid = c.id, name = c.name, lev = c.level, fighting = (uint)c.DungeonTimes(group).my_history_record, data = (uint)c.DungeonTimes(group).my_history_record });
                 }
                 else if (type == 6)
                 {

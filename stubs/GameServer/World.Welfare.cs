@@ -31,7 +31,7 @@ namespace GameServerStandIn
         public static readonly Dictionary<uint, uint[]> FunctionNotices = new Dictionary<uint, uint[]> { { 1, new uint[] { 3911, 5 } }, { 2, new uint[] { 3912, 2 } } };
 
         /// <summary>Quick fights a day, the hours of offline income one gives, the income an hour of the start
-        /// dungeon (dungenConfig 10001: exp, gold), and the diamonds of the first, second... fight of the day
+        /// dungeon (dungenConfig 1: exp, gold), and the diamonds of the first, second... fight of the day
         /// (equipMake_price playType 1).</summary>
         public const uint QuickFightsADay = 3, QuickFightHours = 2, OfflineExpAnHour = 120, OfflineGoldAnHour = 1500;
         public static readonly uint[] QuickFightPrices = { 10, 20, 40 };

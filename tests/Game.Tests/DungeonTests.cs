@@ -30,7 +30,7 @@ public class DungeonTests : IClassFixture<ServerFixture>
             // Level 3 deals the boss's 2500 in one life: the win gives the vault's gold.
             host.WaitShow(Settlement + "coin: 500");
             host.Send("click " + Settlement + "qiutBtn");
-            host.WaitShow("curChapetrName: 10001");
+            host.WaitShow("curChapetrName: 1");
             host.Send("click " + Main + "dungeonsBtn");
             host.WaitShow(Adventure + "mostDamage: Power:3000");
             host.Send("click " + Adventure + "swapBtn");
@@ -64,15 +64,14 @@ public class DungeonTests : IClassFixture<ServerFixture>
         World.Character c;
         using (HostProcess host = HostProcess.PlayerInCity(server, ch =>
         {
-            ch.sceneLev = 10004;
+            ch.sceneLev = 4;
             ch.items.Add(new item_des { id = 1, type = World.SweepScroll, num = 2, pos = 1 });
         }, out c))
         {
             host.Send("click " + Main + "mapBtn/obtainBtn");
-            // The stand-in does not scroll the map to the player's chapter: it comes back to the first page, a chapter a frame.
-            host.WaitShow("mapItemsDic2/mapItemCollection6/itemName: Stage 1-8", 120);
-            // Chapter 1 ends at stage 10010; the player is at 10004.
-            host.WaitShow("NewMapWnd/desLab: 7");
+            host.WaitShow("mapItemsDic2/mapItemCollection6/itemName: Stage 1-8");
+            // Chapter 1 ends at stage 8; the player is at 4.
+            host.WaitShow("NewMapWnd/desLab: 5");
             host.Send("click GameCenter/UIRoot/NewMapWnd/mapItemsDic2/mapItemCollection0");
             host.WaitShow("SweepRewardObj/SweptVolumeLab: [00FF5AFF]2");
             host.Send("click GameCenter/UIRoot/NewMapWnd/SweepRewardObj/sweepBtn");
@@ -82,7 +81,7 @@ public class DungeonTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void ALimitedBossChallengeTakesOneOfTheDaysChallenges()
+    public void ALimitedBossChallengeTakesOneOfTheDaysChallengesAndRanksItsDamage()
     {
         string name;
         using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
@@ -95,6 +94,10 @@ public class DungeonTests : IClassFixture<ServerFixture>
             GiveUpAndGoBack(host, "restHpLab: [b]99%", "quitSettlementBtn");
             host.Send("click " + Main + "limitBossBtn");
             host.WaitShow("BossTimeLimitWnd/challengeNum: 2");
+            // The damage dealt shows as the player's in the boss's ranking.
+            host.WaitShow("BossTimeLimitWnd/mySelfHurt: 1000");
+            host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl1");
+            host.WaitShow("singleRankItem(Clone)/damageLab: 1000");
         }
     }
 
@@ -109,7 +112,7 @@ public class DungeonTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/LargeMapWnd/WorldMapWnd/mapSpots1/tagetBut");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
             host.WaitShow(Main + "GoldCount: 400");
-            host.WaitShow("curChapetrName: 10009");
+            host.WaitShow("curChapetrName: 9");
             const string Lines = "GameCenter/UIRoot/LargeMapWnd/ChangeLineWnd/";
             host.Send("click " + Main + "changeLineBtn/obtainBtn");
             host.WaitShow("[LargeMapWnd]");
@@ -139,6 +142,6 @@ public class DungeonTests : IClassFixture<ServerFixture>
         host.Send("click GameCenter/UIRoot/TheResurrectionWnd/closeBtn");
         host.WaitShow(Settlement + result);
         host.Send("click " + Settlement + leaveButton);
-        host.WaitShow("curChapetrName: 10001");
+        host.WaitShow("curChapetrName: 1");
     }
 }

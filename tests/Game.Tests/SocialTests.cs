@@ -52,11 +52,13 @@ public class SocialTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AgreeingToAFriendsRequestMakesThemFriends()
+    public void AgreeingToAFriendsRequestMakesThemFriendsWhoGiveEachOtherCoins()
     {
+        const string Friends = "GameCenter/UIRoot/NewFriendMainWnd/";
         World.Character other = Other(o => { });
         World.Character c;
-        using (HostProcess host = InCity(ch => ch.friendApplies[other.id] = World.Now(), out c))
+        // The other asked to be friends and sent a friendship coin, to be taken once they are friends.
+        using (HostProcess host = InCity(ch => { ch.friendApplies[other.id] = World.Now(); ch.friendCoins.Add(other.id); }, out c))
         {
             host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
             host.Send("click " + Home + "menu/goFriendBtn");
@@ -66,6 +68,15 @@ public class SocialTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/NewFriendMainWnd/toggles0");
             host.WaitShow("personname: [b]" + other.name);
             Assert.Contains(c.id, other.friends);
+            // Made just now and never in the game: offline for an hour.
+            host.WaitShow("unlineTime: 1 hours ago");
+            host.Send("click " + Friends + "friendsSubWnd/grid/prefab(Clone)/sendCoinBtn");
+            host.Send("click " + Friends + "friendsSubWnd/grid/prefab(Clone)/getCoinBtn");
+            host.WaitShow(Friends + "friendCoin: 0");
+            Assert.True(host.Until(() => other.friendCoins.Contains(c.id)));
+            host.Send("type " + Friends + "addInput " + other.name);
+            host.Send("click " + Friends + "addBtn");
+            host.WaitShow(other.name + " is already your friend.");
         }
     }
 
@@ -86,7 +97,7 @@ public class SocialTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AMailsAttachmentIsTakenIntoTheBag()
+    public void AMailsAttachmentIsTakenIntoTheBagAndTheMailDeleted()
     {
         World.Character c;
         using (HostProcess host = InCity(ch => ch.mails.Add(new mail_list { mail_id = 1, title = "Gift", content = "Two stones", end_time = World.Now() + 86400,
@@ -102,6 +113,9 @@ public class SocialTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/NewSettingWnd/NewMailWnd/OnegetAttachmentBtn");
             host.WaitShow("tipLabel: You got [FFFFFF]Hay x2");
             Assert.Empty(c.mails[0].items);
+            host.Send("click GameCenter/UIRoot/NewSettingWnd/NewMailWnd/deleteBtn");
+            Assert.True(host.Until(() => !host.Show().Contains("titleLable: Gift")));
+            Assert.Empty(c.mails);
         }
     }
 
