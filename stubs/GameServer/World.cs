@@ -34,6 +34,8 @@ namespace GameServerStandIn
             public uint queue;
             /// <summary>The loot filter: 1 for each quality (white, green, blue) not picked up automatically.</summary>
             public uint[] pickSetting = new uint[3];
+            /// <summary>When the character last left the game (when it was made, until then).</summary>
+            public uint lastLogoutTime;
         }
 
         public class Account
@@ -121,6 +123,7 @@ namespace GameServerStandIn
                     camp = camp,
                     scene = StartScene,
                     createTime = Now(),
+                    lastLogoutTime = Now(),
                 };
                 characters[c.id] = c;
                 account.characters.Add(c);
