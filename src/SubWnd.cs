@@ -21,6 +21,10 @@ public class SubWnd : MonoBehaviour
             OnOpen();
             HandEvent(true);
         }
+        else
+        {
+            OnOpen();
+        }
     }
 
     public void CloseUI()

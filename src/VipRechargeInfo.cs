@@ -65,10 +65,10 @@ public class VipRechargeInfo
     }
 
     /// <summary>
-    /// 已达到该VIP等级且等级奖励未领取
+    /// 已达到该VIP等级且等级奖励未领取(VIP0没有等级奖励)
     /// </summary>
     public bool IsCanGetReward
     {
-        get { return !isGetedReward && GameCenter.mainPlayerMng.MainPlayerInfo.VipLev >= Level; }
+        get { return !isGetedReward && Level > 0 && GameCenter.mainPlayerMng.MainPlayerInfo.VipLev >= Level; }
     }
 }

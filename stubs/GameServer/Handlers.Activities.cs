@@ -3,7 +3,8 @@
 // drops, festival login and the collection exchange, the cross-server ranks and integral shops, the limited
 // achievements, the home rebuild and the magic diamond disc. The client asks every activity's state on entering; an
 // activity the World does not run is answered with no time (its tab stays hidden). No top-up is ever paid here, so
-// what counts top-ups stays at none; what counts spending counts the diamonds spent in these activities.
+// what counts top-ups counts only what a set-up gives; what counts spending counts the diamonds spent in these
+// activities and in the main mall.
 using System;
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -35,7 +36,6 @@ namespace GameServerStandIn
         partial void RegistActivitiesJobs()
         {
             // Activities this stand-in does not run.
-            OnAction((int)ActionID.PT_GET_SINGLE_RECHARGE, (s, c, pt) => s.Send(new pt_gm_act_single_recharge_f076 { desc = "" }));
             OnAction((int)ActionID.PT_REST_DOUBLE_RECHARGE, (s, c, pt) => s.Send(new pt_gm_act_limit_double_recharge_f046 { desc = "" }));
             OnAction((int)ActionID.PT_GET_PROPSFOR, (s, c, pt) => s.Send(new pt_gm_act_exchange_f115 { desc = "" }));
             OnAction((int)ActionID.PT_GM_ACT_EXCHANGE, (s, c, pt) => s.Send(new pt_exchange_info_d30a()));
@@ -53,6 +53,29 @@ namespace GameServerStandIn
             // Job 46 and 47: the double top-up and the system discounts, the operators' timed events (also pushed on entering).
             OnAction((int)ActionID.PT_GET_DOUBLE_RECHARGE, (s, c, pt) => s.Send(DoubleRecharge()));
             OnAction((int)ActionID.PT_GET_SYSTEM_DISCOUNT, (s, c, pt) => s.Send(SystemDiscount()));
+
+            // Job 40: the single top-up page: a tier's reward for each top-up of its amount, up to its times.
+            OnAction((int)ActionID.PT_GET_SINGLE_RECHARGE, (s, c, pt) => s.Send(SingleRecharge(c)));
+            OnAction((int)ActionID.PT_RECEIVE_SINGLE_REWARD, (s, c, pt) =>
+            {
+                World.ActivityTier tier = world.SingleRecharge.tiers.Find(t => t.id == ((pt_action_int_d003)pt).data);
+                uint done, picked;
+                c.singleRecharges.TryGetValue(tier != null ? tier.id : 0, out done);
+                c.singlePicked.TryGetValue(tier != null ? tier.id : 0, out picked);
+                if (tier == null || !Running(world.SingleRecharge) || done <= picked || picked >= World.SingleRechargeTimes)
+                {
+                    s.Send(new pt_error_info_d001 { error = TierNotDone });
+                    return;
+                }
+                if (c.FreePlaces() < tier.items.Length)
+                {
+                    s.Send(new pt_error_info_d001 { error = BagFull });
+                    return;
+                }
+                c.singlePicked[tier.id] = picked + 1;
+                s.Send(new pt_picked_single_recharge_d307 { type = tier.id, items = GiveTierItems(s, c, tier.items, tier.counts, 1, ShownRecharge).rewards });
+                s.Send(SingleRecharge(c));
+            });
 
             // Job 46: cumulative top-up and spending.
             OnAction((int)ActionID.PT_GET_REPEAT_RECHARGE, (s, c, pt) => s.Send(TotalRecharge(c)));
@@ -80,7 +103,7 @@ namespace GameServerStandIn
             {
                 uint need = (uint)((pt_action_int_d003)pt).data;
                 World.ActivityTier tier = world.DailyRecharge.tiers.Find(t => t.need == need);
-                if (TakeTier(s, c, world.DailyRecharge, Today("dailyRecharge"), tier, 0, ShownRecharge))
+                if (TakeTier(s, c, world.DailyRecharge, Today("dailyRecharge"), tier, c.rechargedToday, ShownRecharge))
                     s.Send(DailyRecharge(c));
             });
             OnAction((int)ActionID.PT_BUY_DAILY_REPEAT_REWARD, (s, c, pt) =>
@@ -270,7 +293,8 @@ namespace GameServerStandIn
             });
         }
 
-        /// <summary>Spends diamonds in an activity and tells the diamonds left and the activities that count spending.</summary>
+        /// <summary>Spends diamonds in an activity or the main mall and tells the diamonds left and the activities that count
+        /// spending.</summary>
         void Spend(Session s, World.Character c, uint diamonds)
         {
             c.Spend(diamonds);
@@ -376,13 +400,28 @@ namespace GameServerStandIn
             return info;
         }
 
-        /// <summary>Today's top-up (nothing is paid here: none).</summary>
+        /// <summary>Today's top-up (nothing is paid here: what a set-up gives).</summary>
         pt_daily_acc_recharge_info_f120 DailyRecharge(World.Character c)
         {
             World.RunActivity a = world.DailyRecharge;
             pt_daily_acc_recharge_info_f120 info = new pt_daily_acc_recharge_info_f120 { startTime = a.start, endTime = a.end };
             foreach (World.ActivityTier t in a.tiers)
-                info.datas.Add(new daily_acc_recharge_des { sort = t.id, need_diamond = t.need, recharge_diamond = 0, state = TierState(c, Today("dailyRecharge"), t, 0), sort_desc = "", desc = a.desc, products = Items(t) });
+                info.datas.Add(new daily_acc_recharge_des { sort = t.id, need_diamond = t.need, recharge_diamond = c.rechargedToday, state = TierState(c, Today("dailyRecharge"), t, c.rechargedToday), sort_desc = "", desc = a.desc, products = Items(t) });
+            return info;
+        }
+
+        /// <summary>The single top-up: each tier's top-ups (of its amount, type) and rewards taken.</summary>
+        pt_gm_act_single_recharge_f076 SingleRecharge(World.Character c)
+        {
+            World.RunActivity a = world.SingleRecharge;
+            pt_gm_act_single_recharge_f076 info = new pt_gm_act_single_recharge_f076 { startTime = a.start, endTime = a.end, close_time = a.end, desc = a.desc };
+            foreach (World.ActivityTier t in a.tiers)
+            {
+                uint done, picked;
+                c.singleRecharges.TryGetValue(t.id, out done);
+                c.singlePicked.TryGetValue(t.id, out picked);
+                info.datas.Add(new single_recharge_des { id = t.id, type = t.need, charge_times = done, pick_times = picked, max_times = World.SingleRechargeTimes, items = Items(t) });
+            }
             return info;
         }
 

@@ -3,8 +3,10 @@
 // The stores' purchases (MallMng) and diamonds for gold (InventoryMng); the
 // recharge orders (never paid), the growth fund, the rebate, the continuous top-up (ContinuousTopUpMng) and the top-up
 // and spending gifts (RechargeRewardMng, ChargeGiftWnd).
-// The store's goods are answered on opening (StoreAction); the goods are stocked in World.Shop.cs.
+// The store's goods are answered on opening (StoreAction); the goods are stocked in World.Shop.cs. The first recharge's
+// and the VIP levels' rewards, and the cards' days and daily rewards (RechargeMng, VipRechargeMng).
 using System.Collections.Generic;
+using System.Linq;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -17,6 +19,9 @@ namespace GameServerStandIn
         const int RechargeDoubleAction = 20063;
         const int VipRewardsAction = 20065;
         const int VipDailyAction = 20067;
+        /// <summary>VipRechargeMng.C2S_RequestReceiveVIPReward (data: the VIP level) / C2S_GetDalilyReaward.</summary>
+        const int VipRewardAction = 20066;
+        const int VipDailyRewardAction = 20068;
 
         void RegistShop()
         {
@@ -32,15 +37,33 @@ namespace GameServerStandIn
                 info.cell_list.AddRange(world.StoreGoods(store));
                 s.Send(info);
             });
-            // The first recharge: state 0 while a recharge is not yet drawn for, 1 otherwise.
+            // The first recharge: the tier reached (the next to draw, else the last drawn); state 0 while a recharge is
+            // not yet drawn for, 1 otherwise.
             OnAction((int)ActionID.PT_FIRST_RECHARGE_INFO, (s, c, pt) =>
                 s.Send(new pt_first_recharge_d14b
                 {
                     recharge_time = (int)c.rechargeTimes,
-                    recharge_draw_id = (int)c.firstChargeDrawn,
+                    recharge_draw_id = (int)System.Math.Min(c.FirstChargeReached(), c.firstChargeDrawn + 1),
                     recharge_draw_money = (int)c.rechargeMoney,
-                    recharge_draw_state = c.rechargeTimes > c.firstChargeDrawn ? 0 : 1,
+                    recharge_draw_state = c.FirstChargeReached() > c.firstChargeDrawn ? 0 : 1,
                 }));
+            // A tier's reward, the next to draw once a recharge has reached it.
+            OnAction((int)ActionID.PT_FIRST_RECHARGE_AGAIN, (s, c, pt) =>
+            {
+                uint tier = (uint)((pt_action_int_d003)pt).data;
+                if (tier != c.firstChargeDrawn + 1 || tier > c.FirstChargeReached())
+                {
+                    s.Send(new pt_error_info_d001 { error = NotReachedYet });
+                    return;
+                }
+                if (!GiveItems(s, c, World.FirstChargeRewards))
+                    return;
+                c.firstChargeDrawn = tier;
+                pt_first_extend_recharge_d151 done = new pt_first_extend_recharge_d151 { recharge_succeed_id = tier };
+                for (int i = 0; i < World.FirstChargeRewards.Length; i += 2)
+                    done.rewards.Add(new item_list { item_id = World.FirstChargeRewards[i], item_num = World.FirstChargeRewards[i + 1] });
+                s.Send(done);
+            });
             OnAction(RechargeDoubleAction, (s, c, pt) =>
             {
                 pt_recharge_data_d233 info = new pt_recharge_data_d233();
@@ -58,6 +81,35 @@ namespace GameServerStandIn
             // The VIP daily reward: 0 to take, 1 without VIP, 2 taken.
             OnAction(VipDailyAction, (s, c, pt) =>
                 s.Send(new pt_vip_daily_reward_f141 { state = c.vipDailyTaken ? 2u : c.vipLev == 0 ? 1u : 0u }));
+            // A VIP level's reward, once the character's VIP level reaches it (VIP 0 has none).
+            OnAction(VipRewardAction, (s, c, pt) =>
+            {
+                uint lev = (uint)((pt_action_int_d003)pt).data;
+                uint[] items;
+                if (lev > c.vipLev || c.vipRewardsTaken.Contains(lev) || !World.VipRewards.TryGetValue(lev, out items))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotReachedYet });
+                    return;
+                }
+                if (!GiveItems(s, c, items))
+                    return;
+                c.vipRewardsTaken.Add(lev);
+                s.Send(new pt_vip_succeed_d150 { vip_succeed_id = lev });
+            });
+            // The daily reward of the character's VIP level, once a day.
+            OnAction(VipDailyRewardAction, (s, c, pt) =>
+            {
+                uint[] items;
+                if (c.vipDailyTaken || !World.VipDailyRewards.TryGetValue(c.vipLev, out items))
+                {
+                    s.Send(new pt_error_info_d001 { error = NotReachedYet });
+                    return;
+                }
+                if (!GiveItems(s, c, items))
+                    return;
+                c.vipDailyTaken = true;
+                s.Send(new pt_vip_daily_reward_f141 { state = 2 });
+            });
             OnAction((int)TreasureBookMng.TreasureBookMngActionType.AskActivityData, (s, c, pt) =>
             {
                 pt_activity_info_d106 info = new pt_activity_info_d106();
@@ -112,13 +164,15 @@ namespace GameServerStandIn
                 {
                     TakeAndTell(s, c, goods.costType, cost);
                 }
+                else if (goods.costType == 2)
+                {
+                    // Diamonds spent in the mall count for the spending activities.
+                    Spend(s, c, cost);
+                }
                 else
                 {
-                    if (goods.costType == 2)
-                        c.money -= cost;
-                    else
-                        c.gold -= cost;
-                    s.Send(Resources(c, goods.costType == 2 ? ActorBaseTag.Diamond : ActorBaseTag.Coin));
+                    c.gold -= cost;
+                    s.Send(Resources(c, ActorBaseTag.Coin));
                 }
             });
             // An order only: the pay stand-in answers unpaid, so nothing is credited.
@@ -226,6 +280,28 @@ namespace GameServerStandIn
             return update;
         }
 
+        /// <summary>The cards held with their days left; a card's items of the day are mailed on the day's first entering
+        /// (Handlers.Enter.cs).</summary>
+        static void Cards(Session s, World.Character c)
+        {
+            uint today = World.Now() / 86400;
+            foreach (KeyValuePair<uint, uint> card in c.cardEnds)
+            {
+                if (card.Value <= today)
+                    continue;
+                s.Send(new pt_charge_card_f00d { sort = World.CardSorts[card.Key], date = (int)(card.Value - today) });
+                if (c.cardRewardDay == today)
+                    continue;
+                mail_list mail = new mail_list { mail_id = c.mails.Count == 0 ? 1 : c.mails.Max(m => m.mail_id) + 1, title = "Card reward",
+                    content = "Today's reward of your card.", end_time = World.Now() + 7 * 86400 };
+                uint[] items = World.CardRewards[card.Key];
+                for (int i = 0; i < items.Length; i += 2)
+                    mail.items.Add(new item_list { item_id = items[i], item_num = items[i + 1] });
+                c.mails.Add(mail);
+            }
+            c.cardRewardDay = today;
+        }
+
         /// <summary>The rebate to take (state 1) or none (0); pushed on entering (Handlers.Enter.cs).</summary>
         static pt_recharge_rebate_f140 Rebate(World.Character c)
         {
@@ -267,6 +343,7 @@ namespace GameServerStandIn
             pt_gift_recharge_info_d304 info = new pt_gift_recharge_info_d304 { startTime = world.Gifts[0].start, endTime = world.Gifts[0].end };
             info.allRecharge = GiftDone(c, 3);
             info.allSpend = GiftDone(c, 4);
+            info.dayRecharge = GiftDone(c, 1);
             info.daySpend = GiftDone(c, 2);
             for (uint type = 1; type <= world.Gifts.Length; type++)
             {
@@ -279,10 +356,11 @@ namespace GameServerStandIn
             return info;
         }
 
-        /// <summary>The diamonds a kind of gift counts: topped up today (none is paid here), spent today, topped up, spent.</summary>
+        /// <summary>The diamonds a kind of gift counts: topped up today, spent today, topped up, spent (none is paid here:
+        /// the top-ups are a set-up's).</summary>
         static uint GiftDone(World.Character c, uint type)
         {
-            return type == 2 ? c.SpentToday() : type == 3 ? c.recharged : type == 4 ? c.spent : 0;
+            return type == 1 ? c.rechargedToday : type == 2 ? c.SpentToday() : type == 3 ? c.recharged : type == 4 ? c.spent : 0;
         }
 
         /// <summary>What marks a taken tier of a kind of gift: today's for the kinds of the day.</summary>

@@ -171,6 +171,7 @@ namespace GameServerStandIn
             info.guild_name = guild != null ? guild.name : string.Empty;
             info.paragon_level = c.legendaryLev;
             info.scene_lev = c.sceneLev;
+            info.vip_lev = c.vipLev;
             return info;
         }
     }

@@ -57,6 +57,10 @@ namespace GameServerStandIn
         public readonly RunActivity TotalSpending = ThisWeek("Spend diamonds during the week",
             new ActivityTier { id = 1, need = 50, items = new uint[] { 3911 }, counts = new uint[] { 1 } },
             new ActivityTier { id = 2, need = 200, items = new uint[] { 3902 }, counts = new uint[] { 1 } });
+        /// <summary>Single top-up (need: the diamonds of one top-up), its reward given up to SingleRechargeTimes times.</summary>
+        public readonly RunActivity SingleRecharge = ThisWeek("A gift for each top-up of 60 diamonds",
+            new ActivityTier { id = 1, need = 60, items = new uint[] { 3901 }, counts = new uint[] { 2 } });
+        public const uint SingleRechargeTimes = 3;
         /// <summary>Three-day top-up: a text only (the top-up itself is the recharge window's).</summary>
         public readonly RunActivity ThreeDayRecharge = ThisWeek("Top up on three days of the week for a gift");
         /// <summary>Daily top-up and daily spending: the same, counted again each day (tiers taken once a day).</summary>
@@ -180,6 +184,9 @@ namespace GameServerStandIn
             /// <summary>Diamonds recharged (never, here: the pay stand-in answers unpaid) and spent in the activities.</summary>
             public uint recharged;
             public uint spent;
+            /// <summary>The single top-up: tier -> top-ups of its amount (never, here), and rewards taken.</summary>
+            public readonly Dictionary<uint, uint> singleRecharges = new Dictionary<uint, uint>();
+            public readonly Dictionary<uint, uint> singlePicked = new Dictionary<uint, uint>();
             /// <summary>The lucky points of the magic diamond disc (one a draw).</summary>
             public uint lotteryPoints;
             /// <summary>The day of the diamonds spent today.</summary>
@@ -198,7 +205,7 @@ namespace GameServerStandIn
                 return tiersTaken.Count(k => k.StartsWith("achieve"));
             }
 
-            /// <summary>Spends diamonds (enough held) in the activities, where spending counts.</summary>
+            /// <summary>Spends diamonds (enough held) in the activities or the main mall, where spending counts.</summary>
             public void Spend(uint diamonds)
             {
                 money -= diamonds;

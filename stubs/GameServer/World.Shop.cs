@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the goods of the stores (MallMng). Each good is a cell of the client's
 // storeCells rows: its store, its cell, the row, the item and how many, what it costs (costType: the item paid, 1 gold,
-// 2 diamonds, or an item of the bag). The recharge tiers, the growth fund, the continuous top-up's rewards and the top-up
-// and spending gifts.
+// 2 diamonds, or an item of the bag). The recharge tiers, the first recharge's and the VIP levels' rewards, the cards,
+// the growth fund, the continuous top-up's rewards and the top-up and spending gifts.
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -28,6 +28,23 @@ namespace GameServerStandIn
 
         /// <summary>The recharge tiers (the client's ChargeConfig rows): tier -> diamonds it would give once paid.</summary>
         public static readonly Dictionary<uint, uint> RechargeTiers = new Dictionary<uint, uint> { { 1, 60 }, { 2, 300 }, { 3, 680 }, { 11, 180 }, { 12, 300 }, { 13, 980 } };
+
+        /// <summary>The first recharge's tiers (the client's chargeFirstConfig rows; a recharge reaches the next) and a tier's
+        /// reward, the same for every tier and profession: item, count, ...</summary>
+        public const uint FirstChargeTiers = 4;
+        public static readonly uint[] FirstChargeRewards = { 5016, 2, 3901, 5 };
+
+        /// <summary>The VIP levels' rewards and daily rewards (the client's VIPexp rows): level -> item, count, ...</summary>
+        public static readonly Dictionary<uint, uint[]> VipRewards = new Dictionary<uint, uint[]> { { 1, new uint[] { 3902, 2 } } };
+        public static readonly Dictionary<uint, uint[]> VipDailyRewards = new Dictionary<uint, uint[]> { { 1, new uint[] { 3911, 1 } } };
+
+        /// <summary>The cards (the client's ChargeConfig rows of sort 1-3), by recharge tier: the sort pt_charge_card_f00d
+        /// tells (0 monthly, 1 lifetime, 2 weekly), and the items the card gives each day.</summary>
+        public static readonly Dictionary<uint, uint> CardSorts = new Dictionary<uint, uint> { { 11, 2 }, { 12, 0 }, { 13, 1 } };
+        public static readonly Dictionary<uint, uint[]> CardRewards = new Dictionary<uint, uint[]>
+        {
+            { 11, new uint[] { 5016, 1 } }, { 12, new uint[] { 5016, 2, 3901, 1 } }, { 13, new uint[] { 5017, 1 } },
+        };
 
         /// <summary>The growth fund (the client's grow_fund rows of step 1): its price in diamonds, reward id -> level,
         /// and reward id -> the diamonds it gives.</summary>
@@ -101,8 +118,8 @@ namespace GameServerStandIn
             /// <summary>The emblems held (the jackpot store's price).</summary>
             public uint emblem;
 
-            /// <summary>The continuous top-up: diamonds topped up today, days in a row with a top-up (from recharges paid
-            /// before; none is paid here), and the rewards taken.</summary>
+            /// <summary>The continuous top-up (and today's top-up of the activities): diamonds topped up today, days in a row
+            /// with a top-up (from recharges paid before; none is paid here), and the rewards taken.</summary>
             public uint rechargedToday;
             public uint rechargeDaysInRow;
             public readonly HashSet<uint> continuousFetched = new HashSet<uint>();
@@ -123,6 +140,17 @@ namespace GameServerStandIn
 
             /// <summary>The recharge orders made (tier:order); the pay stand-in never pays them, so none is credited.</summary>
             public readonly List<string> rechargeOrders = new List<string>();
+
+            /// <summary>The cards held (bought by recharges paid before; none is paid here): recharge tier -> the day (since
+            /// 1970) it runs out; and the day of the cards' last daily reward.</summary>
+            public readonly Dictionary<uint, uint> cardEnds = new Dictionary<uint, uint>();
+            public uint cardRewardDay;
+
+            /// <summary>The first recharge's tier reached: one a recharge.</summary>
+            public uint FirstChargeReached()
+            {
+                return System.Math.Min(rechargeTimes, FirstChargeTiers);
+            }
 
             /// <summary>The growth fund: bought, and the last reward taken.</summary>
             public bool growFundBought;

@@ -19,7 +19,12 @@ public class ActivityTests : IClassFixture<ServerFixture>
     /// <summary>The player (set up on the server first) with the activity window open on a tab (OpenChildType).</summary>
     HostProcess OnTab(System.Action<World.Character> setUp, OpenChildType tab, out World.Character c)
     {
-        HostProcess host = HostProcess.PlayerInCity(server, setUp, out c);
+        return Tab(HostProcess.PlayerInCity(server, setUp, out c), tab);
+    }
+
+    /// <summary>Opens the activity window on a tab from the main screen.</summary>
+    static HostProcess Tab(HostProcess host, OpenChildType tab)
+    {
         host.Send("click GameCenter/UIRoot/CharacterWnd/homeBtn/obtainBtn");
         host.WaitShow("[NewHomeMainWnd]");
         host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/activeBtn");
@@ -29,16 +34,40 @@ public class ActivityTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void CumulativeSpendingShowsTheDiamondsSpentAndGivesAReachedTierOnce()
+    public void CumulativeSpendingCountsTheMallsDiamondsAndGivesAReachedTierOnce()
     {
         World.Character c;
-        using (HostProcess host = OnTab(ch => ch.spent = 60, OpenChildType.CUMULATIVE, out c))
+        using (HostProcess host = HostProcess.PlayerInCity(server, ch => { ch.spent = 30; ch.money = 20; }, out c))
         {
-            host.WaitShow("CumulativeExpenseWnd/grid/prefab(Clone)/allrepeatDiamond: 60");
+            // A star stone bought for 20 diamonds in the main mall counts too.
+            host.Send("click GameCenter/UIRoot/CharacterWnd/mallBtn");
+            host.WaitShow("oneMallItem/nameLab: [b]Star Stone");
+            host.Send("click GameCenter/UIRoot/MainMallWnd/normalWnd/uiContainer/pointGrid/prefab(Clone)/oneMallItem/BuyBtn");
+            host.WaitShow("dealConfirmWnd/totalPrizeLab: [b]20");
+            host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
+            host.WaitShow("msgLabel: Buy for [b]20 Diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("DiamondCount: 0");
+            host.Send("click GameCenter/UIRoot/MainMallWnd/MianCloseBtn");
+            Tab(host, OpenChildType.CUMULATIVE);
+            host.WaitShow("CumulativeExpenseWnd/grid/prefab(Clone)/allrepeatDiamond: 50");
             host.Send("click " + Wnd + "CumulativeExpenseWnd/grid/prefab(Clone)/canAccptctBtn");
             host.WaitShow("You got [A4E66F]Gem Dust x1.");
             Assert.Contains("spending1", c.tiersTaken);
             Assert.DoesNotContain("spending2", c.tiersTaken);
+        }
+    }
+
+    [Fact]
+    public void TheSingleTopUpGivesItsRewardForEachTopUpSetUp()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => ch.singleRecharges[1] = 1, OpenChildType.ONECHARGE, out c))
+        {
+            host.WaitShow("FirstRechargeWnd/grid/prefab(Clone)/buyTimeNum: [b]1/3");
+            host.Send("click " + Wnd + "FirstRechargeWnd/grid/prefab(Clone)/receiveBtn");
+            Assert.True(host.Until(() => c.items.Exists(i => i.type == 3901 && i.num == 2)));
+            Assert.Equal(1u, c.singlePicked[1]);
         }
     }
 

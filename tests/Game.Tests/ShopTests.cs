@@ -51,47 +51,68 @@ public class ShopTests : IClassFixture<ServerFixture>
         {
             host.Send("click " + Main + "mallBtn");
             host.WaitShow("twoMallItem/nameLab: [b]Gem Key");
+            // The hero store's toggle shows its own goods, and a buy is of the goods shown.
+            host.Send("click GameCenter/UIRoot/MainMallWnd/toggles0");
+            Assert.DoesNotContain("Gem Key", host.WaitShow("oneMallItem/nameLab: [b]Hero Tonic"));
             host.Send("click " + Mall + "oneMallItem/BuyBtn");
-            host.WaitShow("dealConfirmWnd/totalPrizeLab: [b]20");
+            host.WaitShow("dealConfirmWnd/totalPrizeLab: [b]50");
+            host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
+            host.WaitShow("msgLabel: Buy for [b]50 Diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("DiamondCount: 50");
+            Assert.Contains(c.items, i => i.type == 5016);
+            host.Send("click GameCenter/UIRoot/MainMallWnd/toggles2");
+            host.WaitShow("twoMallItem/nameLab: [b]Gem Key");
             host.Send("click " + Main + "pointGoldBtn");
             host.WaitShow("DiamondBuyGoldWnd/numLab: 0/5");
             host.Send("click GameCenter/UIRoot/DiamondBuyGoldWnd/BuyBtn");
             host.WaitShow("DiamondBuyGoldWnd/numLab: 1/5");
-            Assert.Contains("GoldCount: 1000", host.WaitShow("DiamondCount: 90"));
+            Assert.Contains("GoldCount: 1000", host.WaitShow("DiamondCount: 40"));
         }
     }
 
     [Fact]
-    public void ARechargeMakesAnOrderThatThePayStandInNeverPays()
+    public void ARechargeMakesAnOrderThatThePayStandInNeverPaysAndVipOneTakesItsRewards()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => { }, out c))
+        using (HostProcess host = InCity(ch => ch.vipLev = 1, out c))
         {
             host.Send("click " + Main + "rechargeBtn");
             host.WaitShow("rightSingleRecharge/rechargeName: 300 Diamonds");
-            Assert.Contains("VipRechargeMainWnd/vipExpNum: 0/60", host.Show());
+            Assert.Contains("VipRechargeMainWnd/vipExpNum: Max", host.Show());
             host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/RechargeWnd/grid/prefab(Clone)/leftSingleRecharge/rechargeBtn");
             Assert.True(host.Until(() => host.Log.Contains("[SDK] message 1: " + c.id + "-1")));
             Assert.Single(c.rechargeOrders);
             Assert.Contains("DiamondCount: 0", host.Show());
+            // The VIP page opens on VIP 1's reward (VIP 0 has none); it and the day's reward go to the bag.
             host.Send("click " + Main + "vipButton");
-            host.WaitShow("VipWnd/vipDes: No VIP privileges yet");
+            host.WaitShow("VipWnd/vipDes: Buys gold 10 times a day");
+            host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/VipWnd/receiveBtn");
+            host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/VipWnd/getDalilyReward");
+            WaitBagCount(host, 2);
+            Assert.Equal(new uint[] { 1 }, c.vipRewardsTaken);
+            Assert.True(c.vipDailyTaken);
         }
     }
 
     [Fact]
-    public void TheFirstTopUpShowsItsFirstTierAndItsTopUpIsNeverPaid()
+    public void TheFirstTopUpGivesTheTierReachedThenShowsTheNextWhoseTopUpIsNeverPaid()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => { }, out c))
+        using (HostProcess host = InCity(ch => ch.rechargeTimes = 1, out c))
         {
             host.Send("click " + Main + "homeBtn/obtainBtn");
             host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/FirstRechargeBtn");
-            host.WaitShow("ChargeFirstWnd/RightLab: Top up 30");
+            host.WaitShow("ChargeFirstWnd/TitleLab: First top-up reward 1");
+            host.Send("click GameCenter/UIRoot/ChargeFirstWnd/ReceiveBtn");
+            host.WaitShow("ChargeFirstWnd/TitleLab: First top-up reward 2");
+            Assert.Equal(1u, c.firstChargeDrawn);
+            Assert.Contains(c.items, i => i.type == 3901 && i.num == 5);
             host.Send("click GameCenter/UIRoot/ChargeFirstWnd/RightBtn");
             Assert.True(host.Until(() => host.Log.Contains("[SDK] message 1: " + c.id + "-1")));
             Assert.Equal("2:" + c.id + "-1", Assert.Single(c.rechargeOrders));
-            Assert.Contains("TitleLab: First top-up reward 1", host.Show());
+            Assert.Contains("TitleLab: First top-up reward 2", host.Show());
+            Assert.Equal(1u, c.rechargeTimes);
         }
     }
 
@@ -192,15 +213,19 @@ public class ShopTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void TheSpendingGiftReachedIsTakenIntoTheBag()
+    public void TheGiftsShowTodaysTopUpAndTheSpendingGiftReachedIsTakenIntoTheBag()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => ch.spent = 150, out c))
+        using (HostProcess host = InCity(ch => { ch.spent = 150; ch.rechargedToday = 60; }, out c))
         {
             // The window keeps the gifts' info it finds when it is made: the info asked on entering comes first.
             host.Send("wait 30");
             host.Send("click " + Main + "chargeGiftBtn/obtainBtn");
             host.Send("wait 20");
+            // Today's top-up (set up: none is paid here) opens and closes with the first button.
+            host.Send("click GameCenter/UIRoot/ChargeGiftWnd/buttons0");
+            host.WaitShow("ChargeGiftWnd/dayCharge: 60/diam");
+            host.Send("click GameCenter/UIRoot/ChargeGiftWnd/buttons0");
             host.Send("click GameCenter/UIRoot/ChargeGiftWnd/buttons3");
             host.WaitShow("ChargeGiftWnd/repearSpend: 150/diam");
             Assert.Contains("repearSpendPrefab(Clone)/diamondNum: [b]Spend 500 diamonds", host.Show());
