@@ -463,9 +463,9 @@ public class GuildMng
                 }
                 for (int i = 0; i < pt.guild_operation_list.Count; i++)
                 {
-                    // Operation type 1 names the affected member in be_name, type 2 in name. Type
-                    // 4 wipes the own guild data.
-                    if (pt.guild_operation_list[i].type == 1)
+                    // Operation types 1 and 5 (put out) name the affected member in be_name, type 2
+                    // in name. Type 4 wipes the own guild data.
+                    if (pt.guild_operation_list[i].type == 1 || pt.guild_operation_list[i].type == 5)
                     {
                         MemberUpdate(pt.guild_operation_list[i].be_name);
                     }

@@ -23,8 +23,8 @@ public class SingleGuildGiving : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fills one soul-stone donation row; the stone type doubles as both the item id and the
-	/// resource tag for the player's own count.
+	/// Fills one soul-stone donation row; the stone type is the soul item's id, and the player's own
+	/// count is read from that item's resource (serverResId).
 	/// </summary>
 	public void SetData(st.net.NetBase.guild_stone_list info)
 	{
@@ -45,7 +45,7 @@ public class SingleGuildGiving : MonoBehaviour
 		}
 		if(NumLab != null)
 		{
-			ActorBaseTag resourceTag = (ActorBaseTag)(int)info.type;	
+			ActorBaseTag resourceTag = (ActorBaseTag)einfo.ServerResID;	
 			NumLab.text =  GameCenter.mainPlayerMng.MainPlayerInfo.GetIDToResource(resourceTag).ToString() ;
 		}
 		if(Slider != null && SliderLab != null)

@@ -140,6 +140,8 @@ namespace GameServerStandIn
                 Console.WriteLine("server: connection ended: " + e.Message);
             }
             Close();
+            if (player != null)
+                player.lastLogoutTime = World.Now();
             owner.Closed(this);
         }
 

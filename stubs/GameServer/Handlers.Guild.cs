@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the guilds (GuildMng): the list and the search, founding a guild and
 // asking to join one; in the guild's main window, answering the applicants, writing the notice, the blessings, the
 // guild's records and leaving it; the members' asks for soul stones and the stones given to them (GuildGivingWnd); the
-// wages the chairman pays and the members take. The
+// wages the chairman pays and the members take; impeaching the chairman, the officers' call for members (recruit). The
 // guild's own info and lists are told by Handlers.Social.cs (reused here after a change); a
 // refusal sends the error (pt_error_info_d001).
 using System.Collections.Generic;
@@ -24,6 +24,9 @@ namespace GameServerStandIn
         const int NoStoneToGive = 2109;
         const int WagesPaidToday = 2110;
         const int NoWagesToTake = 2111;
+        const int ImpeachHeld = 2112;
+        /// <summary>The recruiting guild's call, told in the system chat (ErrorCodeConfig, #0#: the guild).</summary>
+        const int GuildRecruitText = 2113;
 
         /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing, C2S_RequireRecrods.</summary>
         const int BlessInfoAction = 11065;
@@ -36,6 +39,9 @@ namespace GameServerStandIn
         /// <summary>GuildMng.C2S_RequestSendHowmuchWages (the chairman pays), C2S_RequestGotWageReward (a member takes).</summary>
         const int PayWagesAction = 1291;
         const int TakeWagesAction = 1352;
+        /// <summary>GuildMng.C2S_RequireImpeach: a member asks to impeach the chairman; the members' answers (1 agrees).</summary>
+        const int ImpeachAction = 11117;
+        const int ImpeachAnswerAction = 11118;
 
         partial void RegistGuildJobs()
         {
@@ -123,7 +129,8 @@ namespace GameServerStandIn
                 byAction[(int)GuildAction.PUBLICINFO](s, pt);
             });
             // data: 0 to leave (a chairman only as the last member, which ends the guild), or the member an officer
-            // puts out. The one who left is told the record (type 1: one more record), which takes it out of the guild.
+            // puts out. The one who left is told the record (type 1: one more record), which takes it out of the guild;
+            // the officer, the record (which takes the member off its list) and the guild's info.
             OnAction((int)GuildAction.OUTGUILD, (s, c, pt) =>
             {
                 ulong id = ((pt_action_int_d003)pt).data;
@@ -147,12 +154,17 @@ namespace GameServerStandIn
                 s.Send(record);
                 if (member == c)
                     s.Send(new pt_guild_name_d137 { guild_name = string.Empty });
+                else
+                    byAction[(int)GuildAction.PUBLICINFO](s, pt);
             });
+            // The souls held come first: an ask's row shows how many of them the player holds.
             OnAction(StoneAsksAction, (s, c, pt) =>
             {
                 World.Guild g = world.FindGuild(c.guild);
-                if (g != null)
-                    s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
+                if (g == null)
+                    return;
+                s.Send(HeroResources(c));
+                s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
             });
             // data: the soul item asked for; one ask a day.
             OnAction(AskStonesAction, (s, c, pt) =>
@@ -173,6 +185,7 @@ namespace GameServerStandIn
                     return;
                 if (!world.GiveGuildStone(g, c, give.data_One, (uint)give.data_Two))
                     s.Send(new pt_error_info_d001 { error = NoStoneToGive });
+                s.Send(HeroResources(c));
                 s.Send(StoneAsks(c, world.GuildStoneAsks(g)));
             });
             // data: the diamonds the chairman pays for the day's wages (once a day).
@@ -213,6 +226,50 @@ namespace GameServerStandIn
                 c.guildWagesTakenDay = World.Now() / 86400;
                 byAction[RedBoxTimesAction](s, pt);
             });
+            // The other members in the game (the chairman aside) are asked to agree (f062 names the chairman); the one
+            // who asked agrees.
+            OnAction(ImpeachAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g == null || !world.StartImpeach(g, c))
+                {
+                    s.Send(new pt_error_info_d001 { error = ImpeachHeld });
+                    return;
+                }
+                World.Character chairman = world.GuildChairman(g);
+                foreach (Session o in s.InGame())
+                {
+                    if (o.player != c && o.player != chairman && o.player.guild == g.id)
+                        o.Send(new pt_guild_impeach_f062 { impeach_person = chairman.name });
+                }
+                AnswerImpeach(s, c, g, true);
+            });
+            OnAction(ImpeachAnswerAction, (s, c, pt) =>
+            {
+                World.Guild g = world.FindGuild(c.guild);
+                if (g != null)
+                    AnswerImpeach(s, c, g, ((pt_action_int_d003)pt).data == 1);
+            });
+            // An officer's call for members goes to every player in the game, in the system chat.
+            OnAction((int)GuildAction.RECRUIT, (s, c, pt) =>
+            {
+                World.Guild g = OfficerGuild(s, c);
+                if (g == null)
+                    return;
+                pt_chat_d208 chat = new pt_chat_d208 { chanle = (uint)ChatInfo.Type.System };
+                chat.content.Add(GuildRecruitText.ToString());
+                chat.content.Add(g.name);
+                foreach (Session o in s.InGame())
+                    o.Send(chat);
+            });
+            // data: the guild looked at (the client asks for its own): its info.
+            OnAction((int)GuildAction.CHECKDETAILS, (s, c, pt) =>
+            {
+                if (((pt_action_int_d003)pt).data == c.guild)
+                    byAction[(int)GuildAction.PUBLICINFO](s, pt);
+                else
+                    s.Send(new pt_error_info_d001 { error = NoSuchGuild });
+            });
             // The whole list (type 0); the client puts the newest first.
             OnAction(GuildRecordsAction, (s, c, pt) =>
             {
@@ -233,6 +290,25 @@ namespace GameServerStandIn
             return info;
         }
 
+        /// <summary>Counts the member's answer; when the chairman is impeached, the guild's members in the game are told the
+        /// record, the members and the guild's info.</summary>
+        void AnswerImpeach(Session s, World.Character c, World.Guild g, bool agree)
+        {
+            guild_operation_list record = world.AnswerImpeach(g, c, agree);
+            if (record == null)
+                return;
+            pt_guild_succeed_d115 update = new pt_guild_succeed_d115 { type = 1 };
+            update.guild_operation_list.Add(record);
+            foreach (Session o in s.InGame())
+            {
+                if (o.player.guild != g.id)
+                    continue;
+                o.Send(update);
+                byAction[(int)GuildAction.MEMBER](o, null);
+                byAction[(int)GuildAction.PUBLICINFO](o, null);
+            }
+        }
+
         /// <summary>The character's guild if it is one of its officers; else the refusal is sent and null returned.</summary>
         World.Guild OfficerGuild(Session s, World.Character c)
         {
@@ -244,12 +320,13 @@ namespace GameServerStandIn
             return null;
         }
 
-        /// <summary>The guilds (all, or those whose name holds the text), by rank.</summary>
+        /// <summary>The guilds (all, or those whose name holds the text), by rank: each one's level, members and chairman.</summary>
         void GuildList(Session s, string part)
         {
             pt_all_guild_list_info_d111 list = new pt_all_guild_list_info_d111();
             foreach (World.Guild g in world.Guilds(part))
-                list.guild_info_list.Add(new guild_info_list());
+                list.guild_info_list.Add(new guild_info_list { guild_id = g.id, guild_name = g.name, lev = g.lev,
+                    member_num = (uint)g.members.Count, president_name = world.GuildChairman(g).name });
             s.Send(list);
         }
     }

@@ -54,7 +54,8 @@ namespace GameServerStandIn
                         lev = member.level,
                         head_id = member.headIcon,
                         position = m.Value,
-                        online = (byte)(member == c ? 1 : 0),
+                        online = (byte)(s.InGame().Exists(o => o.player == member) ? 1 : 0),
+                        last_logout_time = member.lastLogoutTime,
                     });
                 }
                 s.Send(info);

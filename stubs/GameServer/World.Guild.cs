@@ -3,7 +3,8 @@
 // rules follow the client's rows: paraConfig 1145 (the price in diamonds of a new guild); guildperson (how many
 // members a guild of a level holds); Authority (who may answer applicants and write the notice); blessing (a day's
 // blessings: the candles each takes and the experience it gives the guild); the members' asks for soul stones and the
-// stones given to them (GuildGivingWnd: by the hero's quality, 4, 2 or 1 stones an ask); the wages (GuildWagesWnd).
+// stones given to them (GuildGivingWnd: by the hero's quality, 4, 2 or 1 stones an ask); the wages (GuildWagesWnd); the
+// vote on impeaching the chairman (CheckMenuWnd, Authority: accuse).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -247,12 +248,79 @@ namespace GameServerStandIn
                 {
                     guilds.Remove(guild.id);
                     guildRecords.Remove(guild.id);
+                    guildImpeachVotes.Remove(guild.id);
                     return new guild_operation_list { time = Now(), type = 4, name = member.name, be_name = "" };
                 }
                 if (by == member)
                     GuildRecord(guild, 2, member.name, "");
                 else
                     GuildRecord(guild, 5, by.name, member.name);
+                return guildRecords[guild.id][guildRecords[guild.id].Count - 1];
+            }
+        }
+
+        /// <summary>A vote to impeach a guild's chairman: the member who asked for it, and each voter's answer.</summary>
+        class ImpeachVote
+        {
+            public ulong by;
+            public readonly Dictionary<ulong, bool> answers = new Dictionary<ulong, bool>();
+        }
+
+        /// <summary>Guild -> the vote held on impeaching its chairman.</summary>
+        readonly Dictionary<ulong, ImpeachVote> guildImpeachVotes = new Dictionary<ulong, ImpeachVote>();
+
+        /// <summary>The guild's chairman.</summary>
+        public Character GuildChairman(Guild guild)
+        {
+            lock (sync)
+            {
+                return Find(guild.members.First(m => m.Value == (uint)GuildMemPosition.CHAIRMAN).Key);
+            }
+        }
+
+        /// <summary>Starts the vote on impeaching the guild's chairman, asked by a member; false when one is held.</summary>
+        public bool StartImpeach(Guild guild, Character c)
+        {
+            lock (sync)
+            {
+                uint position;
+                if (guildImpeachVotes.ContainsKey(guild.id) || !guild.members.TryGetValue(c.id, out position)
+                    || position == (uint)GuildMemPosition.CHAIRMAN)
+                    return false;
+                guildImpeachVotes[guild.id] = new ImpeachVote { by = c.id };
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// A member's answer to the vote. When more than half of the members but the chairman agree, the member who asked
+        /// becomes the chairman and the chairman a member (record 8); when half of them disagree, the vote ends. Returns
+        /// the record when the chairman is impeached, else null.
+        /// </summary>
+        public guild_operation_list AnswerImpeach(Guild guild, Character c, bool agree)
+        {
+            lock (sync)
+            {
+                ImpeachVote vote;
+                uint position;
+                if (!guildImpeachVotes.TryGetValue(guild.id, out vote) || !guild.members.TryGetValue(c.id, out position)
+                    || position == (uint)GuildMemPosition.CHAIRMAN)
+                    return null;
+                vote.answers[c.id] = agree;
+                int voters = guild.members.Count - 1;
+                if (vote.answers.Count(a => a.Value) * 2 <= voters)
+                {
+                    if (vote.answers.Count(a => !a.Value) * 2 >= voters)
+                        guildImpeachVotes.Remove(guild.id);
+                    return null;
+                }
+                guildImpeachVotes.Remove(guild.id);
+                Character chairman = GuildChairman(guild), by = Find(vote.by);
+                if (!guild.members.ContainsKey(by.id))
+                    return null;
+                guild.members[chairman.id] = (uint)GuildMemPosition.MEMBER;
+                guild.members[by.id] = (uint)GuildMemPosition.CHAIRMAN;
+                GuildRecord(guild, 8, by.name, chairman.name);
                 return guildRecords[guild.id][guildRecords[guild.id].Count - 1];
             }
         }

@@ -30,6 +30,8 @@ namespace GameServerStandIn
             public uint scene;
             public uint createTime;
             public uint lastLoginTime;
+            /// <summary>When the character last left the game (when it was made, until then).</summary>
+            public uint lastLogoutTime;
         }
 
         public class Account
@@ -117,6 +119,7 @@ namespace GameServerStandIn
                     camp = camp,
                     scene = StartScene,
                     createTime = Now(),
+                    lastLogoutTime = Now(),
                 };
                 characters[c.id] = c;
                 account.characters.Add(c);

@@ -60,13 +60,13 @@ public class GuildTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void ATakenGuildNameIsRefusedAndCostsNothing()
+    public void ATakenGuildNameIsRefusedAndThatGuildsRowAsksToJoinIt()
     {
         World.Character c;
         World world = server.Server.World;
         string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
         World.Character founder = world.Create(world.Login(name, "secret", 1), "F" + name, 1, 1);
-        world.FoundGuild(founder, name);
+        World.Guild g = world.FoundGuild(founder, name);
         using (HostProcess host = AtGuild(ch => ch.money = 150, out c))
         {
             host.WaitShow("GuildWnd/cost: 100");
@@ -80,11 +80,22 @@ public class GuildTests : IClassFixture<ServerFixture>
             Assert.DoesNotContain("[GuildMainWnd]", shown);
             Assert.Equal(0UL, c.guild);
             Assert.Equal(150u, c.money);
+            // The search's row: the guild, its members and its chairman; its button asks to join, and the chairman's
+            // yes makes the character a member.
+            host.Send("type " + List + "searchGuild " + name);
+            host.Send("click " + List + "searchBtn");
+            string row = host.WaitShow("guildName: [b]" + name);
+            Assert.Contains("memberNum: 1/20", row);
+            Assert.Contains("chairmanName: F" + name, row);
+            host.Send("click " + List + "uiFather/singleGuildItem(Clone)/applyBtn");
+            Assert.True(host.Until(() => g.applicants.Contains(c.id)));
+            world.AnswerApplicants(g, c.id, true);
+            Assert.Equal(g.id, c.guild);
         }
     }
 
     [Fact]
-    public void TheChairmanTakesInAnApplicantAndTheMembersShowIt()
+    public void TheChairmanTakesInAnApplicantAndPutsItOut()
     {
         World.Character c;
         World world = server.Server.World;
@@ -98,9 +109,17 @@ public class GuildTests : IClassFixture<ServerFixture>
             host.WaitShow("GuildBaseWnd/memberNum: 1/20");
             host.Send("click " + Info + "agreeAllBtn");
             host.WaitShow("GuildBaseWnd/memberNum: 2/20");
-            host.WaitShow("memberName: [b]" + applicant);
+            // Off line since it was made: hours, not days.
+            Assert.Contains("guildMemberItemsingle(Clone)/hoursLab: [b]1", host.WaitShow("memberName: [b]" + applicant));
+            host.Send("click " + Info + "uiFather/guildMemberItemsingle(Clone)#2/memberTog");
+            host.Send("click GameCenter/UIRoot/CheckMenuWnd/kickGuild");
+            host.WaitShow("msgLabel: Put " + applicant + " out of the guild?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("GuildBaseWnd/memberNum: 1/20");
+            Assert.DoesNotContain("memberName: [b]" + applicant, host.Show());
             host.Send("click " + Info + "togcoll1");
-            host.WaitShow("desLab: " + applicant + " joined the guild.");
+            host.WaitShow("desLab: " + applicant + " was put out of the guild.");
+            Assert.Contains("desLab: " + applicant + " joined the guild.", host.Show());
         }
     }
 
@@ -161,9 +180,11 @@ public class GuildTests : IClassFixture<ServerFixture>
             host.WaitShow("GuildBaseWnd/memberNum: 2/20");
             host.Send("click " + Info + "givingBtn/obtainBtn");
             host.WaitShow("NameLab: " + asker);
-            Assert.Contains("SliderLab: 0/4", host.Show());
+            string shown = host.Show();
+            Assert.Contains("SliderLab: 0/4", shown);
+            Assert.Contains("NumLab: 3", shown);
             host.Send("click GameCenter/UIRoot/GuildMainWnd/GuildGivingWnd/InfoGrid/SinglePrefab(Clone)/DonateBtn");
-            host.WaitShow("SliderLab: 1/4");
+            Assert.Contains("NumLab: 2", host.WaitShow("SliderLab: 1/4"));
             Assert.Equal(2u, c.heroSouls[9003]);
             Assert.Equal(1u, m.heroSouls[9003]);
         }
