@@ -4,8 +4,8 @@ using st.net.NetBase;
 using Xunit;
 
 /// <summary>
-/// The guild (GuildMng), opened from the home's guild button: the list and founding a guild (GUILDCREATE),
-/// its main window (GUILDMAIN: the guild's info, members, applicants, records, blessings, leaving; the soul stone
+/// The guild (GuildMng), opened from the home's guild button: the list, asking to join and founding a guild
+/// (GUILDCREATE), its main window (GUILDMAIN: the guild's info, members, applicants, a kick, records, blessings, leaving; the soul stone
 /// donations tab, the functions tab (wages taken) and the wages window (wages paid), placed in its view).
 /// </summary>
 [Collection("server")]
