@@ -97,9 +97,10 @@ public class EquipmentInfo
     {
         equipmentData = new EquipmentServerData();
         equipmentData.etype = info.EID;//现在这么处理
-        // Builds a preview of the same item one level up; star, bonus lines and count stay at
-        // their defaults.
+        // Builds a preview of the same item one level up, with its stars; bonus lines and count
+        // stay at their defaults.
         equipmentData.Lev = info.LV + 1;//现在这么处理
+        equipmentData.star = info.Star;
         BelongTo = EquipmentBelongTo.PREVIEW;//强制预览属性
     }
 

@@ -6,7 +6,7 @@ using System.Text;
 public static class GameHelper
 {
     /// <summary>
-    /// 基础属性：每条一行 "属性名: +值"
+    /// 基础属性：每条一行 "属性名: +值"；第一条（初始成长）按强化等级和星级算（EquipmentInfo.ValueBefare，升星界面同样显示），其余为配置值
     /// </summary>
     public static string GetBaseAttrText(EquipmentInfo _info)
     {
@@ -22,7 +22,7 @@ public static class GameHelper
             {
                 sb.Append("\n");
             }
-            sb.Append(ConfigMng.Instance.GetAttributeTypeName(pair.tag)).Append(": +").Append(pair.value);
+            sb.Append(ConfigMng.Instance.GetAttributeTypeName(pair.tag)).Append(": +").Append(i == 0 ? _info.ValueBefare : pair.value);
         }
         return sb.ToString();
     }

@@ -98,7 +98,10 @@ namespace GameServerStandIn
                 bool win = world.ArenaFight(c, target);
                 int now = world.ArenaRank(c.id);
                 if (win)
+                {
                     c.arenaWins++;
+                    GainTitle(s, c, World.ArenaTitle);
+                }
                 result.result = win ? 1 : 0;
                 result.curr_rank = now;
                 result.up_rank = rank - now;

@@ -1,10 +1,10 @@
 // Stand-in for the game server (see README): the bag and the equipment worn (InventoryMng), and the gems (GemMng).
 // The bag and the equipment (InventoryMng): using, selling and recycling
 // items, expanding the bag and the god bag, melting and forging equipment, wearing, taking off, strengthening,
-// raising the stars of and recasting equipment, buying at once what a use lacks; the gems (GemMng): opening and
-// raising them; the god equipment (GodInstalledMng): its positions and stages, the pieces put on them, raised, drawn
-// and put in its album. Each change of items is sent as the items changed (pt_item_chg_d008: an item whose number
-// is 0 is gone); a refusal sends the error (pt_error_info_d001) instead.
+// raising the stars of and recasting equipment, buying at once what a use lacks; the gems (GemMng): opening,
+// raising and exchanging them; the god equipment (GodInstalledMng): its positions and stages, the pieces put on
+// them, raised, drawn and put in its album. Each change of items is sent as the items changed (pt_item_chg_d008:
+// an item whose number is 0 is gone); a refusal sends the error (pt_error_info_d001) instead.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,6 +60,8 @@ namespace GameServerStandIn
         /// <summary>GemMng's opening and raising of a gem.</summary>
         const int GemAddAction = 16002;
         const int GemUpAction = 16003;
+        /// <summary>GemMng.C2S_GemExchange.</summary>
+        const int GemExchangeAction = 16004;
         /// <summary>GodInstalledMng's opening of the next god equipment position, and its putting on of a piece.</summary>
         const int GodPositionAction = 11132;
         const int GodAddAction = 11130;
@@ -71,7 +73,8 @@ namespace GameServerStandIn
         partial void RegistBagJobs()
         {
             // data_One the item, data_Two how many: a piece of equipment is worn (EquiepSubWnd's one-key change uses
-            // it so); each use of another item starts (or lengthens) the item's buff.
+            // it so); a portrait's item gives its portrait, once; each use of another item starts (or lengthens) the
+            // item's buff.
             OnAction((int)PutAction.USE_ITEM, (s, c, pt) =>
             {
                 pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
@@ -80,6 +83,13 @@ namespace GameServerStandIn
                 if (item != null && World.ItemKinds.TryGetValue(item.type, out kind) && kind.slot != 0)
                 {
                     Wear(s, c, item);
+                    return;
+                }
+                if (item != null && World.ItemKinds.TryGetValue(item.type, out kind) && kind.head != 0 && !c.headIcons.Contains(kind.head))
+                {
+                    TakeAndTell(s, c, item.type, 1);
+                    c.headIcons.Add(kind.head);
+                    s.Send(HeadIcons(c));
                     return;
                 }
                 if (item == null || !World.ItemKinds.TryGetValue(item.type, out kind) || kind.buff == 0)
@@ -274,6 +284,20 @@ namespace GameServerStandIn
                 pt_return_gem_update_d103 update = new pt_return_gem_update_d103();
                 update.gem_list.Add(gem);
                 s.Send(update);
+            });
+            // data_One the exchange (the client's ItemExchange row), data_Two how many: its cost items for its items.
+            OnAction(GemExchangeAction, (s, c, pt) =>
+            {
+                pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
+                World.GemExchange row;
+                uint count = (uint)ask.data_Two;
+                if (!World.GemExchanges.TryGetValue((uint)ask.data_One, out row) || count == 0 || Held(c, row.cost) < row.costCount * count)
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                if (GiveItem(s, c, row.item, row.count * count))
+                    TakeAndTell(s, c, row.cost, row.costCount * count);
             });
             // The properties of a piece worn rolled again, but those kept; kept until confirmed.
             OnMessage(0xD116, (s, c, pt) =>

@@ -29,8 +29,11 @@ namespace GameServerStandIn
         const int TalentDrawAction = 10093;
         /// <summary>MainPlayerMng.C2S_AskChangeHeadIcon.</summary>
         const int HeadIconUseAction = 14001;
-        /// <summary>HeadSysMng.NetActon.RequestHeadLvUp (a private enum of the client).</summary>
+        /// <summary>HeadSysMng.NetActon.RequestHeadLvUp, RequestSuitActive and RequestSuitLevUp (a private enum of the
+        /// client).</summary>
         const int HeadLevUpAction = 11113;
+        const int HeadSuitActiveAction = 11115;
+        const int HeadSuitUpAction = 11116;
         /// <summary>TitleMng.C2S_UseTitle.</summary>
         const int TitleUseAction = 8001;
 
@@ -124,13 +127,13 @@ namespace GameServerStandIn
             });
             OnAction(LegendaryInfoAction, (s, c, pt) => SendPeakPoints(s, c));
             OnAction(LegendaryExpAction, (s, c, pt) => SendLegendaryExp(s, c));
-            // The next legendary level takes its legendary experience once the character's level is enough.
+            // The legendary level rises for its own row's experience once the character's level is enough.
             OnAction(LegendaryUpAction, (s, c, pt) =>
             {
-                World.LegendaryRule next;
-                if (World.LegendaryRules.TryGetValue(c.legendaryLev + 1, out next) && c.level >= next.needLev && c.legendaryExp >= next.needExp)
+                World.LegendaryRule rule;
+                if (World.LegendaryRules.TryGetValue(c.legendaryLev, out rule) && c.level >= rule.needLev && c.legendaryExp >= rule.needExp)
                 {
-                    c.legendaryExp -= next.needExp;
+                    c.legendaryExp -= rule.needExp;
                     c.legendaryLev++;
                     pt_update_base_d01d update = new pt_update_base_d01d { uid = c.id };
                     update.property_list.Add(new property { type = (uint)ActorBaseTag.PeakLv, data = c.legendaryLev });
@@ -228,6 +231,20 @@ namespace GameServerStandIn
                 }
                 SendCosmetics(s, c);
             });
+            // A costume not owned is activated for one of its item.
+            OnAction((int)FashionMng.FashionEventActionType.ACTIVE, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                uint tag, held = 0;
+                if (!World.CostumeItems.TryGetValue(id, out tag) || c.cosmetics.Any(k => k.type == id) || !c.costumeItems.TryGetValue(tag, out held) || held == 0)
+                {
+                    s.Send(new pt_error_info_d001 { error = NotEnoughItems });
+                    return;
+                }
+                c.costumeItems[tag] = held - 1;
+                c.cosmetics.Add(new item_model_clothes { type = id, state = 1, lev = 1 });
+                SendCosmetics(s, c);
+            });
 
             // An owned portrait is used; the reply is the portraits as MainPlayerMng.C2S_AskHeadIconInfo gets them.
             OnAction(HeadIconUseAction, (s, c, pt) =>
@@ -257,6 +274,25 @@ namespace GameServerStandIn
                 pt_head_lev_info_f060 info = new pt_head_lev_info_f060();
                 info.head_list.AddRange(c.heads);
                 s.Send(info);
+            });
+            // A portrait suit is activated once each of its portraits is owned, and rises a level while each of them
+            // has the level the suit's level asks.
+            OnAction(HeadSuitActiveAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                uint[] heads;
+                if (World.SuitHeads.TryGetValue(id, out heads) && heads.All(h => c.headIcons.Contains(h)) && !c.headSuits.Any(k => k.id == id))
+                    c.headSuits.Add(new head_list { id = id });
+                SendHeadSuits(s, c);
+            });
+            OnAction(HeadSuitUpAction, (s, c, pt) =>
+            {
+                uint id = (uint)((pt_action_int_d003)pt).data;
+                head_list suit = c.headSuits.FirstOrDefault(k => k.id == id);
+                if (suit != null && suit.lev < World.SuitHeadLevels.Length
+                    && World.SuitHeads[id].All(h => (c.heads.FirstOrDefault(k => k.id == h) ?? new head_list()).lev >= World.SuitHeadLevels[suit.lev]))
+                    suit.lev++;
+                SendHeadSuits(s, c);
             });
 
             // Titles: only one the character has is used; 0 uses none.
@@ -315,8 +351,38 @@ namespace GameServerStandIn
             s.Send(info);
         }
 
+        /// <summary>The portrait suits active, with their levels.</summary>
+        static void SendHeadSuits(Session s, World.Character c)
+        {
+            pt_head_suit_info_f061 info = new pt_head_suit_info_f061();
+            info.suit_list.AddRange(c.headSuits);
+            s.Send(info);
+        }
+
+        /// <summary>A title the character lacks is gained with its title experience; the title level rises by the
+        /// experience each level needs (pt_usr_title_e10f tells it).</summary>
+        static void GainTitle(Session s, World.Character c, ushort id)
+        {
+            if (c.titles.Any(t => t.title == id))
+                return;
+            c.titles.Add(new title_obj { title = id });
+            s.Send(new pt_acquire_new_title_e10a { title = id });
+            c.titleExp += World.TitleExps[id];
+            while (c.titleLev <= World.TitleLevelExps.Length && c.titleExp >= World.TitleLevelExps[c.titleLev - 1])
+            {
+                c.titleExp -= World.TitleLevelExps[c.titleLev - 1];
+                c.titleLev++;
+            }
+            s.Send(new pt_usr_title_e10f { uid = c.id, titlelev = c.titleLev, titleexp = c.titleExp });
+        }
+
+        /// <summary>The costume items held (resources the client counts by their tag), then the costumes.</summary>
         static void SendCosmetics(Session s, World.Character c)
         {
+            pt_update_base_d01d items = new pt_update_base_d01d { uid = c.id };
+            foreach (KeyValuePair<uint, uint> held in c.costumeItems)
+                items.property_list.Add(new property { type = held.Key, data = held.Value });
+            s.Send(items);
             pt_item_model_clothes_d146 info = new pt_item_model_clothes_d146();
             info.item_model_clothes.AddRange(c.cosmetics);
             s.Send(info);

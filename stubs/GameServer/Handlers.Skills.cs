@@ -45,12 +45,7 @@ namespace GameServerStandIn
                 info.head_list.AddRange(c.heads);
                 s.Send(info);
             });
-            OnAction(HeadSuitAction, (s, c, pt) =>
-            {
-                pt_head_suit_info_f061 info = new pt_head_suit_info_f061();
-                info.suit_list.AddRange(c.headSuits);
-                s.Send(info);
-            });
+            OnAction(HeadSuitAction, (s, c, pt) => SendHeadSuits(s, c));
             // A character has one mount, known by the character's id; without one (level 0) there is nothing to tell.
             OnAction((int)MountAction.GETMOUNT, (s, c, pt) =>
             {

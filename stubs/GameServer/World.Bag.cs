@@ -24,6 +24,8 @@ namespace GameServerStandIn
             /// <summary>The item buff (BuffTimeMng) that using one starts, and for how many seconds a use.</summary>
             public uint buff;
             public uint buffSeconds;
+            /// <summary>The portrait (headPortrait; ItemConfig action_arg) that using one gives.</summary>
+            public uint head;
         }
 
         public static readonly Dictionary<uint, ItemKind> ItemKinds = new Dictionary<uint, ItemKind>
@@ -31,7 +33,7 @@ namespace GameServerStandIn
             { 3001, new ItemKind { slot = 1, price = 100, melt = 10 } },
             { 3002, new ItemKind { slot = 1, price = 200, coinRate = 150, melt = 20 } },
             { 7000, new ItemKind { price = 10, buff = 7000, buffSeconds = 1800 } },
-            { 3931, new ItemKind { price = 5 } },
+            { 3931, new ItemKind { price = 5, head = 1 } },
         };
 
         /// <summary>The experience recycling an item gives: ten for each gold of its price (RecycleSubWnd).</summary>
@@ -97,6 +99,19 @@ namespace GameServerStandIn
         /// <summary>The experience a gem needs to rise from a level (diamondExp), and the highest level.</summary>
         public static uint GemNeedExp(uint lev) { return 10 * lev; }
         public const uint GemMaxLevel = 6;
+        /// <summary>A gem exchange (the client's ItemExchange rows, by id): the items it gives for its cost items.</summary>
+        public class GemExchange
+        {
+            public uint item;
+            public uint count;
+            public uint cost;
+            public uint costCount;
+        }
+
+        public static readonly Dictionary<uint, GemExchange> GemExchanges = new Dictionary<uint, GemExchange>
+        {
+            { 1, new GemExchange { item = 3912, count = 1, cost = 3911, costCount = 3 } },
+        };
 
         /// <summary>
         /// The forge: its three offers are taken in turn from these pieces (a refresh moves on by one); the first two

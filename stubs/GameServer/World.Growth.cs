@@ -2,7 +2,8 @@
 // (SkillMng), the five elements (ElementMng), the legendary level and its peak points (LegendaryLevelMng,
 // PeakLevelMng), talents (TalentMng), cosmetics (FashionMng), portraits (HeadSysMng) and titles (TitleMng). The
 // numbers follow the client's rows of skillMainConfig, skillMainLvlConfig, skillRuneConfig, element, upgrade,
-// LegendaryLevelConfig, TalentAwaken, Talentconfig, TalentLv, Talentlayer, Talentdraw and headLv (data/Config).
+// LegendaryLevelConfig, TalentAwaken, Talentconfig, TalentLv, Talentlayer, Talentdraw, headLv, headSuit, dressConfig,
+// title and titlelv (data/Config).
 using System.Collections.Generic;
 using System.Linq;
 using st.net.NetBase;
@@ -45,12 +46,13 @@ namespace GameServerStandIn
             public uint needExp;
         }
 
-        /// <summary>Legendary level -> what reaching it needs.</summary>
+        /// <summary>Legendary level -> what rising from it to the next needs: its own row, as LegendarySubWnd shows it
+        /// (row 3, the last, has no next).</summary>
         public static readonly Dictionary<uint, LegendaryRule> LegendaryRules = new Dictionary<uint, LegendaryRule>
         {
+            { 0, new LegendaryRule { needLev = 0, needExp = 0 } },
             { 1, new LegendaryRule { needLev = 1, needExp = 100 } },
             { 2, new LegendaryRule { needLev = 10, needExp = 300 } },
-            { 3, new LegendaryRule { needLev = 30, needExp = 800 } },
         };
 
         /// <summary>The talent awakenings (TalentAwaken): awakening level -> the talent shards that raise it to the
@@ -101,6 +103,25 @@ namespace GameServerStandIn
         public static readonly uint[] HeadLevelEssences = { 1, 2, 3 };
         public const uint PortraitEssence = 5961;
 
+        /// <summary>The portrait suits (headSuit, headPortrait suitid): suit -> its portraits; suit level -> the level
+        /// each of them needs for the suit to rise to the next (headlv); the last level has no next.</summary>
+        public static readonly Dictionary<uint, uint[]> SuitHeads = new Dictionary<uint, uint[]> { { 0, new uint[] { 0, 1 } } };
+        public static readonly uint[] SuitHeadLevels = { 0, 1 };
+
+        /// <summary>The costumes (dressConfig): costume -> the resource its item is held as (ItemConfig serverResId of
+        /// dressItem), which activating it takes.</summary>
+        public static readonly Dictionary<uint, uint> CostumeItems = new Dictionary<uint, uint>
+        {
+            { 101, 71001 }, { 102, 71002 }, { 201, 71003 }, { 301, 71004 },
+        };
+
+        /// <summary>The titles (title): title -> the title experience gaining it gives (addExp); the arena's title,
+        /// gained with a first win there; title level -> the experience rising to the next needs (titlelv), the last
+        /// level has no next.</summary>
+        public static readonly Dictionary<ushort, uint> TitleExps = new Dictionary<ushort, uint> { { 1, 10 }, { 2, 20 }, { 3, 50 } };
+        public const ushort ArenaTitle = 3;
+        public static readonly uint[] TitleLevelExps = { 100, 300 };
+
         /// <summary>The item of the unspent peak points (PeakednessSubWnd counts it in the bag).</summary>
         public const uint PeakPointItem = 5925;
 
@@ -117,6 +138,8 @@ namespace GameServerStandIn
             // legendary level (LegendaryLevelMng, the character's PeakLv) and its experience
             public uint legendaryLev;
             public uint legendaryExp;
+            /// <summary>The costume items held: resource (CostumeItems) -> how many.</summary>
+            public readonly Dictionary<uint, uint> costumeItems = new Dictionary<uint, uint>();
 
             /// <summary>The character's skill, added at level 0 the first time it is asked for.</summary>
             public normal_skill_list Skill(uint id)

@@ -54,7 +54,7 @@ public class BagTests : IClassFixture<ServerFixture>
     public void TheBetterSwordIsWornAndStrengthenedOnceForStonesAndGold()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => ch.gold = 150, out c, 3001, 1, 3002, 1, 5960, 3))
+        using (HostProcess host = InCity(ch => { ch.gold = 150; ch.items[1].star = 1; }, out c, 3001, 1, 3002, 1, 5960, 3))
         {
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("[EquiepStrengWnd]");
@@ -63,8 +63,11 @@ public class BagTests : IClassFixture<ServerFixture>
             host.Send("click " + Equip + "equipItems0");
             host.Send("click GameCenter/UIRoot/EquipmentDetailsWnd/btnStrength");
             host.WaitShow("EquipmentStrengthWnd/labConsumeCoin: 150");
+            // 160 Max HP, a tenth more for the star, 10 more a level.
+            Assert.Contains("EquipmentStrengthWnd/labNextAttr: Max HP : +186", host.WaitShow("EquipmentStrengthWnd/labCurAttr: Max HP : +176"));
             host.Send("click GameCenter/UIRoot/EquipmentStrengthWnd/btnStrength");
             host.WaitShow("EquipmentStrengthWnd/labCurUpgradeLv: 1");
+            host.WaitShow("EquipmentStrengthWnd/labCurAttr: Max HP : +186");
             Assert.Equal(0u, c.gold);
             // The next level costs 300 gold: refused.
             host.Send("click GameCenter/UIRoot/EquipmentStrengthWnd/btnStrength");
@@ -94,11 +97,11 @@ public class BagTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AStarIsAddedToTheSwordWornForStarStonesAndGoldAndNotWithoutThem()
+    public void AStarIsAddedToTheSwordWornForStarStonesAndGoldAndTheStoneLackingIsBoughtInTheQuickBuyStore()
     {
         World.Character c;
         const string Star = Equip + "StarUp/";
-        using (HostProcess host = InCity(ch => { ch.gold = 1000; ch.items[0].pos = World.WornPos(1); }, out c, 3002, 1, 3901, 2))
+        using (HostProcess host = InCity(ch => { ch.gold = 1000; ch.money = 20; ch.items[0].pos = World.WornPos(1); }, out c, 3002, 1, 3901, 2))
         {
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("equipItems0/icon: item_sword_2");
@@ -107,14 +110,22 @@ public class BagTests : IClassFixture<ServerFixture>
             host.Send("click " + Star + "StarUpBut");
             host.WaitShow("StarUp/EquipmentStarNum: [FF0000FF]1[-]/2");
             Assert.Contains("propPrefab(Clone)/curLabel: 176", host.Show());
+            // A stone short: the quick-buy store's offer opens instead.
             host.Send("click " + Star + "StarUpBut");
-            host.Send("wait 30");
-            Assert.Equal(1u, c.items[0].star);
-            Assert.Equal(800u, c.gold);
+            host.WaitShow("dealConfirmWnd/totalPrizeLab: [b]20");
+            host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
+            host.WaitShow("msgLabel: Buy for [b]20 Diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("StarUp/EquipmentStarNum: [00FF5AFF]2/2");
+            host.Send("click " + Star + "StarUpBut");
+            host.WaitShow("StarUp/EquipmentStarNum: [FF0000FF]0[-]/3");
+            Assert.Equal(2u, c.items[0].star);
+            Assert.Equal(400u, c.gold);
+            Assert.Equal(0u, c.money);
         }
     }
     [Fact]
-    public void TheFirstGemOfTheSwordIsRaisedWithGemDustAndOpensTheSecondSocketForAKey()
+    public void TheFirstGemOfTheSwordIsRaisedWithGemDustAndOpensTheSecondSocketForAKeyAndDustIsExchangedForAShard()
     {
         World.Character c;
         const string Inlay = Equip + "Inlay/";
@@ -122,7 +133,7 @@ public class BagTests : IClassFixture<ServerFixture>
         {
             ch.items[0].pos = World.WornPos(1);
             ch.gems.Add(new gem_list { gem_id = 101, gem_lev = 1 });
-        }, out c, 3002, 1, 3911, 2, 3902, 1))
+        }, out c, 3002, 1, 3911, 5, 3902, 1))
         {
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("equipItems0/icon: item_sword_2");
@@ -130,12 +141,20 @@ public class BagTests : IClassFixture<ServerFixture>
             host.WaitShow("Inlay/gemName: Ruby Lv.1");
             host.Send("click " + Inlay + "GemUpBut");
             host.WaitShow("Inlay/gemName: Ruby Lv.2");
-            Assert.Equal(1u, c.items.Find(i => i.type == 3911).num);
+            Assert.Equal(4u, c.items.Find(i => i.type == 3911).num);
             host.Send("click " + Inlay + "gem2");
             host.WaitShow("msgLabel: Open this socket for 1 gem keys?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
             host.WaitShow("Inlay/gem2/gemName: Garnet");
             Assert.DoesNotContain(c.items, i => i.type == 3902);
+            // The gem exchange: a gem shard for three gem dust.
+            host.Send("click " + Inlay + "gemExChangeBtn");
+            host.WaitShow("oneMallItem(Clone)/nameLab: Gem Shard");
+            host.Send("click " + Inlay + "GemExChangePanel/point/singlepoint(Clone)/point/oneMallItem(Clone)/BuyBtn");
+            host.WaitShow("confirmPanel/totalPrizeLab: [b]3");
+            host.Send("click " + Inlay + "GemExChangePanel/confirmPanel/confirmBtn");
+            Assert.True(host.Until(() => c.items.Exists(i => i.type == 3912)));
+            Assert.Equal(1u, c.items.Find(i => i.type == 3911).num);
         }
     }
     [Fact]

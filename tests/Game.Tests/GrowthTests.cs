@@ -74,17 +74,23 @@ public class GrowthTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void TheLegendaryLevelRisesWithEnoughLegendaryExperience()
+    public void TheLegendaryLevelRisesWithTheLegendaryExperienceTheRankShows()
     {
-        using (HostProcess host = SwordsmanWithRolePanel(c => c.legendaryExp = 150))
+        World.Character player = null;
+        using (HostProcess host = SwordsmanWithRolePanel(c => { c.legendaryExp = 150; player = c; }))
         {
             host.Send("click " + Role + "arrayToggle8");
             host.WaitShow("legendaryLvIcon: legend_0");
             host.Send("click " + Role + "LegendarySubWnd/upLegendaryLvBtn");
             host.WaitShow("legendaryLvIcon: legend_1");
+            // Rank 1 shows its own needs, level 1 and 100 experience, which the server takes.
+            host.WaitShow("needItems1/needNumLab: 0.1k");
+            host.Send("click " + Role + "LegendarySubWnd/upLegendaryLvBtn");
+            host.WaitShow("legendaryLvIcon: legend_2");
+            Assert.Equal(50u, player.legendaryExp);
             host.Send("click " + Role + "LegendarySubWnd/upLegendaryLvBtn");
             host.Send("wait 30");
-            Assert.DoesNotContain("legendaryLvIcon: legend_2", host.Show());
+            Assert.DoesNotContain("legendaryLvIcon: legend_3", host.Show());
         }
     }
 
