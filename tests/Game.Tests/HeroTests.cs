@@ -14,6 +14,7 @@ public class HeroTests : IClassFixture<ServerFixture>
     const string Main = "GameCenter/UIRoot/CharacterWnd/";
     const string Killer = "GameCenter/UIRoot/HeroKillerWnd/";
     const string Brief = "GameCenter/UIRoot/NewEntourageMainWnd/NewEntourageBriefWnd/";
+    const string Pick = Brief + "selectHeroPane/";
     const string Hero = "GameCenter/UIRoot/NewEntourageMainWnd/entourageSubWnd/heroPoint/Single_headShot(Clone)/";
     readonly ServerFixture server;
 
@@ -39,15 +40,16 @@ public class HeroTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AHeroIsCalledForItsSoulsAndATonicGivesItExperienceUntilNoneIsLeft()
+    public void AHeroIsCalledForItsSoulsAndATonicGivesItExperienceUntilNoneIsLeftAndItJoinsTheBattleTeam()
     {
-        using (HostProcess host = InCity(c =>
+        World.Character player;
+        using (HostProcess host = HostProcess.PlayerInCity(server, c =>
         {
             c.level = 10;
             c.entourages.Add(new entourage_list_new { etype = 102, is_active = 1, star = 2, lev = 5 });
             c.heroSouls[9001] = 12;
             c.items.Add(new item_des { id = 1, type = 5015, num = 2, pos = 1 });
-        }))
+        }, out player))
         {
             host.Send("click " + Main + "heroBtn/obtainBtn");
             // All three heroes: Aldric, who has souls enough to be called, first; Brenna got; Corwin not got.
@@ -65,6 +67,18 @@ public class HeroTests : IClassFixture<ServerFixture>
             host.Send("wait 30");
             host.Show();
             Assert.Contains("message: Not enough Small Hero Tonic.", host.Log);
+            // The picker lists the heroes got, the higher level first; the card tapped goes to the team's first place,
+            // and the confirm sends the team and closes the picker, which shows the team when opened again.
+            host.Send("click " + Brief + "fightBtn");
+            host.WaitShow(Pick + "canFightPoint/singlePrefab(Clone)/nameLab: Aldric");
+            host.Send("click " + Pick + "canFightPoint/singlePrefab(Clone)");
+            host.WaitShow(Pick + "heroBtnColl0/curMulHeroItem/nameLab: Brenna");
+            host.Send("click " + Pick + "confirmFightBtn");
+            Assert.True(host.Until(() => player.heroTeam.Count == 1 && player.heroTeam[0] == 102));
+            host.Send("wait 10");
+            Assert.DoesNotContain(Pick, host.Show());
+            host.Send("click " + Brief + "fightBtn");
+            host.WaitShow(Pick + "heroBtnColl0/curMulHeroItem/nameLab: Brenna");
         }
     }
 
