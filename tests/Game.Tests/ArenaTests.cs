@@ -64,7 +64,10 @@ public class ArenaTests : IClassFixture<ServerFixture>
             host.WaitShow("arenaSelfItemUI/rankLab: [b]" + (rivalRank + 1));
             // The rival just above is the last of the three rivals shown, sorted by place.
             Challenge(host, Arena + "arenaPlayerItemUI", rival);
-            string shown = host.WaitShow("arenaSelfItemUI/rankLab: [b]" + rivalRank);
+            // The result shows the rival by its profession's portrait.
+            string shown = host.WaitShow("challedIcon: head_swordsman");
+            Assert.Contains("challedName: [b]" + rival.name, shown);
+            shown = host.WaitShow("arenaSelfItemUI/rankLab: [b]" + rivalRank);
             Assert.Contains("challengeTimesLab: [b]4", shown);
             host.Send("click " + Arena + "reportBtn");
             host.WaitShow("ReportWnd/rewardPoint/singlePrefab(Clone)/desLab: " + rival.name);
