@@ -32,7 +32,7 @@ public class ArenaMng
     public System.Action                        OnRefreshSuccessEvent;
     /// <summary>
     /// Filled only by InitArenaSeasonRewardsInfoList, which appends without clearing first. Init
-    /// clears it so a rebuilt manager starts empty.
+    /// clears it, then fills it from the table, so a rebuilt manager lists each season once.
     /// </summary>
     public List<ArenaSeasonRewardsRef>          arenaSeasonInfoList         = new List<ArenaSeasonRewardsRef>();//赛季信息列表(赛季是和系统时间绑定的)
     public List<NewEntourageInfo>               listInfo                    = new List<NewEntourageInfo>();
@@ -140,6 +140,7 @@ public class ArenaMng
         // Clearing here matters when CreateNew reuses an instance, because the season list, reward
         // states and shop cache would otherwise carry over from before.
         arenaSeasonInfoList.Clear();
+        InitArenaSeasonRewardsInfoList();
         EveryRewardState = ArenaRewardState.NoReward;
         LimitRewardState = ArenaRewardState.NoReward;
         arenaMallDic.Clear();

@@ -42,6 +42,8 @@ public class SetArenaTeamWnd : MonoBehaviour
         // Cleared on every enable, so only the server answer to this session's confirm closes the
         // panel.
         IsActive = false;
+        // The heroes got and not in the battle team; those in the arena team leave it when the answer comes.
+        list = GameCenter.newentourageMng.GetEntourageAcquiredUnUsedist();
         GameCenter.arenaMng.C2S_AsSetArenaInfo();
         // Subscribed in OnEnable and removed in OnDisable, so an inactive panel ignores team
         // updates.

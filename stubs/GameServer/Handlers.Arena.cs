@@ -1,7 +1,7 @@
 // Stand-in for the game server (see README): the arena (ArenaMng): the ranking of the characters who have looked
 // at it, and the asker's challenges, rewards, task and store.
 // The arena (ArenaMng): challenging a rival, the rivals, the battle records,
-// buying challenges, the cooldown, the inspire, the rewards, the task and the store; and the cross-server arena
+// buying challenges, the cooldown, the inspire, the rewards, the task, the store and the defence team; and the cross-server arena
 // (StrideArenaMng): its info, buying challenges, looking for a match (fought against another character looking, or
 // given up), the daily tasks, the respects and last season's ranking. The arena's info itself, its reward states and
 // the task and store as they are, are told by RegistArena (reused after each change); a refusal sends the
@@ -132,6 +132,8 @@ namespace GameServerStandIn
                 list.challengers.AddRange(rank > ArenaRivals ? Challengers(rank - ArenaRivals, rank - 1) : Challengers(rank + 1, rank + ArenaRivals));
                 s.Send(list);
             });
+            // The arena's defence team (set with the battle team's request, Handlers.Heroes.cs).
+            OnAction((int)cmd_def.C2S_Cmd_Arena_Ask_Guard_Info, (s, c, pt) => s.Send(ArenaGuard(c)));
             OnAction((int)cmd_def.C2S_Cmd_Arena_Ask_RecordInfo, (s, c, pt) =>
             {
                 pt_arena_record_info_d22c info = new pt_arena_record_info_d22c();
@@ -400,6 +402,14 @@ namespace GameServerStandIn
                 last.ranklist.Add(new global_arena_last_ranklist_info { uid = o.id, name = o.name, rank_num = place++, lev = o.level, head_id = o.headIcon, rank = World.StrideRank(o.strideHonour), honor = o.strideHonour, win_time = o.strideWins, can_worship = c.strideWorshipped ? 1u : 0u, be_worship_time = o.strideRespects, server_name = "" });
             }
             s.Send(last);
+        }
+
+        static pt_arena_guard_entourage_f031 ArenaGuard(World.Character c)
+        {
+            pt_arena_guard_entourage_f031 guard = new pt_arena_guard_entourage_f031();
+            foreach (uint etype in c.arenaGuard)
+                guard.entourage_list.Add(new guard_entourage_list { etype = etype });
+            return guard;
         }
 
         void SendStrideRanking(Session s, World.Character c)

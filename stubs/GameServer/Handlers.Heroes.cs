@@ -105,17 +105,25 @@ namespace GameServerStandIn
                 hero.star = 1;
                 s.Send(HeroResources(c));
             });
-            // The heroes got, at most as many as a team holds; each hero whose place changed is told again.
+            // The heroes got, at most as many as a team holds; each hero whose place changed is told again. The arena's
+            // defence team (SetArenaTeamWnd) is set the same way.
             byId[0xF014] = (s, p) => Answer(s, p, (s2, c, pt) =>
             {
                 pt_action_list_f014 ask = (pt_action_list_f014)pt;
-                if (ask.action != HeroTeamAction)
+                if (ask.action != HeroTeamAction && ask.action != (int)cmd_def.C2S_Cmd_Arena_Ask_Guard_Set)
                     return;
                 List<uint> team = new List<uint>();
                 foreach (id_list id in ask.id_list)
                 {
                     if (team.Count < World.HeroTeamMax && !team.Contains(id.id) && c.entourages.Exists(e => e.etype == id.id && e.is_active != 0))
                         team.Add(id.id);
+                }
+                if (ask.action != HeroTeamAction)
+                {
+                    c.arenaGuard.Clear();
+                    c.arenaGuard.AddRange(team);
+                    s2.Send(ArenaGuard(c));
+                    return;
                 }
                 SetHeroTeam(s2, c, team);
             });

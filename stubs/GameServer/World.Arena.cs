@@ -112,6 +112,8 @@ namespace GameServerStandIn
             public uint arenaWins;
             /// <summary>When the cooldown after the last challenge ends (0: none).</summary>
             public uint arenaCooldown;
+            /// <summary>The heroes (their types) that defend the arena place (SetArenaTeamWnd).</summary>
+            public readonly List<uint> arenaGuard = new List<uint>();
 
             // cross-server arena (StrideArenaMng)
             public uint strideHonour;
