@@ -43,9 +43,8 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.Send(Buy);
             host.WaitShow("DiamondCount: 70");
             Assert.Contains(1u, c.mysteryBought);
-            // The third tab (its toggles are check boxes here: the first is clicked off).
+            // The third tab (a tab clicked turns the one on off).
             const string Tab = "click GameCenter/UIRoot/WeekActivitiesWnd/activeTogPoint/singlePrefab(Clone)";
-            host.Send(Tab);
             host.Send(Tab + "#3");
             host.WaitShow("PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/titleName: Tonic Package");
             host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/buyBtn");
@@ -53,7 +52,6 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/WeekActivitiesWnd/PrerogativeDiamondSubWnd/point/singlePrefab(Clone)/getBtn");
             Assert.True(host.Until(() => c.items.Exists(x => x.type == 5016 && x.num == 6)));
             // The slyder adventures: a turn for 50 diamonds gives 5 points and the cell it stops on.
-            host.Send(Tab + "#3");
             host.Send(Tab + "#5");
             host.WaitShow("SlyderAdventuresSubWnd/midIntegralLab: +5 points");
             c.money = 50;
