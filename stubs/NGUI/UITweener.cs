@@ -1,7 +1,8 @@
 // Stand-in for NGUI: UITweener, the base of the tweens. A tween runs while it is enabled: after delay
 // seconds it moves its factor from 0 to 1 (forward) or back (reverse) over duration seconds of game time,
-// and each frame the subclass applies the value at that factor. Once the end is reached it stops and
-// disables itself.
+// and each frame the subclass applies the value at that factor. Once the end is reached it stops, disables
+// itself and runs onFinished.
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -14,6 +15,7 @@ public abstract class UITweener : MonoBehaviour
     public Style style = Style.Once;
     public float delay = 0f;
     public float duration = 1f;
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     float mFactor;
     int mDirection = 1;
@@ -44,6 +46,7 @@ public abstract class UITweener : MonoBehaviour
         if (finished)
         {
             enabled = false;
+            EventDelegate.Execute(onFinished, this);
         }
     }
 

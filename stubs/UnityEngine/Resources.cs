@@ -14,6 +14,7 @@
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
 // GameObject field (or of an array's element), a key naming a field of a script so added sets that field.
+// "enabled": false saves a component disabled (a tween that waits until played).
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -252,6 +253,11 @@ namespace UnityEngine
                 if (key == "active" && view[key].IsBoolean)
                 {
                     c.gameObject.SetActive((bool)view[key]);
+                    continue;
+                }
+                if (key == "enabled" && view[key].IsBoolean && c is Behaviour)
+                {
+                    ((Behaviour)c).enabled = (bool)view[key];
                     continue;
                 }
                 if (key == "add" && view[key].IsArray)

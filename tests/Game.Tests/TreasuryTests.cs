@@ -118,6 +118,8 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             c.money = 60;
             host.Send(Wheel + "oneCostDiamondBtn");
             host.WaitShow("PlayCircleSubWnd/container/grid/0/icon: ");
+            // The wheel turns, and what it stops on comes out of its cell.
+            host.WaitShow("showItem(Clone)/icon: item_");
             host.Send(Wheel + "oneCostDiamondBtn");
             host.WaitShow("Not enough diamonds.");
             uint won = c.wheelBag.Keys.Single();
