@@ -146,6 +146,9 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.WaitShow("heroCardObj/tenCostPrice: 280");
             Assert.Equal(0u, c.money);
             Assert.Equal(13, c.items.Count);
+            // Eleven cards: five in the first row, six in the second.
+            shown = host.WaitShow("effectUi/father2/TenRewardItemSingle(Clone)/item/icon: item_");
+            Assert.Equal(11, shown.Split("TenRewardItemSingle(Clone)/item/icon: item_").Length - 1);
         }
     }
 }
