@@ -49,13 +49,22 @@ namespace GameServerStandIn
                 pt_seven_day_target_rewards_info_d184 info = new pt_seven_day_target_rewards_info_d184();
                 // The day of the seven since the character was made, the first day being 1.
                 info.day = (World.Now() - c.createTime) / 86400 + 1;
-                info.seven_day_target_rewards_list.AddRange(c.sevenRewards);
+                // Each day's goals done, and whether its reward was taken (1).
+                foreach (uint day in World.SevenDayRewards.Keys)
+                    info.seven_day_target_rewards_list.Add(new seven_day_target_rewards_list { rewards_id = day, rewards_num = World.SevenGoalsDone(c, day),
+                        rewards_state = c.sevenDaysTaken.Contains(day) ? 1u : 0u });
                 s.Send(info);
             });
             OnAction(SevenTargetAction, (s, c, pt) =>
             {
+                // Each goal's progress from the character's state, done once it reaches the number needed.
                 pt_seven_day_target_info_d183 info = new pt_seven_day_target_info_d183();
-                info.seven_day_target_info_list.AddRange(c.sevenTargets);
+                foreach (KeyValuePair<uint, uint[]> goal in World.SevenGoals)
+                {
+                    uint num = World.SevenGoalProgress(c, goal.Value);
+                    info.seven_day_target_info_list.Add(new seven_day_target_info_list { target_id = goal.Key, target_num = num,
+                        target_state = c.sevenGoalsTaken.Contains(goal.Key) ? GoalTaken : num >= goal.Value[2] ? GoalDone : 0 });
+                }
                 s.Send(info);
             });
             OnAction(StoryShowAction, (s, c, pt) =>

@@ -206,10 +206,9 @@ namespace GameServerStandIn
             OnAction(SevenDayRewardAction, (s, c, pt) =>
             {
                 uint day = (uint)((pt_action_int_d003)pt).data;
-                seven_day_target_rewards_list got = c.sevenRewards.Find(r => r.rewards_id == day);
                 uint[] reward;
                 // A day's reward is given once, when enough of its goals are done; the day list tells the state either way.
-                if (got != null && got.rewards_num >= World.SevenDayGoalsForReward && got.rewards_state != 1
+                if (World.SevenGoalsDone(c, day) >= World.SevenDayGoalsForReward && !c.sevenDaysTaken.Contains(day)
                     && World.SevenDayRewards.TryGetValue(day, out reward))
                 {
                     if (!GiveItems(s, c, reward))
@@ -217,7 +216,7 @@ namespace GameServerStandIn
                     pt_seven_day_target_succeed_d185 succeed = new pt_seven_day_target_succeed_d185();
                     for (int i = 0; i < reward.Length; i += 2)
                         succeed.item_list.Add(new item_list { item_id = reward[i], item_num = reward[i + 1] });
-                    got.rewards_state = 1;
+                    c.sevenDaysTaken.Add(day);
                     s.Send(succeed);
                 }
                 byAction[SevenDayAction](s, pt);
@@ -225,11 +224,24 @@ namespace GameServerStandIn
             OnAction(SevenGoalRewardAction, (s, c, pt) =>
             {
                 uint id = (uint)((pt_action_int_d003)pt).data;
-                seven_day_target_info_list goal = c.sevenTargets.Find(g => g.target_id == id);
-                // Only a goal that is done and not yet taken changes; the reply tells its state either way.
-                if (goal != null && goal.target_state == GoalDone)
-                    goal.target_state = GoalTaken;
-                s.Send(new pt_seven_day_target_status_f00b { activitieid = id, status = goal != null ? goal.target_state : 0 });
+                uint[] goal;
+                if (!World.SevenGoals.TryGetValue(id, out goal))
+                    return;
+                // Only a goal that is done and not yet taken pays its reward (gold, or an item); the reply tells its state
+                // either way.
+                if (!c.sevenGoalsTaken.Contains(id) && World.SevenGoalProgress(c, goal) >= goal[2])
+                {
+                    if (goal[3] == World.GoldItem)
+                    {
+                        c.gold += goal[4];
+                        s.Send(Resources(c, ActorBaseTag.Coin));
+                    }
+                    else if (!GiveItem(s, c, goal[3], goal[4]))
+                        return;
+                    c.sevenGoalsTaken.Add(id);
+                }
+                uint state = c.sevenGoalsTaken.Contains(id) ? GoalTaken : World.SevenGoalProgress(c, goal) >= goal[2] ? GoalDone : 0;
+                s.Send(new pt_seven_day_target_status_f00b { activitieid = id, status = state });
             });
         }
 

@@ -109,9 +109,9 @@ namespace GameServerStandIn
             public readonly List<head_list> heads = new List<head_list>();
             public readonly List<head_list> headSuits = new List<head_list>();
 
-            // seven-day targets (SevenTargetMng)
-            public readonly List<seven_day_target_info_list> sevenTargets = new List<seven_day_target_info_list>();
-            public readonly List<seven_day_target_rewards_list> sevenRewards = new List<seven_day_target_rewards_list>();
+            // seven-day targets (SevenTargetMng): the goals and days whose reward was taken (their progress is computed)
+            public readonly List<uint> sevenGoalsTaken = new List<uint>();
+            public readonly List<uint> sevenDaysTaken = new List<uint>();
 
             // dungeons (DungeonMng)
             public readonly List<copy_times> dungeonTimes = new List<copy_times>();

@@ -11,6 +11,27 @@ namespace GameServerStandIn
         public static readonly Dictionary<uint, uint[]> SevenDayRewards = new Dictionary<uint, uint[]> { { 1, new uint[] { 3901, 2, 7, 5 } }, { 2, new uint[] { 3902, 1 } } };
         /// <summary>Goals done on a day that make its reward claimable (TargetMainInfo.IsCanGet).</summary>
         public const uint SevenDayGoalsForReward = 3;
+        /// <summary>The seven-day goals (the client's targetconfig rows): id -> day, what it counts, how many, and its reward:
+        /// item, count. They count the character's level, its arena wins and the achievement rewards it took.</summary>
+        public static readonly Dictionary<uint, uint[]> SevenGoals = new Dictionary<uint, uint[]>
+        {
+            { 101, new uint[] { 1, SevenGoalLevel, 5, GoldItem, 50 } }, { 102, new uint[] { 1, SevenGoalArenaWins, 3, GoldItem, 60 } },
+            { 103, new uint[] { 1, SevenGoalAchievements, 1, GoldItem, 40 } }, { 201, new uint[] { 2, SevenGoalLevel, 10, GoldItem, 70 } },
+        };
+        public const uint SevenGoalLevel = 1, SevenGoalArenaWins = 2, SevenGoalAchievements = 3;
+
+        /// <summary>What a seven-day goal counts of the character now, at most the number it needs.</summary>
+        public static uint SevenGoalProgress(Character c, uint[] goal)
+        {
+            uint now = goal[1] == SevenGoalLevel ? c.level : goal[1] == SevenGoalArenaWins ? c.arenaWins : (uint)c.achievesTaken.Count;
+            return System.Math.Min(now, goal[2]);
+        }
+
+        /// <summary>The goals of a day the character has done.</summary>
+        public static uint SevenGoalsDone(Character c, uint day)
+        {
+            return (uint)SevenGoals.Values.Count(g => g[0] == day && SevenGoalProgress(c, g) >= g[2]);
+        }
 
         /// <summary>The achievements (the client's achievement rows) in their order: id -> category (achieve.sort), the
         /// progress it needs, then item, count... A category's achievements are taken one after the other.</summary>

@@ -24,19 +24,27 @@ public class WelfareTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void SevenDayTargetsShowTheFirstDaysGoalsWithTheServersProgress()
+    public void SevenDayTargetsShowTheGoalsProgressFromTheCharacterAndPayTheirRewards()
     {
-        using (HostProcess host = InCity(c =>
-        {
-            c.sevenTargets.Add(new seven_day_target_info_list { target_id = 102, target_num = 2 });
-            c.sevenRewards.Add(new seven_day_target_rewards_list { rewards_id = 1, rewards_num = 3 });
-        }))
+        const string Goals = "GameCenter/UIRoot/TargetMainWnd/singleMainUi/";
+        World.Character player;
+        using (HostProcess host = HostProcess.PlayerInCity(server, c => { c.level = 10; c.arenaWins = 2; c.achievesTaken.Add(201); }, out player))
         {
             host.Send("click " + Main + "sevenDayTargetBtn");
             host.WaitShow("targetItems0/targetDes: Reach level 5");
             host.WaitShow("targetItems1/progress: [-][ff0000]2[-][-][00ff00]/3[-]");
-            // The first day's reward (two kinds of stones), taken once its three goals are done, goes to the bag.
-            host.Send("click GameCenter/UIRoot/TargetMainWnd/singleMainUi/getBtn");
+            // The level goal, done, pays 50 gold; the second day's shows level 10 of 10.
+            uint gold = player.gold;
+            host.Send("click " + Goals + "targetItems0/getBtn");
+            Assert.True(host.Until(() => player.gold == gold + 50));
+            host.Send("click GameCenter/UIRoot/TargetMainWnd/togs1");
+            host.WaitShow("targetItems0/progress: [-][00ff00]10[-][-][00ff00]/10[-]");
+            // A third arena win does the first day's three goals: its reward (two kinds of stones) goes to the bag.
+            player.arenaWins = 3;
+            host.Send("click GameCenter/UIRoot/TargetMainWnd/closeBtn");
+            host.Send("click " + Main + "sevenDayTargetBtn");
+            host.WaitShow("targetItems1/progress: [-][00ff00]3[-][-][00ff00]/3[-]");
+            host.Send("click " + Goals + "getBtn");
             host.Send("wait 30");
             host.Send("click " + Main + "bagBtn/obtainBtn");
             host.WaitShow("BackPackWnd/labBagCount: 2/40");
