@@ -15,16 +15,14 @@ public class SubWnd : MonoBehaviour
     public void OpenUI()
     {
         gameObject.SetActive(true);
-        if (!isOpened)
+        if (isOpened)
         {
-            isOpened = true;
-            OnOpen();
-            HandEvent(true);
+            HandEvent(false);
+            OnClose();
         }
-        else
-        {
-            OnOpen();
-        }
+        isOpened = true;
+        OnOpen();
+        HandEvent(true);
     }
 
     public void CloseUI()

@@ -11,6 +11,8 @@ namespace GameServerStandIn
     {
         /// <summary>The action of the client's ping (LoginMng.PingAction), answered with the server's time.</summary>
         const int PingAction = 42;
+        /// <summary>The refusal of a login with another password than the account's (ErrorCodeConfig).</summary>
+        const int WrongPassword = 1101;
 
         readonly World world;
         readonly Dictionary<uint, Action<Session, Pt>> byId = new Dictionary<uint, Action<Session, Pt>>();
@@ -99,7 +101,7 @@ namespace GameServerStandIn
             if (a == null)
             {
                 Console.WriteLine("server: wrong password for " + pt.acc);
-                s.Close();
+                s.Send(new pt_error_info_d001 { error = WrongPassword });
                 return;
             }
             s.account = a;

@@ -1,6 +1,7 @@
 // Stand-in for the user centre (HTTPS, on 127.0.0.1 only, with a certificate made at start for the loopback
 // address): the notice, the server list, the white list and "my servers", each answered from the query and from
-// the server's state. A request whose Sign is not the MD5 of its signed fields is refused (state 0).
+// the server's state. A request whose Sign is not the MD5 of its signed fields is refused (state -1: the client's
+// sign error).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -82,7 +83,7 @@ namespace GameServerStandIn
             string sign;
             if (!fields.TryGetValue("Sign", out sign) || sign != Sign(fields, world.GameKey))
             {
-                reply["state"] = 0;
+                reply["state"] = -1;
                 reply["data"] = "bad sign";
                 return reply.ToJson();
             }

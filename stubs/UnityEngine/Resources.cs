@@ -14,7 +14,8 @@
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
 // GameObject field (or of an array's element), a key naming a field of a script so added sets that field.
-// "enabled": false saves a component disabled (a tween that waits until played).
+// "enabled": false saves a component disabled (a tween that waits until played). "parent": "path" puts a field's
+// object inside another object of its owner (the path from the owner), e.g. a label inside its box.
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -258,6 +259,13 @@ namespace UnityEngine
                 if (key == "enabled" && view[key].IsBoolean && c is Behaviour)
                 {
                     ((Behaviour)c).enabled = (bool)view[key];
+                    continue;
+                }
+                if (key == "parent" && view[key].IsString && c.transform.parent != null)
+                {
+                    Transform inside = c.transform.parent.Find((string)view[key]);
+                    if (inside != null)
+                        c.transform.SetParent(inside, false);
                     continue;
                 }
                 if (key == "add" && view[key].IsArray)

@@ -202,6 +202,12 @@ public class GrowthTests : IClassFixture<ServerFixture>
             host.WaitShow("CurPlayerIcon: head_warrior");
             host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)/useBtn");
             host.WaitShow("CurPlayerIcon: head_default");
+            // Opened again, the page's own subscriptions stand once.
+            host.Send("click GameCenter/UIRoot/HeadTitleWnd/closeBtn");
+            host.Send("click " + Main + "CurPlayerIcon");
+            host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)/useBtn");
+            host.WaitShow("CurPlayerIcon: head_warrior");
+            Assert.DoesNotContain("NullReferenceException", host.Log);
         }
     }
 

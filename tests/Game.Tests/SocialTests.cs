@@ -135,7 +135,7 @@ public class SocialTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
             Assert.DoesNotContain("[CharacterWnd]", host.WaitShow("LoginWnd/serverFather"));
             host.Send("click " + HostProcess.LoginPath + "platformLoginBtn");
-            host.WaitShow("curPlayerName: " + c.name);
+            Assert.DoesNotContain("Go back to choose a character?", host.WaitShow("curPlayerName: " + c.name));
             Assert.DoesNotContain("sceneRefTable", host.Log);
         }
     }

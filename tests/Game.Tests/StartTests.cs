@@ -50,6 +50,11 @@ public class StartTests : IClassFixture<ServerFixture>
         c.homeMaterial = 40;
         using (HostProcess host = new HostProcess(server))
         {
+            host.WaitShow("LoginWnd/serverFather");
+            host.Send("type " + HostProcess.LoginPath + "passNameTextField " + account);
+            host.Send("type " + HostProcess.LoginPath + "passWordTextField wrong");
+            host.Send("click " + HostProcess.LoginPath + "platformLoginBtn");
+            host.WaitShow("tipLabel: Wrong password for this account.");
             host.LogIn(account);
             host.WaitShow("queueSubWnd/queuePos: 10");
             host.Send("click " + Create + "queueSubWnd/cancelQueue");
