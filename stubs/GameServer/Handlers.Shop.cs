@@ -37,15 +37,16 @@ namespace GameServerStandIn
                 info.cell_list.AddRange(world.StoreGoods(store));
                 s.Send(info);
             });
-            // The first recharge: the tier reached (the next to draw, else the last drawn); state 0 while a recharge is
-            // not yet drawn for, 1 otherwise.
+            // The first recharge: the tiers reached, the tier to show (the next to draw, else the last drawn); state 0
+            // while a recharge is not yet drawn for, 2 once every tier is drawn (the client then hides its button), 1
+            // otherwise.
             OnAction((int)ActionID.PT_FIRST_RECHARGE_INFO, (s, c, pt) =>
                 s.Send(new pt_first_recharge_d14b
                 {
-                    recharge_time = (int)c.rechargeTimes,
+                    recharge_time = (int)c.FirstChargeReached(),
                     recharge_draw_id = (int)System.Math.Min(c.FirstChargeReached(), c.firstChargeDrawn + 1),
                     recharge_draw_money = (int)c.rechargeMoney,
-                    recharge_draw_state = c.FirstChargeReached() > c.firstChargeDrawn ? 0 : 1,
+                    recharge_draw_state = c.FirstChargeReached() > c.firstChargeDrawn ? 0 : c.firstChargeDrawn >= World.FirstChargeTiers ? 2 : 1,
                 }));
             // A tier's reward, the next to draw once a recharge has reached it.
             OnAction((int)ActionID.PT_FIRST_RECHARGE_AGAIN, (s, c, pt) =>

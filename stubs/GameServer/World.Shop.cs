@@ -29,8 +29,8 @@ namespace GameServerStandIn
         /// <summary>The recharge tiers (the client's ChargeConfig rows): tier -> diamonds it would give once paid.</summary>
         public static readonly Dictionary<uint, uint> RechargeTiers = new Dictionary<uint, uint> { { 1, 60 }, { 2, 300 }, { 3, 680 }, { 11, 180 }, { 12, 300 }, { 13, 980 } };
 
-        /// <summary>The first recharge's tiers (the client's chargeFirstConfig rows; a recharge reaches the next) and a tier's
-        /// reward, the same for every tier and profession: item, count, ...</summary>
+        /// <summary>The first recharge's tiers (the client's chargeFirstConfig ids, a row of sort 1 and 2 each; a recharge
+        /// reaches the next) and a tier's reward, the same for every tier and profession: item, count, ...</summary>
         public const uint FirstChargeTiers = 4;
         public static readonly uint[] FirstChargeRewards = { 5016, 2, 3901, 5 };
 
@@ -62,6 +62,9 @@ namespace GameServerStandIn
         public static readonly List<ShopGoods> Goods = new List<ShopGoods>
         {
             new ShopGoods { store = 1, cell = 1, row = 101, item = 5016, count = 1, costType = 2, price = 50 },
+            // The facade mall (store 2): a costume and a mount skin.
+            new ShopGoods { store = 2, cell = 1, row = 201, item = 5951, count = 1, costType = 2, price = 30 },
+            new ShopGoods { store = 2, cell = 2, row = 202, item = 6111, count = 1, costType = 2, price = 60 },
             new ShopGoods { store = 3, cell = 1, row = 301, item = 3901, count = 1, costType = 2, price = 20 },
             new ShopGoods { store = 3, cell = 2, row = 302, item = 3902, count = 1, costType = 2, price = 30 },
             // The quick buy (store 4): what the star-up, the draws and the artifact lack, bought where they are short.

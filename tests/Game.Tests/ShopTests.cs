@@ -47,7 +47,7 @@ public class ShopTests : IClassFixture<ServerFixture>
     public void TheMallSellsItsGoodsForDiamondsAndDiamondsBuyGold()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => ch.money = 100, out c))
+        using (HostProcess host = InCity(ch => ch.money = 130, out c))
         {
             host.Send("click " + Main + "mallBtn");
             host.WaitShow("twoMallItem/nameLab: [b]Gem Key");
@@ -59,8 +59,17 @@ public class ShopTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
             host.WaitShow("msgLabel: Buy for [b]50 Diamonds?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
-            host.WaitShow("DiamondCount: 50");
+            host.WaitShow("DiamondCount: 80");
             Assert.Contains(c.items, i => i.type == 5016);
+            // The facade store's toggle lists its own goods and sells them.
+            host.Send("click GameCenter/UIRoot/MainMallWnd/toggles1");
+            Assert.Contains("twoMallItem/nameLab: [b]Storm Steed", host.WaitShow("oneMallItem/nameLab: [b]Crimson Plate"));
+            host.Send("click " + Mall + "oneMallItem/BuyBtn");
+            host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
+            host.WaitShow("msgLabel: Buy for [b]30 Diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("DiamondCount: 50");
+            Assert.Contains(c.items, i => i.type == 5951);
             host.Send("click GameCenter/UIRoot/MainMallWnd/toggles2");
             host.WaitShow("twoMallItem/nameLab: [b]Gem Key");
             host.Send("click " + Main + "pointGoldBtn");
@@ -86,7 +95,7 @@ public class ShopTests : IClassFixture<ServerFixture>
             Assert.Contains("DiamondCount: 0", host.Show());
             // The VIP page opens on VIP 1's reward (VIP 0 has none); it and the day's reward go to the bag.
             host.Send("click " + Main + "vipButton");
-            host.WaitShow("VipWnd/vipDes: Buys gold 10 times a day");
+            Assert.Contains("VipWnd/rewards0/icon: item_gem_key", host.WaitShow("VipWnd/vipDes: Buys gold 10 times a day"));
             host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/VipWnd/receiveBtn");
             host.Send("click GameCenter/UIRoot/VipRechargeMainWnd/VipWnd/getDalilyReward");
             WaitBagCount(host, 2);
@@ -113,6 +122,23 @@ public class ShopTests : IClassFixture<ServerFixture>
             Assert.Equal("2:" + c.id + "-1", Assert.Single(c.rechargeOrders));
             Assert.Contains("TitleLab: First top-up reward 2", host.Show());
             Assert.Equal(1u, c.rechargeTimes);
+            // Top-ups that reach the other tiers (set here: none is paid): they are taken one after another, then the
+            // window and its button go.
+            c.rechargeTimes = 5;
+            host.Send("click GameCenter/UIRoot/ChargeFirstWnd/ColseObj");
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/FirstRechargeBtn");
+            for (uint tier = 2; tier <= 4; tier++)
+            {
+                host.WaitShow("TitleLab: First top-up reward " + tier);
+                host.Send("click GameCenter/UIRoot/ChargeFirstWnd/ReceiveBtn");
+                Assert.True(host.Until(() => c.firstChargeDrawn == tier));
+            }
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            Assert.DoesNotContain("[ChargeFirstWnd]", host.WaitShow("[NewHomeMainWnd]"));
+            host.Send("wait 30");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/FirstRechargeBtn");
+            Assert.True(host.Until(() => host.Log.Contains("click: nothing to click at GameCenter/UIRoot/NewHomeMainWnd/menu/FirstRechargeBtn")));
         }
     }
 
