@@ -8,6 +8,7 @@
 // error (pt_error_info_d001).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using st.net.NetBase;
 
 namespace GameServerStandIn
@@ -336,9 +337,26 @@ namespace GameServerStandIn
             byAction[(int)cmd_def.C2S_Cmd_Arena_Ask_ArenaInfo](s, pt);
         }
 
-        /// <summary>Puts items in a free place of the bag and tells them; false (and the error) when the bag is full.</summary>
+        /// <summary>Puts items in a free place of the bag and tells them; false (and the error) when the bag is full. A
+        /// costume item or a hero's soul (an item whose row names a serverResId) is held as that resource instead.</summary>
         static bool GiveItem(Session s, World.Character c, uint type, uint count)
         {
+            uint tag, held;
+            if (World.CostumeItemResources.TryGetValue(type, out tag))
+            {
+                c.costumeItems.TryGetValue(tag, out held);
+                c.costumeItems[tag] = held + count;
+                SendCosmetics(s, c);
+                return true;
+            }
+            World.HeroKind kind = World.HeroKinds.Values.FirstOrDefault(k => k.soulItem == type);
+            if (kind != null)
+            {
+                c.heroSouls.TryGetValue(kind.soul, out held);
+                c.heroSouls[kind.soul] = held + count;
+                s.Send(HeroResources(c));
+                return true;
+            }
             uint place = c.FreePlace();
             if (place == 0)
             {

@@ -114,6 +114,11 @@ namespace GameServerStandIn
         {
             { 101, 71001 }, { 102, 71002 }, { 201, 71003 }, { 301, 71004 },
         };
+        /// <summary>The costume items (dressConfig dressItem): item -> the resource it is held as, wherever it is given.</summary>
+        public static readonly Dictionary<uint, uint> CostumeItemResources = new Dictionary<uint, uint>
+        {
+            { 5951, 71001 }, { 5952, 71002 }, { 5953, 71003 }, { 5954, 71004 },
+        };
 
         /// <summary>The titles (title): title -> the title experience gaining it gives (addExp); the arena's title,
         /// gained with a first win there; title level -> the experience rising to the next needs (titlelv), the last

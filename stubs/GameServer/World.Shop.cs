@@ -64,11 +64,14 @@ namespace GameServerStandIn
             new ShopGoods { store = 1, cell = 1, row = 101, item = 5016, count = 1, costType = 2, price = 50 },
             new ShopGoods { store = 3, cell = 1, row = 301, item = 3901, count = 1, costType = 2, price = 20 },
             new ShopGoods { store = 3, cell = 2, row = 302, item = 3902, count = 1, costType = 2, price = 30 },
-            // The quick buy (store 4): what the star-up, the draws and the artifact lack, bought where they are short.
+            // The quick buy (store 4): what the star-up, the draws, the artifact, a gem socket and the buff slot lack,
+            // bought where they are short.
             new ShopGoods { store = 4, cell = 1, row = 401, item = 3901, count = 1, costType = 2, price = 20 },
             new ShopGoods { store = 4, cell = 2, row = 402, item = 5971, count = 1, costType = 2, price = 30 },
             new ShopGoods { store = 4, cell = 3, row = 403, item = 5972, count = 1, costType = 2, price = 30 },
             new ShopGoods { store = 4, cell = 4, row = 404, item = 6165, count = 1, costType = 2, price = 10 },
+            new ShopGoods { store = 4, cell = 5, row = 405, item = 3902, count = 1, costType = 2, price = 30 },
+            new ShopGoods { store = 4, cell = 6, row = 406, item = 7000, count = 1, costType = 2, price = 10 },
             new ShopGoods { store = 5, cell = 1, row = 501, item = 5016, count = 1, costType = HuntToken, price = 5 },
             new ShopGoods { store = 5, cell = 2, row = 502, item = 6170, count = 1, costType = HuntToken, price = 2 },
             new ShopGoods { store = 8, cell = 1, row = 801, item = 3911, count = 1, costType = EmblemItem, price = 10 },

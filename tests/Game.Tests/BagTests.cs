@@ -35,17 +35,23 @@ public class BagTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void ThePotionsOfTheBagAreUsedAllAtOnce()
+    public void EveryItemOfTheBagShowsItsTooltipAndThePotionsAreUsedAllAtOnce()
     {
         World.Character c;
-        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 7000, 5))
+        string[] others = { "Star Stone", "Gem Dust", "Recast Stone", "Portrait Essence", "Summon Scroll", "Artifact Essence" };
+        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 7000, 5, 3901, 1, 3911, 1, 7, 1, 5961, 1, 5971, 1, 6165, 1))
         {
             host.Send("click " + Main + "bagBtn/obtainBtn");
-            host.WaitShow("BackPackWnd/labBagCount: 2/40");
+            host.WaitShow("BackPackWnd/labBagCount: 8/40");
+            for (int i = 0; i < others.Length; i++)
+            {
+                host.Send("click " + Bag + "itemUIContainer/grid/" + (i + 2));
+                host.WaitShow("SynthesisTooltip/godInstalledNameLab: " + others[i]);
+            }
             host.Send("click " + Bag + "itemUIContainer/grid/1");
             host.WaitShow("SynthesisTooltip/curSelecetNumLab: [b]5");
             host.Send("click GameCenter/UIRoot/SynthesisTooltip/useBtn");
-            host.WaitShow("BackPackWnd/labBagCount: 1/40");
+            host.WaitShow("BackPackWnd/labBagCount: 7/40");
             Assert.Contains(c.buffs, b => b.id == 7000 && b.end_time >= World.Now() + 5 * 1800 - 60);
         }
     }
@@ -125,7 +131,7 @@ public class BagTests : IClassFixture<ServerFixture>
         }
     }
     [Fact]
-    public void TheFirstGemOfTheSwordIsRaisedWithGemDustAndOpensTheSecondSocketForAKeyAndDustIsExchangedForAShard()
+    public void TheFirstGemOfTheSwordIsRaisedWithGemDustAndOpensTheSecondSocketForAKeyBoughtAndDustIsExchangedForAShard()
     {
         World.Character c;
         const string Inlay = Equip + "Inlay/";
@@ -133,7 +139,8 @@ public class BagTests : IClassFixture<ServerFixture>
         {
             ch.items[0].pos = World.WornPos(1);
             ch.gems.Add(new gem_list { gem_id = 101, gem_lev = 1 });
-        }, out c, 3002, 1, 3911, 5, 3902, 1))
+            ch.money = 30;
+        }, out c, 3002, 1, 3911, 5))
         {
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("equipItems0/icon: item_sword_2");
@@ -142,6 +149,15 @@ public class BagTests : IClassFixture<ServerFixture>
             host.Send("click " + Inlay + "GemUpBut");
             host.WaitShow("Inlay/gemName: Ruby Lv.2");
             Assert.Equal(4u, c.items.Find(i => i.type == 3911).num);
+            // No gem key: the quick-buy store's offer opens instead, and the key bought opens the socket.
+            host.Send("click " + Inlay + "gem2");
+            host.WaitShow("msgLabel: Open this socket for 1 gem keys?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("dealConfirmWnd/totalPrizeLab: [b]30");
+            host.Send("click GameCenter/UIRoot/MessageWnd/dealConfirmWnd/confirmBtn");
+            host.WaitShow("msgLabel: Buy for [b]30 Diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            Assert.True(host.Until(() => c.items.Exists(i => i.type == 3902)));
             host.Send("click " + Inlay + "gem2");
             host.WaitShow("msgLabel: Open this socket for 1 gem keys?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");

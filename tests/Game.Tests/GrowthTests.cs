@@ -145,10 +145,17 @@ public class GrowthTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AnOwnedCostumeIsWornAndThenOffersNoChange()
+    public void AnOwnedCostumeIsWornAndThenOffersNoChangeAndAnotherIsActivatedForItsItemFromAMail()
     {
         const string Item = Role + "FashionWnd/parent/Single_Fation(Clone)/";
-        using (HostProcess host = SwordsmanWithRolePanel(c => c.cosmetics.Add(new item_model_clothes { type = 101, state = 1, lev = 1 })))
+        const string Mail = "click GameCenter/UIRoot/NewSettingWnd/";
+        World.Character player = null;
+        using (HostProcess host = SwordsmanWithRolePanel(c =>
+        {
+            c.cosmetics.Add(new item_model_clothes { type = 101, state = 1, lev = 1 });
+            c.mails.Add(new mail_list { mail_id = 1, title = "Gift", end_time = World.Now() + 86400, items = { new item_list { item_id = 5952, item_num = 1 } } });
+            player = c;
+        }))
         {
             host.Send("click " + Role + "arrayToggle3");
             host.WaitShow("fashionName: [b]Crimson Plate");
@@ -158,6 +165,20 @@ public class GrowthTests : IClassFixture<ServerFixture>
             host.Send("click " + Item + "changeBtn");
             host.Show();
             Assert.Contains("click: nothing to click at " + Item + "changeBtn", host.Log);
+            // The mail's Frost Mail item is held as the resource its row names, which activating the costume takes.
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/menu/SystemSeting");
+            host.WaitShow("[NewSettingWnd]");
+            host.Send(Mail + "ToggleCollection1");
+            host.WaitShow("mailItem(Clone)/titleLable: Gift");
+            host.Send(Mail + "NewMailWnd/mailItemParent/mailItem(Clone)/toggle");
+            host.Send(Mail + "NewMailWnd/OnegetAttachmentBtn");
+            Assert.True(host.Until(() => player.mails[0].items.Count == 0));
+            host.Send("click " + Main + "functionTask2");
+            host.Send("click " + Role + "arrayToggle3");
+            host.Send("click " + Role + "FashionWnd/parent/Single_Fation(Clone)#2/activeBtn");
+            Assert.True(host.Until(() => player.cosmetics.Exists(k => k.type == 102)));
+            Assert.Empty(player.items);
         }
     }
 
@@ -172,19 +193,36 @@ public class GrowthTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void AnOwnedPortraitRisesALevelForItsEssences()
+    public void OwnedPortraitsRiseALevelForTheirEssencesAndTheirSuitIsActivatedAndRaisedToItsLast()
     {
         const string Use = "GameCenter/UIRoot/HeadTitleWnd/PlayerHeadIconUseWnd/";
+        World.Character player = null;
         using (HostProcess host = SwordsmanWithPortraits(c =>
         {
             c.headIcons.Add(0);
-            c.items.Add(new item_des { id = 3, type = World.PortraitEssence, num = 2, pos = 1 });
+            c.headIcons.Add(1);
+            c.items.Add(new item_des { id = 3, type = World.PortraitEssence, num = 3, pos = 1 });
+            player = c;
         }))
         {
             host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)");
+            host.WaitShow("LevUpObj/CostLabel: 3/1");
+            host.Send("click " + Use + "LevUpObj/levUpBt");
+            host.WaitShow("LevUpObj/CostLabel: 2/2");
+            host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)#2");
             host.WaitShow("LevUpObj/CostLabel: 2/1");
             host.Send("click " + Use + "LevUpObj/levUpBt");
             host.WaitShow("LevUpObj/CostLabel: 1/2");
+            // The suit of the two portraits: activated, then raised to its last level.
+            host.Send("click " + Use + "SuitBtn");
+            host.Send("click " + Use + "SuitObj/ActiveBtn");
+            Assert.True(host.Until(() => player.headSuits.Count == 1));
+            host.Send("wait 30");
+            host.Send("click " + Use + "SuitObj/LvUpBtn");
+            host.WaitShow("SuitObj/lvLabel: 1");
+            host.Send("click " + Use + "SuitObj/LvUpBtn");
+            host.WaitShow("SuitObj/lvLabel: 2");
+            Assert.Equal(2u, player.headSuits[0].lev);
         }
     }
 

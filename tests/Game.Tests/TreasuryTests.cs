@@ -126,7 +126,9 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.Send(Wheel + "luckBagBtn");
             host.Send(Wheel + "luckBag/getAllBtn");
             Assert.True(host.Until(() => c.wheelBag.Count == 0));
-            Assert.True(won == World.DiamondItem ? c.money > 10 : c.items.Last().type == won);
+            // A costume item is held as its resource, not in the bag.
+            Assert.True(won == World.DiamondItem ? c.money > 10
+                : World.CostumeItemResources.ContainsKey(won) ? c.costumeItems[World.CostumeItemResources[won]] == 1 : c.items.Last().type == won);
         }
     }
 
@@ -145,7 +147,8 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/RandBoxSubWnd/heroCardObj/getTenBtn");
             host.WaitShow("heroCardObj/tenCostPrice: 280");
             Assert.Equal(0u, c.money);
-            Assert.Equal(13, c.items.Count);
+            // The heroes' souls drawn are held as their resources, the rest in the bag.
+            Assert.Equal(13, c.items.Count + c.heroSouls.Values.Sum(n => (int)n));
             // Eleven cards: five in the first row, six in the second.
             shown = host.WaitShow("effectUi/father2/TenRewardItemSingle(Clone)/item/icon: item_");
             Assert.Equal(11, shown.Split("TenRewardItemSingle(Clone)/item/icon: item_").Length - 1);
