@@ -69,7 +69,7 @@ public class ShopTests : IClassFixture<ServerFixture>
             host.WaitShow("msgLabel: Buy for [b]30 Diamonds?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
             host.WaitShow("DiamondCount: 50");
-            Assert.Contains(c.items, i => i.type == 5951);
+            Assert.Equal(1u, c.costumeItems[71001]);
             host.Send("click GameCenter/UIRoot/MainMallWnd/toggles2");
             host.WaitShow("twoMallItem/nameLab: [b]Gem Key");
             host.Send("click " + Main + "pointGoldBtn");
