@@ -201,6 +201,14 @@ public class GuildGivingWnd : SubWnd
         {
             if (SingleEntourageListInfoDic.ContainsKey(i) && IsFirst)
             {
+                // Each soul of the group is listed in it; a click chooses it for the ask.
+                foreach (EquipmentRef soul in SingleEntourageListInfoDic[i])
+                {
+                    EquipmentInfo info = new EquipmentInfo(soul.id, EquipmentBelongTo.PREVIEW);
+                    ItemUI item = ItemUI.CreatNew(Obj[i].transform, Vector3.zero, Vector3.one);
+                    item.FillInfo(info);
+                    UIEventListener.Get(item.gameObject).onClick = (GameObject go) => GameCenter.inventoryMng.CurSelectDonateInfo = info;
+                }
                 if (SingleEntourageListInfoDic[i].Count > 0)
                 {
                     // The number of rows is the ceiling of Count/4 (4 items per row). For example,

@@ -27,6 +27,9 @@ namespace GameServerStandIn
         const int ImpeachHeld = 2112;
         /// <summary>The recruiting guild's call, told in the system chat (ErrorCodeConfig, #0#: the guild).</summary>
         const int GuildRecruitText = 2113;
+        /// <summary>An agree refused: the applicant (#0#) is in a guild, or the guild is full.</summary>
+        const int ApplicantInGuild = 2114;
+        const int GuildFull = 2115;
 
         /// <summary>GuildMng.C2S_RequireBlessingInfo, C2S_RequireBlessing, C2S_RequireRecrods.</summary>
         const int BlessInfoAction = 11065;
@@ -84,14 +87,26 @@ namespace GameServerStandIn
                 }
                 world.ApplyToGuild(g, c);
             });
-            // data_One: the applicant (0: all of them), data_Two: 1 yes, 0 no. The lists and the guild's info follow.
+            // data_One: the applicant (0: all of them), data_Two: 1 yes, 0 no. A yes refused is told why; the lists and
+            // the guild's info follow. An applicant who joins, when in the game, is told its guild, the info and the members.
             OnAction((int)GuildAction.REPLY, (s, c, pt) =>
             {
                 pt_action_two_int_d012 ask = (pt_action_two_int_d012)pt;
                 World.Guild g = OfficerGuild(s, c);
                 if (g == null)
                     return;
-                world.AnswerApplicants(g, ask.data_One, ask.data_Two == 1);
+                List<World.Character> refused = new List<World.Character>();
+                foreach (World.Character joined in world.AnswerApplicants(g, ask.data_One, ask.data_Two == 1, refused))
+                {
+                    Session o = s.InGame().Find(x => x.player == joined);
+                    if (o == null)
+                        continue;
+                    o.Send(new pt_guild_name_d137 { guild_name = g.name });
+                    byAction[(int)GuildAction.PUBLICINFO](o, pt);
+                    byAction[(int)GuildAction.MEMBER](o, pt);
+                }
+                foreach (World.Character r in refused)
+                    s.Send(new pt_error_info_d001 { error = r.guild != 0 ? ApplicantInGuild : GuildFull, msg = { new normal_info { data = r.name } } });
                 byAction[(int)GuildAction.NEWMEMBER](s, pt);
                 byAction[(int)GuildAction.MEMBER](s, pt);
                 byAction[(int)GuildAction.PUBLICINFO](s, pt);
@@ -130,7 +145,8 @@ namespace GameServerStandIn
             });
             // data: 0 to leave (a chairman only as the last member, which ends the guild), or the member an officer
             // puts out. The one who left is told the record (type 1: one more record), which takes it out of the guild;
-            // the officer, the record (which takes the member off its list) and the guild's info.
+            // the officer, the record (which takes the member off its list) and the guild's info; the member put out,
+            // when in the game, what the one who left is told.
             OnAction((int)GuildAction.OUTGUILD, (s, c, pt) =>
             {
                 ulong id = ((pt_action_int_d003)pt).data;
@@ -155,7 +171,15 @@ namespace GameServerStandIn
                 if (member == c)
                     s.Send(new pt_guild_name_d137 { guild_name = string.Empty });
                 else
+                {
                     byAction[(int)GuildAction.PUBLICINFO](s, pt);
+                    Session left = s.InGame().Find(o => o.player == member);
+                    if (left != null)
+                    {
+                        left.Send(record);
+                        left.Send(new pt_guild_name_d137 { guild_name = string.Empty });
+                    }
+                }
             });
             // The souls held come first: an ask's row shows how many of them the player holds.
             OnAction(StoneAsksAction, (s, c, pt) =>

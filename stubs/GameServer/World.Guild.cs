@@ -337,24 +337,31 @@ namespace GameServerStandIn
 
         /// <summary>
         /// Answers the applicant (0: every applicant) of the guild: each is taken off the list, and on a yes joins as a
-        /// member while the guild has room and the applicant is in no other guild. Returns how many joined.
+        /// member while the guild has room and the applicant is in no other guild (else it is added to refused, when given).
+        /// Returns those who joined.
         /// </summary>
-        public int AnswerApplicants(Guild guild, ulong applicant, bool agree)
+        public List<Character> AnswerApplicants(Guild guild, ulong applicant, bool agree, List<Character> refused = null)
         {
             lock (sync)
             {
-                int joined = 0;
+                List<Character> joined = new List<Character>();
                 foreach (ulong id in guild.applicants.Where(a => applicant == 0 || a == applicant).ToList())
                 {
                     guild.applicants.Remove(id);
                     Character c = Find(id);
                     int room = GuildCapacity[System.Math.Min((int)guild.lev, GuildCapacity.Length) - 1];
-                    if (!agree || c == null || c.guild != 0 || guild.members.Count >= room)
+                    if (!agree || c == null)
                         continue;
+                    if (c.guild != 0 || guild.members.Count >= room)
+                    {
+                        if (refused != null)
+                            refused.Add(c);
+                        continue;
+                    }
                     guild.members[id] = (uint)GuildMemPosition.MEMBER;
                     c.guild = guild.id;
                     GuildRecord(guild, 1, "", c.name);
-                    joined++;
+                    joined.Add(c);
                 }
                 return joined;
             }

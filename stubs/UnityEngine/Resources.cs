@@ -13,7 +13,8 @@
 // element type; a key that names no field, with an object holding "script", is a part of the
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
-// GameObject field (or of an array's element), a key naming a field of a script so added sets that field.
+// GameObject field (or of an array's element), a key naming a field of a script so added sets that field, and
+// else a key naming a field of a script above it puts that field's object inside it (a label in the part hidden with it).
 // "enabled": false saves a component disabled (a tween that waits until played).
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
@@ -243,6 +244,25 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>Puts the object of the field so named of the nearest script above c inside c's object, with its view.</summary>
+        static void MoveInside(Component c, string key, JsonData v)
+        {
+            for (Transform t = c.transform.parent; t != null; t = t.parent)
+            {
+                foreach (MonoBehaviour m in t.GetComponents<MonoBehaviour>())
+                {
+                    FieldInfo f = JsonFiller.Field(m.GetType(), key);
+                    object value = f == null ? null : f.GetValue(m);
+                    Component part = value is GameObject ? ((GameObject)value).transform : value as Component;
+                    if (part == null)
+                        continue;
+                    part.transform.SetParent(c.transform, false);
+                    ApplyView(part, v);
+                    return;
+                }
+            }
+        }
+
         /// <summary>Sets a script's fields from a view object (see the top of this file).</summary>
         static void ApplyView(Component c, JsonData view)
         {
@@ -284,7 +304,8 @@ namespace UnityEngine
                     else
                     {
                         // A GameObject field's view (or an element's): the key may name a field of a script its object
-                        // carries ("add").
+                        // carries ("add"), or else of a script above it, whose object is put inside this one.
+                        bool set = false;
                         foreach (MonoBehaviour m in c.GetComponents<MonoBehaviour>())
                         {
                             if (JsonFiller.Field(m.GetType(), key) == null)
@@ -292,8 +313,11 @@ namespace UnityEngine
                             JsonData one = new JsonData();
                             one[key] = v;
                             ApplyView(m, one);
+                            set = true;
                             break;
                         }
+                        if (!set && v != null && v.IsObject)
+                            MoveInside(c, key, v);
                     }
                     continue;
                 }

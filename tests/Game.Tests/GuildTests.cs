@@ -15,6 +15,7 @@ public class GuildTests : IClassFixture<ServerFixture>
     const string Home = "GameCenter/UIRoot/NewHomeMainWnd/";
     const string List = "GameCenter/UIRoot/GuildWnd/";
     const string Info = "GameCenter/UIRoot/GuildMainWnd/GuildBaseWnd/";
+    const string Giving = "GameCenter/UIRoot/GuildMainWnd/GuildGivingWnd/";
     readonly ServerFixture server;
 
     public GuildTests(ServerFixture server)
@@ -97,28 +98,40 @@ public class GuildTests : IClassFixture<ServerFixture>
     [Fact]
     public void TheChairmanTakesInAnApplicantAndPutsItOut()
     {
-        World.Character c;
+        World.Character c, o;
         World world = server.Server.World;
         string applicant = "A" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        // The other applicant is in the game: told that it joined, and that it was put out.
+        using (HostProcess other = HostProcess.PlayerInCity(server, ch => { }, out o))
         using (HostProcess host = AtGuild(ch =>
         {
             World.Character a = world.Create(world.Login(applicant, "secret", 1), applicant, 1, 1);
-            world.FoundGuild(ch, "G" + applicant).applicants.Add(a.id);
+            World.Guild g = world.FoundGuild(ch, "G" + applicant);
+            g.applicants.Add(a.id);
+            g.applicants.Add(o.id);
         }, out c))
         {
             host.WaitShow("GuildBaseWnd/memberNum: 1/20");
             host.Send("click " + Info + "agreeAllBtn");
-            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            host.WaitShow("GuildBaseWnd/memberNum: 3/20");
             // Off line since it was made: hours, not days.
-            Assert.Contains("guildMemberItemsingle(Clone)/hoursLab: [b]1", host.WaitShow("memberName: [b]" + applicant));
+            Assert.Contains("guildMemberItemsingle(Clone)/hoursObj/hoursLab: [b]1", host.WaitShow("memberName: [b]" + applicant));
+            other.Send("click " + Main + "homeBtn/obtainBtn");
+            other.WaitShow("[NewHomeMainWnd]");
+            other.Send("click " + Home + "guildBtn");
+            other.WaitShow("GuildBaseWnd/memberNum: 3/20");
+            // On line, its row is second.
             host.Send("click " + Info + "uiFather/guildMemberItemsingle(Clone)#2/memberTog");
             host.Send("click GameCenter/UIRoot/CheckMenuWnd/kickGuild");
-            host.WaitShow("msgLabel: Put " + applicant + " out of the guild?");
+            host.WaitShow("msgLabel: Put " + o.name + " out of the guild?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
-            host.WaitShow("GuildBaseWnd/memberNum: 1/20");
-            Assert.DoesNotContain("memberName: [b]" + applicant, host.Show());
+            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            Assert.DoesNotContain("memberName: [b]" + o.name, host.Show());
+            for (int i = 0; i < 20 && other.Show().Contains("[GuildMainWnd]"); i++)
+                other.Send("wait 30");
+            Assert.DoesNotContain("[GuildMainWnd]", other.Show());
             host.Send("click " + Info + "togcoll1");
-            host.WaitShow("desLab: " + applicant + " was put out of the guild.");
+            host.WaitShow("desLab: " + o.name + " was put out of the guild.");
             Assert.Contains("desLab: " + applicant + " joined the guild.", host.Show());
         }
     }
@@ -183,10 +196,20 @@ public class GuildTests : IClassFixture<ServerFixture>
             string shown = host.Show();
             Assert.Contains("SliderLab: 0/4", shown);
             Assert.Contains("NumLab: 3", shown);
-            host.Send("click GameCenter/UIRoot/GuildMainWnd/GuildGivingWnd/InfoGrid/SinglePrefab(Clone)/DonateBtn");
+            host.Send("click " + Giving + "InfoGrid/SinglePrefab(Clone)/DonateBtn");
             Assert.Contains("NumLab: 2", host.WaitShow("SliderLab: 1/4"));
             Assert.Equal(2u, c.heroSouls[9003]);
             Assert.Equal(1u, m.heroSouls[9003]);
+            // Its own ask: a soul of a group chosen, confirmed, and asked for.
+            host.Send("click " + Giving + "RequestsNumBtn");
+            host.WaitShow("Obj3/ItemUI/icon: item_soul_brenna");
+            host.Send("click " + Giving + "Obj3/ItemUI");
+            host.Send("click " + Giving + "ConfirmBtn");
+            Assert.Contains("ConfirmPanel/ItemName: Brenna Soul", host.WaitShow("ConfirmPanel/DesLab: Ask the guild for Brenna Soul?"));
+            host.Send("click " + Giving + "ConfirmPanel/OkBtn");
+            host.WaitShow("NameLab: " + c.name);
+            Assert.Contains("RequestsNumLab: 0", host.Show());
+            Assert.Contains(world.GuildStoneAsks(world.FindGuild(c.guild)), a => a.target_id == c.id && a.type == 8102);
         }
     }
 
