@@ -42,8 +42,9 @@ public class SetArenaTeamWnd : MonoBehaviour
         // Cleared on every enable, so only the server answer to this session's confirm closes the
         // panel.
         IsActive = false;
-        // The heroes got and not in the battle team; those in the arena team leave it when the answer comes.
-        list = GameCenter.newentourageMng.GetEntourageAcquiredUnUsedist();
+        // Heroes count as got (IsActive) once their details come: asked here, as the heroes
+        // window asks them.
+        GameCenter.newentourageMng.C2S_EntourageAllList(NewEntourageActionType.ASKALLDETEILS);
         GameCenter.arenaMng.C2S_AsSetArenaInfo();
         // Subscribed in OnEnable and removed in OnDisable, so an inactive panel ignores team
         // updates.
@@ -67,6 +68,9 @@ public class SetArenaTeamWnd : MonoBehaviour
         // curUsinglist is the manager's own list, so adding or removing heroes here changes that
         // list directly.
         curUsinglist = GameCenter.arenaMng.listInfo;
+        // The heroes got and not in the battle team (their details come before this answer);
+        // those in the arena team leave the list below.
+        list = GameCenter.newentourageMng.GetEntourageAcquiredUnUsedist();
         for (int i = 0; i < curUsinglist.Count; i++)
         {
             if (list.Contains(curUsinglist[i]))

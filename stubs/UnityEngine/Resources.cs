@@ -14,7 +14,8 @@
 // prefab that no field holds: a child of that name carrying that script. "add" lists the components (engine or
 // script classes) an object carries besides its field's type, e.g. a button's BoxCollider; in the view of a
 // GameObject field (or of an array's element), a key naming a field of a script so added sets that field.
-// "enabled": false saves a component disabled (a tween that waits until played).
+// "enabled": false saves a component disabled (a tween that waits until played). "parent": "name" puts an object under
+// its sibling of that name (a label inside a panel that the script hides).
 // Texts (TextAsset) and images (Texture) are read from files under <persistentDataPath>/Resources/.
 using System;
 using System.Collections;
@@ -258,6 +259,13 @@ namespace UnityEngine
                 if (key == "enabled" && view[key].IsBoolean && c is Behaviour)
                 {
                     ((Behaviour)c).enabled = (bool)view[key];
+                    continue;
+                }
+                if (key == "parent" && view[key].IsString && c.transform.parent != null)
+                {
+                    Transform under = c.transform.parent.Find((string)view[key]);
+                    if (under != null)
+                        c.transform.SetParent(under, false);
                     continue;
                 }
                 if (key == "add" && view[key].IsArray)

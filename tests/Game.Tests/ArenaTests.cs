@@ -1,5 +1,6 @@
 using System;
 using GameServerStandIn;
+using st.net.NetBase;
 using Xunit;
 
 /// <summary>
@@ -36,13 +37,12 @@ public class ArenaTests : IClassFixture<ServerFixture>
         return c;
     }
 
-    /// <summary>A rival at level 1, then a character at level 3 (in the arena's place just below it) in the city.</summary>
-    HostProcess RivalAndChallenger(out World.Character rival, out int rivalRank)
+    /// <summary>A rival at level 1, then a character at level 3 with a hero (in the arena's place just below it) in the city.</summary>
+    HostProcess RivalAndChallenger(out World.Character rival, out int rivalRank, out World.Character c)
     {
         rival = NewCharacter(r => r.level = 1);
         rivalRank = server.Server.World.ArenaRank(rival.id);
-        World.Character c;
-        return InCity(ch => ch.level = 3, out c);
+        return InCity(ch => { ch.level = 3; ch.entourages.Add(new entourage_list_new { etype = 102, is_active = 1, star = 2, lev = 5 }); }, out c);
     }
 
     /// <summary>Challenges the rival shown in one of the three rivals' places (named places0 to places2).</summary>
@@ -56,9 +56,9 @@ public class ArenaTests : IClassFixture<ServerFixture>
     [Fact]
     public void BeatingTheRivalAboveTakesItsPlace()
     {
-        World.Character rival;
+        World.Character rival, c;
         int rivalRank;
-        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank))
+        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank, out c))
         {
             host.Send("click " + Main + "areaBtn");
             host.WaitShow("arenaSelfItemUI/rankLab: [b]" + (rivalRank + 1));
@@ -75,16 +75,22 @@ public class ArenaTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
-    public void TheHubsOldArenaTabChallengesTheRivalAbove()
+    public void TheHubsOldArenaTabSetsTheDefenceTeamAndChallengesTheRivalAbove()
     {
-        World.Character rival;
+        World.Character rival, c;
         int rivalRank;
-        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank))
+        using (HostProcess host = RivalAndChallenger(out rival, out rivalRank, out c))
         {
             host.Send("click " + Main + "strideArenaBtn");
             host.WaitShow(Stride + "changeNumLab: 5");
             host.Send("click GameCenter/UIRoot/AllArenaWnd/arenaTab/obtainBtn");
             host.WaitShow(Old + "rankLab: [b]" + (rivalRank + 1));
+            // The defence team's picker lists the hero got (the heroes window never opened); the confirm sets the team.
+            host.Send("click " + Old + "setTeamBtn");
+            host.WaitShow(Old + "setTeamPanelObj/canFightPoint/singlePrefab(Clone)/nameLab: Brenna");
+            host.Send("click " + Old + "setTeamPanelObj/canFightPoint/singlePrefab(Clone)");
+            host.Send("click " + Old + "setTeamPanelObj/confirmFightBtn");
+            Assert.True(host.Until(() => c.arenaGuard.Contains(102)));
             Challenge(host, Old + "items", rival);
             string shown = host.WaitShow(Old + "rankLab: [b]" + rivalRank);
             Assert.Contains(Old + "TimesLab: [b]4", shown);

@@ -64,14 +64,14 @@ public class DungeonTests : IClassFixture<ServerFixture>
         World.Character c;
         using (HostProcess host = HostProcess.PlayerInCity(server, ch =>
         {
-            ch.sceneLev = 4;
+            ch.sceneLev = 9;
             ch.items.Add(new item_des { id = 1, type = World.SweepScroll, num = 2, pos = 1 });
         }, out c))
         {
             host.Send("click " + Main + "mapBtn/obtainBtn");
             host.WaitShow("mapItemsDic2/mapItemCollection6/itemName: Stage 1-8");
-            // Chapter 1 ends at stage 8; the player is at 4.
-            host.WaitShow("NewMapWnd/desLab: 5");
+            // The player is at stage 9, past chapter 1: chapter 2 ends at stage 16.
+            host.WaitShow("NewMapWnd/desLab: 8");
             host.Send("click GameCenter/UIRoot/NewMapWnd/mapItemsDic2/mapItemCollection0");
             host.WaitShow("SweepRewardObj/SweptVolumeLab: [00FF5AFF]2");
             host.Send("click GameCenter/UIRoot/NewMapWnd/SweepRewardObj/sweepBtn");

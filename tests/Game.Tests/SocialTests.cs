@@ -32,7 +32,14 @@ public class SocialTests : IClassFixture<ServerFixture>
     [Fact]
     public void TheRankingListsThePlayersAndARowOpensThePlayerLookedAt()
     {
-        World.Character other = Other(o => o.level = 50);
+        // It wears a sword, and its hero (with stars) is in its battle team.
+        World.Character other = Other(o =>
+        {
+            o.level = 50;
+            o.items.Add(new item_des { id = 1, type = 3001, num = 1, pos = World.WornPos(1) });
+            o.entourages.Add(new entourage_list_new { etype = 102, is_active = 1, star = 2, lev = 5 });
+            o.heroTeam.Add(102);
+        });
         string name;
         using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
         {
@@ -42,6 +49,8 @@ public class SocialTests : IClassFixture<ServerFixture>
             host.Send("click " + FirstRow + "rankingObj");
             host.Send("click GameCenter/UIRoot/CheckMenuWnd/checkData");
             host.WaitShow("OpcEquipWnd/nameLable: [b]" + other.name);
+            host.Send("click GameCenter/UIRoot/CheckOPCMainWnd/toggles2");
+            host.WaitShow("OPCEntourageSub/grid/entourage(Clone)/gsLab: " + World.HeroFighting(other.entourages[0]));
         }
     }
 
@@ -115,6 +124,7 @@ public class SocialTests : IClassFixture<ServerFixture>
             Assert.Empty(c.mails[0].items);
             host.Send("click GameCenter/UIRoot/NewSettingWnd/NewMailWnd/deleteBtn");
             Assert.True(host.Until(() => !host.Show().Contains("titleLable: Gift")));
+            Assert.DoesNotContain("contentLabel: Two stones", host.Show());
             Assert.Empty(c.mails);
         }
     }
