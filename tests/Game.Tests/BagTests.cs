@@ -169,8 +169,8 @@ public class BagTests : IClassFixture<ServerFixture>
             host.Send("click " + Inlay + "GemExChangePanel/point/singlepoint(Clone)/point/oneMallItem(Clone)/BuyBtn");
             host.WaitShow("confirmPanel/totalPrizeLab: [b]3");
             host.Send("click " + Inlay + "GemExChangePanel/confirmPanel/confirmBtn");
-            Assert.True(host.Until(() => c.items.Exists(i => i.type == 3912)));
-            Assert.Equal(1u, c.items.Find(i => i.type == 3911).num);
+            // The shard is given before the dust is taken: both are waited for.
+            Assert.True(host.Until(() => c.items.Exists(i => i.type == 3912) && c.items.Find(i => i.type == 3911).num == 1));
         }
     }
     [Fact]
