@@ -98,35 +98,43 @@ public class GuildTests : IClassFixture<ServerFixture>
     [Fact]
     public void TheChairmanTakesInAnApplicantAndPutsItOut()
     {
-        World.Character c, o;
+        World.Character c, o, t;
         World world = server.Server.World;
         string applicant = "A" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        // The other applicant is in the game: told that it joined, and that it was put out.
+        // The other applicant is in the game: told that it joined, and that it was put out; a third one, in the game
+        // too, sees it go from its list.
         using (HostProcess other = HostProcess.PlayerInCity(server, ch => { }, out o))
+        using (HostProcess third = HostProcess.PlayerInCity(server, ch => { }, out t))
         using (HostProcess host = AtGuild(ch =>
         {
             World.Character a = world.Create(world.Login(applicant, "secret", 1), applicant, 1, 1);
             World.Guild g = world.FoundGuild(ch, "G" + applicant);
             g.applicants.Add(a.id);
             g.applicants.Add(o.id);
+            g.applicants.Add(t.id);
         }, out c))
         {
             host.WaitShow("GuildBaseWnd/memberNum: 1/20");
             host.Send("click " + Info + "agreeAllBtn");
-            host.WaitShow("GuildBaseWnd/memberNum: 3/20");
+            host.WaitShow("GuildBaseWnd/memberNum: 4/20");
             // Off line since it was made: hours, not days.
             Assert.Contains("guildMemberItemsingle(Clone)/hoursObj/hoursLab: [b]1", host.WaitShow("memberName: [b]" + applicant));
             other.Send("click " + Main + "homeBtn/obtainBtn");
             other.WaitShow("[NewHomeMainWnd]");
             other.Send("click " + Home + "guildBtn");
-            other.WaitShow("GuildBaseWnd/memberNum: 3/20");
-            // On line, its row is second.
+            other.WaitShow("GuildBaseWnd/memberNum: 4/20");
+            third.Send("click " + Main + "homeBtn/obtainBtn");
+            third.WaitShow("[NewHomeMainWnd]");
+            third.Send("click " + Home + "guildBtn");
+            third.WaitShow("memberName: [b]" + o.name);
+            // On line, its row is second (the rows of one rank keep the order they joined in).
             host.Send("click " + Info + "uiFather/guildMemberItemsingle(Clone)#2/memberTog");
             host.Send("click GameCenter/UIRoot/CheckMenuWnd/kickGuild");
             host.WaitShow("msgLabel: Put " + o.name + " out of the guild?");
             host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
-            host.WaitShow("GuildBaseWnd/memberNum: 2/20");
+            host.WaitShow("GuildBaseWnd/memberNum: 3/20");
             Assert.DoesNotContain("memberName: [b]" + o.name, host.Show());
+            Assert.DoesNotContain("memberName: [b]" + o.name, third.WaitShow("GuildBaseWnd/memberNum: 3/20"));
             for (int i = 0; i < 20 && other.Show().Contains("[GuildMainWnd]"); i++)
                 other.Send("wait 30");
             Assert.DoesNotContain("[GuildMainWnd]", other.Show());
