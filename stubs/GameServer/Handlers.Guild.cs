@@ -145,8 +145,9 @@ namespace GameServerStandIn
             });
             // data: 0 to leave (a chairman only as the last member, which ends the guild), or the member an officer
             // puts out. The one who left is told the record (type 1: one more record), which takes it out of the guild;
-            // the officer and the other members in the game, the record (which takes the member off their lists) and the
-            // guild's info; the member put out, when in the game, what the one who left is told.
+            // the members still in it and in the game (an officer who put one out among them), the record (which takes
+            // the member off their lists) and the guild's info; the member put out, when in the game, what the one who
+            // left is told.
             OnAction((int)GuildAction.OUTGUILD, (s, c, pt) =>
             {
                 ulong id = ((pt_action_int_d003)pt).data;
@@ -168,18 +169,18 @@ namespace GameServerStandIn
                 pt_guild_succeed_d115 record = new pt_guild_succeed_d115 { type = 1 };
                 record.guild_operation_list.Add(world.LeaveGuild(g, member, c));
                 s.Send(record);
+                foreach (Session o in s.InGame())
+                {
+                    if (o.player.guild != g.id)
+                        continue;
+                    if (o != s)
+                        o.Send(record);
+                    byAction[(int)GuildAction.PUBLICINFO](o, pt);
+                }
                 if (member == c)
                     s.Send(new pt_guild_name_d137 { guild_name = string.Empty });
                 else
                 {
-                    foreach (Session o in s.InGame())
-                    {
-                        if (o.player.guild != g.id)
-                            continue;
-                        if (o != s)
-                            o.Send(record);
-                        byAction[(int)GuildAction.PUBLICINFO](o, pt);
-                    }
                     Session left = s.InGame().Find(o => o.player == member);
                     if (left != null)
                     {
