@@ -8,7 +8,11 @@ namespace GameServerStandIn
     public partial class World
     {
         /// <summary>The seven-day targets' day rewards (the client's targetreward rows): day -> item, count, item, count...</summary>
-        public static readonly Dictionary<uint, uint[]> SevenDayRewards = new Dictionary<uint, uint[]> { { 1, new uint[] { 3901, 2, 7, 5 } }, { 2, new uint[] { 3902, 1 } } };
+        public static readonly Dictionary<uint, uint[]> SevenDayRewards = new Dictionary<uint, uint[]>
+        {
+            { 1, new uint[] { 3901, 2, 7, 5 } }, { 2, new uint[] { 3902, 1 } }, { 3, new uint[] { 3911, 5 } }, { 4, new uint[] { 3912, 2 } },
+            { 5, new uint[] { 3901, 3 } }, { 6, new uint[] { 3902, 2 } }, { 7, new uint[] { 3901, 5, 3902, 3 } },
+        };
         /// <summary>Goals done on a day that make its reward claimable (TargetMainInfo.IsCanGet).</summary>
         public const uint SevenDayGoalsForReward = 3;
         /// <summary>The seven-day goals (the client's targetconfig rows): id -> day, what it counts, how many, and its reward:
@@ -17,6 +21,16 @@ namespace GameServerStandIn
         {
             { 101, new uint[] { 1, SevenGoalLevel, 5, GoldItem, 50 } }, { 102, new uint[] { 1, SevenGoalArenaWins, 3, GoldItem, 60 } },
             { 103, new uint[] { 1, SevenGoalAchievements, 1, GoldItem, 40 } }, { 201, new uint[] { 2, SevenGoalLevel, 10, GoldItem, 70 } },
+            { 301, new uint[] { 3, SevenGoalLevel, 15, GoldItem, 90 } }, { 302, new uint[] { 3, SevenGoalArenaWins, 4, GoldItem, 90 } },
+            { 303, new uint[] { 3, SevenGoalAchievements, 2, GoldItem, 70 } },
+            { 401, new uint[] { 4, SevenGoalLevel, 20, GoldItem, 100 } }, { 402, new uint[] { 4, SevenGoalArenaWins, 5, GoldItem, 100 } },
+            { 403, new uint[] { 4, SevenGoalAchievements, 3, GoldItem, 80 } },
+            { 501, new uint[] { 5, SevenGoalLevel, 25, GoldItem, 110 } }, { 502, new uint[] { 5, SevenGoalArenaWins, 6, GoldItem, 110 } },
+            { 503, new uint[] { 5, SevenGoalAchievements, 3, GoldItem, 90 } },
+            { 601, new uint[] { 6, SevenGoalLevel, 30, GoldItem, 120 } }, { 602, new uint[] { 6, SevenGoalArenaWins, 7, GoldItem, 120 } },
+            { 603, new uint[] { 6, SevenGoalAchievements, 3, GoldItem, 100 } },
+            { 701, new uint[] { 7, SevenGoalLevel, 35, GoldItem, 130 } }, { 702, new uint[] { 7, SevenGoalArenaWins, 8, GoldItem, 130 } },
+            { 703, new uint[] { 7, SevenGoalAchievements, 3, GoldItem, 110 } },
         };
         public const uint SevenGoalLevel = 1, SevenGoalArenaWins = 2, SevenGoalAchievements = 3;
 

@@ -33,12 +33,14 @@ public class WelfareTests : IClassFixture<ServerFixture>
             host.Send("click " + Main + "sevenDayTargetBtn");
             host.WaitShow("targetItems0/targetDes: Reach level 5");
             host.WaitShow("targetItems1/progress: [-][ff0000]2[-][-][00ff00]/3[-]");
-            // The level goal, done, pays 50 gold; the second day's shows level 10 of 10.
+            // The level goal, done, pays 50 gold; the second day's shows level 10 of 10, the third day's of 15.
             uint gold = player.gold;
             host.Send("click " + Goals + "targetItems0/getBtn");
             Assert.True(host.Until(() => player.gold == gold + 50));
             host.Send("click GameCenter/UIRoot/TargetMainWnd/togs1");
             host.WaitShow("targetItems0/progress: [-][00ff00]10[-][-][00ff00]/10[-]");
+            host.Send("click GameCenter/UIRoot/TargetMainWnd/togs2");
+            host.WaitShow("targetItems0/progress: [-][ff0000]10[-][-][00ff00]/15[-]");
             // A third arena win does the first day's three goals: its reward (two kinds of stones) goes to the bag.
             player.arenaWins = 3;
             host.Send("click GameCenter/UIRoot/TargetMainWnd/closeBtn");
