@@ -21,6 +21,7 @@ namespace GameServerStandIn
         {
             { 101, new uint[] { 1, SevenGoalLevel, 5, GoldItem, 50 } }, { 102, new uint[] { 1, SevenGoalArenaWins, 3, GoldItem, 60 } },
             { 103, new uint[] { 1, SevenGoalAchievements, 1, GoldItem, 40 } }, { 201, new uint[] { 2, SevenGoalLevel, 10, GoldItem, 70 } },
+            { 202, new uint[] { 2, SevenGoalArenaWins, 4, GoldItem, 70 } }, { 203, new uint[] { 2, SevenGoalAchievements, 2, GoldItem, 50 } },
             { 301, new uint[] { 3, SevenGoalLevel, 15, GoldItem, 90 } }, { 302, new uint[] { 3, SevenGoalArenaWins, 4, GoldItem, 90 } },
             { 303, new uint[] { 3, SevenGoalAchievements, 2, GoldItem, 70 } },
             { 401, new uint[] { 4, SevenGoalLevel, 20, GoldItem, 100 } }, { 402, new uint[] { 4, SevenGoalArenaWins, 5, GoldItem, 100 } },
