@@ -167,7 +167,8 @@ namespace GameServerStandIn
                 pt_usr_info_entourage_f144 heroes = new pt_usr_info_entourage_f144 { pid = other.id };
                 foreach (entourage_list_new hero in other.entourages)
                     heroes.entourage_list.Add(new entourage_info_list { etype = hero.etype, estar = hero.star, lev = hero.lev,
-                        egs = World.HeroFighting(hero), estate = other.heroTeam.Contains(hero.etype) ? 1u : 0u });
+                        egs = World.HeroFighting(hero), estate = hero.is_active == 0 ? (uint)EntourageState.NotGet
+                            : other.heroTeam.Contains(hero.etype) ? (uint)EntourageState.GetEntourage : (uint)EntourageState.Pause });
                 s.Send(heroes);
             });
             OnAction((int)MyFriendActionType.AskForBalckListData, (s, c, pt) => s.Send(Blacklist(c)));

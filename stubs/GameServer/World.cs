@@ -125,6 +125,8 @@ namespace GameServerStandIn
                     createTime = Now(),
                     lastLogoutTime = Now(),
                 };
+                // The default portrait (headPortrait row 0) is every character's from its creation.
+                c.headIcons.Add(0);
                 characters[c.id] = c;
                 account.characters.Add(c);
                 return c;

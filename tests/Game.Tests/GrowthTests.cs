@@ -199,7 +199,6 @@ public class GrowthTests : IClassFixture<ServerFixture>
         World.Character player = null;
         using (HostProcess host = SwordsmanWithPortraits(c =>
         {
-            c.headIcons.Add(0);
             c.headIcons.Add(1);
             c.items.Add(new item_des { id = 3, type = World.PortraitEssence, num = 3, pos = 1 });
             player = c;
@@ -232,7 +231,6 @@ public class GrowthTests : IClassFixture<ServerFixture>
         const string Use = "GameCenter/UIRoot/HeadTitleWnd/PlayerHeadIconUseWnd/";
         using (HostProcess host = SwordsmanWithPortraits(c =>
         {
-            c.headIcons.Add(0);
             c.headIcons.Add(1);
             c.headIcon = 1;
         }))

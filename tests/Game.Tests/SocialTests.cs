@@ -32,13 +32,14 @@ public class SocialTests : IClassFixture<ServerFixture>
     [Fact]
     public void TheRankingListsThePlayersAndARowOpensThePlayerLookedAt()
     {
-        // It wears a sword, and its hero (with stars) is in its battle team.
+        // It wears a sword, and its hero (with stars) is in its battle team; another hero it has got is not.
         World.Character other = Other(o =>
         {
             o.level = 50;
             o.items.Add(new item_des { id = 1, type = 3001, num = 1, pos = World.WornPos(1) });
             o.entourages.Add(new entourage_list_new { etype = 102, is_active = 1, star = 2, lev = 5 });
             o.heroTeam.Add(102);
+            o.entourages.Add(new entourage_list_new { etype = 101, is_active = 1, star = 1, lev = 3 });
         });
         string name;
         using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
@@ -50,7 +51,8 @@ public class SocialTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/CheckMenuWnd/checkData");
             host.WaitShow("OpcEquipWnd/nameLable: [b]" + other.name);
             host.Send("click GameCenter/UIRoot/CheckOPCMainWnd/toggles2");
-            host.WaitShow("OPCEntourageSub/grid/entourage(Clone)/gsLab: " + World.HeroFighting(other.entourages[0]));
+            string heroes = host.WaitShow("OPCEntourageSub/grid/entourage(Clone)/gsLab: " + World.HeroFighting(other.entourages[0]));
+            Assert.Contains("OPCEntourageSub/grid/entourage(Clone)/gsLab: " + World.HeroFighting(other.entourages[1]), heroes);
         }
     }
 
