@@ -197,13 +197,18 @@ public class GrowthTests : IClassFixture<ServerFixture>
     {
         const string Use = "GameCenter/UIRoot/HeadTitleWnd/PlayerHeadIconUseWnd/";
         World.Character player = null;
-        using (HostProcess host = SwordsmanWithPortraits(c =>
+        // A new character: the default portrait is its own; the warrior's comes from its item, used in the bag.
+        using (HostProcess host = HostProcess.PlayerInCity(server, c =>
         {
-            c.headIcons.Add(1);
             c.items.Add(new item_des { id = 3, type = World.PortraitEssence, num = 3, pos = 1 });
-            player = c;
-        }))
+            c.items.Add(new item_des { id = 4, type = 3931, num = 1, pos = 2 });
+        }, out player))
         {
+            host.Send("click " + Main + "bagBtn/obtainBtn");
+            host.Send("click GameCenter/UIRoot/BagWnd/BackPackWnd/itemUIContainer/grid/1");
+            host.Send("click GameCenter/UIRoot/SynthesisTooltip/useBtn");
+            Assert.True(host.Until(() => player.headIcons.Contains(1)));
+            host.Send("click " + Main + "CurPlayerIcon");
             host.Send("click " + Use + "itemFatherGrid/singlePlayerHeadIconItem(Clone)");
             host.WaitShow("LevUpObj/CostLabel: 3/1");
             host.Send("click " + Use + "LevUpObj/levUpBt");
