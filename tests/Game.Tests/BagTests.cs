@@ -39,19 +39,21 @@ public class BagTests : IClassFixture<ServerFixture>
     {
         World.Character c;
         string[] others = { "Star Stone", "Gem Dust", "Recast Stone", "Portrait Essence", "Summon Scroll", "Artifact Essence" };
-        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 7000, 5, 3901, 1, 3911, 1, 7, 1, 5961, 1, 5971, 1, 6165, 1))
+        using (HostProcess host = InCity(ch => { }, out c, 3001, 1, 7000, 5, 3901, 1, 3911, 1, 7, 1, 5961, 1, 5971, 1, 6165, 1, 8101, 3))
         {
             host.Send("click " + Main + "bagBtn/obtainBtn");
-            host.WaitShow("BackPackWnd/labBagCount: 8/40");
+            host.WaitShow("BackPackWnd/labBagCount: 9/40");
             for (int i = 0; i < others.Length; i++)
             {
                 host.Send("click " + Bag + "itemUIContainer/grid/" + (i + 2));
                 host.WaitShow("SynthesisTooltip/godInstalledNameLab: " + others[i]);
             }
+            host.Send("click " + Bag + "itemUIContainer/grid/8");
+            host.WaitShow("SynthesisTooltip/godInstalledSlotLab: Hero soul");
             host.Send("click " + Bag + "itemUIContainer/grid/1");
             host.WaitShow("SynthesisTooltip/curSelecetNumLab: [b]5");
             host.Send("click GameCenter/UIRoot/SynthesisTooltip/useBtn");
-            host.WaitShow("BackPackWnd/labBagCount: 7/40");
+            host.WaitShow("BackPackWnd/labBagCount: 8/40");
             Assert.Contains(c.buffs, b => b.id == 7000 && b.end_time >= World.Now() + 5 * 1800 - 60);
         }
     }

@@ -98,6 +98,11 @@ public class DungeonTests : IClassFixture<ServerFixture>
             host.WaitShow("BossTimeLimitWnd/mySelfHurt: 1000");
             host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl1");
             host.WaitShow("singleRankItem(Clone)/damageLab: 1000");
+            // The tabs are one group: the rewards' tab, then the ranking's again.
+            host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl0");
+            host.WaitShow("RankRewardSubWnd/rankPoint/singleRankItem(Clone)/rankLab: Rank 1");
+            host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl1");
+            host.WaitShow("RankInfoSubWnd/rankPoint/singleRankItem(Clone)/damageLab: 1000");
         }
     }
 

@@ -56,6 +56,9 @@ public class HeroTests : IClassFixture<ServerFixture>
             string shown = host.WaitShow(Brief + "nameLab: [b]Aldric");
             Assert.Contains("nameLable: [cf70e0]Brenna", shown);
             Assert.Contains("stoneNumLab: [b]0/10", shown);
+            // Once Brenna's details have come (her level), the soul counters are only those of the heroes not got.
+            shown = host.WaitShow("levelLable: 5");
+            Assert.Equal(2, shown.Split("stoneNumLab: ").Length - 1);
             host.Send("click " + Hero + "canGetObj");
             host.WaitShow(Brief + "fightLab: [b]1200");
             host.Send("click " + Brief + "addExpBtn");

@@ -80,8 +80,11 @@ public class TreasuryTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/GoblinTreasuryWnd/toggleCollection0");
             const string Store = "GameCenter/UIRoot/GoblinTreasuryWnd/GoblinStoreSubWnd/";
             host.WaitShow("GoblinStoreSubWnd/curMoneyNum: 20");
+            // The buy panel opens with the goods chosen only.
+            host.Send("click " + Store + "GoblinStoreSelcetPanel/confirmBtn");
+            Assert.True(host.Until(() => host.Log.Contains("click: nothing to click at " + Store + "GoblinStoreSelcetPanel/confirmBtn")));
             host.Send("click " + Store + "shopPoint/singleShopPrefab(Clone)/oneMallItem/buyBtn");
-            host.Send("click " + Store + "confirmBtn");
+            host.Send("click " + Store + "GoblinStoreSelcetPanel/confirmBtn");
             host.WaitShow("GoblinStoreSubWnd/curMoneyNum: 0");
         }
     }
