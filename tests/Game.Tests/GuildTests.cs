@@ -211,12 +211,14 @@ public class GuildTests : IClassFixture<ServerFixture>
             // Its own ask: a soul of a group chosen, confirmed, and asked for.
             host.Send("click " + Giving + "RequestsNumBtn");
             host.WaitShow("Obj3/ItemUI/icon: item_soul_brenna");
-            host.Send("click " + Giving + "Obj3/ItemUI");
+            host.Send("click " + Giving + "OperationPanel/Obj3/ItemUI");
             host.Send("click " + Giving + "ConfirmBtn");
             Assert.Contains("ConfirmPanel/ItemName: Brenna Soul", host.WaitShow("ConfirmPanel/DesLab: Ask the guild for Brenna Soul?"));
             host.Send("click " + Giving + "ConfirmPanel/OkBtn");
             host.WaitShow("NameLab: " + c.name);
-            Assert.Contains("RequestsNumLab: 0", host.Show());
+            shown = host.Show();
+            Assert.Contains("RequestsNumLab: 0", shown);
+            Assert.DoesNotContain("Obj3/ItemUI", shown);
             Assert.Contains(world.GuildStoneAsks(world.FindGuild(c.guild)), a => a.target_id == c.id && a.type == 8102);
         }
     }
