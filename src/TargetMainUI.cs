@@ -92,8 +92,7 @@ public class TargetMainUI : MonoBehaviour
         if(getEx != null)
             getEx.IsGray = curTargetMainInfo.IsCanGet ? UISpriteEx.ColorGray.Normal : UISpriteEx.ColorGray.Gray;
 
-        // Reward icons are created on demand and kept in items for reuse. With fewer rewards than
-        // earlier days, the extra icons are not hidden here.
+        // Reward icons are created on demand and kept in items for reuse.
         int rewardCount = curTargetMainInfo.Rewards.Count;
         for(int i = 0;i< rewardCount;i++)
         {
@@ -114,6 +113,8 @@ public class TargetMainUI : MonoBehaviour
             }
             items[i].gameObject.SetActive(true);
         }
+        for(int i = rewardCount;i< items.Count;i++)
+            items[i].gameObject.SetActive(false);
     }
 
     /// <summary>

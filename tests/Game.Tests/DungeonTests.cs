@@ -87,6 +87,8 @@ public class DungeonTests : IClassFixture<ServerFixture>
         using (HostProcess host = HostProcess.NewPlayerInCity(server, out name))
         {
             host.Send("click " + Main + "limitBossBtn");
+            // It opens on the rewards' page.
+            host.WaitShow("RankRewardSubWnd/rankPoint/singleRankItem(Clone)/rankLab: Rank 1");
             host.WaitShow("BossTimeLimitWnd/challengeNum: 3");
             host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/goChallengeBtn");
             host.WaitShow("[TheResurrectionWnd]");

@@ -115,7 +115,9 @@ public class GuildTests : IClassFixture<ServerFixture>
         }, out c))
         {
             host.WaitShow("GuildBaseWnd/memberNum: 1/20");
-            host.Send("click " + Info + "agreeAllBtn");
+            host.Send("click " + Info + "newMemberBtn");
+            host.WaitShow("newMemberObj/newMemberUIFather/Single_applier(Clone)/nameLab: [b]" + applicant);
+            host.Send("click " + Info + "newMemberObj/agreeAllBtn");
             host.WaitShow("GuildBaseWnd/memberNum: 4/20");
             // Off line since it was made: hours, not days.
             Assert.Contains("guildMemberItemsingle(Clone)/hoursObj/hoursLab: [b]1", host.WaitShow("memberName: [b]" + applicant));

@@ -40,7 +40,10 @@ public class WelfareTests : IClassFixture<ServerFixture>
             host.Send("click GameCenter/UIRoot/TargetMainWnd/togs1");
             host.WaitShow("targetItems0/progress: [-][00ff00]10[-][-][00ff00]/10[-]");
             host.Send("click GameCenter/UIRoot/TargetMainWnd/togs2");
-            host.WaitShow("targetItems0/progress: [-][ff0000]10[-][-][00ff00]/15[-]");
+            // After the first day's two rewards, the third day shows its one.
+            string third = host.WaitShow("targetItems0/progress: [-][ff0000]10[-][-][00ff00]/15[-]");
+            Assert.Contains(Goals + "rewards/0/icon: item_gem_dust", third);
+            Assert.DoesNotContain(Goals + "rewards/1/", third);
             // A third arena win does the first day's three goals: its reward (two kinds of stones) goes to the bag.
             player.arenaWins = 3;
             host.Send("click GameCenter/UIRoot/TargetMainWnd/closeBtn");
