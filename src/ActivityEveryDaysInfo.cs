@@ -252,7 +252,7 @@ public class ActivityEveryDaysInfo
             // an unclaimed chest, the bar stays on that tier.
             int gradeType = FigureRewardActiviyType();
             //如果上一个阶段有奖励可以领取
-            gradeType = AdvanceGradeHasRewardCanGet ? gradeType - 1 : gradeType;
+            gradeType = FirstGradeHasRewardCanGet ? 1 : (AdvanceGradeHasRewardCanGet ? gradeType - 1 : gradeType);
             // The upper bound is the largest threshold value, not the tier count. Throws if no
             // reward table was loaded.
             gradeType = Mathf.Clamp(gradeType, 1, rewardActiviyTypeList[rewardActiviyTypeList.Count - 1]);
