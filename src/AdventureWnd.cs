@@ -398,7 +398,7 @@ public class AdventureWnd :GUIBase{
     }
     protected void OnClickGo(GameObject go)
     {
-        if (IsCanChallenge())
+        if (curDungeon != null && IsCanChallenge())
         {
             GameCenter.dungeonMng.C2S_RequestSingleIntoDG(curDungeon.id);
             // Closes all UI right after sending the entry request, without waiting for the reply.
@@ -409,7 +409,7 @@ public class AdventureWnd :GUIBase{
 
     protected void OnClickSwap(GameObject go)
     {
-        if (IsCanChallenge())
+        if (curDungeon != null && IsCanChallenge())
         {
             GameCenter.dungeonMng.C2S_RequestDgSweep(curDungeon.id);
         }
