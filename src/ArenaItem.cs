@@ -65,9 +65,8 @@ public class ArenaItem : MonoBehaviour {
                 // The message shows the price capped at param 1079.
                 GameCenter.messageMng.AddClientMsg(569, new string[] { num.ToString(),(cost>maxCost?maxCost:cost).ToString()}, a =>
                 {
-                    // The diamond check compares against the uncapped price, so near the cap it
-                    // can turn away a player who could pay the displayed amount.
-                    if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < cost)
+                    // The diamond check compares against the same capped price that the message shows.
+                    if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < (cost > maxCost ? maxCost : cost))
                     {
                         GameCenter.messageMng.AddClientMsg(137,y=>
                         {
