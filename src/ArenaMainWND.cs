@@ -152,7 +152,7 @@ public class ArenaMainWnd : GUIBase {
     /// <summary>
     /// Buying an attempt costs base 1042 plus buyNum times 1043, and 1079 caps the price shown. For
     /// example, base 10, step 5 and two prior buys give 20, shown as the cap if the cap is lower.
-    /// The diamond check uses the uncapped cost.
+    /// The diamond check uses the capped price.
     /// </summary>
     public void BuyArenaNum(GameObject _obj)
     {
@@ -167,7 +167,7 @@ public class ArenaMainWnd : GUIBase {
         {
             // When diamonds are short, the player is offered the recharge page instead of the
             // request.
-            if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < cost)
+            if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < ((float)cost > maxCost ? (ulong)maxCost : cost))
             {
                 GameCenter.messageMng.AddClientMsg(137, _ =>
                 {
