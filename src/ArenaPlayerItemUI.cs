@@ -94,7 +94,7 @@ public class ArenaPlayerItemUI : MonoBehaviour {
                 ulong cost = (ulong)(ConfigMng.Instance.GetParaRef(1042).val + curBuyNum * ConfigMng.Instance.GetParaRef(1043).val);
                 GameCenter.messageMng.AddClientMsg(569, new string[] { curBuyNum.ToString(), ((float)cost > maxCost ? maxCost : (float)cost).ToString() }, _OnClickYesBackHandler =>
                 {
-                    if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < cost)
+                    if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < ((float)cost > maxCost ? (ulong)maxCost : cost))
                     {
                         GameCenter.messageMng.AddClientMsg(137, _ =>
                         {
