@@ -115,9 +115,9 @@ public class ArenaRewardSubWnd : SubWnd
                 }
             case 2:
                 {
-                    // The daily claim checks everyRewardNum against the normal bag, but checks
-                    // limitRewardNum against the god bag.
-                    if (everyRewardNum <= GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum && limitRewardNum <= GameCenter.inventoryMng.GodInstalledTotalBagNum - GameCenter.inventoryMng.GodBagItemNum)
+                    // The daily claim checks everyRewardNum against both the normal bag and
+                    // the god bag.
+                    if (everyRewardNum <= GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum && everyRewardNum <= GameCenter.inventoryMng.GodInstalledTotalBagNum - GameCenter.inventoryMng.GodBagItemNum)
                     {
                         GameCenter.messageMng.AddClientMsg(829);
                         GameCenter.arenaMng.C2S_AskNewArenaReceiveRewardInfo(id);
