@@ -125,8 +125,7 @@ public class ArenaTaskSubWnd : SubWnd
                 {
                     taskNum.text = GameCenter.arenaMng.ArenaTaskNum + "/" + arenaTaskRef.typeAmountNum;
                 }
-                // Preview slots are reused by index. Slots past the new reward count are never
-                // hidden, so a shorter reward list leaves old items visible.
+                // Preview slots are reused by index. Slots past the new reward count are hidden.
                 list = arenaTaskRef.rewardItem;
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -137,6 +136,10 @@ public class ArenaTaskSubWnd : SubWnd
                     }
                     itemColl[i].gameObject.SetActive(true);
                     itemColl[i].FillInfo(new EquipmentInfo(list[i].eid, list[i].count, EquipmentBelongTo.PREVIEW));
+                }
+                for (int i = list.Count; i < itemColl.Count; i++)
+                {
+                    itemColl[i].gameObject.SetActive(false);
                 }
             }
             // States other than NoReward and CanReceive leave the button exactly as it was.
