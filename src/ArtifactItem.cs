@@ -174,8 +174,12 @@ public class ArtifactItem : MonoBehaviour {
     void RefreshCD()
     {
 
-        // artifactInfo must already be set here. With the speed-up the button is ready at once;
+        // Nothing is refreshed while no artifact is in use. With the speed-up the button is ready at once;
         // otherwise charging restarts from zero through ChangeCDState.
+        if (artifactInfo == null)
+        {
+            return;
+        }
         if (GameCenter.artifactMng.IsBuyFast)
         {
             maxPower = artifactInfo.MinCD;
