@@ -16,6 +16,7 @@ public class BetterItemTip : MonoBehaviour {
 
 
     private float curTime;
+    private bool countdownHandled = false;
 
     void Awake()
     {
@@ -51,6 +52,7 @@ public class BetterItemTip : MonoBehaviour {
         }
 
         curTime = downTime;
+        countdownHandled = false;
         Debug.LogWarning("excute");
 
         if (curShowItem != null)
@@ -177,8 +179,9 @@ public class BetterItemTip : MonoBehaviour {
             }
             curTime -= Time.deltaTime;
         }
-        else
+        else if (!countdownHandled)
         {
+            countdownHandled = true;
             // At zero, OldSort 203 closes the popup; anything else is used.
             if (curEquipInfo.OldSort == 203)
             {
