@@ -35,6 +35,7 @@ public class BreakBossSkill : MonoBehaviour {
         if(isAdd)
         {
             gameObject.SetActive(isAdd);
+            StopCoroutine("BreakDelayHide");
             yidaduanGO.SetActive(false);
             weidaduanGO.SetActive(true);
             hasShowTime = 0;
@@ -67,7 +68,7 @@ public class BreakBossSkill : MonoBehaviour {
         // StartCoroutine fails on an inactive object, so the delayed hide starts only when active.
         if (gameObject.activeSelf)
         {
-            StartCoroutine(BreakDelayHide());
+            StartCoroutine("BreakDelayHide");
         }
     }
 
