@@ -1090,8 +1090,8 @@ public class CharacterWnd : GUIBase
     protected void RefreshDungeonDrop()
     {
         // A drop preview is listed only for dungeon types outside this excluded set. The excluded
-        // types hide the drop panel.
-        if (dungeon.dungeonsType != DungeonsType.LIMITBOSS && dungeon.dungeonsType != DungeonsType.WORLDBOSS && dungeon.dungeonsType != DungeonsType.NORMAL && dungeon.dungeonsType != DungeonsType.MILITARY && dungeon.dungeonsType != DungeonsType.GUILD && dungeon.dungeonsType != DungeonsType.MELLEBOSS)
+        // types, and a scene with no dungeon config, hide the drop panel.
+        if (dungeon != null && dungeon.dungeonsType != DungeonsType.LIMITBOSS && dungeon.dungeonsType != DungeonsType.WORLDBOSS && dungeon.dungeonsType != DungeonsType.NORMAL && dungeon.dungeonsType != DungeonsType.MILITARY && dungeon.dungeonsType != DungeonsType.GUILD && dungeon.dungeonsType != DungeonsType.MELLEBOSS)
         {
             if (dungeonDropObj != null)
             {
@@ -1200,7 +1200,7 @@ public class CharacterWnd : GUIBase
         }
 
         // Only world boss dungeons track a target's HP.
-        if (dungeon.dungeonsType != DungeonsType.WORLDBOSS)
+        if (dungeon == null || dungeon.dungeonsType != DungeonsType.WORLDBOSS)
         {
             return;
         }
@@ -1367,7 +1367,7 @@ public class CharacterWnd : GUIBase
     protected void WorldBossAddAttrRefresh()
     {
 
-        if (inspireGetAttr != null && GameCenter.worldBossDungeonMng != null)
+        if (inspireGetAttr != null && GameCenter.worldBossDungeonMng != null && dungeon != null)
         {
             // Boss dungeons use inspire table type 2, and other non-NORMAL dungeons use type 1.
             // The chosen type is stored on the manager, so the inspire window reads the same
