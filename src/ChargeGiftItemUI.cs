@@ -93,18 +93,19 @@ public class ChargeGiftItemUI : MonoBehaviour
         {
             rewardList.Add(new EquipmentInfo((int)_info.products[i].item_id, (int)_info.products[i].item_num, EquipmentBelongTo.PREVIEW));
         }
+        HideItems();
         for (int i = 0; i < rewardList.Count; i++)
         {
             EquipmentInfo _itemInfo = rewardList[i];
-            // Icons are keyed by position and filled only when first created. A later call with
-            // different rewards at the same index keeps the old icon content, and extra icons from
-            // a longer earlier list stay visible.
+            // Icons are keyed by position, created on first use and refilled on every call; icons
+            // beyond the current list stay hidden.
             if (!itemsItemUI.ContainsKey(i))
             {
                 ItemUI item = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true);
-                item.FillInfo(_itemInfo);
                 itemsItemUI.Add(i, item);
             }
+            itemsItemUI[i].FillInfo(_itemInfo);
+            itemsItemUI[i].gameObject.SetActive(true);
             if (itemGrid != null)
             {
                 itemGrid.Reposition();
@@ -194,15 +195,17 @@ public class ChargeGiftItemUI : MonoBehaviour
             // Spending rewards also carry an item level, which the daily top-up rows do not pass.
             rewardList.Add(new EquipmentInfo((int)_info.products[i].item_id, (int)_info.products[i].item_num, EquipmentBelongTo.PREVIEW, (int)_info.products[i].item_lev));
         }
+        HideItems();
         for (int i = 0; i < rewardList.Count; i++)
         {
             EquipmentInfo _itemInfo = rewardList[i];
             if (!itemsItemUI.ContainsKey(i))
             {
                 ItemUI item = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one,true);
-                item.FillInfo(_itemInfo);
                 itemsItemUI.Add(i, item);
             }
+            itemsItemUI[i].FillInfo(_itemInfo);
+            itemsItemUI[i].gameObject.SetActive(true);
             if (itemGrid != null)
             {
                 itemGrid.Reposition();
@@ -281,15 +284,17 @@ public class ChargeGiftItemUI : MonoBehaviour
         {
             rewardList.Add(new EquipmentInfo((int)_info.products[i].item_id, (int)_info.products[i].item_num, EquipmentBelongTo.PREVIEW, (int)_info.products[i].item_lev));
         }
+        HideItems();
         for (int i = 0; i < rewardList.Count; i++)
         {
             EquipmentInfo _itemInfo = rewardList[i];
             if (!itemsItemUI.ContainsKey(i))
             {
                 ItemUI item = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one,true);
-                item.FillInfo(_itemInfo);
                 itemsItemUI.Add(i, item);
             }
+            itemsItemUI[i].FillInfo(_itemInfo);
+            itemsItemUI[i].gameObject.SetActive(true);
             if (itemGrid != null)
             {
                 itemGrid.Reposition();
@@ -374,15 +379,17 @@ public class ChargeGiftItemUI : MonoBehaviour
         {
             rewardList.Add(new EquipmentInfo((int)_info.products[i].item_id, (int)_info.products[i].item_num, EquipmentBelongTo.PREVIEW, (int)_info.products[i].item_lev));
         }
+        HideItems();
         for (int i = 0; i < rewardList.Count; i++)
         {
             EquipmentInfo _itemInfo = rewardList[i];
             if (!itemsItemUI.ContainsKey(i))
             {
                 ItemUI item = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one,true);
-                item.FillInfo(_itemInfo);
                 itemsItemUI.Add(i, item);
             }
+            itemsItemUI[i].FillInfo(_itemInfo);
+            itemsItemUI[i].gameObject.SetActive(true);
             if (itemGrid != null)
             {
                 itemGrid.Reposition();
