@@ -278,7 +278,7 @@ public class ChargeIntegralWnd : SubWnd
             // The quantity is capped first by what can be afforded and then at 99.
             if (maxNum < this.num)
             {
-                this.num = maxNum;
+                this.num = Mathf.Max(maxNum, 1);
             }
             if (this.num >= 100)
             {
