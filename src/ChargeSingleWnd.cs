@@ -32,8 +32,8 @@ public class ChargeSingleWnd : GUIBase
 
         panelLocalPosition = panel.transform.localPosition;
 
-        // Taken once here; OnOpen and HandEvent skip work when it is null, but Refresh does not
-        // check it.
+        // Taken here; OnOpen and HandEvent skip work when it is null, and RefreshList fetches it
+        // again while it is null.
         curSingleRechargeInfo = GameCenter.rechargeRewardMng.CurSingleRechargeInfo;
     }
     /// <summary>
@@ -95,8 +95,12 @@ public class ChargeSingleWnd : GUIBase
     /// </summary>
     void RefreshList()
     {
+        if (curSingleRechargeInfo == null)
+        {
+            curSingleRechargeInfo = GameCenter.rechargeRewardMng.CurSingleRechargeInfo;
+        }
         // Nothing is drawn until the activity has started.
-        if (curSingleRechargeInfo.HasStart != 0)
+        if (curSingleRechargeInfo != null && curSingleRechargeInfo.HasStart != 0)
         {
             activityTime.text = curSingleRechargeInfo.StartTime + " ~ " + curSingleRechargeInfo.EndTime;
             //======================================初始化UI(单笔充值)
