@@ -465,12 +465,16 @@ public class ChatInfo
             if(specialSymbol == "[")
             {
                 int rightBracket = _text.IndexOf("]",i);
+                if(rightBracket < 0)
+                {
+                    break;
+                }
                 string infoStr = _text.Substring(i+1,rightBracket-i-1);
 
                 string[] info = infoStr.Split(',');
-                if(info.Length > 1)
+                int type;
+                if(info.Length > 2 && int.TryParse(info[0], out type))
                 {
-                    int type = int.Parse(info[0]);
                     if(type == 0)
                     {
                         int item = int.Parse(info[2]);
@@ -496,7 +500,12 @@ public class ChatInfo
                         string[] teamSplite = teamInfo.Split('<');
 
 
-                        string[] teamList = teamSplite[1].Split('|');
+                        string[] teamList = teamSplite.Length > 1 ? teamSplite[1].Split('|') : new string[0];
+                        if(teamList.Length < 2)
+                        {
+                            chatContent = _text;
+                            return;
+                        }
                         string minLv =teamList[0];
                         string maxLv = teamList[1];
 
