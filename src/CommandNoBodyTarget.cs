@@ -18,9 +18,9 @@ public class CommandNoBodyTarget : ActorCommand
 			return false;
 		}
 				
-		// Subtracting v cancels the actor's Y, so the offset's Y is -reachPosition.y. For example,
-		// actor (3,5,4) and reach (0,2,0) give (3,-2,4).
-		Vector3 v = new Vector3(0.0f, _actor.transform.position.y, 0.0f);
+		// Subtracting v cancels the Y difference, so the offset's Y is 0. For example,
+		// actor (3,5,4) and reach (0,2,0) give (3,0,4).
+		Vector3 v = new Vector3(0.0f, _actor.transform.position.y - this.reachPosition.y, 0.0f);
 		Vector3 offSetVec = _actor.transform.position - this.reachPosition - v;
 		      
 		// This runs on every call, in range or not.
