@@ -138,10 +138,16 @@ public partial class ConfigMng
 		{
 			return (MazeGameOverAwardRef)mazeGameOverAwardRefTable[_id];
 		}
-		// Unknown ids fall back to the entry keyed Count-1, which exists only if keys run
-		// contiguously from 0. With ids 1..5 this reads key 4, not the last row, and with an empty
-		// table it reads key -1.
-		return (MazeGameOverAwardRef)mazeGameOverAwardRefTable[mazeGameOverAwardRefTable.Count-1];
+		// Unknown ids fall back to the entry with the highest id, or null when the table is empty.
+		MazeGameOverAwardRef last = null;
+		foreach(MazeGameOverAwardRef node in mazeGameOverAwardRefTable.Values)
+		{
+			if(last == null || node.id > last.id)
+			{
+				last = node;
+			}
+		}
+		return last;
 	}
 
 	/// talentconfigtabl
