@@ -616,10 +616,9 @@ public partial class ConfigMng
                 {
                     for (int i = 0; i < x.infoList.Count; i++)
                     {
-                        // Keyed by dropContentId, so each id keeps only one row; the scan below
-                        // can therefore return at most one entry, and an empty list when none
-                        // match.
-                        dropContentRefTable[x.infoList[i].dropContentId] = x.infoList[i];
+                        // Keyed by row index, so every row is kept; the scan below returns all
+                        // rows for a drop id, and an empty list when none match.
+                        dropContentRefTable[i] = x.infoList[i];
                     }
                 }
 
