@@ -22,6 +22,7 @@ public partial class ConfigMng
         // The table is emptied before the load starts, so lookups return null until the callback
         // has filled it.
         equipmentExchangeRefTable.Clear();
+        resequipmentExchangeRefTable.Clear();
         AssetMng.instance.LoadAsset<EquipmentUseExchangeRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "EquipmentExchange" + extension, delegate(EquipmentUseExchangeRefTable x, EResult y)
         {
             --pendings;
@@ -223,9 +224,9 @@ public partial class ConfigMng
     }
 
     /// <summary>
-    /// Builds a fresh list from the equipped items and bubble-sorts it ascending by LV. A pair is
-    /// swapped only when neither item is in the wing slot. The inventory dictionary itself is not
-    /// reordered.
+    /// Builds a fresh list from the equipped items and bubble-sorts it ascending by LV. Wing-slot
+    /// items are moved to the end and take no part in the level order. The inventory dictionary
+    /// itself is not reordered.
     /// </summary>
     protected List<EquipmentInfo> GeEquipmentList()
     {
@@ -235,7 +236,7 @@ public partial class ConfigMng
         {
             for (int j = 0; j < length - i; ++j)
             {
-                if (_list[j].LV > _list[j + 1].LV && _list[j].Slot != EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing)
+                if ((_list[j].Slot == EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing) || (_list[j].LV > _list[j + 1].LV && _list[j].Slot != EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing))
                 {
                     _temp = _list[j];
                     _list[j] = _list[j + 1];
@@ -331,8 +332,8 @@ public partial class ConfigMng
     }
 
     /// <summary>
-    /// Bubble-sorts a copy of the equipped items ascending by Star, leaving wing-slot pairs
-    /// unswapped. The source dictionary is untouched.
+    /// Bubble-sorts a copy of the equipped items ascending by Star. Wing-slot items are moved to
+    /// the end and take no part in the star order. The source dictionary is untouched.
     /// </summary>
     protected List<EquipmentInfo> SortEquipmentListByStar()
     {
@@ -342,7 +343,7 @@ public partial class ConfigMng
         {
             for (int j = 0; j < length - i; ++j)
             {
-                if (_list[j].Star > _list[j + 1].Star && _list[j].Slot != EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing)
+                if ((_list[j].Slot == EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing) || (_list[j].Star > _list[j + 1].Star && _list[j].Slot != EquipSlot.wing && _list[j + 1].Slot != EquipSlot.wing))
                 {
                     _temp = _list[j];
                     _list[j] = _list[j + 1];
