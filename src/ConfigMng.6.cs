@@ -578,14 +578,19 @@ public partial class ConfigMng
     public List<int> GetTaskGuideType(int _taskStep)
     {
         List<int> taskGuideType = new List<int>();
-        // Only keys 1 to Count are probed, one per entry. Guide ids outside that range are never
-        // returned. If the ids run 1..5 with one gap, id 5 is skipped, because Count is 4.
-        for (int i = 0; i < newguideRefTable.Count; i++)
+        // Every guide id in the table is probed, in ascending id order.
+        List<int> guideIds = new List<int>();
+        foreach (int key in newguideRefTable.Keys)
         {
-            // Checked because the ids may not be contiguous even within 1..Count.
-            if (newguideRefTable.ContainsKey(i + 1))
+            guideIds.Add(key);
+        }
+        guideIds.Sort();
+        for (int i = 0; i < guideIds.Count; i++)
+        {
+            // Checked so that only ids present in the table are read.
+            if (newguideRefTable.ContainsKey(guideIds[i]))
             {
-                NewGuideRef guideRef = newguideRefTable[i + 1] as NewGuideRef;
+                NewGuideRef guideRef = newguideRefTable[guideIds[i]] as NewGuideRef;
                 if (guideRef.taskID == _taskStep)
                 {
                     taskGuideType.Add(guideRef.taskStep);
