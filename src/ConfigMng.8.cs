@@ -467,18 +467,14 @@ public partial class ConfigMng
     {
         List<int> _Systemlist = new List<int>();
 
-        // This probes only the consecutive keys 1 to Count. Rows whose ids fall outside that
-        // range, or entries past a gap in the numbering, are never examined.
-        for (int i = 0; i < sysOpenRefTable.Count; i++)
+        // Every row of the table is examined, whatever its id.
+        foreach (var item in sysOpenRefTable.Values)
         {
-            if (sysOpenRefTable.ContainsKey(i + 1))
-            {
-                SysOpenRef _sysOpenRef = (sysOpenRefTable[i + 1] as SysOpenRef);
+            SysOpenRef _sysOpenRef = item as SysOpenRef;
 
-                if (_sysOpenRef.openTask == _taskStep)
-                {
-                    _Systemlist.Add(_sysOpenRef.openTask);
-                }
+            if (_sysOpenRef.openTask == _taskStep)
+            {
+                _Systemlist.Add(_sysOpenRef.sysId);
             }
         }
 
