@@ -248,11 +248,11 @@ public class ConsumeIntegralWnd : SubWnd
         if (HasConsumeIntegral > 0)
         {
             num++;
-            // The quantity is capped first by what the balance affords and then at 99, so the
-            // final value never exceeds either limit.
+            // The quantity is capped first by what the balance affords (but never below one) and
+            // then at 99.
             if (CanExCount < num)
             {
-                num = CanExCount;
+                num = Mathf.Max(CanExCount, 1);
             }
             if (num >= 100)//最多购买99
             {
