@@ -100,8 +100,8 @@ public class ContinuousTopUpWnd : GUIBase
 			{
 				this.rewardListColl[i].gameObject.SetActive(false);
 			}
-			// This reads record 0 whatever the count, so an empty record list throws here.
-			List<continuous_recharge_reward_des> continuous_list = GameCenter.continuousTopUpMng.GetRechargeDatas[0].continuous_list;
+			// Record 0 supplies the rows; with no records the rows all stay hidden.
+			List<continuous_recharge_reward_des> continuous_list = GameCenter.continuousTopUpMng.GetRechargeDatas.Count > 0 ? GameCenter.continuousTopUpMng.GetRechargeDatas[0].continuous_list : new List<continuous_recharge_reward_des>();
 			for (int j = 0; j < continuous_list.Count; j++)
 			{
 				if (this.rewardListColl.Count > j)
