@@ -24,8 +24,8 @@ public class CumulativeExpenseWnd : SubWnd
     
     private void Awake()
     {
-        // The info is read once, when the window wakes, so the same object is used for both
-        // refreshes and event binding.
+        // The info is read when the window wakes (or on the first refresh if not yet available),
+        // so the same object is used for both refreshes and event binding.
         this.curRepeatBuyInfo = GameCenter.rechargeRewardMng.CurRepeatBuyInfo;
     }
 
@@ -74,6 +74,12 @@ public class CumulativeExpenseWnd : SubWnd
 	/// </summary>
 	private void Refresh()
 	{
+		if (this.curRepeatBuyInfo == null)
+		{
+			this.curRepeatBuyInfo = GameCenter.rechargeRewardMng.CurRepeatBuyInfo;
+			if (this.curRepeatBuyInfo == null) return;
+			this.curRepeatBuyInfo.OnRepeatBuyDate += Refresh;
+		}
 		this.RefreshList();
 	}
 
