@@ -48,7 +48,7 @@ public class DailyRechargeWnd : SubWnd
     protected override void OnOpen()
     {
         base.OnOpen();
-        if (curRepeatDailyRechargeInfo != null)
+        if (GameCenter.rechargeRewardMng.CurRepeatDailyRechargeInfo != null)
         {
             Refresh();
         }
@@ -65,6 +65,7 @@ public class DailyRechargeWnd : SubWnd
     /// </summary>
     void Refresh()
     {
+        curRepeatDailyRechargeInfo = GameCenter.rechargeRewardMng.CurRepeatDailyRechargeInfo;
         // Before the event starts nothing is redrawn and rows from the last refresh keep their
         // content.
         if (curRepeatDailyRechargeInfo.HasStart != 0)
