@@ -63,10 +63,10 @@ public class DartInfo
     {
         get
         {
-            // Reading this writes the remaining count back into process. Example: maxTimes 3 and
-            // process 1 store 2 and show "2/3".
-            process = Mathf.Clamp(maxTimes - process, 0, maxTimes);
-            return "[b]" + process + "/" + maxTimes;
+            // Shows the remaining count. Example: maxTimes 3 and
+            // process 1 show "2/3".
+            int remain = Mathf.Clamp(maxTimes - process, 0, maxTimes);
+            return "[b]" + remain + "/" + maxTimes;
         }
     }
 
