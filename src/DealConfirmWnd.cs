@@ -319,7 +319,7 @@ public class DealConfirmWnd : MonoBehaviour
                 EquipmentInfo equip = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW, 0);
                 // Slots needed = ceil(quantity / stack size): 25 items stacking to 10 need 3.
                 int useBagNum = Mathf.CeilToInt(((float)buyNum) / equip.StackMaxCount);
-                if (GameCenter.inventoryMng.IsBagFull && useBagNum > spaceNum)
+                if (GameCenter.inventoryMng.IsBagFull || useBagNum > spaceNum)
                 {
                     GameCenter.messageMng.AddClientMsg(502);
                     return;
