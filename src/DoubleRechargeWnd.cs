@@ -58,6 +58,14 @@ public class DoubleRechargeWnd : SubWnd
     }
     void Refresh()
     {
+        if (curDoubleRechargeInfo == null)
+        {
+            curDoubleRechargeInfo = GameCenter.rechargeRewardMng.CurDoubleRechargeInfo;
+        }
+        if (curDoubleRechargeInfo == null)
+        {
+            return;
+        }
         RefreshList();
     }
     /// <summary>
