@@ -31,14 +31,15 @@ public class DungeonAdverntureWnd : GUIBase{
                 GameCenter.uIMng.SwitchToUI(GUIType.ADVENTURE, GUIType.NONE);
             };
         }
-        // Requested once, in Awake, rather than on each open; counts shown on later opens depend
-        // on update events.
+        // Requested once, in Awake, rather than on each open; each open shows the cached count
+        // and update events refresh it.
         GameCenter.dungeonMng.C2S_RequestDGFreeNum();  
     }
     protected override void OnOpen()
     {
         base.OnOpen();
         CreateMailItem();
+        RefreshCopyTime();
     }
 
     protected override void OnClose()
@@ -71,10 +72,17 @@ public class DungeonAdverntureWnd : GUIBase{
             nameLab.text = ar.name;
         }
         FDictionary _dungRefs = ConfigMng.Instance.GetDungeonRefTable();
+        foreach (DungeonAdventureUi item in objDic.Values)
+        {
+            if (item != null)
+            {
+                item.gameObject.SetActive(false);
+            }
+        }
         foreach (DungeonRef r in _dungRefs.Values)
         {
             // Only dungeons of the current type are shown. Entries already created for other types
-            // stay in objDic and are never hidden here.
+            // stay in objDic and are hidden above.
             if (r.dungeonsType != GameCenter.dungeonMng.curDungeonsType)
             {
                 continue;
