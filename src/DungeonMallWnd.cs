@@ -327,11 +327,11 @@ public class DungeonMallWnd : GUIBase
                     // Clamps the selected quantity to what is still purchasable.
                     buyNum = (storeRef.buyLimits - storeInfo.buy_num) < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
-                    // Division happens before multiplying by costNum here, so rounding can differ
-                    // from line 561. Example: rate 90, limit 90 gives 8100 / 10000 = 0.
-                    totalPrizeLab.text = "[b]" + (storeRef.discountRate * 
+                    // costNum is multiplied in before dividing, matching the other total price
+                    // lines. Example: rate 90, limit 90 keeps 8100 before the division.
+                    totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * 
                                                   curMallRef.discountLimit / 
-                                                  10000 * storeRef.costNum * buyNum).ToString();
+                                                  10000 * buyNum).ToString();
                 }
             }
         }
@@ -379,7 +379,7 @@ public class DungeonMallWnd : GUIBase
                 return;
             }
             // Rejects when the funds cannot cover one unit, or the quantity exceeds maxNum.
-            if (Mathf.FloorToInt((float)(resourceNum / (ulong)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum)
+            if (resourceNum < (ulong)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000) || buyNum > maxNum)
             {
                 GameCenter.messageMng.AddClientMsg(12, costEquip.ItemName);
                 return;
