@@ -1086,9 +1086,9 @@ public class DungeonMng
         {
             DungeonInfo dungeonInfo = GetDungeonInfoById(element.function);
             DungeonRef dungeonRef = ConfigMng.Instance.GetDungeonRefTableByType((DungeonsType)element.function);
-            // dungeonRef is dereferenced with no null check, so a type with no dungeon config
-            // throws here.
-            if (GameCenter.mainPlayerMng.MainPlayerInfo.Level >= dungeonRef.dungeonLvl
+            // A type with no dungeon config is skipped.
+            if (dungeonRef != null
+                && GameCenter.mainPlayerMng.MainPlayerInfo.Level >= dungeonRef.dungeonLvl
                 && GameCenter.mainPlayerMng.MainPlayerInfo.DungeonID >= dungeonRef.front
                 && dungeonInfo != null
                 && dungeonInfo.DGFreeNum > 0)
