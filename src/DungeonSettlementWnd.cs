@@ -604,7 +604,7 @@ public class DungeonSettlementWnd : GUIBase
         {
             case AdventureType.WORLDBOSS:
                 // World-boss rewards go in their own grid and every other type uses itemGrid. A
-                // row created once stays under the grid it was first created in.
+                // reused row is moved under the grid chosen here.
                 parent = wolrdRewardFather;
                 break;
             default:
@@ -632,6 +632,8 @@ public class DungeonSettlementWnd : GUIBase
                 _tempItem.ShowTooltip = true;
                 rewardsItems.Add(_tempItem);
             }
+            rewardsItems[i].transform.parent = parent.transform;
+            rewardsItems[i].transform.localScale = Vector3.one;
             rewardsItems[i].FillInfo(eInfo);
             rewardsItems[i].gameObject.SetActive(true);
         }
@@ -787,14 +789,14 @@ public class DungeonSettlementWnd : GUIBase
         // Order follows dictionary enumeration, so rows can change position between fills.
         foreach (OtherPlayerInfo _tInfo in GameCenter.sceneMng.ArenaOPCInfoDictionary.Values)
         {
-            // A pooled row keeps the parent it was created under. The player's side is chosen only
-            // when the row is first created.
+            // A pooled row is moved to the player's or the rivals' side on every fill.
             if (listColl.Count <= _numIndex)
             {
                 // The player is told apart from rivals by name, not by instance ID.
                 SinglePvpValItem _temp = singlePrefab.CreateNew(_tInfo.Name == GameCenter.mainPlayerMng.MainPlayerInfo.Name ? mySelfPoint.transform : rivalPoint.transform);
                 listColl.Add(_temp);
             }
+            listColl[_numIndex].transform.parent = _tInfo.Name == GameCenter.mainPlayerMng.MainPlayerInfo.Name ? mySelfPoint.transform : rivalPoint.transform;
             listColl[_numIndex].gameObject.SetActive(true);
             if (_index == 0)
             {
@@ -819,6 +821,7 @@ public class DungeonSettlementWnd : GUIBase
                         SinglePvpValItem _temp = singlePrefab.CreateNew(_tra);
                         listColl.Add(_temp);
                     }
+                    listColl[_numIndex].transform.parent = _tra;
                     listColl[_numIndex].gameObject.SetActive(true);
                     if (_index == 0)
                     {
