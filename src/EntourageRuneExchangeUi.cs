@@ -113,11 +113,13 @@ public class EntourageRuneExchangeUi : MonoBehaviour
     {
         if (_isAdd)
         {
-            allCanGetNum += ConfigMng.Instance.GetEntourageExchangeRef(_info.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(_info.EID);
+            if (!IsEidCheckedElsewhere(_info))
+                allCanGetNum += ConfigMng.Instance.GetEntourageExchangeRef(_info.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(_info.EID);
         }
         else
         {
-            allCanGetNum -= ConfigMng.Instance.GetEntourageExchangeRef(_info.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(_info.EID);
+            if (!IsEidCheckedElsewhere(_info))
+                allCanGetNum -= ConfigMng.Instance.GetEntourageExchangeRef(_info.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(_info.EID);
             // Once the last checked item is cleared, the select-all toggle is cleared as well.
             if (allCanGetNum == 0)
             {
@@ -129,6 +131,17 @@ public class EntourageRuneExchangeUi : MonoBehaviour
             canGetLab.text = "X " + allCanGetNum;
 
         }
+    }
+
+    private bool IsEidCheckedElsewhere(EquipmentInfo _info)
+    {
+        for (int i = 0, t = items.Count; i < t; i++)
+        {
+            if (items[i].curInfo == _info) continue;
+            UIToggle _tog = items[i].GetComponentInChildren<UIToggle>();
+            if (_tog != null && _tog.value && items[i].curInfo != null && items[i].curInfo.EID == _info.EID) return true;
+        }
+        return false;
     }
 
     protected void ClickExchange(GameObject go)
@@ -168,6 +181,7 @@ public class EntourageRuneExchangeUi : MonoBehaviour
     {
         UIToggle _tog = null;
         allCanGetNum = 0;
+        List<int> _counted = new List<int>();
         for (int i = 0, t = items.Count; i < t; i++)
         {
             _tog = items[i].GetComponentInChildren<UIToggle>();
@@ -177,7 +191,11 @@ public class EntourageRuneExchangeUi : MonoBehaviour
                 {
 
                     _tog.value = true;
-                    allCanGetNum += ConfigMng.Instance.GetEntourageExchangeRef(items[i].curInfo.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(items[i].curInfo.EID);
+                    if (!_counted.Contains(items[i].curInfo.EID))
+                    {
+                        _counted.Add(items[i].curInfo.EID);
+                        allCanGetNum += ConfigMng.Instance.GetEntourageExchangeRef(items[i].curInfo.Quality, 1).num * GameCenter.inventoryMng.GetNumberByType(items[i].curInfo.EID);
+                    }
                 }
                 else _tog.value = false;
             }
