@@ -31,6 +31,10 @@ public class EquipmentDetailsItemUI : MonoBehaviour
         {
             UIEventListener.Get(btnChangeEquip).onClick = ChangeEquip;
         }
+        if( btnTakeOffEquip != null )
+        {
+            UIEventListener.Get(btnTakeOffEquip).onClick = TakeOffEquip;
+        }
     }
 
     /// <summary>
