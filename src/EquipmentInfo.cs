@@ -123,9 +123,8 @@ public class EquipmentInfo
     {
         get
         {
-            // Reads the cached field, not EquipmentRef, so it is only valid once the config row
-            // has been loaded by another getter.
-            return equipmentRef.prompt;
+            // Reads through EquipmentRef, which loads the config row on first use.
+            return EquipmentRef.prompt;
         }
     }
 
@@ -404,9 +403,7 @@ public class EquipmentInfo
 
     public List<BoneEffectRef> BoneEffectList
     {
-        // Also reads the cached field; before the first EquipmentRef access it returns a new empty
-        // list.
-        get { return equipmentRef == null ? new List<BoneEffectRef>() : equipmentRef.boneEffectList; }
+        get { return EquipmentRef == null ? new List<BoneEffectRef>() : EquipmentRef.boneEffectList; }
     }
 
     public string FamilyName
@@ -585,8 +582,7 @@ public class EquipmentInfo
     {
         get
         {
-            // Uses the cached field as well, so it returns 0 until the config row has been loaded.
-            return equipmentRef == null? 0:equipmentRef.serverResId;
+            return EquipmentRef == null? 0:EquipmentRef.serverResId;
         }
     }
 
@@ -1009,8 +1005,7 @@ public class EquipmentInfo
     {
         get
         {
-            // Returns 0 until some other getter has loaded the config row into the cached field.
-            if (equipmentRef != null)
+            if (EquipmentRef != null)
             {
                 // profNum is searched as text: any "3" in it gives 3 extra lines, before "2" and
                 // "1" are checked.
@@ -1363,8 +1358,7 @@ public class EquipmentInfo
     {
         get
         {
-            // Returns 0 until some other getter has loaded the config row into the cached field.
-            if (equipmentRef != null)
+            if (EquipmentRef != null)
             {
                 uint time = 0;
                 if (equipmentRef.useTimeCount > 0)
