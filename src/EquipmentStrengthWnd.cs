@@ -85,12 +85,12 @@ public class EquipmentStrengthWnd : GUIBase
     private void Refresh()
     {
         info = GameCenter.inventoryMng.CurSelectEquip;
-        // A copy made for the next-level preview; the shown item itself is not changed.
-        EquipmentInfo onceUpInfo = new EquipmentInfo( info );
         if( info == null )
         {
             return ;
         }
+        // A copy made for the next-level preview; the shown item itself is not changed.
+        EquipmentInfo onceUpInfo = new EquipmentInfo( info );
 
         if( itemName != null )
         {
