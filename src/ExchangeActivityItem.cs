@@ -40,8 +40,12 @@ public class ExchangeActivityItem : MonoBehaviour
         {
             restExchangeNum.text = restNum.ToString(); //兑换剩余次数
         }
-        // Reward views are only ever added, never hidden, so a shorter reward list leaves earlier
-        // extra views showing their old items.
+        // Hide every pooled reward view first; only the ones filled below are shown again, so
+        // surplus views from a longer earlier list stay hidden.
+        for (int i = 0, imax = getItemUis.Count; i < imax; i++)
+        {
+            getItemUis[i].gameObject.SetActive(false);
+        }
         for(int i = 0,imax = _data.reward_item.Count; i < imax; i++)
         {
             if (getItemUis.Count <= i)
@@ -50,6 +54,7 @@ public class ExchangeActivityItem : MonoBehaviour
                 getItemUis.Add(go);
             }
             getItemUis[i].FillInfo(new EquipmentInfo((int)_data.reward_item[i].item_id,(int)_data.reward_item[i].item_num, EquipmentBelongTo.PREVIEW, (int)_data.reward_item[i].item_lev));
+            getItemUis[i].gameObject.SetActive(true);
         }
         UIGrid grid = getItemPoint.GetComponent<UIGrid>();
         if (grid != null)
