@@ -63,7 +63,11 @@ public class FarmDetailedInfoSubWnd : SubWnd
     {
         base.OnOpen();
         // Opening only asks the server; the labels fill in when OnHomeInfoEvent calls RefreshInfo.
-        GameCenter.newhomePlayMng.C2S_AskHomeInfoList(GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
+        NewHomePlayInfo selInfo = GameCenter.newhomePlayMng.GetCurSelectInfo;
+        if (selInfo != null)
+            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(selInfo.OwnId);
+        else
+            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
     }
     protected override void OnClose()
     {
@@ -202,7 +206,7 @@ public class FarmDetailedInfoSubWnd : SubWnd
         if (curinfo.HomeState != 1)//非升级状态
         {
             bool hadData = curinfo.GetNum > 0;
-            int warehouseNum = curinfo.GetSingleHomeGoldMineField(curinfo.HomeLev).warehouse_num;
+            int warehouseNum = curinfo.GetSingleHomeFarm(curinfo.HomeLev).warehouse_num;
 
             if (quickFinishedObj != null && quickFinishedCost != null)
             {
