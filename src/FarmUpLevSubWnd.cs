@@ -163,7 +163,7 @@ public class FarmUpLevSubWnd : SubWnd
     }
 
     /// <summary>
-    /// isMax tests HomeLev against the warfare-college count, not the farm count used for the max
+    /// isMax tests HomeLev against the farm count, the same one used for the max
     /// row below. HomeState 1 means an upgrade is in progress; at max level neither the idle nor
     /// the upgrading view is shown.
     /// </summary>
@@ -171,7 +171,7 @@ public class FarmUpLevSubWnd : SubWnd
     {
         if (curinfo == null) return;
 
-        bool isMax = ConfigMng.Instance.GetHomeWarFareCollegeNum() == curinfo.HomeLev;
+        bool isMax = ConfigMng.Instance.GetHomeFarmRefNum() == curinfo.HomeLev;
 
 
         if (maxObj != null)
