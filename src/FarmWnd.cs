@@ -100,7 +100,7 @@ public class FarmWnd : GUIBase
     /// <summary>
     /// Hint dots assume exactly three tabs, in this order: rewards waiting, upgrade available while
     /// not upgrading, and an empty commander slot while unused heroes exist. Any other count leaves
-    /// all dots untouched. Info is not null-checked here.
+    /// all dots untouched. With no selected info, all dots are left untouched too.
     /// </summary>
     private void RefreshMatriels()
     {
@@ -109,7 +109,7 @@ public class FarmWnd : GUIBase
             woodLab.text = GameCenter.curMainPlayer.actorInfo.HomeMatrielCountText;
         }
 
-        if (togglesRed.Length == 3)
+        if (info != null && togglesRed.Length == 3)
         {
             togglesRed[0].SetActive(info.GetNum > 0 ? true : false);
             togglesRed[1].SetActive(info.BuildRedPointIsShow && (info.HomeState != 1));
