@@ -44,7 +44,7 @@ public partial class FashionWnd : SubWnd
             Debug.LogError("parent未指定");
         }
 
-        // The first RefreshItem builds activeList and selects the first item. Later calls only
+        // RefreshItem builds activeList until it has an item to select first. Later calls only
         // rebind the items and re-preview.
         firstOpen = true;
     }
@@ -142,8 +142,8 @@ public partial class FashionWnd : SubWnd
         dic = ConfigMng.Instance.GetCosmeticRefTable();
         if (firstOpen)
         {
-            // activeList is rebuilt only on first open. Later outfit packets do not change which
-            // outfits are listed.
+            // activeList is rebuilt until a first item has been selected. Later outfit packets do
+            // not change which outfits are listed.
             activeList.Clear();
             foreach (int key in dic.Keys)
             {
@@ -196,9 +196,8 @@ public partial class FashionWnd : SubWnd
                 // Invokes the first item's OnClick handlers to select it. DontRequireReceiver
                 // avoids an error if none exists.
                 allItem[0].SendMessage("OnClick", allItem[0], SendMessageOptions.DontRequireReceiver);
+                firstOpen = false;
             }
-
-            firstOpen = false;
         }
         else
         {
@@ -228,13 +227,13 @@ public partial class FashionWnd : SubWnd
     /// </summary>
     public void ClickWear(DressConfigRef info)
     {
-        curInfo = GameCenter.fashionMng.FashionDic[info.id] as FashionInfo;
-        if (curInfo == null)
+        FashionInfo wearInfo = GameCenter.fashionMng.FashionDic[info.id] as FashionInfo;
+        if (wearInfo == null)
         {
             Debug.LogError("当前引用数据：curInfo 为空");
             return;
         }
-        GameCenter.fashionMng.C2S_AskWear(curInfo.ConfigID);
+        GameCenter.fashionMng.C2S_AskWear(wearInfo.ConfigID);
     }
 
     /// <summary>
