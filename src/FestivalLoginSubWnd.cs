@@ -29,8 +29,8 @@ public class FestivalLoginSubWnd : GUIBase
         // The panel's original position is kept so that each offset is measured from it and does
         // not build up across refreshes.
         panelLocalPosition = panel.transform.localPosition;
-        // The festival info is read once in Awake. If it is null then, the window never refreshes
-        // or binds its date event.
+        // The festival info is read here and again on open and, while it is null, on refresh. The
+        // date event is bound only if it was there when the window opened.
         curFestivalInfo = GameCenter.rechargeRewardMng.CurFestivalInfo; 
     }
 
@@ -38,6 +38,7 @@ public class FestivalLoginSubWnd : GUIBase
     protected override void OnOpen()
     {
         base.OnOpen();
+        curFestivalInfo = GameCenter.rechargeRewardMng.CurFestivalInfo;
         if (curFestivalInfo != null)
         {
             Refresh();
@@ -72,6 +73,8 @@ public class FestivalLoginSubWnd : GUIBase
     #region private
     private void Refresh()
     {
+        if (curFestivalInfo == null) curFestivalInfo = GameCenter.rechargeRewardMng.CurFestivalInfo;
+        if (curFestivalInfo == null) return;
         RefreshList();
         SetPaneloffset();
     }
