@@ -18,16 +18,14 @@ public class FirstRechargeWnd : SubWnd
 
     void Awake ()
 	{
-		// Captured once in Awake; if the manager later replaces CurSingleRechargeInfo, this panel
-		// keeps listening to the old object.
+		// Captured in Awake; Refresh picks up the manager's current CurSingleRechargeInfo if it changes.
 		curSingleRechargeInfo = GameCenter.rechargeRewardMng.CurSingleRechargeInfo;	
 	}
 	
     protected void OnEnable ()
 	{
         GameCenter.rechargeRewardMng.OnSingleChargeInfo += Refresh;
-        // With no info at Awake, nothing is shown until OnSingleChargeInfo fires, and RefreshList
-        // would then read a null reference.
+        // With no info at Awake, nothing is shown until OnSingleChargeInfo fires.
         if (curSingleRechargeInfo != null)
         {
             curSingleRechargeInfo.OnSingleRechargeDate += Refresh;
@@ -46,6 +44,14 @@ public class FirstRechargeWnd : SubWnd
 
     void Refresh ()
 	{
+        SingleRechargeInfo info = GameCenter.rechargeRewardMng.CurSingleRechargeInfo;
+        if (info != curSingleRechargeInfo)
+        {
+            if (curSingleRechargeInfo != null) curSingleRechargeInfo.OnSingleRechargeDate -= Refresh;
+            curSingleRechargeInfo = info;
+            if (curSingleRechargeInfo != null) curSingleRechargeInfo.OnSingleRechargeDate += Refresh;
+        }
+        if (curSingleRechargeInfo == null) return;
         RefreshList();
         SetPaneloffset();
 	}
