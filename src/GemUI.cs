@@ -46,9 +46,9 @@ public class GemUI : MonoBehaviour
         GemInfo temp = gemInfo;
         gemInfo = _info;
 
-        // Only a rise from level 1 of the same ID plays this and selects the slot; such a rise
-        // also plays the level-up effect below.
-        if (temp != null && temp.ID == _info.ID && temp.LV == 1 && temp.LV < _info.LV)
+        // Only an opening from level 0 of the same ID plays this and selects the slot; the
+        // level-up effect below does not play for an opening.
+        if (temp != null && temp.ID == _info.ID && temp.LV == 0 && temp.LV < _info.LV)
         {
             //开启新钻石特效
             if (itemEffect != null)
@@ -63,8 +63,8 @@ public class GemUI : MonoBehaviour
             //自动选中开启的钻石
 
             tog.value = true;
-            // Invokes this object's onClick directly, so a handler must be assigned before a rise
-            // from level 1 arrives.
+            // Invokes this object's onClick directly, so a handler must be assigned before an
+            // opening from level 0 arrives.
             UIEventListener.Get( gameObject).onClick( gameObject);
         }
 
