@@ -189,15 +189,14 @@ public class GoblinTreasuryWnd : GUIBase
     void Refrsh()
     {
         curGoblinTreasureInfo = GameCenter.goblinTreasureMng.CurSingleGoblinTreasureInfo;
-        // These two lines read the manager's property before the null check below, so a null info
-        // throws here instead of logging.
-        rankrewardlist = GameCenter.goblinTreasureMng.CurSingleGoblinTreasureInfo.RankRewardCollection;
-        rankinfolist = GameCenter.goblinTreasureMng.CurSingleGoblinTreasureInfo.RankInfoCollection;
 
         if (curGoblinTreasureInfo == null)
         {
             Debug.LogError("数据不对哦  找阿宝！！！！"); return;
         }
+        // These two lines read the info only after the null check above.
+        rankrewardlist = curGoblinTreasureInfo.RankRewardCollection;
+        rankinfolist = curGoblinTreasureInfo.RankInfoCollection;
 
         if (acitveLuckyNumLab != null)
         {
