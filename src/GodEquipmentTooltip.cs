@@ -138,6 +138,10 @@ public class GodEquipmentTooltip : GUIBase
 		{
 			godInstalledFightLab.text = curStrengThenData.gs.ToString();
 		}
+		for (int m = 0; m < myselflist.Count; m++)
+		{
+			myselflist[m].gameObject.SetActive(false);
+		}
 		if (myselfPoint != null && curStrengThenData != null)
 		{
 			for (int i = 0; i < curStrengThenData.attribute.Count; i++)
@@ -162,6 +166,10 @@ public class GodEquipmentTooltip : GUIBase
 			// The grid lays out rows only on Reposition, so this must follow filling and
 			// activating them.
 			myselfPoint.Reposition();
+		}
+		for (int n = 0; n < suitlist.Count; n++)
+		{
+			suitlist[n].gameObject.SetActive(false);
 		}
 		if (suitPoint != null && curSuitData != null)
 		{
