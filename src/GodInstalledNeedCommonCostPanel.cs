@@ -33,6 +33,11 @@ public class GodInstalledNeedCommonCostPanel : MonoBehaviour
 
     void OnClickSelectBag(GameObject go)
     {
+        if (curdata != null)
+        {
+            SetData(curdata, curcostIndex);
+            return;
+        }
         List<EquipmentInfo> list = GameCenter.inventoryMng.GetGodEquipList();
         FillGodEquipItem(list);
     }
