@@ -31,6 +31,11 @@ public class GodInstalledNeedMainCostPanel : MonoBehaviour
 
     void OnClickSelectBag(GameObject go)
     {
+        if (curdata != null)
+        {
+            SetData(curdata, curcostIndex);
+            return;
+        }
         List<EquipmentInfo> list = GameCenter.inventoryMng.GetGodEquipList();
         FillGodEquipItem(list);
     }
@@ -66,8 +71,8 @@ public class GodInstalledNeedMainCostPanel : MonoBehaviour
             emptyObj.SetActive(!isfill);
             uiScorll.gameObject.SetActive(isfill);
         }
-        // Set(true) marks the bag tab without running OnClickSelectBag, which would show the
-        // unfiltered bag.
+        // Set(true) marks the bag tab without running OnClickSelectBag, which would run this
+        // method again.
         togCollBag.Set(true);
 
         if (isfill == false)
