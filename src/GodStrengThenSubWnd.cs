@@ -136,9 +136,8 @@ public class GodStrengThenSubWnd : SubWnd
         // This is null at the top level; the next-level column then shows 0.
         GodInstalledStrengThenRef nextStrengThendata = ConfigMng.Instance.GetGodInstalledStrengThenRef(curMaininfo.EID, curMaininfo.LV + 1);
         armdata = ConfigMng.Instance.GetGodInstalledArmConfigRef(curMaininfo.EID);
-        // armdata is dereferenced here before the null check below, so a missing arm config fails
-        // at this line rather than returning.
-        suitdata = ConfigMng.Instance.GetGodInstalledSuitConfigRef(armdata.ascription);
+        // A missing arm config leaves suitdata null, so the check below returns.
+        suitdata = armdata != null ? ConfigMng.Instance.GetGodInstalledSuitConfigRef(armdata.ascription) : null;
         if (strengThendata == null || armdata == null || suitdata == null)
             return;
         // 绘制信息
