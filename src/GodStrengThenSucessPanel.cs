@@ -31,8 +31,8 @@ public class GodStrengThenSucessPanel : MonoBehaviour
         GodInstalledStrengThenRef oldStrengThendata = ConfigMng.Instance.GetGodInstalledStrengThenRef(_info.EID, _info.LV - 1);  // 和服务器交互改身份之后传回来的LV已变成升阶之后的等级数据
         curStrengThendata = ConfigMng.Instance.GetGodInstalledStrengThenRef(_info.EID, _info.LV);
         armdata = ConfigMng.Instance.GetGodInstalledArmConfigRef(_info.EID);
-        // armdata is used before the null check below, so a missing arm config fails here.
-        suitdata = ConfigMng.Instance.GetGodInstalledSuitConfigRef(armdata.ascription);
+        // A missing arm config leaves suitdata null, so the check below returns.
+        suitdata = armdata != null ? ConfigMng.Instance.GetGodInstalledSuitConfigRef(armdata.ascription) : null;
         if (curStrengThendata == null || armdata == null || suitdata == null)
             return;
         // 绘制信息
@@ -77,9 +77,9 @@ public class GodStrengThenSucessPanel : MonoBehaviour
                     curlist.Add(go);
                 }
                 curlist[i].gameObject.SetActive(true);
-                // Without data for the old level its values show as 0; it assumes the old level
-                // has at least as many attributes, in the same order.
-                ProperSinger properSinger = new ProperSinger(curStrengThendata.attribute[i].tag, oldStrengThendata != null ? oldStrengThendata.attribute[i].value : 0, curStrengThendata.attribute[i].value);
+                // Without data for the old level, or for an attribute missing there, its values show
+                // as 0; it assumes the old level lists attributes in the same order.
+                ProperSinger properSinger = new ProperSinger(curStrengThendata.attribute[i].tag, oldStrengThendata != null && i < oldStrengThendata.attribute.Count ? oldStrengThendata.attribute[i].value : 0, curStrengThendata.attribute[i].value);
                 curlist[i].FillInfo(properSinger, 0);
             }
             attrPoint.Reposition();
