@@ -60,12 +60,21 @@ public class GoldBoxSubWnd : GUIBase
         base.HandEvent(_bind);
     }
 
+    private void ClearGrid(UIGrid grid)
+    {
+        for (int i = grid.transform.childCount - 1; i >= 0; --i)
+        {
+            Destroy(grid.transform.GetChild(i).gameObject);
+        }
+    }
+
     /// <summary>
-    /// Each call adds new preview cells and leaves the old ones in place, so every open adds
-    /// another set of cells to the grids.
+    /// Each call removes the old preview cells and adds a new set of cells to the grids.
     /// </summary>
     void RefreshReward()
     {
+        ClearGrid(itemGrid);
+        ClearGrid(seniorItemGrid);
         for (int i = 0; i < goldBoxinfo.desList.Count; ++i)
         {
             EquipmentInfo info = new EquipmentInfo(goldBoxinfo.desList[i], EquipmentBelongTo.PREVIEW, 0);
