@@ -91,7 +91,11 @@ public class GoldMineFieldDetailedInfoSubWnd : SubWnd {
     protected override void OnOpen()
     {
         base.OnOpen();
-        GameCenter.newhomePlayMng.C2S_AskHomeInfoList(GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
+        NewHomePlayInfo selInfo = GameCenter.newhomePlayMng.GetCurSelectInfo;
+        if (selInfo != null)
+            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(selInfo.OwnId);
+        else
+            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
     }
 
     protected override void OnClose()
