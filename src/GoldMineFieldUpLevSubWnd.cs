@@ -132,9 +132,9 @@ public class GoldMineFieldUpLevSubWnd : SubWnd
         {
             return;
         }
-        // Max level is judged against the warfare college count, not the gold mine table; when
+        // Max level is judged against the gold mine table count; when
         // equal, both the idle and upgrading panels are hidden.
-        bool isMaxLev = ConfigMng.Instance.GetHomeWarFareCollegeNum() == curinfo.HomeLev;
+        bool isMaxLev = ConfigMng.Instance.GetHomeGoldMineFieldRefNum() == curinfo.HomeLev;
         if (maxObj != null)
         {
             maxObj.SetActive(isMaxLev);
