@@ -92,7 +92,7 @@ public class GoldMineFieldWnd : GUIBase {
         }
         // Red dots are only updated when exactly three exist, matching the three tabs in order:
         // collect, upgrade, hero assignment.
-        if (togglesRed.Length == 3)
+        if (info != null && togglesRed.Length == 3)
         {
             togglesRed[0].SetActive(info.GetNum > 0);
             // The upgrade dot is suppressed while an upgrade is already running.
