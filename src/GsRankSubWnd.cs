@@ -119,8 +119,8 @@ public class GsRankSubWnd : SubWnd {
         {
             if (!allItems.ContainsKey(i))
             {
-                // Slots with no matching row keep whatever they showed before; they are not
-                // hidden.
+                // Filled slots with no matching row in a later update are hidden after the
+                // loop.
                 if(i<prefab.Length)
                 {
                     if (prefab[i] != null)
@@ -138,6 +138,13 @@ public class GsRankSubWnd : SubWnd {
                
                 allItems[i].GsSetData(list[i]);
                 allItems[i].gameObject.SetActive(true);
+            }
+        }
+        foreach (KeyValuePair<int, OpenServiceItemUI> item in allItems)
+        {
+            if (item.Key >= list.Count && item.Value != null)
+            {
+                item.Value.gameObject.SetActive(false);
             }
         }
         if (grid!= null)
