@@ -33,19 +33,23 @@ public class GuidleInviteWnd : GUIBase
 
     private void Refresh()
     {
-        // Every call adds one new row per invitation and never clears uiList, so it should run
-        // only once per opening.
+        // Existing rows in uiList are reused and new rows are only created for invitations past
+        // the current row count; rows beyond the invitation count are hidden.
         List<GuildeInvitedData> uiData = GameCenter.guildMng.guildeInvitedDataList;
         for (int i = 0; i < uiData.Count; i++)
         {
-            GuildeInviteSingleUI temp = GuildeInviteSingleUI.CreatNew(gride.gameObject,i);
+            GuildeInviteSingleUI temp = i < uiList.Count ? uiList[i] : GuildeInviteSingleUI.CreatNew(gride.gameObject,i);
             Utils.DebugLog(temp+":"+uiData[i]);
             if (temp != null && uiData[i] != null)
             {
                 temp.gameObject.SetActive(true);
                 temp.Refresh(uiData[i]);
-                uiList.Add(temp);
+                if (i >= uiList.Count) uiList.Add(temp);
             }
+        }
+        for (int i = uiData.Count; i < uiList.Count; i++)
+        {
+            if (uiList[i] != null) uiList[i].gameObject.SetActive(false);
         }
 
         // When the list overflows the view it is scrolled to the bottom end.
@@ -59,7 +63,7 @@ public class GuidleInviteWnd : GUIBase
     {
         List<GuildeInvitedData> uiData = GameCenter.guildMng.guildeInvitedDataList;
         // Rows beyond the current invitation count are hidden rather than destroyed; new
-        // invitations past the existing row count get no row here.
+        // invitations past the existing row count get a new row below.
         for (int i = 0; i < uiList.Count; i++)
         {
             if (uiList[i]!=null && i < uiData.Count && uiData[i] != null)
@@ -69,6 +73,14 @@ public class GuidleInviteWnd : GUIBase
             }
             // This runs even when the row is null, so a destroyed row entry throws here.
             uiList[i].gameObject.SetActive((i < uiData.Count));
+        }
+        for (int i = uiList.Count; i < uiData.Count; i++)
+        {
+            GuildeInviteSingleUI temp = GuildeInviteSingleUI.CreatNew(gride.gameObject,i);
+            if (temp == null) break;
+            temp.gameObject.SetActive(true);
+            if (uiData[i] != null) temp.Refresh(uiData[i]);
+            uiList.Add(temp);
         }
     }
 
