@@ -250,6 +250,11 @@ public class GuildGivingWnd : SubWnd
     /// </summary>
     private void ConfirmSelectWnd(GameObject obj)
     {
+        if (GameCenter.inventoryMng.CurSelectDonateInfo == null)
+        {
+            GameCenter.messageMng.AddClientMsg(535);
+            return;
+        }
         ConfirmPanel.SetActive(true);
 
         if (ItemPoint != null)
