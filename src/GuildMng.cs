@@ -1721,7 +1721,7 @@ public class GuildMng
 
         // Every matching entry overwrites the result, so a team listed at several positions gets
         // the ranking of the last match in list order. A team with no match stays at GGB16.
-        for (int i = 0; i < SPGGBTeamPosInfo.Count; i++)
+        for (int i = 0; SPGGBTeamPosInfo != null && i < SPGGBTeamPosInfo.Count; i++)
         {
             ggb_team_pos_info info = SPGGBTeamPosInfo[i];
             if (MatchTeam(info, _team))
