@@ -39,17 +39,17 @@ public class GuildSpoilsItem : MonoBehaviour
         {
             rankNumLab.gameObject.SetActive(_rankInfo != null ? _rankInfo.rank > 3 : false);
         }
-        if (rankNumLab != null)
+        if (rankNumLab != null && _rankInfo != null)
         {
-            // _rankInfo is read directly from here on, so every field below needs a non-null
-            // value.
+            // _rankInfo is read directly from here on, so the fields below are only set when it
+            // is non-null.
             rankNumLab.text = _rankInfo.rank.ToString();
         }
-        if (nameLab != null)
+        if (nameLab != null && _rankInfo != null)
         {
             nameLab.text = _rankInfo.name;
         }
-        if (damageCountLab != null)
+        if (damageCountLab != null && _rankInfo != null)
         {
             damageCountLab.text = _rankInfo.fighting.ToString();
         }
