@@ -134,8 +134,8 @@ public class HeadSuitPanel : MonoBehaviour
     {
         //看是否解锁了所有
         List<PlayerHeadIconRef> headList = GameCenter.headSysMng.GetHeadsBySuit(suitId);
-        bool active = true;
-        for (int i = 0, max = headList.Count; i < max; i++)
+        bool active = headList != null;
+        for (int i = 0, max = active ? headList.Count : 0; i < max; i++)
         {
             int id = headList[i].id;
             if (!GameCenter.mainPlayerMng.IsOwnThisHead(id))
