@@ -17,11 +17,13 @@ public class HeorKillerContinueUI : GUIBase {
     //倒计时字段
     protected string timeLableContent;
     public int coldTime = 6;
+    private int coldTimeStart;
 
     void Awake() {
         // Not mutually exclusive, so it opens on top of the hunting window without closing it.
         mutualExclusion = false;
         layer = GUIZLayer.TOPWINDOW;
+        coldTimeStart = coldTime;
     }
 
     void OnEnable() {
@@ -34,6 +36,7 @@ public class HeorKillerContinueUI : GUIBase {
     void OnDisable() {
         // Stops the countdown when hidden so it cannot continue the run after the window closes.
         StopCoroutine("ChatColdTime");
+        confirmLabel.text = timeLableContent;
     }
     void Refresh() {
         var dic = GameCenter.heroKillerMng.infoDic;
@@ -58,6 +61,7 @@ public class HeorKillerContinueUI : GUIBase {
                 if (dbTextReplaceConfigRef1 != null)
                 {
                     SetMode(dbTextReplaceConfigRef1.textReplace, true, false);
+                    coldTime = coldTimeStart;
                     StartCoroutine("ChatColdTime");
                 }
             }
