@@ -393,7 +393,8 @@ public class HeroMallWnd : GUIBase
             {
                 GameCenter.messageMng.AddClientMsg(124);
             }
-            else if(Mathf.FloorToInt(this.resourceNum / (ulong)(this.storeRef.costNum * this.storeRef.discountRate * this.curMallRef.discountLimit / 10000)) == 0
+            else if((this.storeRef.costNum * this.storeRef.discountRate * this.curMallRef.discountLimit / 10000) != 0
+                && Mathf.FloorToInt(this.resourceNum / (ulong)(this.storeRef.costNum * this.storeRef.discountRate * this.curMallRef.discountLimit / 10000)) == 0
                 || buyNum > maxNum)
             {
                 GameCenter.messageMng.AddClientMsg(12, new string[] { moneyIcon.ItemName });
