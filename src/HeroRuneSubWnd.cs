@@ -209,7 +209,7 @@ public class HeroRuneSubWnd : SubWnd
         {
             // At the order limit or with no next row, text 213 is shown in place of the next
             // bonus.
-            if (heroRuneUpGrade2Next != null && curInfo.GetStep < heroRuneOpen.upgradelimitTwo)
+            if (heroRuneUpGrade2Next != null && (heroRuneOpen.upgradelimitTwo == 0 || curInfo.GetStep < heroRuneOpen.upgradelimitTwo))
             {
                 var textRef = ConfigMng.Instance.GetTextReplaceConfigRef(205);
                 attrBonusNextLab.text = textRef.textReplace.Replace("#0#", (heroRuneUpGrade2Next.propRate * 100).ToString());
