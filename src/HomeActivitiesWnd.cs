@@ -148,7 +148,7 @@ public class HomeActivitiesWnd : SubWnd {
         tagTab = _index;
         curHomeReBulidInfo = GameCenter.goblinTreasureMng.CurHomeReBulidInfo;
         // Exactly one rebuild entry is expected. Any other count logs an error and skips the
-        // header, yet the tab fill below still indexes [0].
+        // header; an empty list also skips the tab fill below, which indexes [0].
         if (curHomeReBulidInfo.HomeReBulidList.Count == 1)
         {
             if (desLab != null)
@@ -252,6 +252,10 @@ public class HomeActivitiesWnd : SubWnd {
         else
         {
             Debug.LogError("长度有问题！！！");
+            if (curHomeReBulidInfo.HomeReBulidList.Count == 0)
+            {
+                return;
+            }
         }
 
         switch (_index)
