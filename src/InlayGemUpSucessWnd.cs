@@ -90,6 +90,7 @@ public class InlayGemUpSucessWnd : MonoBehaviour
         }
 
         Invoke("SetActive", 2f);
+        startProgressTime = Time.time;
         IsUpdate = true;
 
     }
