@@ -644,8 +644,8 @@ public partial class InventoryMng
 
             if (haveCardNum >= need)
             {
-                // The preview info carries no real InstanceID.
-                C2S_UseItems(new EquipmentInfo(1831, 1, EquipmentBelongTo.PREVIEW), need);
+                // Uses a card held in the bag, so the request carries a real InstanceID.
+                C2S_UseItems(GetEquipmentInfoByEid(1831), need);
             }
             else
             {
@@ -1500,7 +1500,7 @@ public partial class InventoryMng
                     {
                         if (equipDictionary[kv.Slot].EquipSlotGs == kv.EquipSlotGs)
                         {
-                            return false;
+                            continue;
                         }
 
                         temInfo = IsBetterInCurEquip(equipDictionary[kv.Slot]);
