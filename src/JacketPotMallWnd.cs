@@ -109,8 +109,8 @@ public class JacketPotMallWnd : GUIBase
         if (_bind)
         {
             GameCenter.mallMng.OnRefreshMallEvent += RefreshMallList;
-            // While the window is bound, any base attribute update writes the new value to both
-            // the honor and jackpot labels.
+            // While the window is bound, any base attribute update refreshes the honor and jackpot
+            // labels from the player's current values.
             GameCenter.mainPlayerMng.MainPlayerInfo.OnBaseUpdate += RefreshHonor;
         }
         else
@@ -387,10 +387,8 @@ public class JacketPotMallWnd : GUIBase
                     buyNum = (storeRef.buyLimits - (long)storeInfo.buy_num) < buyNum ? (int)(storeRef.buyLimits - (long)storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
 
-                    // Here the rate product is divided by 10000 before multiplying by cost, so
-                    // integer truncation can give a lower total than the other formulas; with rate
-                    // 80 and limit 100, 8000/10000 is 0.
-                    totalPrizeLab.text = "[b]" + ((storeRef.discountRate * curMallRef.discountLimit / 10000) * storeRef.costNum * buyNum).ToString();
+                    // The total uses the same discounted unit price as the other formulas.
+                    totalPrizeLab.text = "[b]" + ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000) * buyNum).ToString();
                 }
 
             }
@@ -419,7 +417,7 @@ public class JacketPotMallWnd : GUIBase
         {
             // With no limit, the cap is how many units the held currency can pay for at the
             // discounted unit price.
-            maxNum = Mathf.FloorToInt(resourceNum / (ulong)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+            maxNum = AffordableNum();
         }
         else
         {
@@ -445,7 +443,7 @@ public class JacketPotMallWnd : GUIBase
             }
             // Short of funds, or asking for more than the cap: diamond or cash items offer a way
             // to the recharge screen, and others name the missing currency.
-            if (Mathf.FloorToInt(resourceNum / (ulong)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum)
+            if (AffordableNum() == 0 || buyNum > maxNum)
             {
                 if (storeRef.costType == (int)CURRENCYTYPE.CURRENCYTYPE_DIAMOND || storeRef.costType == (int)CURRENCYTYPE.CURRENCYTYPE_CASH)
                 {
@@ -579,11 +577,21 @@ public class JacketPotMallWnd : GUIBase
     {
         if (honorLabel != null)
         {
-            honorLabel.text = "[b]" + _value;
+            honorLabel.text = "[b]" + GameCenter.mainPlayerMng.MainPlayerInfo.CurHonor;
         }
         if (jackpotLabel != null)
         {
-            jackpotLabel.text = "[b]" + _value;
+            jackpotLabel.text = "[b]" + GameCenter.mainPlayerMng.MainPlayerInfo.CurEmblem;
         }
+    }
+
+    private int AffordableNum()
+    {
+        int unitPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+        if (unitPrice <= 0)
+        {
+            return int.MaxValue;
+        }
+        return Mathf.FloorToInt(resourceNum / (ulong)unitPrice);
     }
 }
