@@ -14,6 +14,8 @@ public class LegendaryUpNeedItem : MonoBehaviour
 
     public UILabel finishGo;
 
+    private string equNumTemplate;
+
     /// <summary>
     /// 设置升阶条件
     /// </summary>
@@ -99,9 +101,13 @@ public class LegendaryUpNeedItem : MonoBehaviour
                     curNumber = number;
                     if (needNumLab != null)
                     {
-                        // Placeholders are replaced in the label's current text, so this only
-                        // fills them the first time; later calls keep the first values.
-                        needNumLab.text = needNumLab.text.Replace("#0#", needId.ToString()).Replace("#1#", number.ToString());
+                        // Placeholders are replaced in the label's first text, kept as a template,
+                        // so every call shows the current values.
+                        if (equNumTemplate == null)
+                        {
+                            equNumTemplate = needNumLab.text;
+                        }
+                        needNumLab.text = equNumTemplate.Replace("#0#", needId.ToString()).Replace("#1#", number.ToString());
                     }
                     break;
             }
