@@ -26,8 +26,8 @@ public class LimitedTimeKillWnd : SubWnd
     public UILabel des;
 
     /// <summary>
-    /// Taken once in Awake from the recharge reward manager; every refresh and tab switch reads its
-    /// LimitedTimeKillList.
+    /// Taken in Awake from the recharge reward manager and re-read on each refresh; every refresh
+    /// and tab switch reads its LimitedTimeKillList.
     /// </summary>
     protected LimitedTimeKillInfo curLimitedTimeKillInfo;
 
@@ -125,8 +125,8 @@ public class LimitedTimeKillWnd : SubWnd
     #region 方法
 
     /// <summary>
-    /// Caches the activity info and wires the buttons. The cached info is not re-read, so the
-    /// events in OnEnable stay bound to this same instance.
+    /// Caches the activity info and wires the buttons. Refresh re-reads the info and moves the
+    /// events in OnEnable to a replaced instance.
     /// </summary>
     void Awake()
     {
@@ -159,9 +159,9 @@ public class LimitedTimeKillWnd : SubWnd
         if (curLimitedTimeKillInfo != null)
         {
             curLimitedTimeKillInfo.OnLimitedTimeKillDataDate += Refresh;
-            // Draws the current data at once instead of waiting for the next change event.
-            Refresh();
         }
+        // Draws the current data at once instead of waiting for the next change event.
+        Refresh();
     }
 
 
@@ -193,7 +193,19 @@ public class LimitedTimeKillWnd : SubWnd
     /// </summary>
     void Refresh()
     {
-        RefreshList();
+        LimitedTimeKillInfo latest = GameCenter.rechargeRewardMng.CurLimitedTimeKillInfo;
+        if (latest != curLimitedTimeKillInfo)
+        {
+            if (curLimitedTimeKillInfo != null)
+                curLimitedTimeKillInfo.OnLimitedTimeKillDataDate -= Refresh;
+            curLimitedTimeKillInfo = latest;
+            if (curLimitedTimeKillInfo != null)
+                curLimitedTimeKillInfo.OnLimitedTimeKillDataDate += Refresh;
+        }
+        if (curLimitedTimeKillInfo != null)
+        {
+            RefreshList();
+        }
     }
 
 
@@ -443,18 +455,20 @@ public class LimitedTimeKillWnd : SubWnd
     /// <param name="_go"></param>
     void SwitchSubWnd(GameObject _go)
     {
-        // Shows the discount rows and hides the points rows. Every index must already be in its
-        // dictionary, filled by RefreshList; a missing key throws.
-        for (int i = 0; i < curLimitedTimeKillInfo.LimitedTimeKillList.Count; i++)
+        // Shows the discount rows and hides the points rows. An index not yet created by
+        // RefreshList is skipped; before the info arrives no row is touched.
+        for (int i = 0; curLimitedTimeKillInfo != null && i < curLimitedTimeKillInfo.LimitedTimeKillList.Count; i++)
         {
             //主限时击杀的分类显示
             if (curLimitedTimeKillInfo.LimitedTimeKillList[i].sort == 1)
             {
-                allItems[i].gameObject.SetActive(true);
+                TimeKillItemUI item;
+                if (allItems.TryGetValue(i, out item)) item.gameObject.SetActive(true);
             }
             else if (curLimitedTimeKillInfo.LimitedTimeKillList[i].sort == 2)//背包的分类显示
             {
-                backAllItems[i].gameObject.SetActive(false);
+                TimeKillBackItemUI backItem;
+                if (backAllItems.TryGetValue(i, out backItem)) backItem.gameObject.SetActive(false);
             }
         }
 
@@ -479,19 +493,21 @@ public class LimitedTimeKillWnd : SubWnd
     void ChangeWnd(GameObject _go)
     {
 
-        // Mirrors SwitchSubWnd: hides the discount rows and shows the points rows. The same rule
-        // applies, every index must have been created first.
-        for (int i = 0; i < curLimitedTimeKillInfo.LimitedTimeKillList.Count; i++)
+        // Mirrors SwitchSubWnd: hides the discount rows and shows the points rows. An index not
+        // yet created is skipped the same way.
+        for (int i = 0; curLimitedTimeKillInfo != null && i < curLimitedTimeKillInfo.LimitedTimeKillList.Count; i++)
         {
             //主限时击杀的分类显示
             if (curLimitedTimeKillInfo.LimitedTimeKillList[i].sort == 1)
             {
-                allItems[i].gameObject.SetActive(false);
+                TimeKillItemUI item;
+                if (allItems.TryGetValue(i, out item)) item.gameObject.SetActive(false);
             }
             else if (curLimitedTimeKillInfo.LimitedTimeKillList[i].sort == 2)//背包的分类显示
             {
 
-                backAllItems[i].gameObject.SetActive(true);
+                TimeKillBackItemUI backItem;
+                if (backAllItems.TryGetValue(i, out backItem)) backItem.gameObject.SetActive(true);
             }
         }
 
