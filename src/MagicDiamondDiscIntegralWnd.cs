@@ -98,14 +98,13 @@ public class MagicDiamondDiscIntegralWnd : MonoBehaviour
 	void SetData()
 	{
 		data = GameCenter.goblinTreasureMng.CurLotteryInfo.LotteryList[0].point_reward_list;
-		// The sort runs before the null check, so a null reward list throws here instead of
-		// returning.
-		data.Sort(DiamondDiscIntegralComparer.Instance);
+		// The sort runs after the null check, so a null reward list returns here.
 
 		if (data == null)
 		{
 			return;
 		}
+		data.Sort(DiamondDiscIntegralComparer.Instance);
 
 		if (curLuackyVal != null)
 		{
@@ -114,8 +113,7 @@ public class MagicDiamondDiscIntegralWnd : MonoBehaviour
 
 		if (point != null)
 		{
-			// Rows are never hidden here; if the list shrinks, rows past its new end stay visible
-			// with their old data.
+			// Rows past the end of the list are hidden after the refill.
 			for (int i = 0; i < data.Count; i++)
 			{
 				if (itemColl.Count <= i)
@@ -125,6 +123,10 @@ public class MagicDiamondDiscIntegralWnd : MonoBehaviour
 				}
 				itemColl[i].gameObject.SetActive(true);
 				itemColl[i].SetData(data[i]);
+			}
+			for (int i = data.Count; i < itemColl.Count; i++)
+			{
+				itemColl[i].gameObject.SetActive(false);
 			}
 			point.Reposition();
 		}
