@@ -43,7 +43,7 @@ public class MapUIContainer : MonoBehaviour
 
         // Any scroll position above the starting one counts as zero, so the index never goes below
         // the first page.
-        float judgeScrollHeight = scrollViewOriginPosY >= dragScrollViewY ? dragScrollViewY - scrollViewOriginPosY : 0;
+        float judgeScrollHeight = scrollViewOriginPosY >= dragScrollViewY ? scrollViewOriginPosY - dragScrollViewY : 0;
         //一张地图显示的高度
         int VisibleItemIdx = (int)Mathf.Floor(judgeScrollHeight / 1135);
         if (OldVisibleItemIdx == VisibleItemIdx)
@@ -85,19 +85,19 @@ public class MapUIContainer : MonoBehaviour
         {
             minNum = Chapter - 1;
             maxNum = Chapter + 1;
-            // Both operands are int, so this division truncates and gives 0 for every middle
+            // The chapter is taken as float so the division keeps its fraction for every middle
             // chapter.
-            sliderVal.value = Chapter / TotalChpater;
+            sliderVal.value = (float)Chapter / TotalChpater;
         }
 
         int idx = 0;
 
-        for (int i = minNum; i < maxNum; ++i)
+        for (int i = minNum; i <= maxNum; ++i)
         {
             List<DungeonRef> saveMsgList = ConfigMng.Instance.GetChapterDungonRef(i);
             if (mapItemsDic.Count == 3)
             {
-                mapItemsDic[i].SetData(saveMsgList);
+                mapItemsDic[idx].SetData(saveMsgList);
                 mapItemsDic[idx].transform.localPosition = new Vector3(0, i * 1135, 0);
                 idx++;
             }
