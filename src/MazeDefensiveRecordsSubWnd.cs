@@ -34,6 +34,7 @@ public class MazeDefensiveRecordsSubWnd : MonoBehaviour
 
     void Refresh()
     {
+        if (GameCenter.mazeGameMng.CurMazeGameInfo == null) return;
         recordsList = GameCenter.mazeGameMng.CurMazeGameInfo.CurRecordsList;
         // All pooled rows are hidden first, so rows beyond a shorter new list stay hidden.
         for (int i = 0; i < recordsColl.Count; i++)
