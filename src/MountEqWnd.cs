@@ -208,12 +208,13 @@ public class MountEqWnd : SubWnd
 
             if (nextEq == null)
             {
+                hasNextEq = false;
                 Debug.LogError("找不到id为：" + _equipRef.nextEquipment + "的坐骑装备配置，坐骑装备表，策划：小周");
             }
         }
 
         // Both lists are indexed together, so the next tier's property list must be at least as
-        // long and in the same order. A missing nextEq config still throws here.
+        // long and in the same order. A missing nextEq config leaves the next values empty.
         for (int i = 0; i < _equipRef.mountequipPropList.Count; i++)
         {
             ProperSinger singer = new ProperSinger();
