@@ -36,6 +36,10 @@ public class MountItemSingle : MonoBehaviour
 
     public void FillInfo(MountIllusionRef _refData)
     {
+        foreach (MountChangePropItem propItem in propItems.Values)
+        {
+            propItem.gameObject.SetActive(false);
+        }
         if (_refData != null)
         {
             haveSkin = false;
@@ -100,7 +104,7 @@ public class MountItemSingle : MonoBehaviour
             for(int i = 0;i < _refData.propertyList.Count;i++)
             {
                 // Property rows are kept by index and reused; rows past the current list length
-                // are not hidden.
+                // stay hidden.
                 if(!propItems.ContainsKey(i))
                 {
                     MountChangePropItem item = CreateMountChangePropItem(_refData.propertyList[i], propGrid.transform);
