@@ -102,6 +102,8 @@ public class MountWnd : GUIBase
     {
         base.OnClose();
 
+        type = MountSubWnd.NONE;
+
         if (modelTexture != null)
         {
             if (GameCenter.cameraMng != null && GameCenter.cameraMng.previewCamera != null)
