@@ -89,8 +89,12 @@ public class MysteryPackageUI : MonoBehaviour
 					eqList.Add(_info);
 				}
 			}
-			// Slots are kept by index and reused; slots beyond a shorter reward list are never
+			// Slots are kept by index and reused; slots beyond a shorter reward list are
 			// hidden.
+			foreach (ItemUI _slot in allItems.Values)
+			{
+				_slot.gameObject.SetActive(false);
+			}
 			for (int i = 0; i < eqList.Count; i++)
 			{
 				if (!allItems.ContainsKey(i))
