@@ -72,7 +72,7 @@ public class NewAchieveWnd : SubWnd
             int index = i;
             // Row objects are pooled: new rows are created only while the pool is shorter than the
             // list, and extra rows stay hidden from HidePrfab.
-            if (sinleAchieveCollection.Count < list.Count)
+            if (sinleAchieveCollection.Count <= index)
             {
                 var tempObj = UnityEngine.Object.Instantiate(SingleItemPrfab) as GameObject;
                 tempObj.transform.parent = AchievePoint.transform;
