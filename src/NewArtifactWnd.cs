@@ -451,8 +451,8 @@ public class NewArtifactWnd : SubWnd
         if (upLevConsumeGoldNum != null)
         {
             string star = null;
-            // This compares the raw gold cost with no talent discount. It overwrites the
-            // discounted text RefreshPoint wrote, until the next coin or talent-point update.
+            // This compares the raw gold cost with no talent discount. RefreshPoint then
+            // rewrites it with the discounted cost and colour.
             if ((ulong)curInfo.Consume[1].count <= GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount)
             {
                 star = "[00FF5AFF]";
@@ -462,6 +462,7 @@ public class NewArtifactWnd : SubWnd
                 star = "[FF0000FF]";
             }
             upLevConsumeGoldNum.text = star + curInfo.Consume[1].count;
+            RefreshPoint();
         }
         // The manual and auto visibility is updated only for active artifacts. For inactive ones,
         // the state from the previous selection stays.
