@@ -24,6 +24,8 @@ public class NewBieWnd : GUIBase
 
     NewGuideRef curGuideRef;
     int nextID;
+    Coroutine showCoroutine;
+    Coroutine displayCoroutine;
     void Awake()
     {
         // Layered at the top and not mutually exclusive, so it sits over whatever window the guide
@@ -152,7 +154,11 @@ public class NewBieWnd : GUIBase
         else
         {
             lockObj.SetActive(false);
-            StartCoroutine(SetSelayDisplay());
+            if (displayCoroutine != null)
+            {
+                StopCoroutine(displayCoroutine);
+            }
+            displayCoroutine = StartCoroutine(SetSelayDisplay());
         }
 
         // The collider is sized to the widget so only a click on the widget itself counts.
@@ -190,7 +196,11 @@ public class NewBieWnd : GUIBase
         rect.gameObject.SetActive(false);
         circular.gameObject.SetActive(false);
 
-        StartCoroutine(SetSelayShow(sonPos, range));
+        if (showCoroutine != null)
+        {
+            StopCoroutine(showCoroutine);
+        }
+        showCoroutine = StartCoroutine(SetSelayShow(sonPos, range));
 
     }
 
@@ -308,7 +318,11 @@ public class NewBieWnd : GUIBase
             curGuideRef.islock == 2)
         {
             DisPlayAll();
-            StopCoroutine("SetSelayDisplay");
+            if (displayCoroutine != null)
+            {
+                StopCoroutine(displayCoroutine);
+                displayCoroutine = null;
+            }
             if(nextID != 0)
             {
                 GameCenter.newbieGuideMng.CurGuildInstanceID = curGuideRef.nextId;
@@ -411,6 +425,11 @@ public class NewBieWnd : GUIBase
         circular.gameObject.SetActive(false);
         rect.gameObject.SetActive(false);
         skipObj.SetActive(false);
+        if (showCoroutine != null)
+        {
+            StopCoroutine(showCoroutine);
+            showCoroutine = null;
+        }
         
     }
 

@@ -35,6 +35,11 @@ namespace UnityEngine
             PlayerLoop.StopCoroutines(this, c => c.routine == routine);
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            PlayerLoop.StopCoroutines(this, c => c == routine);
+        }
+
         public void StopAllCoroutines()
         {
             PlayerLoop.StopCoroutines(this, null);
