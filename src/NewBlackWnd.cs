@@ -106,13 +106,6 @@ public class BlackListSubWnd : SubWnd
 
     private void Refresh()
     {
-        if (unBackObj != null)
-        {
-            // The empty marker reads blackList before it is rebuilt below, so it reflects the
-            // previous contents.
-            unBackObj.SetActive(GameCenter.newMyFriendMng.blackList.Count <= 0);
-        }
-
         // Pool keys run from 0 to Count-1 because rows are only ever added at the next index, so
         // indexing by i is valid.
         for (var i = 0; i < allItems.Count; i++)
@@ -130,6 +123,13 @@ public class BlackListSubWnd : SubWnd
             GameCenter.newMyFriendMng.blackList.Sort(NewBlacklistComparer.Instance);
         }
 
+        if (unBackObj != null)
+        {
+            // The empty marker reads blackList after it is rebuilt above, so it reflects the
+            // current contents.
+            unBackObj.SetActive(GameCenter.newMyFriendMng.blackList.Count <= 0);
+        }
+
         for (var i = 0; i < GameCenter.newMyFriendMng.blackList.Count; i++)
         {   
             if (!allItems.ContainsKey(i))
@@ -145,10 +145,10 @@ public class BlackListSubWnd : SubWnd
             }
         }
 
-        if (allItems.Count > 0)
+        if (GameCenter.newMyFriendMng.blackList.Count > 0)
         {
-            // Auto-selects the first row after each refresh. This checks the pool size rather than
-            // the list, so with an empty list it still clicks a hidden stale row.
+            // Auto-selects the first row after each refresh. This checks the list rather than the
+            // pool size, so with an empty list no hidden stale row is clicked.
             allItems[0].SendMessage("OnClick", allItems[0].gameObject, SendMessageOptions.DontRequireReceiver);
         }
 
