@@ -192,6 +192,10 @@ public class NewDaySignWnd : SubWnd
         {
             info = GameCenter.dailyActivityMng.checkInfoDic[NewIndex];
         }
+        if (info == null)
+        {
+            return;
+        }
         // The player's VIP level must reach the level set for today's entry before the claim is
         // sent directly.
         if (GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel >= info.VipLev)
