@@ -357,6 +357,14 @@ public class NewEntourageBriefWnd : SubWnd
             }
             else
             {
+                if (fightBtn != null)
+                {
+                    fightBtn.isEnabled = true;
+                }
+                if (fightSpr != null)
+                {
+                    fightSpr.IsGray = UISpriteEx.ColorGray.normal;
+                }
                 if (effct != null)
                 {
                     effct.gameObject.SetActive(true);
