@@ -394,7 +394,7 @@ public class NewEntourageInfo : ActorInfo {
         get { return GetEntourageRef == null ? 1f : GetEntourageRef.modelScale; }
     }
     public string Name {
-        get { return GetEntourageRef.petname == null ? string.Empty : GetEntourageRef.petname; }
+        get { return (GetEntourageRef == null || GetEntourageRef.petname == null) ? string.Empty : GetEntourageRef.petname; }
     }
     /// <summary>
     /// 佣兵描述
