@@ -328,7 +328,7 @@ public class NewHomePlayInfo : ActorInfo
         {
             if (GameCenter.newhomePlayMng.curChackHomeOwnerId == GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID 
                 && HomeLevNeedCoin <= (long)GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount 
-                && HomeLevItems.count <= GameCenter.mainPlayerMng.MainPlayerInfo.HomeMatrielCount 
+                && HomeLevItems != null && HomeLevItems.count <= GameCenter.mainPlayerMng.MainPlayerInfo.HomeMatrielCount 
                 && HomeLevLockCheckpoint < GameCenter.mainPlayerMng.MainPlayerInfo.DungeonID 
                 && HomeLevLockPlayer <= GameCenter.mainPlayerMng.MainPlayerInfo.Level 
                 && HomeLevLockHall <= GameCenter.newhomePlayMng.GetBuildingRuling().HomeLev)
