@@ -125,8 +125,12 @@ public class NewMailWnd : SubWnd
         foreach (MailItem _item in mailItemDic.Values)
         {
             MailBoxInfo curInfo = _item.GetCurInfo();
-            // Hidden items that are still in the dictionary keep their last info, so one-click
-            // also takes mails whose items are no longer shown.
+            // Hidden items that are still in the dictionary keep their last info, so only
+            // shown items are taken.
+            if (!_item.gameObject.activeSelf)
+            {
+                continue;
+            }
             if (_isOneClick)
             {
                 if (curInfo != null)
