@@ -240,9 +240,9 @@ public class NewOnlineRewardWnd : SubWnd
 
         // Range with int arguments excludes the upper bound, so this is always 2 full turns.
         int circlenum = UnityEngine.Random.Range(2, 3);
-        // Each wheel step is 72 degrees. Example: index 3 gives 2*360 + 72*2 = 864, and the
-        // pointer turns to -864.
-        float toangle = circlenum * 360 + (360f / 5f) * (_selectIndex - 1);
+        // Each wheel step is 45 degrees. Example: index 3 gives 2*360 + 45*2 = 810, and the
+        // pointer turns to -810.
+        float toangle = circlenum * 360 + (360f / 8f) * (_selectIndex - 1);
 
         Pointer.from = beginqut.eulerAngles;
         Pointer.to = new Vector3(0, 0, -toangle);
