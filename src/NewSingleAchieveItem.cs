@@ -57,7 +57,11 @@ public class NewSingleAchieveItem : MonoBehaviour
         HideItems();
 
         // Reward icons are pooled by index. RewardList is null when the config entry is missing,
-        // and then this loop throws.
+        // and then no icons are shown.
+        if (_info.RewardList == null)
+        {
+            return;
+        }
         for (int i = 0; i < _info.RewardList.Count; i++)
         {
             EquipmentInfo tempdata = new EquipmentInfo(_info.RewardList[i].eid, _info.RewardList[i].count, EquipmentBelongTo.PREVIEW, 0);
