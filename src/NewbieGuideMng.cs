@@ -143,9 +143,9 @@ public class NewbieGuideMng
 
         if (DoGuide != null && curGuildInstanceID != 0)
         {
-            // CurGuide is null when the current ID is missing from the guide table, so this read
-            // needs that ID to be loaded.
-            if (CurGuide.widgetID == widget.instanceID)
+            // CurGuide is null when the current ID is missing from the guide table, so nothing
+            // fires until that ID is loaded.
+            if (CurGuide != null && CurGuide.widgetID == widget.instanceID)
             {
                 DoGuide(curGuildInstanceID);
             }
@@ -268,8 +268,8 @@ public class NewbieGuideMng
     public bool IsInGuide
     {
         // A guide blocks input only when one is active and its islock flag is 1; a current ID
-        // missing from the table throws here.
-        get { return (curGuildInstanceID != 0) && CurGuide.islock == 1; }
+        // missing from the table reports false here.
+        get { return (curGuildInstanceID != 0) && CurGuide != null && CurGuide.islock == 1; }
     }
 
     public int CurGuildInstanceID
