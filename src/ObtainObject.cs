@@ -103,8 +103,8 @@ public class ObtainObject : MonoBehaviour
             }
             return;
         }
-        // MAINMAP has no return after opening the map, so it still runs the scene check and the
-        // generic switch below.
+        // MAINMAP only checks map progress here; the map opens in the switch below, after the
+        // scene check.
         if(sourceInfo.guiType == GUIType.MAINMAP)
         {
             // For MAINMAP, uiType is a dungeon id, and the player's DungeonID must reach it.
@@ -113,9 +113,6 @@ public class ObtainObject : MonoBehaviour
                 GameCenter.messageMng.AddClientMsg(566);
                 return;
             }
-            ToolTipMng.CloseAllTooltip();
-            GameCenter.uIMng.SwitchToUI(GUIType.NONE);
-            GameCenter.chapterMng.OpenMapWnd(GUIType.MAINMAP, sourceInfo.uiType);
         }
 
         // No jumps are allowed from these arena and battle scenes.
@@ -130,7 +127,11 @@ public class ObtainObject : MonoBehaviour
         if (sourceInfo.guiType != GUIType.NONE || sourceInfo.subWndType != SubGUIType.NONE)
         {
             GameCenter.uIMng.SwitchToUI(GUIType.NONE);
-            if (sourceInfo.guiType == GUIType.ADVENTURE)
+            if (sourceInfo.guiType == GUIType.MAINMAP)
+            {
+                GameCenter.chapterMng.OpenMapWnd(GUIType.MAINMAP, sourceInfo.uiType);
+            }
+            else if (sourceInfo.guiType == GUIType.ADVENTURE)
             {
                 // For ADVENTURE, uiType is read as the dungeon type.
                 GameCenter.dungeonMng.OpenDungeonWndByType((DungeonsType)sourceInfo.uiType);
