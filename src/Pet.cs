@@ -96,11 +96,16 @@ public class Pet : SmartActor
 		}
 		isDownloading_ = true;
 		Pet mpc = null;
-		// On failure the callback returns early, so pendingDownload and isDownloading_ stay set
-		// and _callback is never called.
+		// On failure isDownloading_ is cleared and _callback is still called, while the pet stays
+		// a dummy.
 		pendingDownload = Create(this.actorInfo, (Pet _mpc, EResult _result) => {
 			if(_result !=  EResult.Success)
 			{
+				isDownloading_ = false;
+				if(_callback != null)
+				{
+					_callback(this);
+				}
 				return;
 			}
 			
@@ -454,20 +459,19 @@ public class Pet : SmartActor
 	{
 		List<Vector3> randomPosList = new List<Vector3>();
 		Vector3 curPos = Owner.transform.position;
-		// These are Vector2 values converted to Vector3, so the owner's z goes into y and z
-		// becomes 0. The nine spots are tried in a fixed order, and the first one that passes
-		// CheckPosition is chosen.
-		randomPosList.Add(new Vector2(curPos.x + 1, curPos.z));
-		randomPosList.Add(new Vector2(curPos.x + 1, curPos.z + 1));
-		randomPosList.Add(new Vector2(curPos.x + 1, curPos.z - 1));
+		// These spots keep the owner's height. The nine spots are tried in a fixed order, and the
+		// first one that passes CheckPosition is chosen.
+		randomPosList.Add(new Vector3(curPos.x + 1, curPos.y, curPos.z));
+		randomPosList.Add(new Vector3(curPos.x + 1, curPos.y, curPos.z + 1));
+		randomPosList.Add(new Vector3(curPos.x + 1, curPos.y, curPos.z - 1));
 		
-		randomPosList.Add(new Vector2(curPos.x - 1, curPos.z));
-		randomPosList.Add(new Vector2(curPos.x - 1, curPos.z + 1));
-		randomPosList.Add(new Vector2(curPos.x - 1, curPos.z - 1));
+		randomPosList.Add(new Vector3(curPos.x - 1, curPos.y, curPos.z));
+		randomPosList.Add(new Vector3(curPos.x - 1, curPos.y, curPos.z + 1));
+		randomPosList.Add(new Vector3(curPos.x - 1, curPos.y, curPos.z - 1));
 		
-		randomPosList.Add(new Vector2(curPos.x, curPos.z));
-		randomPosList.Add(new Vector2(curPos.x, curPos.z + 1));
-		randomPosList.Add(new Vector2(curPos.x, curPos.z - 1));
+		randomPosList.Add(new Vector3(curPos.x, curPos.y, curPos.z));
+		randomPosList.Add(new Vector3(curPos.x, curPos.y, curPos.z + 1));
+		randomPosList.Add(new Vector3(curPos.x, curPos.y, curPos.z - 1));
 		
 		Vector3 retTraget = Vector3.zero;
 		for(int i = 0; i < randomPosList.Count; ++i)
