@@ -57,6 +57,11 @@ public class PowePotUI : MonoBehaviour
         // Removing first keeps a single handler when the panel is enabled more than once.
         GameCenter.inventoryMng.OnBackpackUpdate -= UpdateMaterialNum;
         GameCenter.inventoryMng.OnBackpackUpdate += UpdateMaterialNum;
+        if (powerDef != null)
+        {
+            GameCenter.sceneMng.RefPowerUI -= InitOpenObj;
+            GameCenter.sceneMng.RefPowerUI += InitOpenObj;
+        }
     }
 
     void OnDisable()
@@ -222,9 +227,9 @@ public class PowePotUI : MonoBehaviour
     float UpdateLv()
     {
         UpdateLvCD += Time.deltaTime;
-        if (UpdateLvCD >= 0.3f) { return UpdateLvCD; }
+        if (UpdateLvCD >= 0.3f || Time.deltaTime <= 0f) { return UpdateLvCD; }
         // Time.deltaTime does not change inside one frame, so this recursion keeps adding the same
-        // value until it reaches 0.3; a zero deltaTime would never end.
+        // value until it reaches 0.3; a zero deltaTime returns at once.
         UpdateLv();
         return UpdateLvCD;
     }
