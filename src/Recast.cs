@@ -368,7 +368,8 @@ public class Recast : SubWnd
             recastBut.gameObject.SetActive(true);
         }
         // Switches back to the reroll button as soon as the confirm request is sent.
-        GameCenter.inventoryMng.C2S_SureRecast(curEquipment.InstanceID);
+        if (curEquipment != null)
+            GameCenter.inventoryMng.C2S_SureRecast(curEquipment.InstanceID);
     }
     /// <summary>
     /// 取消重铸
@@ -445,6 +446,8 @@ public class Recast : SubWnd
     /// </summary>
     protected void ConfirRecast(List<uint> _list)
     {
+        if (curEquipment == null)
+            return;
         ulong tick = GameCenter.curMainPlayer.actorInfo.DiamondCount;
         ulong bindTick = GameCenter.curMainPlayer.actorInfo.BindDiamondCount;
         int costOne = LockFee();
