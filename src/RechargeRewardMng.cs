@@ -2481,9 +2481,9 @@ public class RechargeRewardMng
             len++;
         }
 
-        // The scan length is compared with the single-recharge list count, and when they are equal
-        // the result becomes 0. This requires CurSingleRechargeInfo to be non-null.
-        if (len == CurSingleRechargeInfo.SingleRechargeList.Count)
+        // The scan length is compared with the festival list count, and when they are equal
+        // the result becomes 0.
+        if (len == CurFestivalInfo.FestivalList.Count)
         {
             len = 0;
         }
