@@ -390,8 +390,11 @@ public class RoleFunctionBottomWnd : MonoBehaviour
                 }
                 break;
             case ActorBaseTag.FightValue:
-                // This case reads dungeon with no null check, unlike the Level case above.
-                isGsEnoughChallengeBoss = actorInfo.FightValue >= dungeon.forceLimitation;
+                // This case checks dungeon for null, like the Level case above.
+                if (dungeon != null)
+                {
+                    isGsEnoughChallengeBoss = actorInfo.FightValue >= dungeon.forceLimitation;
+                }
                 break;
             case ActorBaseTag.DungeonID:
                 //检查工会入侵红点
@@ -458,12 +461,12 @@ public class RoleFunctionBottomWnd : MonoBehaviour
         if (btnChallengeBoss != null)
         {
             btnChallengeBoss.GetComponent<BoxCollider>().enabled = true;
-            // The && terms group first and || comes last. The button therefore also shows whenever
-            // auto boss challenge is off, whatever the kill count, level or power.
+            // The button shows only in NORMAL dungeons. There it also shows whenever auto boss
+            // challenge is off, whatever the kill count, level or power.
             btnChallengeBoss.SetActive(dungeon.dungeonsType == DungeonsType.NORMAL &&
-                curKillCount >= NeedKillCount &&
+                (curKillCount >= NeedKillCount &&
                 isLevEnoughChallengeBoss &&
-                isGsEnoughChallengeBoss || !GameCenter.mainPlayerMng.MainPlayerInfo.IsAotoChallengeBoss);
+                isGsEnoughChallengeBoss || !GameCenter.mainPlayerMng.MainPlayerInfo.IsAotoChallengeBoss));
         }
 
         // A dungeonsType of 0 is compared directly here, while the rest of the method uses
@@ -567,7 +570,7 @@ public class RoleFunctionBottomWnd : MonoBehaviour
             dungeonTimeCollection.gameObject.SetActive(false);
         if (limitBossTimeWarning != null)
             limitBossTimeWarning.gameObject.SetActive(false);
-        if (dungeon.dungeonsType != DungeonsType.NORMAL)
+        if (dungeon != null && dungeon.dungeonsType != DungeonsType.NORMAL)
         {
             if (dungeonTimeCollection != null)
                 dungeonTimeCollection.gameObject.SetActive(GameCenter.dungeonMng.DungeonTime > 0);
