@@ -42,8 +42,8 @@ public class RulingHallWnd : GUIBase
     {
         base.OnOpen();
 
-        // Cached once per open. RefreshMatriels reads info without a null check, so a null
-        // selection throws there before the icon guard below is reached.
+        // Cached once per open. RefreshMatriels skips the tab dots while no building is
+        // selected, and the icon guard below returns early in that case.
         info = GameCenter.newhomePlayMng.GetCurSelectInfo;
 
         RefreshMatriels();
@@ -112,7 +112,7 @@ public class RulingHallWnd : GUIBase
         }
 
         // Tab alert dots only work with exactly two markers. Any other count skips them.
-        if (togglesRed.Length == 2)
+        if (info != null && togglesRed.Length == 2)
         {
             // Operation dot shows in home states 0 and 3. Upgrade dot needs BuildRedPointIsShow
             // and a state other than 1 or 2.
