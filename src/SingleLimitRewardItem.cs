@@ -28,8 +28,12 @@ public class SingleLimitRewardItem : MonoBehaviour
                 rankLab.text = text.Replace("#0#", (_data.ranklist[0] + " - " + _data.ranklist[1]));
             }
         }
-        // Unlike the maze overload, slots left over from a longer earlier reward list are not
+        // Like the maze overload, slots left over from a longer earlier reward list are
         // hidden here.
+        for (int i = 0; i < itemcollection.Count; i++)
+        {
+            itemcollection[i].gameObject.SetActive(false);
+        }
         for (int i = 0; i < _data.rewardOne.Count; i++)
         {
             // Rewards are built as preview equipment, shown only and not owned.
