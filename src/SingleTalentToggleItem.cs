@@ -46,10 +46,12 @@ public class SingleTalentToggleItem : MonoBehaviour
         {
             talentIcon.spriteName = curData.res;
         }
+        curLv = 0;
         if (talentlv != null)
         {
             talentlv.gameObject.SetActive(IsOpen && isUnLock);
-            // The level label text is set only when the talent appears in the server skills list.
+            // The level label shows the server skills list level, or 0 when the talent is not in it.
+            talentlv.text = curLv.ToString();
             for (int i = 0; i < curinfo.GetCurSkillsList.Count; i++)
             {
                 if (_talentid == curinfo.GetCurSkillsList[i].id)
