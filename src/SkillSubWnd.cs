@@ -164,6 +164,10 @@ public class SkillSubWnd : SubWnd {
     //点击刷新技能详细（技能）
     private void RefreshDes(SkillUI _UI)
     {
+        if (curskillinfo == null || curskillinfo.SkillID != _UI.CurSkillInfo.SkillID)
+        {
+            ruinID = 0;
+        }
         GameCenter.skillMng.CurSkillInfo = _UI.CurSkillInfo;
         curskillinfo = GameCenter.skillMng.CurSkillInfo;
         DescribeRefresh();
