@@ -147,7 +147,7 @@ public class SlyderAdventuresSubWnd : SubWnd {
 	private void Refresh()
 	{
 		curinfo = GameCenter.goblinTreasureMng.GetCurSlyderAdventuresInfo;
-		if (curinfo == null)
+		if (curinfo == null || curinfo.SlyderAdventuresData == null)
 		{
 			return;
 		}
