@@ -19,8 +19,8 @@ public class SpecialDropWnd : SubWnd
 	#endregion
 	#region funciton
 	/// <summary>
-	/// The info is captured once here; an info replaced later in the manager is not picked up by
-	/// this window.
+	/// The info is captured here and taken again on open and, while it is null, on refresh, so an
+	/// info that arrives after this window was made is shown.
 	/// </summary>
 	void Awake()
 	{
@@ -29,6 +29,7 @@ public class SpecialDropWnd : SubWnd
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		curSpecialDropInfo = GameCenter.rechargeRewardMng.CurSpecialDropInfo;
 		if (curSpecialDropInfo != null)
 		{
 			Refresh();
@@ -63,6 +64,10 @@ public class SpecialDropWnd : SubWnd
 
 	private void Refresh()
 	{
+		if (curSpecialDropInfo == null)
+		{
+			curSpecialDropInfo = GameCenter.rechargeRewardMng.CurSpecialDropInfo;
+		}
 		RefreshList();
 
 	}
@@ -72,7 +77,7 @@ public class SpecialDropWnd : SubWnd
 	/// </summary>
 	private void RefreshList()
 	{
-		if (curSpecialDropInfo.HasStart != 0)
+		if (curSpecialDropInfo != null && curSpecialDropInfo.HasStart != 0)
 		{
 			if (activityTime != null)
 			{
