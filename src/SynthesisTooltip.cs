@@ -322,14 +322,14 @@ public class SynthesisTooltip : GUIBase
 
          // Both are reset so a previous item's counts never carry over.
          buyNum = maxNum = 0;
-         // The result is the largest number of uses any single material allows, capped by how many
+         // The result is the smallest number of uses any single material allows, capped by how many
          // of this item the player owns. Example: owns 7 of A at cost 2 (3 uses) and 10 of B at
-         // cost 5 (2 uses), giving 3, or less if fewer than 3 of the item are owned. A cost of
+         // cost 5 (2 uses), giving 2, or less if fewer than 2 of the item are owned. A cost of
          // zero would divide by zero.
          for(int i = 0; i < equipmentUseExchangeRef.serviceConditions.Count; ++i)
          {
              int tempNum = (int)(GameCenter.inventoryMng.GetNumberByID(equipmentUseExchangeRef.serviceConditions[i].eid) / (ulong)equipmentUseExchangeRef.serviceConditions[i].count);
-             if(tempNum > maxNum)
+             if(i == 0 || tempNum < maxNum)
              {
                  if((int)GameCenter.inventoryMng.GetNumberByID(curEquipInfo.EID) < tempNum)
                  {
