@@ -94,8 +94,8 @@ public class SysFunctionWnd : MonoBehaviour
             TweenRotation rPos = pos.GetComponent<TweenRotation>();
             if (rPos != null)
             {
-                tPos.ResetToBeginning();
-                tPos.PlayForward();
+                rPos.ResetToBeginning();
+                rPos.PlayForward();
             }
         }
         // Any tween settings are undone only after the flight, so the next announcement starts
@@ -113,7 +113,7 @@ public class SysFunctionWnd : MonoBehaviour
             TweenRotation rPos = pos.GetComponent<TweenRotation>();
             if (rPos != null)
             {
-                tPos.ResetToBeginning();
+                rPos.ResetToBeginning();
             }
         }
         // The current system is finished only after the window is hidden; a guildId of 0 means no
