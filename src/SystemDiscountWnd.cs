@@ -28,6 +28,7 @@ public class SystemDiscountWnd : SubWnd
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		curSystemDiscountInfo = GameCenter.rechargeRewardMng.CurSystemDiscountInfo;
 		if (curSystemDiscountInfo != null)
 		{
 			Refresh();
@@ -64,13 +65,17 @@ public class SystemDiscountWnd : SubWnd
 	
 	private void Refresh()
 	{
+		if (curSystemDiscountInfo == null)
+		{
+			curSystemDiscountInfo = GameCenter.rechargeRewardMng.CurSystemDiscountInfo;
+		}
 		RefreshList();
 		
 	}
 	
 	private void RefreshList()
 	{
-		if (curSystemDiscountInfo.HasStart != 0)
+		if (curSystemDiscountInfo != null && curSystemDiscountInfo.HasStart != 0)
 		{
 			if (des != null)
 			{
@@ -105,7 +110,7 @@ public class SystemDiscountWnd : SubWnd
 	/// </summary>
 	private void changeWnd(GameObject _go)
 	{
-		if (curSystemDiscountInfo.HasStart != 0)
+		if (curSystemDiscountInfo != null && curSystemDiscountInfo.HasStart != 0)
 		{
 			for (int i = 0; i < curSystemDiscountInfo.SystemDiscountList.Count; i++)
 			{
