@@ -86,12 +86,12 @@ public class TalentUpLvPanel : MonoBehaviour
             unMaxObj.SetActive( nextData != null );
             maxObj.SetActive( nextData == null );
         }
-        if ( ui != null )
+        if ( ui != null && curData != null )
         {
             ui.FillInfo(new EquipmentInfo( curData.awakeningitems.eid, curData.awakeningitems.count, EquipmentBelongTo.PREVIEW, 0 ));
         }
         
-        if ( upStageCostNumLab != null )
+        if ( upStageCostNumLab != null && curData != null )
         {
             string colorStr = null;
 
@@ -108,7 +108,7 @@ public class TalentUpLvPanel : MonoBehaviour
             upStageCostNumLab.text = colorStr + GameCenter.inventoryMng.GetNumberByID( curData.awakeningitems.eid ) + "/" +  curData.awakeningitems.count;
         }
 
-        if ( needUpStageNumLab != null )
+        if ( needUpStageNumLab != null && curData != null )
         {
             // Text entry 267 is a template; its "#0#" is replaced with the current level's talent
             // value.
