@@ -79,7 +79,7 @@ public class TargetMainWnd : GUIBase {
 	{
         curDay = _day;
         // dic is set only in Refresh, so a tab click before the first server update finds it null.
-        if(dic.ContainsKey(_day))
+        if(dic != null && dic.ContainsKey(_day))
         {
 		    curTargetMainInfo = dic[_day];
         }
