@@ -230,17 +230,18 @@ public class TaskMainWnd : GUIBase
         }
         else
         {
+            bool e2First = _e2.TaskState == TaskStateType.UnTake || _e2.TaskState == TaskStateType.Finished;
             if (_e1.TaskState == TaskStateType.UnTake)
             {
-                return int.MinValue;
+                return e2First ? _e2.SortFlag - _e1.SortFlag : int.MinValue;
             }
             else if (_e1.TaskState == TaskStateType.Finished)
             {
-                return int.MinValue;
+                return e2First ? _e2.SortFlag - _e1.SortFlag : int.MinValue;
             }
             else
             {
-                return int.MaxValue;
+                return e2First ? int.MaxValue : _e2.SortFlag - _e1.SortFlag;
             }
         }
     }
