@@ -21,6 +21,7 @@ public class ThreeRechargeWnd : SubWnd
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		curRestThreeRechargeInfo = GameCenter.rechargeRewardMng.CurRestThreeRechargeInfo;
 		if (curRestThreeRechargeInfo != null)
 		{
 			Refresh();
@@ -47,6 +48,8 @@ public class ThreeRechargeWnd : SubWnd
 	#region function
 	private void Refresh()
 	{
+		curRestThreeRechargeInfo = GameCenter.rechargeRewardMng.CurRestThreeRechargeInfo;
+		if (curRestThreeRechargeInfo == null) return;
 		RefreshList();
 		
 	}
