@@ -91,7 +91,7 @@ public class TimeKillItemUI : MonoBehaviour
                     noAccptBtn.gameObject.SetActive(false);
                 }
             }
-            else if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < _info.present_price)
+            else if (_info.state != 2 && GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < _info.present_price)
             {
                 //没钱
                 if (receiveBtn != null)
