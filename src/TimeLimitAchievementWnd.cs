@@ -111,6 +111,9 @@ public class TimeLimitAchievementWnd : SubWnd {
         bool ServerBool = false;
         // The red dots read only the first entry of LimitAchievementList, so the list must hold at
         // least one entry.
+        if (curLimitAchieveInfo.LimitAchievementList.Count == 0) {
+            return;
+        }
         List<limit_achievement_day_des> daylist = curLimitAchieveInfo.LimitAchievementList[0].day_list;
         List<limit_achievement_own_des> ownlist = curLimitAchieveInfo.LimitAchievementList[0].own_list;
         List<limit_achievement_total_des> totallist = curLimitAchieveInfo.LimitAchievementList[0].total_list;
@@ -189,6 +192,9 @@ public class TimeLimitAchievementWnd : SubWnd {
         if (curLimitAchieveInfo == null) {
             curLimitAchieveInfo = GameCenter.goblinTreasureMng.CurLimitAchieveInfo;
         }
+        if (curLimitAchieveInfo == null) {
+            return;
+        }
 
         // Exactly one achievement entry is expected; any other count logs an error and leaves the
         // rows hidden.
@@ -255,6 +261,9 @@ public class TimeLimitAchievementWnd : SubWnd {
     /// list.
     /// </summary>
     void IntRankInfoList() {
+        if (curLimitAchieveInfo == null || curLimitAchieveInfo.LimitAchievementList.Count == 0) {
+            return;
+        }
         List<limit_achievement_ranking_des> datas = curLimitAchieveInfo.LimitAchievementList[0].rank_list;
         if (rightitemPoint == null) {
             Debug.LogError("节点为 null ！！！");
