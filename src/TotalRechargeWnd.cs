@@ -17,14 +17,15 @@ public class TotalRechargeWnd : SubWnd
 
     void Awake()
     {
-        // The info object is taken once here; if it is null at Awake the window never refreshes or
-        // subscribes to its update event.
+        // The info object is taken here and again on open; if it is null then, it is taken again on
+        // refresh, and the window does not subscribe to its update event until the next open.
         curRepeatRechargeInfo = GameCenter.rechargeRewardMng.CurRepeatRechargeInfo;
     }
 
     protected override void OnOpen()
     {
         base.OnOpen();
+        curRepeatRechargeInfo = GameCenter.rechargeRewardMng.CurRepeatRechargeInfo;
         if (curRepeatRechargeInfo != null)
         {
             Refresh();
@@ -82,6 +83,11 @@ public class TotalRechargeWnd : SubWnd
     void RefreshList()
     {
         // Nothing is redrawn while HasStart is 0, so the last drawn rows stay on screen.
+        if (curRepeatRechargeInfo == null)
+        {
+            curRepeatRechargeInfo = GameCenter.rechargeRewardMng.CurRepeatRechargeInfo;
+            if (curRepeatRechargeInfo == null) return;
+        }
         if (curRepeatRechargeInfo.HasStart != 0)
         {
             if (activityTime != null)
