@@ -21,8 +21,8 @@ public class TotlaLoginSubWnd : SubWnd
 	private Dictionary<int, ExchangeFestivalUI> allItems = new Dictionary<int, ExchangeFestivalUI>();
 
 	/// <summary>
-	/// The festival info is captured once here. If the manager later gets a different FestivalInfo,
-	/// this page keeps showing and listening to the old one.
+	/// The festival info is captured here and taken again on open and, while it is null, on
+	/// refresh. Between those, a different FestivalInfo in the manager is not picked up.
 	/// </summary>
 	private void Awake()
 	{
@@ -32,6 +32,7 @@ public class TotlaLoginSubWnd : SubWnd
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		this.curFestivalInfo = GameCenter.rechargeRewardMng.CurFestivalInfo;
 		// Refresh is skipped when there is no festival info, because RefreshList reads
 		// curFestivalInfo without a null check.
 		if (this.curFestivalInfo != null)
@@ -70,6 +71,14 @@ public class TotlaLoginSubWnd : SubWnd
 
 	private void Refresh()
 	{
+		if (this.curFestivalInfo == null)
+		{
+			this.curFestivalInfo = GameCenter.rechargeRewardMng.CurFestivalInfo;
+		}
+		if (this.curFestivalInfo == null)
+		{
+			return;
+		}
 		this.RefreshList();
 	}
 
