@@ -81,6 +81,11 @@ public class TreatmentItem : MonoBehaviour
         GameCenter.inventoryMng.OnEquipUpdate += ReplaceIcon;
     }
 
+    void OnDestroy()
+    {
+        GameCenter.inventoryMng.OnEquipUpdate -= ReplaceIcon;
+    }
+
     void Update()
     {
         if (isdown && CoolingMask != null && TimeLable != null)
@@ -132,12 +137,12 @@ public class TreatmentItem : MonoBehaviour
             {
                 SkillIcon.spriteName = equipDic[EquipSlot.badge].IconName;
             }
-            else
+            else if (SkillIcon != null)
             {
                 SkillIcon.spriteName = iconName;
             }
         }
-        else
+        else if (SkillIcon != null)
         {
             SkillIcon.spriteName = skillInfo.SkillIcon;
         }
