@@ -137,8 +137,8 @@ public class WarCollegeUpLevSubWnd : SubWnd
         }
 
         WarFareCollegeRef warField = curinfo.GetSingleHomeWarfareCollege(curinfo.HomeLev);
-        // Both level rows are fetched even at max. The next-level label reads next.lev without
-        // checking it.
+        // Both level rows are fetched even at max. The next-level label is set only when the
+        // next row exists.
         WarFareCollegeRef next = curinfo.GetSingleHomeWarfareCollege(curinfo.HomeLev + 1);
 
         if (bulidLevLab != null) 
@@ -146,7 +146,7 @@ public class WarCollegeUpLevSubWnd : SubWnd
             bulidLevLab.text = ConfigMng.Instance.GetTextReplaceConfigRef(162).textReplace.Replace("#0#", curinfo.HomeLev.ToString());
         }
 
-        if (bulidNextLevLab != null) 
+        if (bulidNextLevLab != null && next != null) 
         {
             bulidNextLevLab.text = ConfigMng.Instance.GetTextReplaceConfigRef(162).textReplace.Replace("#0#", next.lev.ToString());
         }
