@@ -122,17 +122,25 @@ public class WeeklyBenefitsItemUI : MonoBehaviour
             {
                 rewardList.Add(new EquipmentInfo((int)_info.items[i].item_id, (int)_info.items[i].item_num, EquipmentBelongTo.PREVIEW, (int)_info.items[i].item_lev));
             }
+            foreach (KeyValuePair<int, ItemUI> pair in itemsItemUI)
+            {
+                pair.Value.gameObject.SetActive(pair.Key < rewardList.Count);
+            }
             for (int i = 0; i < rewardList.Count; ++i)
             {
                 EquipmentInfo _item = rewardList[i];
-                // Icon slots are keyed by position and made only once, so a reused slot keeps the
-                // reward it was first filled with.
+                // Icon slots are keyed by position and made only once; a reused slot is refilled
+                // with the current reward.
                 if (!itemsItemUI.ContainsKey(i))
                 {
 
                     ItemUI item = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true);
                     item.FillInfo(_item);
                     itemsItemUI.Add(i, item);
+                }
+                else
+                {
+                    itemsItemUI[i].FillInfo(_item);
                 }
                 if (itemGrid != null)
                 {
