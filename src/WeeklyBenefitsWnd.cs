@@ -71,10 +71,11 @@ public class WeeklyBenefitsWnd : SubWnd
 
     /// <summary>
     /// Subscribing and refreshing on enable redraws the list every time the window is shown, using
-    /// the info taken in Awake.
+    /// the manager's current info.
     /// </summary>
     protected void OnEnable()
     {
+        curWeeklyBenefitsInfo = GameCenter.rechargeRewardMng.CurWeeklyBenefitsInfo;
         GameCenter.rechargeRewardMng.OnWeeklyBenefitsInfo+=Refresh;
         if (curWeeklyBenefitsInfo != null)
         {
@@ -94,6 +95,23 @@ public class WeeklyBenefitsWnd : SubWnd
 
     void Refresh()
     {
+        WeeklyBenefitsInfo info = GameCenter.rechargeRewardMng.CurWeeklyBenefitsInfo;
+        if (info != curWeeklyBenefitsInfo)
+        {
+            if (curWeeklyBenefitsInfo != null)
+            {
+                curWeeklyBenefitsInfo.OnWeeklyBenefitsDate -= Refresh;
+            }
+            curWeeklyBenefitsInfo = info;
+            if (curWeeklyBenefitsInfo != null)
+            {
+                curWeeklyBenefitsInfo.OnWeeklyBenefitsDate += Refresh;
+            }
+        }
+        if (curWeeklyBenefitsInfo == null)
+        {
+            return;
+        }
         RefreshList();
     }
     void RefreshList()
