@@ -341,11 +341,11 @@ public class ArenaSubWnd : SubWnd {
         // Cost grows linearly with purchases made: base param 1042 plus buyNum times step param
         // 1043. With base 10, step 5 and 2 bought, cost is 20.
         ulong cost = (ulong)(ConfigMng.Instance.GetParaRef(1042).val + curNum * ConfigMng.Instance.GetParaRef(1043).val);
-        // The dialog shows the cost capped at param 1079, but the diamond check below compares the
-        // uncapped cost and only unbound diamonds.
+        // The dialog shows the cost capped at param 1079, and the diamond check below compares the
+        // same capped cost with unbound diamonds only.
         string[] content = { curNum.ToString(), (cost > maxCost ? maxCost : cost).ToString() };
         GameCenter.messageMng.AddClientMsg(569, content, delegate(object[] obj) {
-            if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < cost)
+            if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount < (cost > maxCost ? maxCost : cost))
             {
                 GameCenter.messageMng.AddClientMsg(137, delegate(object[] obj2)
                 {
