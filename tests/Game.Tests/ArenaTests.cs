@@ -75,6 +75,26 @@ public class ArenaTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void AChallengeIsBoughtAtTheCappedPriceShown()
+    {
+        World.Character rival = NewCharacter(r => r.level = 1);
+        server.Server.World.ArenaRank(rival.id);
+        World.Character c;
+        // Five bought today: base 10 plus 5 times 10 is 60, capped at 50, the diamonds held.
+        using (HostProcess host = InCity(ch => { ch.level = 3; ch.day = World.Now() / 86400; ch.arenaBuys = 5; ch.arenaChallenges = 10; ch.money = 50; }, out c))
+        {
+            host.Send("click " + Main + "areaBtn");
+            host.WaitShow("challengeTimesLab: [b]0");
+            Challenge(host, Arena + "arenaPlayerItemUI", rival);
+            host.WaitShow("msgLabel: You have bought 5 challenges today. Buy one more for 50 diamonds?");
+            host.Send("click GameCenter/UIRoot/MessageWnd/yesBtn");
+            host.WaitShow("challengeTimesLab: [b]1");
+            Assert.Equal(6u, c.arenaBuys);
+            Assert.Equal(0u, c.money);
+        }
+    }
+
+    [Fact]
     public void TheHubsOldArenaTabSetsTheDefenceTeamAndChallengesTheRivalAbove()
     {
         World.Character rival, c;
