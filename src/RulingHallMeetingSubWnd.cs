@@ -80,7 +80,7 @@ public class RulingHallMeetingSubWnd : SubWnd
     }
 
     /// <summary>
-    /// Polls the player's own home info every 5 seconds while this page is active.
+    /// Polls the shown hall owner's home info every 5 seconds while this page is active.
     /// </summary>
     void Update()
     {
@@ -89,7 +89,7 @@ public class RulingHallMeetingSubWnd : SubWnd
         {
             // Subtracting instead of zeroing keeps the 5-second rhythm when a frame overshoots.
             timecount -= 5f;
-            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
+            GameCenter.newhomePlayMng.C2S_AskHomeInfoList(curinfo != null ? curinfo.OwnId : GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID);
         }
     }
 
