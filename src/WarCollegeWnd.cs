@@ -40,8 +40,8 @@ public class WarCollegeWnd : GUIBase
     {
         base.OnOpen();
 
-        // Cached once per open. RefreshMatriels uses info unguarded, so a null selection throws
-        // there before the icon check.
+        // Cached once per open. RefreshMatriels skips the tab dots while no building is
+        // selected, and the icon guard below returns early in that case.
         info = GameCenter.newhomePlayMng.GetCurSelectInfo;
 
         RefreshMatriels();
@@ -107,8 +107,8 @@ public class WarCollegeWnd : GUIBase
             woodLab.text = GameCenter.curMainPlayer.actorInfo.HomeMatrielCountText;
         }
 
-        // Dots update only when exactly two markers are assigned.
-        if (togglesRed.Length == 2)
+        // Dots update only when a building is selected and exactly two markers are assigned.
+        if (info != null && togglesRed.Length == 2)
         {
             // Study dot follows WarCollegeStudyIsShow. Upgrade dot is hidden while upgrading
             // (state 1).
