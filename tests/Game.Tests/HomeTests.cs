@@ -56,6 +56,7 @@ public class HomeTests : IClassFixture<ServerFixture>
         World world = server.Server.World;
         World.Character friend = world.Create(world.Login("f" + Guid.NewGuid().ToString("N").Substring(0, 10), "secret", 1), "Friend" + Guid.NewGuid().ToString("N").Substring(0, 8), 6, 1);
         friend.Building(HomeBulidType.FARM).level = 3;
+        friend.Building(HomeBulidType.QUARTS).stored = 100;
         World.Character c;
         using (HostProcess host = InCity(ch => { ch.Building(HomeBulidType.FARM).level = 2; ch.friends.Add(friend.id); }, out c))
         {
@@ -68,6 +69,11 @@ public class HomeTests : IClassFixture<ServerFixture>
             host.Send("click " + Home + "menu/friendHomePoint/singlePrefab(Clone)/goHomeBtn");
             shown = host.WaitShow("homeBtnCollection2/titleName: Farm Lv.3");
             Assert.Contains("menu/ownName: " + friend.name, shown);
+            // The friend's gold mine, and back to the friend's home.
+            host.Send("click " + Home + "homeBtnCollection1/bulidBtn");
+            host.WaitShow("GoldMineFieldDetailedInfoSubWnd/wareHouseCountLab: 100");
+            host.Send("click GameCenter/UIRoot/GoldMineFieldWnd/closeBtn");
+            Assert.Contains("menu/ownName: " + friend.name, host.WaitShow("homeBtnCollection2/titleName: Farm Lv.3"));
         }
     }
 
