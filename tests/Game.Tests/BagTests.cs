@@ -276,6 +276,12 @@ public class BagTests : IClassFixture<ServerFixture>
             host.Send("click " + Up + "selectMainPanel/point/ItemUI");
             host.Send("click " + Up + "selectMainPanel/confirmBtn");
             host.WaitShow("singlePrefab(Clone)/costNum: 0/1");
+            // The material's picker lists only pieces of the kind asked for, on its bag tab too.
+            host.Send("click " + Up + "needItemPoint/singlePrefab(Clone)/selectBtn");
+            host.WaitShow("selectMainCostPanel/point/ItemUI/nameLabel: [C776F3]Celestial Gloves");
+            host.Send("click " + Up + "selectMainCostPanel/togCollBag");
+            host.Send("wait 5");
+            Assert.DoesNotContain("selectMainCostPanel/point/ItemUI/nameLabel: [C776F3]Celestial Helm", host.Show());
             host.Send("click " + Up + "addBtn");
             host.WaitShow("singlePrefab(Clone)/costNum: 1/1");
             host.Send("click " + Up + "strengThenBtn");
