@@ -44,6 +44,7 @@ public class MazeInspiringDetailsSubWnd : SubWnd
     /// </summary>
     void Refresh()
     {
+        if (GameCenter.mazeGameMng.CurMazeGameInfo == null) return;
         int curLv = GameCenter.mazeGameMng.CurMazeGameInfo.CurInspareLv;
         if (inspiringLevLab != null)
         { inspiringLevLab.text = curLv.ToString(); }
