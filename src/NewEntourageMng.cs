@@ -654,8 +654,8 @@ public class NewEntourageMng
                 EquipmentRef selfruneuplevRef = ConfigMng.Instance.GetEquipmentRef(selfruneuplevConfig.propsid);
                 HeroRuneUpGradeTwoRef selfRuneUpgradeTwo = ConfigMng.Instance.GetHeroRuneUpGradeTwoRef(info.GetStep);
                 // The step-up dot compares against the equipment looked up from propsid, not a
-                // per-step item. A step at or above upgradelimitTwo blocks it.
-                if ((selfRuneUpgradeTwo.needItemNumOne > GameCenter.inventoryMng.GetNumberByType(selfruneuplevRef.id)) || selfqualityLimit.upgradelimitTwo <= info.GetStep)
+                // per-step item. A step at or above upgradelimitTwo blocks it; 0 is no limit.
+                if ((selfRuneUpgradeTwo.needItemNumOne > GameCenter.inventoryMng.GetNumberByType(selfruneuplevRef.id)) || (selfqualityLimit.upgradelimitTwo != 0 && selfqualityLimit.upgradelimitTwo <= info.GetStep))
                 {
                     canUpgrade = false;
                 }
