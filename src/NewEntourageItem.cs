@@ -100,8 +100,8 @@ public class NewEntourageItem : UnityEngine.MonoBehaviour
                     // isQLess is cleared when the inventory count of the rune item is below
                     // needItemNumOne for the current step, or when the step has reached
                     // upgradelimitTwo for this quality. For example, with a cap of 5 and a step of
-                    // 5, no red point comes from runes.
-                    if (ruTwp.needItemNumOne > GameCenter.inventoryMng.GetNumberByType(equRef.id) || ruOpenRef.upgradelimitTwo <= curInfo.GetStep)
+                    // 5, no red point comes from runes; a cap of 0 is no limit.
+                    if (ruTwp.needItemNumOne > GameCenter.inventoryMng.GetNumberByType(equRef.id) || (ruOpenRef.upgradelimitTwo != 0 && ruOpenRef.upgradelimitTwo <= curInfo.GetStep))
                     {
                         isQLess = false;
                     }
