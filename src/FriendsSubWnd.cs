@@ -92,10 +92,10 @@ public class FriendsSubWnd : SubWnd
             }
         }
 
-        if (allItems.Count > 0)
+        if (GameCenter.newMyFriendMng.myFriendsList.Count > 0)
         {
-            // Selects the first row after each refresh. With an empty list, a hidden stale row can
-            // still be clicked.
+            // Selects the first row after each refresh. With an empty list no hidden stale row is
+            // clicked.
             allItems[0].SendMessage("OnClick", allItems[0].gameObject, SendMessageOptions.DontRequireReceiver);
         }
 
