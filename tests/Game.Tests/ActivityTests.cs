@@ -104,6 +104,24 @@ public class ActivityTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheWeeklyTasksKeepEachTasksOwnRewardWhenATakenTaskMovesDown()
+    {
+        World.Character c;
+        using (HostProcess host = OnTab(ch => { ch.spent = 100; ch.loginDays.Add(1); }, OpenChildType.WEEKLYCHARGE, out c))
+        {
+            host.WaitShow("prefab(Clone)/des: Spend 100 diamonds");
+            host.Send("click " + Wnd + "WeeklyBenefitsWnd/grid/prefab(Clone)/receiveBtn");
+            host.WaitShow("You got [76CBF3]Star Stone x1.");
+            host.Send("wait 30");
+            // The taken login task goes below the spending task, and its star stone with it.
+            string shown = host.Show();
+            Assert.True(shown.IndexOf("des: Spend 100 diamonds") < shown.IndexOf("des: Log in on 2 days"));
+            Assert.True(shown.IndexOf("ItemUI/icon: item_gem_key") < shown.IndexOf("ItemUI/icon: item_star_stone"));
+            Assert.Contains("weekly1", c.tiersTaken);
+        }
+    }
+
+    [Fact]
     public void TheConsumeIntegralShopTradesThePointsOfDiamondsSpent()
     {
         World.Character c;
