@@ -40,7 +40,7 @@ namespace GameServerStandIn
             OnAction((int)ActionID.PT_GET_PROPSFOR, (s, c, pt) => s.Send(new pt_gm_act_exchange_f115 { desc = "" }));
             OnAction((int)ActionID.PT_GM_ACT_EXCHANGE, (s, c, pt) => s.Send(new pt_exchange_info_d30a()));
 
-            // Job 47: the pass activity (its goals are the stages cleared; the pass achievements have none here).
+            // The pass activity (its goals are the stages cleared; the pass achievements have none here).
             OnAction((int)ActionID.ACT_BARRIER_INFO, (s, c, pt) => s.Send(PassGoals(c, (int)((pt_action_int_d003)pt).data)));
             OnAction((int)ActionID.ACT_RECEIVE_BARRIER_REWARD, (s, c, pt) =>
             {
@@ -50,11 +50,11 @@ namespace GameServerStandIn
                     s.Send(PassGoals(c, (int)PassRewardType.Activity));
             });
 
-            // Job 46 and 47: the double top-up and the system discounts, the operators' timed events (also pushed on entering).
+            // The double top-up and the system discounts, the operators' timed events (also pushed on entering).
             OnAction((int)ActionID.PT_GET_DOUBLE_RECHARGE, (s, c, pt) => s.Send(DoubleRecharge()));
             OnAction((int)ActionID.PT_GET_SYSTEM_DISCOUNT, (s, c, pt) => s.Send(SystemDiscount()));
 
-            // Job 40: the single top-up page: a tier's reward for each top-up of its amount, up to its times.
+            // The single top-up page: a tier's reward for each top-up of its amount, up to its times.
             OnAction((int)ActionID.PT_GET_SINGLE_RECHARGE, (s, c, pt) => s.Send(SingleRecharge(c)));
             OnAction((int)ActionID.PT_RECEIVE_SINGLE_REWARD, (s, c, pt) =>
             {
@@ -77,7 +77,7 @@ namespace GameServerStandIn
                 s.Send(SingleRecharge(c));
             });
 
-            // Job 46: cumulative top-up and spending.
+            // Cumulative top-up and spending.
             OnAction((int)ActionID.PT_GET_REPEAT_RECHARGE, (s, c, pt) => s.Send(TotalRecharge(c)));
             OnAction((int)ActionID.PT_GET_REPEAT_BUY, (s, c, pt) => s.Send(TotalSpending(c)));
             OnAction((int)ActionID.PT_RECEIVE_REPEAT_REWARD, (s, c, pt) =>
@@ -114,7 +114,7 @@ namespace GameServerStandIn
                     s.Send(DailySpending(c));
             });
 
-            // Job 47: the kill rush and the special drops.
+            // The kill rush and the special drops.
             OnAction((int)ActionID.PT_GET_SPECIALDROP, (s, c, pt) => s.Send(new pt_gm_act_drop_f117 { startTime = world.SpecialDrop.start, endTime = world.SpecialDrop.end, desc = world.SpecialDrop.desc }));
             OnAction((int)ActionID.PT_GET_LIMITEDTIMEKILL, (s, c, pt) => s.Send(KillRush(c)));
             OnAction((int)ActionID.PT_LIMITEDTIMEKILL_REWARD, (s, c, pt) =>
@@ -162,7 +162,7 @@ namespace GameServerStandIn
                     s.Send(WeeklyBenefits(c));
             });
 
-            // Job 48: festival login (the days are counted on entering, Handlers.Enter.cs).
+            // Festival login (the days are counted on entering, Handlers.Enter.cs).
             OnAction((int)ActionID.PT_GM_ACT_ACC_LOGIN, (s, c, pt) => s.Send(FestivalLogin(c)));
             OnAction((int)ActionID.PT_GM_ACT_ACC_LOGIN_RECEIVE, (s, c, pt) =>
             {
@@ -204,7 +204,7 @@ namespace GameServerStandIn
                 s.Send(Collection(c));
             });
 
-            // Job 49: the cross-server ranks (this server's players) and the integral shops.
+            // The cross-server ranks (this server's players) and the integral shops.
             OnAction(ChargeRankAction, (s, c, pt) => s.Send(Ranking(c, false)));
             OnAction(ConsumeRankAction, (s, c, pt) => s.Send(Ranking(c, true)));
             OnAction(ChargeShopAction, (s, c, pt) => s.Send(ChargeShop(c)));
@@ -233,7 +233,7 @@ namespace GameServerStandIn
                 s.Send(charge ? (Pt)ChargeShop(c) : ConsumeShop(c));
             });
 
-            // Job 50: the limited achievements.
+            // The limited achievements.
             OnAction(AchievementsAction, (s, c, pt) => s.Send(LimitAchievements(c)));
             OnAction(AchievementRewardAction, (s, c, pt) =>
             {
@@ -243,7 +243,7 @@ namespace GameServerStandIn
                     s.Send(LimitAchievements(c));
             });
 
-            // Job 50: the home rebuild.
+            // The home rebuild.
             OnAction(HomeRebuildAction, (s, c, pt) => s.Send(HomeRebuild(c)));
             OnAction(HomeRebuildRewardAction, (s, c, pt) =>
             {
@@ -253,7 +253,7 @@ namespace GameServerStandIn
                     s.Send(HomeRebuild(c));
             });
 
-            // Job 50: the magic diamond disc.
+            // The magic diamond disc.
             OnAction(LotteryAction, (s, c, pt) => s.Send(Lottery(c)));
             OnAction(LotteryDrawAction, (s, c, pt) =>
             {

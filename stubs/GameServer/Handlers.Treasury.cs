@@ -1,5 +1,5 @@
-// Stand-in for the game server (see README): the weekly activities (job 51), the goblin treasury (52),
-// the random chests, lucky circle and wheel (53) and the hero and rune card draws (54). The wheel's turns and lucky
+// Stand-in for the game server (see README): the weekly activities, the goblin treasury,
+// the random chests, lucky circle and wheel and the hero and rune card draws. The wheel's turns and lucky
 // bag (17004, 17006) are sent by buttons the prefab wires (PlayCircleSubWnd's view binds them).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd,
-// jobs 46-50) that the server runs, their tiers, and what each character has done and taken of them.
+// Stand-in for the game server (see README): the operating activities of the activity window (RunActiveWnd)
+// that the server runs, their tiers, and what each character has done and taken of them.
 using System.Collections.Generic;
 using System.Linq;
 

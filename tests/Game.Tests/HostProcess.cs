@@ -93,7 +93,7 @@ public sealed class HostProcess : IDisposable
         return host;
     }
 
-    /// <summary>A new account's new character, in the city: the start of every job played there.</summary>
+    /// <summary>A new account's new character, in the city: the start of every test played there.</summary>
     public static HostProcess NewPlayerInCity(ServerFixture server, out string name)
     {
         string account = "p" + Guid.NewGuid().ToString("N").Substring(0, 10);

@@ -3,7 +3,7 @@ using GameServerStandIn;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-4: the program starts, shows the login window with the server list and the notice, logs in, creates or
+/// The program starts, shows the login window with the server list and the notice, logs in, creates or
 /// chooses a character, waits in the queue and enters the city with the player's info.
 /// </summary>
 [Collection("server")]
