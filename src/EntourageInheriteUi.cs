@@ -37,8 +37,8 @@ public class EntourageInheriteUi : GUIBase
     /// Costs of the two options, read from parameters 1069 (gold) and 1070 (diamonds) on every
     /// Refresh.
     /// </summary>
-    private ulong num80;
-    private ulong num100;
+    private ulong cost80;
+    private ulong cost100;
     /// <summary>
     /// The picker is closed and the pick cleared on each open, so the screen always starts empty.
     /// </summary>
@@ -75,7 +75,7 @@ public class EntourageInheriteUi : GUIBase
             {
                 // Gold is checked before the pick, so a player short of gold gets the buy-gold
                 // prompt even with no hero picked.
-                if (GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount >= num80)
+                if (GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount >= cost80)
                 {
                     if (selectInfo != null)
                     {
@@ -108,7 +108,7 @@ public class EntourageInheriteUi : GUIBase
         {
             UIEventListener.Get(inherit100.gameObject).onClick = delegate(GameObject go) 
             {
-                if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount >= num100)
+                if (GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount >= cost100)
                 {
                     if (selectInfo != null)
                     {
@@ -172,17 +172,17 @@ public class EntourageInheriteUi : GUIBase
             rightItem.SetData(useInfo);
         }
 
-        num80 = (ulong)ConfigMng.Instance.GetParaRef(1069).val;
-        num100 = (ulong)ConfigMng.Instance.GetParaRef(1070).val;
+        cost80 = (ulong)ConfigMng.Instance.GetParaRef(1069).val;
+        cost100 = (ulong)ConfigMng.Instance.GetParaRef(1070).val;
 
         if (inherit80Cost != null)
         {
             // NGUI colour tags make a cost white when affordable and red when not.
-            inherit80Cost.text = ((GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount >= num80) ? "[FFFFFFFF]" : "[FF0000]") + num80;
+            inherit80Cost.text = ((GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount >= cost80) ? "[FFFFFFFF]" : "[FF0000]") + cost80;
         }
         if (inherit100Cost != null)
         {
-            inherit100Cost.text = ((GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount >= num100) ? "[FFFFFFFF]" : "[FF0000]") + num100;
+            inherit100Cost.text = ((GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount >= cost100) ? "[FFFFFFFF]" : "[FF0000]") + cost100;
         }
     }
 

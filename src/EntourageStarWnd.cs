@@ -158,17 +158,17 @@ public class EntourageStarWnd : SubWnd
         }
         if (levStartDesLab != null)
         {
-            string str1 = ConfigMng.Instance.GetTextReplaceConfigRef(203).textReplace;
-            string str2 = ConfigMng.Instance.GetTextReplaceConfigRef(202).textReplace;
+            string skillDes = ConfigMng.Instance.GetTextReplaceConfigRef(203).textReplace;
+            string bondDes = ConfigMng.Instance.GetTextReplaceConfigRef(202).textReplace;
             // SkillList is indexed by the current star count, so the entry shown is the one for
             // the next star.
             if (curNewEntourageInfo.SkillList.Count > curNewEntourageInfo.CurStarNum)
             {
-                str1 = str1.Replace("#0#", curNewEntourageInfo.SkillList[curNewEntourageInfo.CurStarNum].skillName);
+                skillDes = skillDes.Replace("#0#", curNewEntourageInfo.SkillList[curNewEntourageInfo.CurStarNum].skillName);
             }
             else
             {
-                str1 = string.Empty;
+                skillDes = string.Empty;
             }
             List<FiliationRef> listFiliation = ConfigMng.Instance.GetFiliationListRef(curNewEntourageInfo.ConfigID);
             // Bond rows are one-based against stars: star 1 reads row 0, and zero stars show no
@@ -176,21 +176,21 @@ public class EntourageStarWnd : SubWnd
             if (listFiliation.Count >= curNewEntourageInfo.CurStarNum&& curNewEntourageInfo.CurStarNum>0)
             {
                 EntourageRef entr = ConfigMng.Instance.GetEntourageRef(listFiliation[curNewEntourageInfo.CurStarNum - 1].targetEntourageId);
-                str2 = str2.Replace("#0#", entr.petname);
+                bondDes = bondDes.Replace("#0#", entr.petname);
             }
             else
             {
-                str2 = string.Empty;
+                bondDes = string.Empty;
             }
 
             // With no skill line only the bond line is shown, avoiding a leading blank line.
-            if (string.IsNullOrEmpty(str1))
+            if (string.IsNullOrEmpty(skillDes))
             {
-                levStartDesLab.text = str2;
+                levStartDesLab.text = bondDes;
             }
             else
             {
-                levStartDesLab.text = str1 + "\n" + str2;
+                levStartDesLab.text = skillDes + "\n" + bondDes;
             }
         }
     }

@@ -264,12 +264,12 @@ public class GuildGivingWnd : SubWnd
             item.transform.localScale = Vector3.one;
             ItemUI tempItem = item.GetComponent<ItemUI>();
             tempItem.FillInfo(GameCenter.inventoryMng.CurSelectDonateInfo);
-            TextReplaceConfigRef item1 = ConfigMng.Instance.GetTextReplaceConfigRef(113);
-            if (item1 != null)
+            TextReplaceConfigRef textRef = ConfigMng.Instance.GetTextReplaceConfigRef(113);
+            if (textRef != null)
             {
                 // Text config 113 holds a #0# placeholder, which is replaced by the item name; if
                 // there is no entry, the description keeps its old text.
-                DesLab.text = item1.textReplace.Replace("#0#", GameCenter.inventoryMng.CurSelectDonateInfo.ItemName);
+                DesLab.text = textRef.textReplace.Replace("#0#", GameCenter.inventoryMng.CurSelectDonateInfo.ItemName);
             }
             ItemName.color = GameCenter.inventoryMng.CurSelectDonateInfo.ItemColor;
             ItemName.text = GameCenter.inventoryMng.CurSelectDonateInfo.ItemName;

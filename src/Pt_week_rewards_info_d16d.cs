@@ -21,10 +21,10 @@ public class pt_week_rewards_info_d16d : Pt
 	{
 		reader = new ByteReader(binary);
 		week_rewards_time = reader.Read_uint();
-		ushort num1 = reader.Read_ushort();
+		ushort week_rewards_list_count = reader.Read_ushort();
 		// The list is replaced on each decode, so entries from an earlier message never pile up.
 		week_rewards_list = new List<st.net.NetBase.week_rewards_list>();
-		for(int i = 0; i < num1; i++)
+		for(int i = 0; i < week_rewards_list_count; i++)
 		{
 			st.net.NetBase.week_rewards_list subData = new st.net.NetBase.week_rewards_list();
 			subData.fromBinary(reader);
@@ -38,9 +38,9 @@ public class pt_week_rewards_info_d16d : Pt
 		writer.write_int(week_rewards_time);
 		// The count is sent as a ushort. The loop uses that same value, so the prefix matches the
 		// entries written.
-		ushort num1 = (ushort)week_rewards_list.Count;
-		writer.write_short(num1);
-		for(int i = 0; i < num1; i++)
+		ushort week_rewards_list_count = (ushort)week_rewards_list.Count;
+		writer.write_short(week_rewards_list_count);
+		for(int i = 0; i < week_rewards_list_count; i++)
 		{
 			st.net.NetBase.week_rewards_list subData = week_rewards_list[i];
 			subData.toBinary(writer);

@@ -21,10 +21,10 @@ public class pt_worldboss_damage_rank_f128 : Pt
 	{
 		reader = new ByteReader(binary);
 		type = reader.Read_uint();
-		ushort num1 = reader.Read_ushort();
+		ushort list_count = reader.Read_ushort();
 		// A fresh list is made on each decode, so a count of zero leaves it empty.
 		list = new List<worldboss_damage_info>();
-		for(int i = 0; i < num1; i++)
+		for(int i = 0; i < list_count; i++)
 		{
 			st.net.NetBase.worldboss_damage_info subData = new st.net.NetBase.worldboss_damage_info();
 			subData.fromBinary(reader);
@@ -36,9 +36,9 @@ public class pt_worldboss_damage_rank_f128 : Pt
 	{
 		writer = new ByteWriter();
 		writer.write_int(type);
-		ushort num1 = (ushort)list.Count;
-		writer.write_short(num1);
-		for(int i = 0; i < num1; i++)
+		ushort list_count = (ushort)list.Count;
+		writer.write_short(list_count);
+		for(int i = 0; i < list_count; i++)
 		{
 			st.net.NetBase.worldboss_damage_info subData = list[i];
 			subData.toBinary(writer);

@@ -19,9 +19,9 @@ public class pt_worldboss_list_f126 : Pt
 	public override void fromBinary(byte[] binary)
 	{
 		reader = new ByteReader(binary);
-		ushort num1 = reader.Read_ushort();
+		ushort list_count = reader.Read_ushort();
 		list = new List<worldboss_info>();
-		for(int i = 0; i < num1; i++)
+		for(int i = 0; i < list_count; i++)
 		{
 			st.net.NetBase.worldboss_info subData = new st.net.NetBase.worldboss_info();
 			subData.fromBinary(reader);
@@ -32,9 +32,9 @@ public class pt_worldboss_list_f126 : Pt
 	public override byte[] toBinary()
 	{
 		writer = new ByteWriter();
-		ushort num1 = (ushort)list.Count;
-		writer.write_short(num1);
-		for(int i = 0; i < num1; i++)
+		ushort list_count = (ushort)list.Count;
+		writer.write_short(list_count);
+		for(int i = 0; i < list_count; i++)
 		{
 			st.net.NetBase.worldboss_info subData = list[i];
 			subData.toBinary(writer);

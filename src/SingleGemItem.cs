@@ -12,13 +12,13 @@ public class SingleGemItem : MonoBehaviour
 
 	public void FillInfo(ItemExchangeItemRef _data, Action<ItemExchangeItemRef> _callback)
 	{
-		EquipmentInfo item1 = new EquipmentInfo(
+		EquipmentInfo rewardItem = new EquipmentInfo(
 			_data.itemId.eid,
 			_data.itemId.count,
 			EquipmentBelongTo.PREVIEW,
 			0);
 
-		EquipmentInfo item2 = new EquipmentInfo(
+		EquipmentInfo costItem = new EquipmentInfo(
 			_data.costId.eid,
 			_data.costId.count,
 			EquipmentBelongTo.PREVIEW,
@@ -27,14 +27,14 @@ public class SingleGemItem : MonoBehaviour
 
 		if (ui != null && nameLab != null)
 		{
-			ui.FillInfo(item1);
-			nameLab.text = item1.ItemName;
+			ui.FillInfo(rewardItem);
+			nameLab.text = rewardItem.ItemName;
 		}
 
 		if (prizeLabel != null && costIcon != null)
 		{
 			prizeLabel.text = _data.costId.count.ToString();
-			costIcon.spriteName = item2.IconName;
+			costIcon.spriteName = costItem.IconName;
 		}
 
 		if (BuyBtn != null)

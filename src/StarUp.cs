@@ -415,13 +415,13 @@ public class StarUp : SubWnd
     protected bool JugeCostIsEnough()
     {
 		bool flag = true ;
-		int num = info.StarUpNeedItem;
-		int num2 = info.StarUpNeedNumb;
-		int numberByType = GameCenter.inventoryMng.GetNumberByType(num);
-		st.net.NetBase.store_cell_info storeCellInfoByItemID = GameCenter.mallMng.GetStoreCellInfoByItemID((byte)4, num);
+		int needItemId = info.StarUpNeedItem;
+		int needNum = info.StarUpNeedNumb;
+		int numberByType = GameCenter.inventoryMng.GetNumberByType(needItemId);
+		st.net.NetBase.store_cell_info storeCellInfoByItemID = GameCenter.mallMng.GetStoreCellInfoByItemID((byte)4, needItemId);
 		// When material is short, the mall purchase confirm opens instead of sending the request;
 		// gold is not checked here.
-		if (num2 > numberByType)
+		if (needNum > numberByType)
 		{
 			GameCenter.messageMng.OpenDealConfirmWnd(storeCellInfoByItemID, (byte)4);
 			flag = false;
