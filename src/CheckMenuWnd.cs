@@ -288,24 +288,24 @@ public class CheckMenuWnd : GUIBase
         otherName = _data.memberName;
         if (kickGuild != null)
         {
-            kickGuild.SetActive(myInfo.Authority.kickOut != (byte)0 &&
+            kickGuild.SetActive(myInfo.Authority.kickOut != 0 &&
                 _data.memberPosition != GuildMemPosition.CHAIRMAN);
         }
         if (dropMember != null)
         {
-            dropMember.SetActive(myInfo.Authority.member != (byte)0);
+            dropMember.SetActive(myInfo.Authority.member != 0);
         }
         if (giveChairman != null)
         {
-            giveChairman.SetActive(myInfo.Authority.president != (byte)0);
+            giveChairman.SetActive(myInfo.Authority.president != 0);
         }
         if (giveViceChairman != null)
         {
-            giveViceChairman.SetActive(myInfo.Authority.vicepresident != (byte)0);
+            giveViceChairman.SetActive(myInfo.Authority.vicepresident != 0);
         }
         if (impeachChairman != null)
         {
-            impeachChairman.SetActive(myInfo.Authority.accuse != (byte)0 &&
+            impeachChairman.SetActive(myInfo.Authority.accuse != 0 &&
                 _data.memberPosition == GuildMemPosition.CHAIRMAN);
         }
         if (checkData != null)

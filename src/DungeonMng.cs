@@ -937,7 +937,7 @@ public class DungeonMng
         vNetData.action = 8036;//请求副本扫荡.
         vNetData.data_One = (ulong)_dungeonID;
         // The second value of 1 is sent with every sweep request.
-        vNetData.data_Two = (uint)1;
+        vNetData.data_Two = 1;
 
         NetMsgMng.SendMsg(vNetData);
     }

@@ -418,12 +418,12 @@ public class StarUp : SubWnd
 		int needItemId = info.StarUpNeedItem;
 		int needNum = info.StarUpNeedNumb;
 		int numberByType = GameCenter.inventoryMng.GetNumberByType(needItemId);
-		st.net.NetBase.store_cell_info storeCellInfoByItemID = GameCenter.mallMng.GetStoreCellInfoByItemID((byte)4, needItemId);
+		st.net.NetBase.store_cell_info storeCellInfoByItemID = GameCenter.mallMng.GetStoreCellInfoByItemID(4, needItemId);
 		// When material is short, the mall purchase confirm opens instead of sending the request;
 		// gold is not checked here.
 		if (needNum > numberByType)
 		{
-			GameCenter.messageMng.OpenDealConfirmWnd(storeCellInfoByItemID, (byte)4);
+			GameCenter.messageMng.OpenDealConfirmWnd(storeCellInfoByItemID, 4);
 			flag = false;
 		}else
 		{

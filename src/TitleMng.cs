@@ -53,7 +53,7 @@ public class TitleMng
                     GameCenter.mainPlayerMng.MainPlayerInfo.UpdateTitle(curUseTitle.ID);
                 }
                 else {
-                    GameCenter.mainPlayerMng.MainPlayerInfo.UpdateTitle((int)0);
+                    GameCenter.mainPlayerMng.MainPlayerInfo.UpdateTitle(0);
                 }                
             }
         }

@@ -17,7 +17,7 @@ public class pt_gm_act_acc_login_f077 : Pt
 
 	public pt_gm_act_acc_login_f077()
 	{
-		Id = (ushort)61559;
+		Id = 61559;
 	}
 
 	public override Pt createNew()

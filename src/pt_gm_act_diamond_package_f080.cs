@@ -16,7 +16,7 @@ public class pt_gm_act_diamond_package_f080 : Pt
 
 	public pt_gm_act_diamond_package_f080()
 	{
-		Id = (ushort)61568;
+		Id = 61568;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_discount_f113 : Pt
 
 	public pt_gm_act_discount_f113()
 	{
-		Id = (ushort)61715;
+		Id = 61715;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_double_f112 : Pt
 
 	public pt_gm_act_double_f112()
 	{
-		Id = (ushort)61714;
+		Id = 61714;
 	}
 
 	public override Pt createNew()

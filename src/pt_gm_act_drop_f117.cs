@@ -11,7 +11,7 @@ public class pt_gm_act_drop_f117 : Pt
 
 	public pt_gm_act_drop_f117()
 	{
-		Id = (ushort)61719;
+		Id = 61719;
 	}
 
 	public override Pt createNew()

@@ -14,7 +14,7 @@ public class pt_gm_act_exchange_f115 : Pt
 
 	public pt_gm_act_exchange_f115()
 	{
-		Id = (ushort)61717;
+		Id = 61717;
 	}
 
 	public override Pt createNew()

@@ -11,7 +11,7 @@ public class pt_gm_act_limit_double_recharge_f046 : Pt
 
 	public pt_gm_act_limit_double_recharge_f046()
 	{
-		Id = (ushort)61510;
+		Id = 61510;
 	}
 
 	public override Pt createNew()

@@ -18,7 +18,7 @@ public class pt_gm_act_limit_summon_f022 : Pt
 
 	public pt_gm_act_limit_summon_f022()
 	{
-		Id = (ushort)61474;
+		Id = 61474;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_literature_collection_f055 : Pt
 
 	public pt_gm_act_literature_collection_f055()
 	{
-		Id = (ushort)61525;
+		Id = 61525;
 	}
 
 	public override Pt createNew()

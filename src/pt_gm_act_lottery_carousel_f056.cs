@@ -15,7 +15,7 @@ public class pt_gm_act_lottery_carousel_f056 : Pt
 
 	public pt_gm_act_lottery_carousel_f056()
 	{
-		Id = (ushort)61526;
+		Id = 61526;
 	}
 
 	public override Pt createNew()

@@ -17,7 +17,7 @@ public class pt_gm_act_lv_rank_f12c : Pt
 
 	public pt_gm_act_lv_rank_f12c()
 	{
-		Id = (ushort)61740;
+		Id = 61740;
 	}
 
 	public override Pt createNew()

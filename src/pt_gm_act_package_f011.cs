@@ -15,7 +15,7 @@ public class pt_gm_act_package_f011 : Pt
 
 	public pt_gm_act_package_f011()
 	{
-		Id = (ushort)61457;
+		Id = 61457;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_point_package_f079 : Pt
 
 	public pt_gm_act_point_package_f079()
 	{
-		Id = (ushort)61561;
+		Id = 61561;
 	}
 
 	public override Pt createNew()

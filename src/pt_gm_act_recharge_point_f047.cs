@@ -15,7 +15,7 @@ public class pt_gm_act_recharge_point_f047 : Pt
 
 	public pt_gm_act_recharge_point_f047()
 	{
-		Id = (ushort)61511;
+		Id = 61511;
 	}
 
 	public override Pt createNew()

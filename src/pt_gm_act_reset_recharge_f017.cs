@@ -14,7 +14,7 @@ public class pt_gm_act_reset_recharge_f017 : Pt
 
 	public pt_gm_act_reset_recharge_f017()
 	{
-		Id = (ushort)61463;
+		Id = 61463;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_rmb_package_f081 : Pt
 
 	public pt_gm_act_rmb_package_f081()
 	{
-		Id = (ushort)61569;
+		Id = 61569;
 	}
 
 	public override Pt createNew()

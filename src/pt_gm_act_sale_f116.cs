@@ -16,7 +16,7 @@ public class pt_gm_act_sale_f116 : Pt
 
 	public pt_gm_act_sale_f116()
 	{
-		Id = (ushort)61718;
+		Id = 61718;
 	}
 
 	public override Pt createNew()

@@ -15,7 +15,7 @@ public class pt_gm_act_single_recharge_f076 : Pt
 
 	public pt_gm_act_single_recharge_f076()
 	{
-		Id = (ushort)61558;
+		Id = 61558;
 	}
 
 	public override Pt createNew()
