@@ -75,7 +75,7 @@ public class GemInfo
 
     public ActorPropertyTag Property
     {
-        get { return gemRef == null ? (ActorPropertyTag)0 : (ActorPropertyTag)gemRef.property; }
+        get { return gemRef == null ? ActorPropertyTag.AT_NULL : (ActorPropertyTag)gemRef.property; }
     }
 
     /// <summary>

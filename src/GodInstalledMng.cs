@@ -389,7 +389,7 @@ public class GodInstalledMng
 				{
 					// Artifact slots start at 21, so position i maps to slot 21 + i; with
 					// position_num 3 the slots checked are 21, 22 and 23.
-					if(!godList.ContainsKey((EquipSlot)21 + i) && bagDic.ContainsKey((EquipSlot)21 + i))
+					if(!godList.ContainsKey(EquipSlot.godgloves + i) && bagDic.ContainsKey(EquipSlot.godgloves + i))
 					{
 						isRed = true;
 						break;
