@@ -134,8 +134,7 @@ public class DartInfo
             DateTime time = GameCenter.mainPlayerMng.TimeDate;
             // Keeps only the time of day. The parse then puts it on the current date, so it
             // compares with OpenTime and the other window bounds.
-            DateTime temp = Convert.ToDateTime(time.Hour + ":" + time.Minute + ":" + time.Second);
-            return temp;
+            return Convert.ToDateTime(time.Hour + ":" + time.Minute + ":" + time.Second);
         }
     }
 
@@ -145,8 +144,7 @@ public class DartInfo
         {
             // A config time like "20:30" gets ":00" added and becomes 20:30:00 on the current
             // date.
-            DateTime time = curDartRef == null ? DateTime.Now : Convert.ToDateTime(curDartRef.opentime + ":00");
-            return time; 
+            return curDartRef == null ? DateTime.Now : Convert.ToDateTime(curDartRef.opentime + ":00");
         }
     }
 
@@ -170,8 +168,7 @@ public class DartInfo
     {
         get 
         {
-            DateTime time = curDartRef == null ? DateTime.Now : Convert.ToDateTime(curDartRef.twoOpentime + ":00");
-            return time;
+            return curDartRef == null ? DateTime.Now : Convert.ToDateTime(curDartRef.twoOpentime + ":00");
         }
     }
 

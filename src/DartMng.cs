@@ -230,8 +230,7 @@ public class DartMng {
 	#endregion
 
 	public string DartProcessByType(DartInfo.Type _type){
-		string process_ = string.Empty;
-		return process_;
+		return string.Empty;
 	}
 
 	/// <summary>

@@ -173,8 +173,7 @@ public class EquipmentDetailsItemUI : MonoBehaviour
                 tmpGo.transform.localPosition = Vector3.zero;
                 tmpGo.transform.localScale = Vector3.one;
                 tmpGo.SetActive( true );
-                UILabel tmpLb = tmpGo.GetComponent<UILabel>();
-                return tmpLb;
+                return tmpGo.GetComponent<UILabel>();
             }
         }
         return null;

@@ -818,8 +818,7 @@ public class EquipmentInfo
             return false;
         }
         // An empty string or "0" both mean the item has no model.
-        bool result = EquipmentRef.equip_model != string.Empty && EquipmentRef.equip_model != "0";
-        return result;
+        return EquipmentRef.equip_model != string.Empty && EquipmentRef.equip_model != "0";
     }
     
     public int DiamondPrice

@@ -68,8 +68,7 @@ public class GuildSpoilsItem : MonoBehaviour
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
-        GuildSpoilsItem tCELabel = go.GetComponent<GuildSpoilsItem>();
-        return tCELabel;
+        return go.GetComponent<GuildSpoilsItem>();
     }
     #endregion
 }

@@ -286,8 +286,7 @@ public partial class InventoryMng
     {
         get
         {
-            Dictionary<EquipSlot, EquipmentInfo> dic = godEquipDictionary.OrderBy(p => p.Key).ToDictionary((o) => o.Key, (o) => o.Value);
-            return dic;
+            return godEquipDictionary.OrderBy(p => p.Key).ToDictionary((o) => o.Key, (o) => o.Value);
         }
     }
 

@@ -309,8 +309,7 @@ public class NewHomePlayMng
         bool clears = curinfo.HomeState != 1 && curinfo.HomeState != 2 && isRed;//是否有空闲的将领可加入
         bool star = curinfo.HomeState == 3; //有人邀请开始研讨
         bool start = curinfo.HomeState == 0; //是否开启 砚 台
-        bool isReddian = start || star || clears;
-        return isReddian;
+        return start || star || clears;
     }
     //农田红点判断
     private bool IsRedFarm(NewHomePlayInfo curinfo)
@@ -320,8 +319,7 @@ public class NewHomePlayMng
         // An empty building lights the dot only while at least one acquired follower is still
         // unused.
         bool _isRed = curinfo.CommanderList.Count == 0 && GameCenter.newentourageMng.GetEntourageAcquiredUnUsedist().Count > 0;
-        bool isReddian = _getNum || _bRedFarm || _isRed;
-        return isReddian;
+        return _getNum || _bRedFarm || _isRed;
     }
     //矿场红点判断
     private bool IsRedGold(NewHomePlayInfo curinfo)
@@ -329,8 +327,7 @@ public class NewHomePlayMng
         bool _getNum = curinfo.GetNum > 0;
         bool _bRedFarm = curinfo.BuildRedPointIsShow && (curinfo.HomeState != 1);
         bool _isRed = curinfo.CommanderList.Count == 0 && GameCenter.newentourageMng.GetEntourageAcquiredUnUsedist().Count > 0;
-        bool isReddian = _getNum || _bRedFarm || _isRed;
-        return isReddian;
+        return _getNum || _bRedFarm || _isRed;
     }
     //军校红点判断
     private bool IsRedTactical(NewHomePlayInfo curinfo)
@@ -338,8 +335,7 @@ public class NewHomePlayMng
         // Unlike farm and mine, the tactical building ignores GetNum and empty commander slots.
         bool _bRedFarm = curinfo.BuildRedPointIsShow && (curinfo.HomeState != 1);
         bool _isRed = curinfo.WarCollegeStudyIsShow;
-        bool isReddian = _bRedFarm || _isRed;
-        return isReddian;
+        return _bRedFarm || _isRed;
     }
 
 

@@ -37,8 +37,7 @@ public class TitleMng
     /// </summary>
     public List<TitleInfo> TitleList {
         get {
-            List<TitleInfo> resList = new List<TitleInfo>(titleDictionary.Values);
-            return resList;
+            return new List<TitleInfo>(titleDictionary.Values);
         }
     }
 

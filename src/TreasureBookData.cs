@@ -301,8 +301,7 @@ public class TreasureBookData
         /// <returns></returns>
         protected bool JugeIsFunOpenNoTip(int _systemID, int _tabID)
         {
-            bool bReturn = GameCenter.mainPlayerMng.IsCanOpenFun((FunctionType)_systemID);
-            return bReturn;
+            return GameCenter.mainPlayerMng.IsCanOpenFun((FunctionType)_systemID);
         }
 
 
