@@ -22,8 +22,7 @@ public class pt_open_svr_five_day_data_d24a : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_open_svr_five_day_data_d24a ();
-        return pt;  
+		return new pt_open_svr_five_day_data_d24a ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -14,8 +14,7 @@ public class pt_open_svr_five_day_reward_d24b : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_open_svr_five_day_reward_d24b ();
-        return pt;  
+		return new pt_open_svr_five_day_reward_d24b ();
     }
 	/// <summary>
 	/// Reads a single int; the field order here must mirror toBinary exactly.

@@ -14,8 +14,7 @@ public class pt_other_usr_skill_info_d401 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_other_usr_skill_info_d401 ();
-        return pt;  
+		return new pt_other_usr_skill_info_d401 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

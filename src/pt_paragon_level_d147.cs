@@ -12,8 +12,7 @@ public class pt_paragon_level_d147 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_paragon_level_d147 ();
-        return pt;  
+		return new pt_paragon_level_d147 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -12,8 +12,7 @@ public class pt_pet_book_d264 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_pet_book_d264 ();
-        return pt;  
+		return new pt_pet_book_d264 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

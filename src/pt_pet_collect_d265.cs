@@ -12,8 +12,7 @@ public class pt_pet_collect_d265 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_pet_collect_d265 ();
-        return pt;  
+		return new pt_pet_collect_d265 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -17,8 +17,7 @@ public class pt_pet_d201 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_pet_d201 ();
-        return pt;  
+		return new pt_pet_d201 ();
     }
 	/// <summary>
 	/// Four fixed uint fields in this order; reordering them breaks compatibility with the server

@@ -29,8 +29,7 @@ public class pt_pet_grow_prop_d23c : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_pet_grow_prop_d23c ();
-        return pt;  
+		return new pt_pet_grow_prop_d23c ();
     }
 	/// <summary>
 	/// Ten consecutive uints, each 4 bytes, for a fixed 40-byte body; prop and value pairs must

@@ -14,8 +14,7 @@ public class pt_picked_exchange_d30b : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_picked_exchange_d30b ();
-        return pt;  
+		return new pt_picked_exchange_d30b ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -16,8 +16,7 @@ public class pt_picked_gift_recharge_d309 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_picked_gift_recharge_d309 ();
-        return pt;  
+		return new pt_picked_gift_recharge_d309 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

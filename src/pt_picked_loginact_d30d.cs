@@ -14,8 +14,7 @@ public class pt_picked_loginact_d30d : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_picked_loginact_d30d ();
-        return pt;  
+		return new pt_picked_loginact_d30d ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -14,8 +14,7 @@ public class pt_picked_repeat_recharge_d308 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_picked_repeat_recharge_d308 ();
-        return pt;  
+		return new pt_picked_repeat_recharge_d308 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -14,8 +14,7 @@ public class pt_picked_single_recharge_d307 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_picked_single_recharge_d307 ();
-        return pt;  
+		return new pt_picked_single_recharge_d307 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

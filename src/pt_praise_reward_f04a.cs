@@ -13,8 +13,7 @@ public class pt_praise_reward_f04a : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_praise_reward_f04a ();
-        return pt;  
+		return new pt_praise_reward_f04a ();
     }
 	/// <summary>
 	/// Both flags are 4-byte uints; is_pop_ip equal to 1 pairs with has_reward equal to 2 per the

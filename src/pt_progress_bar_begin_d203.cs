@@ -13,8 +13,7 @@ public class pt_progress_bar_begin_d203 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_progress_bar_begin_d203 ();
-        return pt;  
+		return new pt_progress_bar_begin_d203 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

@@ -15,8 +15,7 @@ public class pt_progress_bar_end_d204 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_progress_bar_end_d204 ();
-        return pt;  
+		return new pt_progress_bar_end_d204 ();
     }
 	public override void fromBinary(byte[] binary)
 	{

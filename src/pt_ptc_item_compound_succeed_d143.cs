@@ -12,8 +12,7 @@ public class pt_ptc_item_compound_succeed_d143 : Pt
 	}
 	public override Pt createNew()
     {
-		Pt pt = new pt_ptc_item_compound_succeed_d143 ();
-        return pt;  
+		return new pt_ptc_item_compound_succeed_d143 ();
     }
 	public override void fromBinary(byte[] binary)
 	{
