@@ -145,10 +145,10 @@ public class GuildMemberItem : MonoBehaviour
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
-        GuildMemberItem tCELabel = go.GetComponent<GuildMemberItem>();
-        if (tCELabel == null)
-            tCELabel = go.AddComponent<GuildMemberItem>();
-        return tCELabel;
+        GuildMemberItem item = go.GetComponent<GuildMemberItem>();
+        if (item == null)
+            item = go.AddComponent<GuildMemberItem>();
+        return item;
     }
 
     #endregion

@@ -75,10 +75,10 @@ public class GuildNewMemberItem : MonoBehaviour {
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
         prefabs = null;
-        GuildNewMemberItem tCELabel = go.GetComponent<GuildNewMemberItem>();
-        if (tCELabel == null)
-            tCELabel = go.AddComponent<GuildNewMemberItem>();
-        return tCELabel;
+        GuildNewMemberItem item = go.GetComponent<GuildNewMemberItem>();
+        if (item == null)
+            item = go.AddComponent<GuildNewMemberItem>();
+        return item;
     }
     #endregion
 }

@@ -91,14 +91,14 @@ public class GuildeInviteSingleUI : MonoBehaviour {
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
 
-        GuildeInviteSingleUI tCELabel = go.GetComponent<GuildeInviteSingleUI>();
+        GuildeInviteSingleUI item = go.GetComponent<GuildeInviteSingleUI>();
 
-        if (tCELabel == null)
+        if (item == null)
         {
             Debug.LogError("预制上找不到组件：<GuildeInviteSingleUI>");
             return null;
         }
 
-        return tCELabel;
+        return item;
     }
 }
