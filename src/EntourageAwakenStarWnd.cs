@@ -113,9 +113,9 @@ public class EntourageAwakenStarWnd : MonoBehaviour {
             if (figthLab != null) {
                 // Gain is base star power times the difference of multipliers, e.g. 1000 * 1.5 -
                 // 1000 * 1.2 = 300.
-                float a = curNewEntourageInfo.StarPropFightingNum * curEntourageFightStarRef.propTimes;
-                float b = curNewEntourageInfo.StarPropFightingNum * nextEntourageFightStarRef.propTimes;
-                figthLab.text = (b - a).ToString();
+                float curPower = curNewEntourageInfo.StarPropFightingNum * curEntourageFightStarRef.propTimes;
+                float nextPower = curNewEntourageInfo.StarPropFightingNum * nextEntourageFightStarRef.propTimes;
+                figthLab.text = (nextPower - curPower).ToString();
             }
             if (matrielPoint != null) {
                 // Material slots are reused: all hidden first, then one shown or created per

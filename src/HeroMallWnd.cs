@@ -385,7 +385,7 @@ public class HeroMallWnd : GUIBase
     /// </summary>
     private void SureBuy(GameObject go)
     {
-        bool v = false;
+        bool allowed = false;
         if(storeRef != null)
         {
             EquipmentInfo moneyIcon = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
@@ -405,7 +405,7 @@ public class HeroMallWnd : GUIBase
                 switch (storeRef.authorityType)
                 {
                     case AuthorityType.NO://其他类型
-                        v = true;
+                        allowed = true;
                         break;
                     case AuthorityType.VIP://vip
                         if (this.storeRef.authorityLevel > GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel)
@@ -414,11 +414,11 @@ public class HeroMallWnd : GUIBase
                         }
                         else
                         {
-                            v = true;
+                            allowed = true;
                         }
                         break;
                 }
-                if (v)
+                if (allowed)
                 {
                     int bag = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
                     EquipmentInfo iteminfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
