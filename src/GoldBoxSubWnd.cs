@@ -60,21 +60,13 @@ public class GoldBoxSubWnd : GUIBase
         base.HandEvent(_bind);
     }
 
-    private void ClearGrid(UIGrid grid)
-    {
-        for (int i = grid.transform.childCount - 1; i >= 0; --i)
-        {
-            Destroy(grid.transform.GetChild(i).gameObject);
-        }
-    }
-
     /// <summary>
     /// Each call removes the old preview cells and adds a new set of cells to the grids.
     /// </summary>
     void RefreshReward()
     {
-        ClearGrid(itemGrid);
-        ClearGrid(seniorItemGrid);
+        NGUITools.DestroyChildren(itemGrid.transform);
+        NGUITools.DestroyChildren(seniorItemGrid.transform);
         for (int i = 0; i < goldBoxinfo.desList.Count; ++i)
         {
             EquipmentInfo info = new EquipmentInfo(goldBoxinfo.desList[i], EquipmentBelongTo.PREVIEW, 0);

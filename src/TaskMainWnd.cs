@@ -220,7 +220,7 @@ public class TaskMainWnd : GUIBase
 
     /// <summary>
     /// Equal states put the higher SortFlag first. Otherwise an untaken or finished quest sorts
-    /// before a quest in any other state.
+    /// before a quest in any other state, and an untaken and a finished quest by SortFlag.
     /// </summary>
     protected int TaskSort(TaskInfo _e1, TaskInfo _e2)
     {
