@@ -19,8 +19,8 @@ public class RankInfoSubWnd : SubWnd
     protected override void OnOpen()
     {
         base.OnOpen();
-        // The list is filled at once from cached data; the request reply is not hooked here, so
-        // new data appears on the next open.
+        // The list is filled at once from cached data, and again when the request's reply arrives
+        // (bound in HandEvent).
         GameCenter.bossTimeLimitMng.C2S_RequestLimitBossRankInfo((ulong)RankingDataType.LIMITBOSS);
         RefreshRankListInfo();
 
@@ -29,6 +29,19 @@ public class RankInfoSubWnd : SubWnd
     protected override void OnClose()
     {
         base.OnClose();
+    }
+
+    protected override void HandEvent(bool _bind)
+    {
+        base.HandEvent(_bind);
+        if (_bind)
+        {
+            GameCenter.rankingMng.OnRankListUpdate += RefreshRankListInfo;
+        }
+        else
+        {
+            GameCenter.rankingMng.OnRankListUpdate -= RefreshRankListInfo;
+        }
     }
 
     void RefreshRankListInfo()

@@ -105,6 +105,13 @@ public class DungeonTests : IClassFixture<ServerFixture>
             host.WaitShow("RankRewardSubWnd/rankPoint/singleRankItem(Clone)/rankLab: Rank 1");
             host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl1");
             host.WaitShow("RankInfoSubWnd/rankPoint/singleRankItem(Clone)/damageLab: 1000");
+            // Another player's damage ranked since: the ranking's tab shows the reply to its own request.
+            World world = server.Server.World;
+            World.Character rival = world.Create(world.Login("r" + name, "secret", 1), "Rival" + name, 3, 1);
+            rival.DungeonTimes(World.Dungeons.Find(d => d.type == (uint)DungeonsType.LIMITBOSS).group).my_history_record = 2000;
+            host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl0");
+            host.Send("click GameCenter/UIRoot/BossTimeLimitWnd/toggleColl1");
+            host.WaitShow("RankInfoSubWnd/rankPoint/singleRankItem(Clone)/personName: [b]Rival" + name);
         }
     }
 
