@@ -42,6 +42,19 @@ public class AllArenaWnd : GUIBase {
 
     void SetRedPoint()
     {
+        if (arenaRedPoint != null)
+        {
+            SysOpenRef sysRef = ConfigMng.Instance.GetSysOpenRef(FunctionType.Arena);
+            if (sysRef != null)
+            {
+                arenaRedPoint.SetOpenState(GameCenter.mainPlayerMng.IsCanOpenFun(FunctionType.Arena), sysRef.text);
+            }
+            arenaRedPoint.SetRedPoint(
+                GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Arena) ||
+                GameCenter.arenaMng.ArenaTaskState == ArenaRewardState.CanReceive ||
+                GameCenter.arenaMng.EveryRewardState == ArenaRewardState.CanReceive ||
+                GameCenter.arenaMng.LimitRewardState == ArenaRewardState.CanReceive);
+        }
         if (strideArenaRedPoint != null)
         {
             SysOpenRef sysRef = ConfigMng.Instance.GetSysOpenRef(FunctionType.StrideArena);
