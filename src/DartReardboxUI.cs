@@ -36,9 +36,8 @@ public class DartReardboxUI : MonoBehaviour
 
 	public void FillInfo(DartInfo.Type _type, int _id)
 	{
-		// curInfo is created only once. Later calls with a different type or id keep the first
-		// TruckInfo.
-		if (this.curInfo == null)
+		// curInfo is made again only when the type or id differs from the one already shown.
+		if (this.curInfo == null || this.curInfo.curType != _type || this.curInfo.curRef.id != _id)
 		{
 			this.curInfo = new TruckInfo(_type, _id);
 		}
