@@ -216,15 +216,13 @@ public class MountMng
         pt_broadcast_ride_info_e114 retInfo = _pt as pt_broadcast_ride_info_e114;
         if (retInfo != null)
         {
-            // curUse is overwritten by every broadcast, including broadcasts about other players,
-            // not only the main player.
-            curUse = (int)retInfo.currskin;
             ulong uid = retInfo.uid;
-            // A broadcast about the main player updates the MainPlayerInfo mount. Any other uid
-            // goes to that player's scene info, and it is dropped if that player is not in the
-            // scene.
+            // A broadcast about the main player updates curUse and the MainPlayerInfo mount. Any
+            // other uid goes to that player's scene info, and it is dropped if that player is not
+            // in the scene.
             if (uid == GameCenter.curMainPlayer.id)
             {
+                curUse = (int)retInfo.currskin;
                 MainPlayerInfo mainInfo = GameCenter.mainPlayerMng.MainPlayerInfo;
                 if (mainInfo != null)
                 {
