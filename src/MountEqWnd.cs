@@ -114,6 +114,28 @@ public class MountEqWnd : SubWnd
     protected override void HandEvent(bool _bind)
     {
         base.HandEvent(_bind);
+        if (_bind)
+        {
+            GameCenter.inventoryMng.OnBackpackUpdate += RefreshCurEq;
+            GameCenter.mountMng.OnMountEquipUpdate += RefreshCurEq;
+        }
+        else
+        {
+            GameCenter.inventoryMng.OnBackpackUpdate -= RefreshCurEq;
+            GameCenter.mountMng.OnMountEquipUpdate -= RefreshCurEq;
+        }
+    }
+
+    /// <summary>
+    /// The selected slot is shown again when the bag or the gear changes, so the cached count and
+    /// equipment id stay those of the current gear.
+    /// </summary>
+    void RefreshCurEq()
+    {
+        if (equipRef != null)
+        {
+            RefreshEq(equipRef.position);
+        }
     }
 
     private void OnDisable()

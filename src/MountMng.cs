@@ -141,6 +141,7 @@ public class MountMng
                 curMountInfo.Update(tempData);
             }
             MountTip();
+            if (OnMountEquipUpdate != null) OnMountEquipUpdate();
             if (awakenShow && OnMountAwakenUpdate != null) OnMountAwakenUpdate();
         }
         else

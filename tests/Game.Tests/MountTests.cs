@@ -62,6 +62,31 @@ public class MountTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void TheMountsGearIsRaisedForLeatherAndTheTabShowsTheGearRaised()
+    {
+        World.Character c;
+        using (HostProcess host = InCity(ch => { ch.level = 3; Give(ch, 6120, 3); }, out c))
+        {
+            host.Send("click " + Main + "homeBtn/obtainBtn");
+            host.WaitShow("[NewHomeMainWnd]");
+            host.Send("click GameCenter/UIRoot/NewHomeMainWnd/mountButton");
+            host.WaitShow("[MountWnd]");
+            // The tab's first open clicks the first slot (its tooltip); the slot is chosen when the tab opens again.
+            host.Send("click " + Mount + "toggles2");
+            host.Send("click " + Mount + "toggles0");
+            host.Send("click " + Mount + "toggles2");
+            host.WaitShow("MountEqWnd/materialLab: [b]Saddle Leather[13ef13]3[-][13ef13]/2");
+            host.Send("click " + Mount + "MountEqWnd/upGradeBtn");
+            string shown = host.WaitShow("MountEqWnd/eqNameLab: [b]Fine Saddle");
+            Assert.Contains("MountEqWnd/materialLab: [b]Saddle Leather[ef3313]1[-][13ef13]/4", shown);
+            Assert.Equal(201u, c.mountEquips[0]);
+            // One leather is short of the next: told here, not asked of the server.
+            host.Send("click " + Mount + "MountEqWnd/upGradeBtn");
+            host.WaitShow("Not enough materials.");
+        }
+    }
+
+    [Fact]
     public void TheArtifactsAreRaisedALevelForEssenceAndGold()
     {
         World.Character c;
