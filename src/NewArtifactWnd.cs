@@ -503,9 +503,8 @@ public class NewArtifactWnd : SubWnd
         }
         if (fullLev!=null)
         {
-            // Despite its name, fullLev is shown while the current level is still below the
-            // maximum.
-            fullLev.SetActive(curInfo.CurLev < curInfo.MaxLev);
+            // fullLev is shown once the current level reaches the maximum.
+            fullLev.SetActive(curInfo.CurLev >= curInfo.MaxLev);
         }
         if (lev10 != null)
         {

@@ -95,11 +95,14 @@ public class MountTests : IClassFixture<ServerFixture>
             host.Send("click " + Main + "functionTask2");
             host.WaitShow("[RoleWnd]");
             host.Send("click GameCenter/UIRoot/RoleWnd/arrayToggle4");
-            host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:1");
+            string shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:1");
+            // Below the highest level (5) the full-level mark is hidden.
+            Assert.DoesNotContain("NewArtifactWnd/fullLev", shown);
             host.Send("click " + Art + "upLevBtn");
-            string shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:2");
+            shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:2");
             Assert.Contains("GoldCount: 150", shown);
             Assert.Contains("NewArtifactWnd/upLevConsumeNum: [FF0000FF]4", shown);
+            Assert.DoesNotContain("NewArtifactWnd/fullLev", shown);
         }
     }
 
