@@ -198,14 +198,6 @@ public class NewAchieveMng
                         {
                             curShowInfoList.Add(curInfo);
                         }
-
-                        if (!isFirstGetServerDara)
-                        {
-                            // The flag is set inside the loop, so within the first reply only the
-                            // first matching record takes this branch and the rest go through
-                            // OpenAchieveShowWnd.
-                            isFirstGetServerDara = true;
-                        }
                     }
                 }
             }
@@ -214,6 +206,11 @@ public class NewAchieveMng
                 // 该大类别成就已全部完成
                 AllAchieveBigClassify.Remove(sort);
             }
+        }
+        if (!isFirstGetServerDara)
+        {
+            // Set after the loop, so every record of the first reply is recorded silently.
+            isFirstGetServerDara = true;
         }
 
         //外面有红点显示
