@@ -81,9 +81,9 @@ public class NewEntourageItem : UnityEngine.MonoBehaviour
     {
         if (mountRedPoint != null)
         {
-            // curInfo is only assigned in SetData, so a red-point event that arrives before the
-            // first SetData call dereferences null here.
-            if (curInfo.IsActive && GameCenter.mainPlayerMng.IsOpenFun(FunctionType.HeroUpgrade))
+            // curInfo is only assigned in SetData, so before the first SetData call the red point
+            // stays hidden.
+            if (curInfo != null && curInfo.IsActive && GameCenter.mainPlayerMng.IsOpenFun(FunctionType.HeroUpgrade))
             {
                 bool isRune = true;
                 bool isQLess = true;
