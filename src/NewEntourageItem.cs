@@ -70,6 +70,13 @@ public class NewEntourageItem : UnityEngine.MonoBehaviour
         GameCenter.mainPlayerMng.MainPlayerInfo.OnBaseUpdate -= BaseUpdate;
         GameCenter.mainPlayerMng.UpdateRedPointFun -= SetPoint;
     }
+    void OnDestroy()
+    {
+        if (curInfo != null)
+        {
+            curInfo.OnStateUpdata -= this.RefreshItem;
+        }
+    }
     protected void BaseUpdate(ActorBaseTag tag, int _value, bool _state)
     {
         SetPoint();
@@ -133,10 +140,12 @@ public class NewEntourageItem : UnityEngine.MonoBehaviour
         {
             return;
         }
-        // Removing the handler before adding it keeps a single subscription when the same info is
-        // bound again. The handler on an earlier info is never removed, so that info can still
-        // refresh this item.
-        _info.OnStateUpdata -= this.RefreshItem;
+        // The handler is removed from the info bound before, the same info or another, so only
+        // the info now bound refreshes this item.
+        if (curInfo != null)
+        {
+            curInfo.OnStateUpdata -= this.RefreshItem;
+        }
         _info.OnStateUpdata += this.RefreshItem;
         curInfo = _info;
         // Every badge is reset first, because a reused item may still show the state of a
