@@ -56,6 +56,20 @@ public class EntourageSkillBtn : MonoBehaviour
             skillNameLab.text = "[b]" + _refData.skillName;
         }
 
+        float fRent = 1;
+        if (GameCenter.talentMng != null)
+        {
+            List<TalentEffectVal> TalentSkillReduceList = GameCenter.talentMng.GetCurTalentSkillEffect;
+            for (int k = 0; k < TalentSkillReduceList.Count; k++)
+            {
+                // Talent effects of type 12 cut the cost in units of 1/10000, e.g.
+                // val 2000 lowers the factor from 1 to 0.8, so cost 80 becomes 64.
+                if (TalentSkillReduceList[k].type == 12)
+                {
+                    fRent -= int.Parse(TalentSkillReduceList[k].val) / 10000.0f;
+                }
+            }
+        }
         // A skill missing from SkillDic and a skill at level 0 both fall into the locked view.
         if (_info.SkillDic.ContainsKey(_refData.skillId))
         {
@@ -68,10 +82,10 @@ public class EntourageSkillBtn : MonoBehaviour
                 //技能红点
                 if (skillLevelRed != null)
                 {
-                    // Red dot needs enough skill points for the next level and a hero level above
-                    // the skill level, the same test the long-press uses before playing the
-                    // effect.
-                    skillLevelRed.SetActive(GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint >= (ulong)(nLv * learnData.learnCoin_add + learnData.learnCoin) && _info.CurLevel > (int)(_info.SkillDic[_refData.skillId].skillLev));
+                    // Red dot needs enough skill points for the next level at the talents' reduced
+                    // cost and a hero level above the skill level, the same test the long-press
+                    // uses before playing the effect.
+                    skillLevelRed.SetActive(GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint >= (nLv * learnData.learnCoin_add + learnData.learnCoin) * fRent && _info.CurLevel > (int)(_info.SkillDic[_refData.skillId].skillLev));
                 }
                 if (skillLockObj != null)
                 {
@@ -125,22 +139,7 @@ public class EntourageSkillBtn : MonoBehaviour
                         //买1级技能需要将士经验  2  公式
                         int addCost = (int)(nLv * learnData.learnCoin_add + learnData.learnCoin);
                         string sColor = null;
-                        float fRent = 1;
-                        if (GameCenter.talentMng != null)
-                        {
-                            List<TalentEffectVal> TalentSkillReduceList = GameCenter.talentMng.GetCurTalentSkillEffect;
-                            for (int k = 0; k < TalentSkillReduceList.Count; k++)
-                            {
-                                // Talent effects of type 12 cut the cost in units of 1/10000, e.g.
-                                // val 2000 lowers the factor from 1 to 0.8, so cost 80 becomes 64.
-                                if (TalentSkillReduceList[k].type == 12)
-                                {
-                                    fRent -= int.Parse(TalentSkillReduceList[k].val) / 10000.0f;
-                                }
-                            }
-                        }
-                        // Colour uses the reduced cost, while the red dot and long-press checks
-                        // use the unreduced cost.
+                        // Colour uses the reduced cost, as the red dot and long-press checks do.
                         if (addCost * fRent <= GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint)
                         {
                             sColor = "[00FF5AFF]";
@@ -231,14 +230,14 @@ public class EntourageSkillBtn : MonoBehaviour
                     {
                         longPress.OnPressEvent = () =>
                         {
-							// Not enough points shows message 559 and sends no request for this
-							// tick.
-							if (GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint < (ulong)(skillLev * skillMainLvRef.learnCoin_add + skillMainLvRef.learnCoin))
+							// Not enough points for the reduced cost shows message 559 and sends no
+							// request for this tick.
+							if (GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint < (skillLev * skillMainLvRef.learnCoin_add + skillMainLvRef.learnCoin) * fRent)
                             {
 								GameCenter.messageMng.AddClientMsg(559);
 								return;
 							}
-                            else if (GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint >= (ulong)(skillLev * skillMainLvRef.learnCoin_add + skillMainLvRef.learnCoin) && _info.CurLevel > (int)(_info.SkillDic[_refData.skillId].skillLev))
+                            else if (GameCenter.mainPlayerMng.MainPlayerInfo.HeroSkillPoint >= (skillLev * skillMainLvRef.learnCoin_add + skillMainLvRef.learnCoin) * fRent && _info.CurLevel > (int)(_info.SkillDic[_refData.skillId].skillLev))
 						    {
                                 GameCenter.soundMng.PlaySoundEffect(SoundMng.SoundEffectType.RoleSkillLevelUp);
 						        if (effect != null)
