@@ -205,7 +205,7 @@ public class SkillSubWnd : SubWnd {
         if (TheSkillDes != null && skillrune != null)
         {
             StringBuilder stb = new StringBuilder("[b]");
-            stb.Append(curRef.powerOne * 100).Append("%\n").Append(curRef.powerTwo);
+            stb.Append((curRef.powerOne + curskillinfo.SkillLv * (float)curRef.powerOneAdd) * 100).Append("%\n").Append(curRef.powerTwo + curskillinfo.SkillLv * curRef.powerTwoAdd);
             if (TheSkillDes != null)
             {
                 this.TheSkillDes.text = stb.ToString();
@@ -219,7 +219,7 @@ public class SkillSubWnd : SubWnd {
                 SkillLvDataRef refData = ConfigMng.Instance.GetSkillLvDataRef(skillrune.performanceID);
                 if (refData != null)
                 {
-                    stb.Append(refData.powerOne * 100).Append("%\n").Append(refData.powerTwo);
+                    stb.Append((refData.powerOne + (curskillinfo.SkillLv + 1) * (float)refData.powerOneAdd) * 100).Append("%\n").Append(refData.powerTwo + (curskillinfo.SkillLv + 1) * refData.powerTwoAdd);
                     if (NextSkillDes != null)
                     {
                         NextSkillDes.text = stb.ToString();
