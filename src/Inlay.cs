@@ -195,8 +195,8 @@ public class Inlay : SubWnd
         eInfo = curInfo;
         if (noItem != null)
         {
-            // The flag is set to whether equipment exists.
-            noItem.SetActive(eInfo != null);
+            // The placeholder shows only while no equipment is selected.
+            noItem.SetActive(eInfo == null);
         }
         if (eInfo == null)
         {

@@ -148,6 +148,10 @@ public class BagTests : IClassFixture<ServerFixture>
             host.WaitShow("equipItems0/icon: item_sword_2");
             host.Send("click " + Equip + "toggles3");
             host.WaitShow("Inlay/gemName: Ruby Lv.1");
+            // The no-equipment placeholder stays hidden while the sword is selected.
+            host.Send("click " + Inlay + "noItem");
+            host.Show();
+            Assert.Contains("click: nothing to click at " + Inlay + "noItem", host.Log);
             host.Send("click " + Inlay + "GemUpBut");
             host.WaitShow("Inlay/gemName: Ruby Lv.2");
             Assert.Equal(4u, c.items.Find(i => i.type == 3911).num);
