@@ -249,7 +249,7 @@ public class Inlay : SubWnd
         {
             // No next tier means the total is past the last tier, so current and next are both set
             // to the final row and the gains shown come out as zero.
-            nextDaimondUpExtraAttrRef = ConfigMng.Instance.GetEquipmentDaimondUpExtraAttrRef(ConfigMng.Instance.GetEquipmentStarUpExtraAttrRefTableLenth);
+            nextDaimondUpExtraAttrRef = ConfigMng.Instance.GetEquipmentDaimondUpExtraAttrRef(ConfigMng.Instance.GetEquipmentDaimondUpExtraAttrRefTableLenth);
             curDaimondUpExtraAttrRef = nextDaimondUpExtraAttrRef;
         }
 

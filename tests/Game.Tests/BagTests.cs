@@ -141,19 +141,22 @@ public class BagTests : IClassFixture<ServerFixture>
         {
             ch.items[0].pos = World.WornPos(1);
             ch.gems.Add(new gem_list { gem_id = 101, gem_lev = 1 });
+            ch.gems.Add(new gem_list { gem_id = 103, gem_lev = 4 });
             ch.money = 30;
         }, out c, 3002, 1, 3911, 5))
         {
             host.Send("click " + Main + "equipBtn/obtainBtn");
             host.WaitShow("equipItems0/icon: item_sword_2");
             host.Send("click " + Equip + "toggles3");
-            host.WaitShow("Inlay/gemName: Ruby Lv.1");
+            Assert.Contains("Inlay/daimondLevLab: 5/6", host.WaitShow("Inlay/gemName: Ruby Lv.1"));
             // The no-equipment placeholder stays hidden while the sword is selected.
             host.Send("click " + Inlay + "noItem");
             host.Show();
             Assert.Contains("click: nothing to click at " + Inlay + "noItem", host.Log);
             host.Send("click " + Inlay + "GemUpBut");
             host.WaitShow("Inlay/gemName: Ruby Lv.2");
+            // Past the last extra-attribute tier the label reads against that tier.
+            host.WaitShow("Inlay/daimondLevLab: 6/6");
             Assert.Equal(4u, c.items.Find(i => i.type == 3911).num);
             // No gem key: the quick-buy store's offer opens instead, and the key bought opens the socket.
             host.Send("click " + Inlay + "gem2");
