@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using st.net.NetBase;
 
 /// <summary>
@@ -24,6 +25,12 @@ public class TimeKillItemUI : MonoBehaviour
 
 
     public ItemUI itemsItemUI;
+
+    /// <summary>
+    /// Reward icons by their position in items: the first is itemsItemUI, each further one is made
+    /// in itemGrid once and refilled on later SetData calls.
+    /// </summary>
+    List<ItemUI> rewardItems = new List<ItemUI>();
 
     /// <summary>
     /// Fills one discount row. _callback opens the buy dialog; without it, the button only sets the
@@ -134,7 +141,11 @@ public class TimeKillItemUI : MonoBehaviour
             {
                 //奖品
                 EquipmentInfo equipItem = new EquipmentInfo((int)_info.items[i].item_id, (int)_info.items[i].item_num, EquipmentBelongTo.PREVIEW, (int)_info.items[i].item_lev);
-                itemsItemUI.FillInfo(equipItem);
+                if (rewardItems.Count <= i)
+                {
+                    rewardItems.Add(i == 0 ? itemsItemUI : ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true));
+                }
+                rewardItems[i].FillInfo(equipItem);
             }
             if (itemGrid != null)
             {

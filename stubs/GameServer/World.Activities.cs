@@ -80,7 +80,7 @@ namespace GameServerStandIn
         public static readonly List<SaleOffer> SaleOffers = new List<SaleOffer>
         {
             new SaleOffer { id = 1, originalPrice = 100, price = 40, limit = 2, items = new uint[] { 3901 }, counts = new uint[] { 5 } },
-            new SaleOffer { id = 2, originalPrice = 300, price = 120, limit = 3, items = new uint[] { 3902 }, counts = new uint[] { 2 } },
+            new SaleOffer { id = 2, originalPrice = 300, price = 120, limit = 3, items = new uint[] { 3902, 7 }, counts = new uint[] { 2, 5 } },
             new SaleOffer { id = 3, points = 30, limit = 1, items = new uint[] { 3911 }, counts = new uint[] { 1 } },
         };
         /// <summary>Festival login: need = days logged in during the event.</summary>

@@ -78,6 +78,9 @@ public class ActivityTests : IClassFixture<ServerFixture>
         using (HostProcess host = OnTab(ch => ch.money = 100, OpenChildType.TIMEKILL, out c))
         {
             host.WaitShow("LimitedTimeKillWnd/grid/prefab(Clone)/totleBuyNum: 2 left");
+            // The second offer shows both its rewards, the gem keys and the recast stones.
+            string shown = host.WaitShow("prefab(Clone)/itemsItemUI/icon: item_gem_key");
+            Assert.Contains("prefab(Clone)/itemGrid/ItemUI/icon: item_recast_stone", shown);
             host.Send("click " + Wnd + "LimitedTimeKillWnd/grid/prefab(Clone)/receiveBtn");
             host.Send("click " + Wnd + "LimitedTimeKillWnd/confirmBtn");
             host.WaitShow("DiamondCount: 60");
