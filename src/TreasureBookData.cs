@@ -190,6 +190,15 @@ public class TreasureBookData
                     //跳转到玩家界面,并且跳转到对应的界面
                     GameCenter.uIMng.SwitchToUI(GUIType.MAINPLAYER_EQUIPMENT, SubGUIType.STARUP);
                     break;
+
+                case GrowthType.RECAST://重铸
+
+                    if (!JugeIsFunOpen((int)FunctionType.Fun_EquipMent, 3))
+                        return;
+
+                    // The equipment window's second tab holds the recast page.
+                    GameCenter.uIMng.SwitchToUI(GUIType.MAINPLAYER_EQUIPMENT, SubGUIType.STRENG);
+                    break;
         
                 case GrowthType.DIAMONDS://宝石
 
@@ -207,6 +216,14 @@ public class TreasureBookData
                         return;
 
                     GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTFEED);
+                    break;
+
+                case GrowthType.MOUNTEQUIP://装备 同坐骑
+
+                    if (!JugeIsFunOpen((int)FunctionType.Fun_Moun, 1))
+                        return;
+
+                    GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.AWAKEN);
                     break;
         
                 case GrowthType.SIKLL://技能
