@@ -382,8 +382,8 @@ public class ArtifactWnd : SubWnd
 
         if (fullLev != null)
         {
-            // fullLev shows while the level is still below the cap.
-            fullLev.SetActive(curInfo.CurLev < curInfo.MaxLev);
+            // fullLev shows once the level reaches the cap.
+            fullLev.SetActive(curInfo.CurLev >= curInfo.MaxLev);
         }
 
         if (lev10 != null)

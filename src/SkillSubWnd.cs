@@ -200,12 +200,13 @@ public class SkillSubWnd : SubWnd {
             return;
         }
 
-        // curRef is used without a null check.
+        // curRef is used without a null check. A row holds the values at its skillLv; each level
+        // above adds powerOneAdd and powerTwoAdd.
         SkillLvDataRef curRef = ConfigMng.Instance.GetSkillLvDataRef(skillrune.performanceID);
         if (TheSkillDes != null && skillrune != null)
         {
             StringBuilder stb = new StringBuilder("[b]");
-            stb.Append((curRef.powerOne + curskillinfo.SkillLv * (float)curRef.powerOneAdd) * 100).Append("%\n").Append(curRef.powerTwo + curskillinfo.SkillLv * curRef.powerTwoAdd);
+            stb.Append((curRef.powerOne + (curskillinfo.SkillLv - curRef.skillLv) * (float)curRef.powerOneAdd) * 100).Append("%\n").Append(curRef.powerTwo + (curskillinfo.SkillLv - curRef.skillLv) * curRef.powerTwoAdd);
             if (TheSkillDes != null)
             {
                 this.TheSkillDes.text = stb.ToString();
@@ -219,7 +220,7 @@ public class SkillSubWnd : SubWnd {
                 SkillLvDataRef refData = ConfigMng.Instance.GetSkillLvDataRef(skillrune.performanceID);
                 if (refData != null)
                 {
-                    stb.Append((refData.powerOne + (curskillinfo.SkillLv + 1) * (float)refData.powerOneAdd) * 100).Append("%\n").Append(refData.powerTwo + (curskillinfo.SkillLv + 1) * refData.powerTwoAdd);
+                    stb.Append((refData.powerOne + (curskillinfo.SkillLv + 1 - refData.skillLv) * (float)refData.powerOneAdd) * 100).Append("%\n").Append(refData.powerTwo + (curskillinfo.SkillLv + 1 - refData.skillLv) * refData.powerTwoAdd);
                     if (NextSkillDes != null)
                     {
                         NextSkillDes.text = stb.ToString();

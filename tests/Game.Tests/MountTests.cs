@@ -95,14 +95,15 @@ public class MountTests : IClassFixture<ServerFixture>
             host.Send("click " + Main + "functionTask2");
             host.WaitShow("[RoleWnd]");
             host.Send("click GameCenter/UIRoot/RoleWnd/arrayToggle4");
-            string shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:1");
-            // Below the highest level (5) the full-level mark is hidden.
-            Assert.DoesNotContain("NewArtifactWnd/fullLev", shown);
+            host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:1");
             host.Send("click " + Art + "upLevBtn");
-            shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:2");
+            string shown = host.WaitShow("NewArtifactWnd/nameLab: Thunder HammerLv:2");
             Assert.Contains("GoldCount: 150", shown);
             Assert.Contains("NewArtifactWnd/upLevConsumeNum: [FF0000FF]4", shown);
-            Assert.DoesNotContain("NewArtifactWnd/fullLev", shown);
+            // Below the highest level (5) the full-level mark is hidden.
+            host.Send("click " + Art + "fullLev");
+            host.Show();
+            Assert.Contains("click: nothing to click at " + Art + "fullLev", host.Log);
         }
     }
 
